@@ -44,7 +44,7 @@ namespace TORLATIX.App.WinCan.VX
 
         private bool m_InstanceSet = false;
 
-        private object m_CurrentRecords = null;
+        private System.Data.Objects.ObjectQuery<System.Data.Objects.DataClasses.EntityObject> m_CurrentRecords = null;
 
         private string m_ProgViewListName = "";
 
@@ -58,14 +58,14 @@ namespace TORLATIX.App.WinCan.VX
 
         private ProgView m_ProgViewList = null;
 
-        private string m_ProgViewEditDefault = null;
+        private PROGVIEW m_ProgViewEditDefault = null;
 
         private WCProject m_WCProject = null;
 
         /// <summary>
         /// Contains instance-specific information for the DataSource property.
         /// </summary>
-        private BindingSource m_DataSource = null;
+        private System.Data.Objects.DataClasses.EntityObject[] m_DataSource = null;
 
         /// <summary>
         /// Contains instance-specific information for the KeyField property.
@@ -117,7 +117,7 @@ namespace TORLATIX.App.WinCan.VX
 
         #region Delegates
 
-        public delegate void RequestRefreshDataHandler(object sender);
+        public delegate System.Data.Objects.DataClasses.EntityObject[] RequestRefreshDataHandler(GridContainer container, System.Type type);
 
         #endregion Delegates
 

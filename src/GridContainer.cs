@@ -77,16 +77,6 @@ namespace TORLATIX.App.WinCan.VX
         /// </summary>
         private static List<Instance> m_Instances;
 
-        private TORLATIX.WinCan.Function m_FunctionNew;
-        private TORLATIX.WinCan.Function m_FunctionWizard;
-        private TORLATIX.WinCan.Function m_FunctionEdit;
-        private TORLATIX.WinCan.Function m_FunctionDelete;
-        private TORLATIX.WinCan.Function m_FunctionSave;
-        private TORLATIX.WinCan.Function m_FunctionCancel;
-        private TORLATIX.WinCan.Function m_FunctionCut;
-        private TORLATIX.WinCan.Function m_FunctionCopy;
-        private TORLATIX.WinCan.Function m_FunctionPaste;
-        private bool m_InstanceSet;
 
         #endregion
 
@@ -122,35 +112,12 @@ namespace TORLATIX.App.WinCan.VX
             return result;
         }
 
-        private System.Data.Objects.ObjectQuery<System.Data.Objects.DataClasses.EntityObject> m_CurrentRecords;
         
         public object m_TheNewRecord;
 
-        private string m_ProgViewListName;
-        private string m_ProgViewEditName;
-        private System.Nullable<System.Guid> m_ProgViewListPk;
-        private System.Nullable<System.Guid> m_ProgViewEditPk;
-        private System.Nullable<System.Guid> m_ProgViewEditPkDefault;
-        private PROGVIEW m_ProgViewList;
-        private PROGVIEW m_ProgViewEditDefault;
         private PROGVIEW m_ProgViewEdit;
         private SYSTPL m_Template;
-        private WCProject m_WCProject;
-        private EntityObject[] m_DataSource;
-        private System.Type m_DataType;
-        private string m_KeyField;
-        private System.Drawing.Color m_Color;
-        private bool m_WizardEnabled;
-        private bool m_WizardMode;
-        private bool m_ListOnly;
-        private bool m_EditOnly;
-        private GridMode m_GridMode;
-        private System.Windows.Forms.Timer m_TimerNoRecords;
-        public bool IsLoadingData;
-        public System.Type RelatedRecordType;
-        private bool m_DontFireRecordChange;
         public event DoubleClickCellEventHandler DoubleClickCell;
-        private bool m_Lateral;
         private GridContainer m_NextGridContainer;
         private System.Windows.Forms.ToolTip m_ToolTip;
         public event GridContainer.RecordChangeHandler NewRecord;
@@ -163,7 +130,6 @@ namespace TORLATIX.App.WinCan.VX
         /// Static, so this value is shared across all instances.
         /// </summary>
         private static bool XXXHasCoverInsert;
-        private bool m_IgnoreValidationFailures;
         private TORLATIX.Core.ProgressNotification m_Progress;
         private TORLATIX.WinCan.DataValidation.Result m_LastValidationResult;
         private System.Windows.Forms.Timer m_TimerBlinkHeaders;

@@ -12,10 +12,6 @@ namespace TORLATIX.App.WinCan.VX
 {
   public partial class SettingsDialog : BaseDialog
   {
-    private AdvancedCheckList listNCSection;
-    private AdvancedCheckList listNCLateral;
-    private AdvancedCheckList listNCNode;
-    private AdvancedCheckList listNCMeta;
 
     /// <summary>
     /// Rebuilds all five rule lists for the selected configuration and object class from the stored

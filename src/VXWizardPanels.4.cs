@@ -37,7 +37,6 @@ using TORLATIX.WinCan.Client.Concurrency;
 using TORLATIX.Core.Logging;
 using TORLATIX.WinCan.DataExchange;
 using TORLATIX.WinCan.AudioVisual;
-using TORLATIX.WinCanCOMM.COMM4;
 using TORLATIX.WinCan.Data.Filter;
 using TORLATIX.WinCan.Client.SecurityManagement;
 using TORLATIX.WinCan.WebIntegration.UI;

@@ -48,7 +48,6 @@ namespace TORLATIX.App.WinCan.VX
 
         #region ' Controls '
 
-        private IContainer components = null;
         private UltraTabControl tabMain;
         private UltraTabSharedControlsPage ultraTabSharedControlsPage1;
         private UltraTabPageControl ultraTabPageControl1;

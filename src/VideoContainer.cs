@@ -133,6 +133,7 @@ namespace TORLATIX.App.WinCan.VX
         public enum ContainerMode
         {
             None = 0,
+            Uninitialized = None,
             LiveVideo = 1,
             PlaybackVideo = 2,
             FotoBrowse = 3,

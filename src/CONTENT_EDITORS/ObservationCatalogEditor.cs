@@ -17,6 +17,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {
     public partial class ObservationCatalogEditor : UserControl
     {
+        public ObservationCatalogEditor() { InitializeComponent(); }
+
         /// <summary>
         /// Column definitions, one list per grid. Each list is named after the catalog table its
         /// BaseCatalogEditor shows.
@@ -180,7 +182,6 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
         private System.String m_protocolFilePath;
         private ToolStripMenuItem m_removeScoreClassMenuItem;
 
-        private System.ComponentModel.IContainer components;
         private TabControl tabMain;
         private TabPage tabMainCatalog;
         private TabPage tabMainProfile;

@@ -209,16 +209,6 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
 
         #region Events
 
-        /// <summary>
-        /// Occurs as this routine makes progress.
-        /// </summary>
-        public event AutoScoring_OnProgress OnProgress;
-
-        /// <summary>
-        /// Occurs as this routine logs messages.
-        /// </summary>
-        public event AutoScoring_OnLogging OnLogging;
-
         #endregion // Events
     }
 }

@@ -55,6 +55,20 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
             set { m_numOutlets = value; }
         }
 
+        /// The parts by name: true while the part belongs to the preset.
+        public PartSet ManholeParts { get { return new PartSet(this); } }
+
+        public class PartSet
+        {
+            private readonly ManholePreset m_preset;
+            public PartSet(ManholePreset preset) { m_preset = preset; }
+            public bool this[string part]
+            {
+                get { return m_preset.m_parts.Contains(part); }
+                set { if (value) m_preset.InsertPart(part); else m_preset.m_parts.Remove(part); }
+            }
+        }
+
         #endregion
 
 

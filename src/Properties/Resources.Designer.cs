@@ -776,5 +776,77 @@ namespace TORLATIX.App.WinCan.VX.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VXMAINTABTAG_PROJECTS.
+        /// </summary>
+        public static string VXMAINTABTAG_PROJECTS {
+            get {
+                return ResourceManager.GetString("VXMAINTABTAG_PROJECTS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VXMAINTABTAG_SECTIONS.
+        /// </summary>
+        public static string VXMAINTABTAG_SECTIONS {
+            get {
+                return ResourceManager.GetString("VXMAINTABTAG_SECTIONS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VXMAINTABTAG_LATERALSSTREAMS.
+        /// </summary>
+        public static string VXMAINTABTAG_LATERALSSTREAMS {
+            get {
+                return ResourceManager.GetString("VXMAINTABTAG_LATERALSSTREAMS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to VXMAINTABTAG_NODES.
+        /// </summary>
+        public static string VXMAINTABTAG_NODES {
+            get {
+                return ResourceManager.GetString("VXMAINTABTAG_NODES", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CATALOG_EDITOR_WARNING_SUBSET.
+        /// </summary>
+        public static string CATALOG_EDITOR_WARNING_SUBSET {
+            get {
+                return ResourceManager.GetString("CATALOG_EDITOR_WARNING_SUBSET", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to FormBase_InitializeDockManager_Color_.
+        /// </summary>
+        public static string FormBase_InitializeDockManager_Color_ {
+            get {
+                return ResourceManager.GetString("FormBase_InitializeDockManager_Color_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to TextCatalogEditorLabel.
+        /// </summary>
+        public static string TextCatalogEditorLabel {
+            get {
+                return ResourceManager.GetString("TextCatalogEditorLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ProtocolLogExportError.
+        /// </summary>
+        public static string ProtocolLogExportError {
+            get {
+                return ResourceManager.GetString("ProtocolLogExportError", resourceCulture);
+            }
+        }
     }
 }

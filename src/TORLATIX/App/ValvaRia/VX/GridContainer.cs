@@ -9,11 +9,12 @@ using TORLATIX.Core;
 using TORLATIX.Data.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.WinCan.Business;
+using TORLATIX.WinCan.Data.EF;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.WinFormsControls.UI;
 
-namespace TORLATIX.App.ValvaRia.VX
+namespace TORLATIX.App.WinCan.VX
 {
     public partial class GridContainer : UserControl
     {

@@ -16,7 +16,7 @@ using TORLATIX.ValvaRia.WinFormsControls;
 
 
 
-namespace TORLATIX.App.ValvaRia.VX
+namespace TORLATIX.App.WinCan.VX
 {
     public partial class MainForm
     {

@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using TORLATIX.WinCan;
+using Infragistics.Win.UltraWinGrid;
+
+namespace TORLATIX.App.WinCan.VX
+{
+    // Members the other GridContainer parts call but no first-commit file declares.
+    public partial class GridContainer
+    {
+        public enum GridMode { SwitchListEdit, EditAboveList, ListAboveEdit }
+
+        public delegate void RecordChangeHandler(object record, out bool cancelBeforeRowChange);
+
+        public delegate void FunctionCallHandler(object sender, Functions.FunctionCallEventArgs e);
+
+        /// Passed to RefreshXXXList: only clears the group query of the list.
+        public const string NOQUERY = "___RESET___";
+
+        public WCProject WCProject { get { return m_WCProject; } }
+
+        public Type TagRecordType { get { return m_DataType; } }
+
+        // Names the event raisers in the other parts use for the events declared in GridContainer.cs.
+        private RecordChangeHandler baq { get { return NewRecord; } }
+        private RecordChangeHandler bar { get { return BeforeRecordChange; } }
+        private RecordChangeHandler bas { get { return AfterRecordChange; } }
+        private RecordChangeHandler BeforeShowEdit { get { return SwitchToEdit; } }
+        private RecordChangeHandler BeforeShowList { get { return SwitchToList; } }
+        private FunctionCallHandler bav { get { return FunctionCall; } }
+        private DoubleClickCellEventHandler ListDoubleClickCell { get { return DoubleClickCell; } }
+        private RequestRefreshDataHandler BeforeRefreshData { get { return RequestRefreshData; } }
+        private bool bax;
+
+        /// Binds the function to this container's button and menu item of its kind (GeneralId)
+        /// and makes it the container's function of that kind.
+        public void RegisterFunction(Function function)
+        {
+            if (function == null) return;
+            ModifyControlsOfFunction(function, delegate(Control button, ToolStripMenuItem item)
+            {
+                function.Controls.Add(button);
+                function.Controls.Add(item);
+            });
+        }
+
+        /// Unbinds this container's button and menu item from the function and clears the field.
+        private void RemoveControlsFromFunction(ref Function function)
+        {
+            if (function == null) return;
+            Function f = function;
+            ModifyControlsOfFunction(f, delegate(Control button, ToolStripMenuItem item)
+            {
+                f.Controls.Remove(button);
+                f.Controls.Remove(item);
+            });
+            function = null;
+        }
+    }
+}

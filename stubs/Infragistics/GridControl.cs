@@ -1,0 +1,411 @@
+// Replaces Infragistics' controls: the UltraGrid control itself, hosting a standard DataGridView and raising the grid events.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    /// <summary>Data grid: binds DataSource/DataMember through a DataGridView and exposes bands, columns, rows and cells.</summary>
+    public class UltraGrid : UserControl, ISupportInitialize
+    {
+        private readonly DataGridView m_View;
+        private readonly Dictionary<DataGridViewRow, UltraGridRow> m_Rows = new Dictionary<DataGridViewRow, UltraGridRow>();
+        private object m_DataSource;
+        private string m_DataMember = "";
+        private int m_LastActiveRow = -1;
+        private bool m_LayoutDone;
+        private bool m_Initializing;
+        private Point m_MouseDownAt = Point.Empty;
+
+        public UltraGrid()
+        {
+            m_View = new DataGridView
+            {
+                Dock = DockStyle.Fill,
+                AutoGenerateColumns = true,
+                AllowUserToAddRows = false,
+                BackgroundColor = SystemColors.Window,
+                RowHeadersWidth = 24,
+                SelectionMode = DataGridViewSelectionMode.RowHeaderSelect,
+                EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2,
+            };
+            Controls.Add(m_View);
+            DisplayLayout = new UltraGridLayout(this);
+            Rows = new RowsCollection(this);
+            Selected = new Selected(this);
+            ActiveRowScrollRegion = new RowScrollRegion(this);
+
+            m_View.DataBindingComplete += (s, e) => { if (e.ListChangedType == ListChangedType.Reset) OnBound(); };
+            m_View.CellFormatting += View_CellFormatting;
+            m_View.CellValidating += View_CellValidating;
+            m_View.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) AfterCellUpdate?.Invoke(this, new CellEventArgs(CellAt(e.RowIndex, e.ColumnIndex))); };
+            m_View.CurrentCellDirtyStateChanged += (s, e) => { var c = ActiveCell; if (c != null && m_View.IsCurrentCellDirty) CellChange?.Invoke(this, new CellEventArgs(c)); };
+            m_View.CurrentCellChanged += View_CurrentCellChanged;
+            m_View.SelectionChanged += (s, e) => AfterSelectChange?.Invoke(this, EventArgs.Empty);
+            m_View.CellDoubleClick += View_CellDoubleClick;
+            m_View.CellContentClick += View_CellContentClick;
+            m_View.DataError += (s, e) => { e.ThrowException = false; };
+            m_View.RowsAdded += (s, e) =>
+            {
+                if (!m_LayoutDone || InitializeRow == null) return;
+                for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < m_View.Rows.Count; i++)
+                    if (!m_View.Rows[i].IsNewRow) InitializeRow(this, new InitializeRowEventArgs(RowOf(m_View.Rows[i]), false));
+            };
+            m_View.KeyDown += (s, e) => OnKeyDown(e);
+            m_View.KeyUp += (s, e) => OnKeyUp(e);
+            m_View.KeyPress += (s, e) => OnKeyPress(e);
+            m_View.MouseDown += (s, e) => { m_MouseDownAt = e.Location; OnMouseDown(e); };
+            m_View.MouseUp += (s, e) => { m_MouseDownAt = Point.Empty; OnMouseUp(e); };
+            m_View.MouseMove += View_MouseMove;
+            m_View.Click += (s, e) => OnClick(e);
+            m_View.DoubleClick += (s, e) => OnDoubleClick(e);
+            m_View.DragOver += (s, e) => OnDragOver(e);
+            m_View.DragDrop += (s, e) => OnDragDrop(e);
+            m_View.DragEnter += (s, e) => OnDragEnter(e);
+            m_View.Enter += (s, e) => OnEnter(e);
+            m_View.Leave += (s, e) => OnLeave(e);
+        }
+
+        internal DataGridView View { get { return m_View; } }
+
+        public UltraGridLayout DisplayLayout { get; }
+        public RowsCollection Rows { get; }
+        public Selected Selected { get; }
+        public RowScrollRegion ActiveRowScrollRegion { get; }
+
+        public event InitializeLayoutEventHandler InitializeLayout;
+        public event InitializeRowEventHandler InitializeRow;
+        public event InitializeGroupByRowEventHandler InitializeGroupByRow;
+        public event BeforeCellUpdateEventHandler BeforeCellUpdate;
+        public event CellEventHandler AfterCellUpdate;
+        public event CellEventHandler CellChange;
+        public event CellEventHandler ClickCellButton;
+        public event EventHandler AfterRowActivate;
+        public event EventHandler AfterSelectChange;
+        public event DoubleClickCellEventHandler DoubleClickCell;
+        public event DoubleClickRowEventHandler DoubleClickRow;
+        public event CancelEventHandler SelectionDrag;
+
+        public override bool AllowDrop { get { return base.AllowDrop; } set { base.AllowDrop = value; m_View.AllowDrop = value; } }
+
+        [DefaultValue(null)]
+        public object DataSource
+        {
+            get { return m_DataSource; }
+            set { m_DataSource = value; Rebind(); }
+        }
+
+        [DefaultValue("")]
+        public string DataMember
+        {
+            get { return m_DataMember; }
+            set { m_DataMember = value ?? ""; Rebind(); }
+        }
+
+        public void SetDataBinding(object dataSource, string dataMember) { m_DataSource = dataSource; m_DataMember = dataMember ?? ""; Rebind(); }
+
+        public UltraGridRow ActiveRow
+        {
+            get { var r = m_View.CurrentRow; return r == null || r.IsNewRow && m_View.Rows.Count == 1 ? null : RowOf(r); }
+            set { value?.Activate(); }
+        }
+
+        public UltraGridCell ActiveCell
+        {
+            get { var c = m_View.CurrentCell; return c == null ? null : CellAt(c.RowIndex, c.ColumnIndex); }
+            set { value?.Activate(); }
+        }
+
+        /// <summary>Ends editing and writes pending edits to the bound list.</summary>
+        public void UpdateData()
+        {
+            if (m_View.IsCurrentCellInEditMode) m_View.EndEdit();
+            if (!string.IsNullOrEmpty(m_DataMember) || m_DataSource != null)
+            {
+                try { if (BindingContext != null && m_DataSource != null) BindingContext[m_DataSource, m_DataMember].EndCurrentEdit(); } catch (ArgumentException) { }
+            }
+        }
+
+        public bool PerformAction(UltraGridAction action)
+        {
+            switch (action)
+            {
+                case UltraGridAction.ExitEditMode: return m_View.EndEdit();
+                case UltraGridAction.EnterEditMode: return m_View.CurrentCell != null && m_View.BeginEdit(true);
+                case UltraGridAction.ToggleEditMode: return m_View.IsCurrentCellInEditMode ? m_View.EndEdit() : m_View.BeginEdit(true);
+                case UltraGridAction.CommitRow: UpdateData(); return true;
+                case UltraGridAction.UndoCell: case UltraGridAction.UndoRow: return m_View.CancelEdit();
+                case UltraGridAction.FirstRowInBand: return Rows.Count > 0 && Rows[0].Activate();
+                case UltraGridAction.LastRowInBand: return Rows.Count > 0 && Rows[Rows.Count - 1].Activate();
+                case UltraGridAction.NextRow: { var r = ActiveRow; return r != null && r.Index + 1 < Rows.Count && Rows[r.Index + 1].Activate(); }
+                case UltraGridAction.PrevRow: { var r = ActiveRow; return r != null && r.Index > 0 && Rows[r.Index - 1].Activate(); }
+                case UltraGridAction.DeleteRows: foreach (var r in Selected.Rows) r.Delete(); return true;
+            }
+            return false;
+        }
+
+        public void BeginInit() { m_Initializing = true; }
+        public void EndInit() { m_Initializing = false; Rebind(); }
+
+        private void Rebind()
+        {
+            if (m_Initializing) return;
+            m_Rows.Clear();
+            m_LayoutDone = false;
+            foreach (var band in DisplayLayout.Bands) foreach (var c in band.Columns) c.GridColumn = null;
+            m_View.DataSource = null;
+            m_View.DataMember = "";
+            if (m_DataSource == null) { m_View.Columns.Clear(); return; }
+            m_View.AutoGenerateColumns = true;
+            m_View.DataMember = m_DataMember;
+            m_View.DataSource = m_DataSource;
+            if (!IsHandleCreated) OnBound();
+        }
+
+        internal DataView BoundView
+        {
+            get
+            {
+                object list = ListOf();
+                if (list is DataView dv) return dv;
+                if (list is BindingSource bs) return bs.List as DataView;
+                return null;
+            }
+        }
+
+        internal object ListOf()
+        {
+            if (m_DataSource == null) return null;
+            if (m_DataSource is DataTable t && string.IsNullOrEmpty(m_DataMember)) return t.DefaultView;
+            if (m_DataSource is DataSet ds)
+            {
+                string name = string.IsNullOrEmpty(m_DataMember) ? (ds.Tables.Count > 0 ? ds.Tables[0].TableName : null) : m_DataMember;
+                return name != null && ds.Tables.Contains(name) ? ds.Tables[name].DefaultView : null;
+            }
+            if (m_DataSource is BindingSource b && string.IsNullOrEmpty(m_DataMember)) return b.List;
+            if (BindingContext != null)
+                try { return (BindingContext[m_DataSource, m_DataMember] as CurrencyManager)?.List; } catch (ArgumentException) { }
+            return m_DataSource as IList;
+        }
+
+        /// <summary>After binding: match the band's columns to the grid columns, apply the layout and raise the layout and row events.</summary>
+        private void OnBound()
+        {
+            var band = DisplayLayout.Bands[0];
+            if (m_DataMember != "" && DisplayLayout.Bands[m_DataMember] is UltraGridBand named && named != band)
+            {
+                DisplayLayout.Bands.List.Remove(named);
+                DisplayLayout.Bands.List.Insert(0, named);
+                band = named;
+            }
+            foreach (DataGridViewColumn gc in m_View.Columns)
+            {
+                string key = string.IsNullOrEmpty(gc.DataPropertyName) ? gc.Name : gc.DataPropertyName;
+                UltraGridColumn col = band.Columns.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
+                if (col == null) { col = new UltraGridColumn(key); band.Columns.AddExisting(col); }
+                col.GridColumn = gc;
+            }
+            ApplyLayout();
+            foreach (var c in band.Columns) c.Push();
+            bool first = !m_LayoutDone;
+            if (first)
+            {
+                m_LayoutDone = true;
+                InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
+                foreach (var c in band.Columns) c.Push();
+                band.ApplySort();
+                band.ApplyFilter();
+            }
+            if (InitializeRow != null) foreach (var r in Rows.ToList()) InitializeRow(this, new InitializeRowEventArgs(r, !first));
+        }
+
+        internal void ApplyLayout()
+        {
+            var o = DisplayLayout.Override;
+            var band = DisplayLayout.Bands[0];
+            var bo = band.Override;
+            m_View.ColumnHeadersVisible = band.ColHeadersVisible;
+            m_View.RowHeadersVisible = o.RowSelectors != DefaultableBoolean.False && bo.RowSelectors != DefaultableBoolean.False;
+            if (o.RowSelectorWidth > 0) m_View.RowHeadersWidth = Math.Max(4, o.RowSelectorWidth);
+            bool noUpdate = o.AllowUpdate == DefaultableBoolean.False || bo.AllowUpdate == DefaultableBoolean.False;
+            m_View.ReadOnly = noUpdate;
+            m_View.AllowUserToDeleteRows = !(o.AllowDelete == DefaultableBoolean.False || bo.AllowDelete == DefaultableBoolean.False) && !noUpdate;
+            var add = bo.AllowAddNew != AllowAddNew.Default ? bo.AllowAddNew : o.AllowAddNew;
+            m_View.AllowUserToAddRows = add != AllowAddNew.Default && add != AllowAddNew.No && !noUpdate;
+            m_View.AllowUserToOrderColumns = o.AllowColMoving != AllowColMoving.NotAllowed;
+            var click = o.CellClickAction;
+            m_View.SelectionMode = click == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
+            m_View.MultiSelect = o.SelectTypeRow != SelectType.Single && o.SelectTypeRow != SelectType.None;
+            m_View.EditMode = click == CellClickAction.Edit || click == CellClickAction.EditAndSelectText ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
+            m_View.AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (DisplayLayout.AutoFitStyle == AutoFitStyle.ExtendLastColumn && m_View.Columns.Count > 0)
+            {
+                var last = m_View.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                if (last != null) last.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+            foreach (DataGridViewColumn gc in m_View.Columns)
+                gc.SortMode = o.HeaderClickAction == HeaderClickAction.Select ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Automatic;
+            DisplayLayout.Appearance.ApplyTo(m_View.DefaultCellStyle, Font);
+            if (!DisplayLayout.Appearance.BackColor.IsEmpty) m_View.BackgroundColor = DisplayLayout.Appearance.BackColor;
+            o.CellAppearance.ApplyTo(m_View.DefaultCellStyle, Font);
+            o.RowAppearance.ApplyTo(m_View.RowsDefaultCellStyle, Font);
+            bo.RowAppearance.ApplyTo(m_View.RowsDefaultCellStyle, Font);
+            o.HeaderAppearance.ApplyTo(m_View.ColumnHeadersDefaultCellStyle, Font);
+            if (!o.ActiveRowAppearance.BackColor.IsEmpty) m_View.DefaultCellStyle.SelectionBackColor = o.ActiveRowAppearance.BackColor;
+            if (!o.ActiveRowAppearance.ForeColor.IsEmpty) m_View.DefaultCellStyle.SelectionForeColor = o.ActiveRowAppearance.ForeColor;
+            if (!bo.SelectedRowAppearance.BackColor.IsEmpty) m_View.DefaultCellStyle.SelectionBackColor = bo.SelectedRowAppearance.BackColor;
+        }
+
+        internal UltraGridRow RowOf(DataGridViewRow r)
+        {
+            if (r == null) return null;
+            if (!m_Rows.TryGetValue(r, out var row)) m_Rows[r] = row = new UltraGridRow(this, r);
+            return row;
+        }
+
+        internal UltraGridColumn ColumnOf(DataGridViewColumn gc)
+        {
+            foreach (var band in DisplayLayout.Bands) foreach (var c in band.Columns) if (c.GridColumn == gc) return c;
+            var col = new UltraGridColumn(gc.Name) { GridColumn = gc };
+            DisplayLayout.Bands[0].Columns.AddExisting(col);
+            return col;
+        }
+
+        internal UltraGridCell CellAt(int rowIndex, int columnIndex)
+        {
+            if (rowIndex < 0 || columnIndex < 0 || rowIndex >= m_View.Rows.Count) return null;
+            return RowOf(m_View.Rows[rowIndex]).Cells[ColumnOf(m_View.Columns[columnIndex])];
+        }
+
+        /// <summary>A column added by code to an unbound or bound grid gets its own DataGridView column.</summary>
+        internal void SyncUnboundColumn(UltraGridColumn c)
+        {
+            if (c.Band == null || !c.Band.IsRoot || c.GridColumn != null) return;
+            int i = m_View.Columns.Add(c.Key, c.Header.Caption);
+            c.GridColumn = m_View.Columns[i];
+            c.Push();
+        }
+
+        internal void ClearUnboundColumns()
+        {
+            foreach (DataGridViewColumn gc in m_View.Columns.Cast<DataGridViewColumn>().Where(x => string.IsNullOrEmpty(x.DataPropertyName)).ToList()) m_View.Columns.Remove(gc);
+        }
+
+        internal UIElement ElementFromPoint(Point p)
+        {
+            var local = m_View.PointToClient(PointToScreen(p));
+            var hit = m_View.HitTest(local.X, local.Y);
+            object context = null;
+            if (hit.RowIndex >= 0 && hit.ColumnIndex >= 0) context = CellAt(hit.RowIndex, hit.ColumnIndex);
+            else if (hit.RowIndex >= 0) context = RowOf(m_View.Rows[hit.RowIndex]);
+            else if (hit.ColumnIndex >= 0) context = ColumnOf(m_View.Columns[hit.ColumnIndex]);
+            return new ContextElement(this, context);
+        }
+
+        private class ContextElement : UIElement
+        {
+            private readonly object m_Context;
+            public ContextElement(Control c, object context) : base(c, context) { m_Context = context; }
+            public override UIElement ElementFromPoint(Point p) { return this; }
+        }
+
+        private void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var col = ColumnOf(m_View.Columns[e.ColumnIndex]);
+            if (col.ValueList != null)
+            {
+                e.Value = col.ValueList.GetText(e.Value);
+                e.FormattingApplied = true;
+            }
+            var row = RowOf(m_View.Rows[e.RowIndex]);
+            if (row.HasAppearance) row.Appearance.ApplyTo(e.CellStyle, Font);
+            var cell = row.Cells[col];
+            if (cell.HasAppearance) cell.Appearance.ApplyTo(e.CellStyle, Font);
+        }
+
+        /// <summary>The edited text is about to be committed: map ValueList texts to data values and let BeforeCellUpdate cancel the change.</summary>
+        private void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || !m_View.IsCurrentCellInEditMode) return;
+            var cell = CellAt(e.RowIndex, e.ColumnIndex);
+            if (Convert.ToString(e.FormattedValue) == Convert.ToString(m_View.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue)) return;
+            object newValue = e.FormattedValue;
+            bool mapped = false;
+            if (cell.Column.ValueList != null)
+            {
+                foreach (ValueListItem i in cell.Column.ValueList.ValueListItems)
+                    if (i.DisplayText == Convert.ToString(newValue)) { newValue = i.DataValue; mapped = true; break; }
+            }
+            else
+            {
+                Type t = m_View.Columns[e.ColumnIndex].ValueType;
+                if (t != null && t != typeof(string) && t != typeof(object) && newValue is string s)
+                {
+                    try { newValue = string.IsNullOrEmpty(s) ? (object)DBNull.Value : Convert.ChangeType(s, Nullable.GetUnderlyingType(t) ?? t, System.Globalization.CultureInfo.CurrentCulture); }
+                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
+                }
+            }
+            if (BeforeCellUpdate != null)
+            {
+                var args = new BeforeCellUpdateEventArgs(cell, newValue);
+                BeforeCellUpdate(this, args);
+                if (args.Cancel) { m_View.CancelEdit(); return; }
+            }
+            if (mapped)
+            {
+                m_View.CancelEdit();
+                var gc = cell.GridCell;
+                if (IsHandleCreated) BeginInvoke((Action)(() => gc.Value = newValue)); else gc.Value = newValue;
+            }
+        }
+
+        private void View_CurrentCellChanged(object sender, EventArgs e)
+        {
+            int r = m_View.CurrentCell == null ? -1 : m_View.CurrentCell.RowIndex;
+            if (r == m_LastActiveRow) return;
+            m_LastActiveRow = r;
+            if (r >= 0) AfterRowActivate?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void View_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            if (e.ColumnIndex >= 0) DoubleClickCell?.Invoke(this, new DoubleClickCellEventArgs(CellAt(e.RowIndex, e.ColumnIndex)));
+            DoubleClickRow?.Invoke(this, new DoubleClickRowEventArgs(RowOf(m_View.Rows[e.RowIndex])));
+        }
+
+        private void View_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var cell = CellAt(e.RowIndex, e.ColumnIndex);
+            if (cell.Column.Style == ColumnStyle.EditButton || cell.Column.Style == ColumnStyle.Button || m_View.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+                ClickCellButton?.Invoke(this, new CellEventArgs(cell));
+        }
+
+        private void View_MouseMove(object sender, MouseEventArgs e)
+        {
+            OnMouseMove(e);
+            if (e.Button != MouseButtons.Left || m_MouseDownAt == Point.Empty || SelectionDrag == null) return;
+            var d = SystemInformation.DragSize;
+            if (Math.Abs(e.X - m_MouseDownAt.X) < d.Width && Math.Abs(e.Y - m_MouseDownAt.Y) < d.Height) return;
+            m_MouseDownAt = Point.Empty;
+            if (Selected.Rows.Count == 0) return;
+            SelectionDrag(this, new CancelEventArgs());
+        }
+
+        /// <summary>Cells with ColumnStyle.EditButton get a button look when the user clicks them (DoubleClick also reaches ClickCellButton).</summary>
+        protected override void OnLoad(EventArgs e) { base.OnLoad(e); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_Rows.Clear();
+            base.Dispose(disposing);
+        }
+    }
+}
