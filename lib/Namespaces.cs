@@ -77,7 +77,6 @@ namespace TORLATIX.Data.UI.ListView { internal static class NamespaceMarker { } 
 namespace TORLATIX.Data.UI.VX { internal static class NamespaceMarker { } }
 namespace TORLATIX.DataControl { internal static class NamespaceMarker { } }
 namespace TORLATIX.Extensions { internal static class NamespaceMarker { } }
-namespace TORLATIX.Messaging.Messages.V8 { internal static class NamespaceMarker { } }
 namespace TORLATIX.NET { internal static class NamespaceMarker { } }
 namespace TORLATIX.Net { internal static class NamespaceMarker { } }
 namespace TORLATIX.Net.Extensions { internal static class NamespaceMarker { } }
@@ -329,7 +328,6 @@ namespace TORLATIX.WinCan.UI.Standards { internal static class NamespaceMarker {
 namespace TORLATIX.WinCan.Unfolding { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Unfolding.Database { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Unfolding.MX { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Unfolding.OSD { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Unfolding.Profiles { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Unfolding.UI { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.UserFilter { internal static class NamespaceMarker { } }
@@ -371,15 +369,9 @@ namespace TORLATIX.WinCan.WinStandard.Database { internal static class Namespace
 namespace TORLATIX.WinCanCOMM.COMM4 { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4 { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.Contracts { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.LFT { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.LFT.Control { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.LFT.Devices.OSD66 { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.OSD { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.Support { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.Trolleys { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.Trolleys.OSD { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.UI { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM_V4.UI.ControlPanel { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.UI.Design { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.UI.Helpers { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.UI.MyTreasures { internal static class NamespaceMarker { } }

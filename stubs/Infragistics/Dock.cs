@@ -328,6 +328,12 @@ namespace Infragistics.Win.UltraWinDock
                 m_Floats.Add(form);
                 var owner = m_Host.FindForm();
                 if (owner != null && owner.IsHandleCreated) { if (!owner.IsMdiChild) form.Owner = owner; form.Show(); }
+                else if (owner != null)
+                {
+                    EventHandler shown = null;
+                    shown = (s, e) => { owner.HandleCreated -= shown; if (!form.IsDisposed) owner.BeginInvoke((Action)(() => { if (form.IsDisposed) return; if (!owner.IsMdiChild) form.Owner = owner; form.Show(); })); };
+                    owner.HandleCreated += shown;
+                }
             }
         }
 

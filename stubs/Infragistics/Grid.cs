@@ -392,7 +392,18 @@ namespace Infragistics.Win.UltraWinGrid
         public ColumnStyle Style { get; set; }
         public DefaultableBoolean AllowRowFiltering { get; set; }
         private ValueList m_ValueList;
-        public ValueList ValueList { get { return m_ValueList; } set { m_ValueList = value; GridColumn?.DataGridView?.InvalidateColumn(GridColumn.Index); } }
+        public ValueList ValueList
+        {
+            get { return m_ValueList; }
+            set
+            {
+                if (m_ValueList != null) m_ValueList.ValueListItems.Changed -= OnValueListChanged;
+                m_ValueList = value;
+                if (value != null) value.ValueListItems.Changed += OnValueListChanged;
+                Push();
+            }
+        }
+        private void OnValueListChanged(object sender, EventArgs e) { Push(); }
         public string Format { get; set; }
         public object Editor { get; set; }
         public SortIndicator SortIndicator { get; set; }
@@ -403,6 +414,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var gc = GridColumn;
             if (gc == null) return;
+            if (m_ValueList != null && gc.DataGridView != null) gc = GridColumn = AsComboColumn(gc);
             gc.Visible = !m_Hidden;
             if (m_Width > 0) gc.Width = m_Width;
             gc.HeaderText = Header.Caption;
@@ -411,6 +423,57 @@ namespace Infragistics.Win.UltraWinGrid
             if (!string.IsNullOrEmpty(Format) && !Format.Contains("{")) gc.DefaultCellStyle.Format = Format;
             CellAppearance.ApplyTo(gc.DefaultCellStyle, gc.DataGridView?.Font);
         }
+
+        /// <summary>A column with a value list shows the list's texts and stores the data values the user's text names.</summary>
+        private DataGridViewColumn AsComboColumn(DataGridViewColumn gc)
+        {
+            if (gc is ValueListColumn) return gc;
+            var view = gc.DataGridView;
+            var cc = new ValueListColumn
+            {
+                Name = gc.Name, DataPropertyName = gc.DataPropertyName, HeaderText = gc.HeaderText, Width = gc.Width,
+                SortMode = gc.SortMode, ValueType = gc.ValueType, Tag = this,
+            };
+            int idx = gc.Index, display = gc.DisplayIndex;
+            view.Columns.RemoveAt(idx);
+            view.Columns.Insert(idx, cc);
+            cc.DisplayIndex = Math.Min(display, view.Columns.Count - 1);
+            return cc;
+        }
+    }
+
+    internal class ValueListColumn : DataGridViewTextBoxColumn
+    {
+        public ValueListColumn() { CellTemplate = new ValueListCell(); }
+    }
+
+    /// <summary>Cell of a value-list column: formats a data value as its display text and parses a display text back to its data value.</summary>
+    internal class ValueListCell : DataGridViewTextBoxCell
+    {
+        private ValueList List { get { return (OwningColumn?.Tag as UltraGridColumn)?.ValueList; } }
+
+        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+        {
+            var vl = List;
+            if (vl != null && formattedValue != null)
+                foreach (ValueListItem i in vl.ValueListItems)
+                    if (i.DisplayText == formattedValue.ToString())
+                    {
+                        Type t = ValueType;
+                        if (i.DataValue == null || t == null || t == typeof(object) || t.IsInstanceOfType(i.DataValue)) return i.DataValue;
+                        return Convert.ChangeType(i.DataValue, Nullable.GetUnderlyingType(t) ?? t, System.Globalization.CultureInfo.InvariantCulture);
+                    }
+            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+        }
+
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            var vl = List;
+            if (vl != null && value != null && value != DBNull.Value) return vl.GetText(value);
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
+
+        public override object Clone() { return base.Clone(); }
     }
 
     public class UltraGridCell

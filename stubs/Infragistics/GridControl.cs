@@ -160,6 +160,7 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (var band in DisplayLayout.Bands) foreach (var c in band.Columns) c.GridColumn = null;
             m_View.DataSource = null;
             m_View.DataMember = "";
+            foreach (var own in m_View.Columns.Cast<DataGridViewColumn>().Where(c => c.Tag is UltraGridColumn).ToList()) m_View.Columns.Remove(own);
             if (m_DataSource == null) { m_View.Columns.Clear(); return; }
             m_View.AutoGenerateColumns = true;
             m_View.DataMember = m_DataMember;
@@ -318,7 +319,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var col = ColumnOf(m_View.Columns[e.ColumnIndex]);
-            if (col.ValueList != null)
+            if (col.ValueList != null && !(m_View.Columns[e.ColumnIndex] is ValueListColumn))
             {
                 e.Value = col.ValueList.GetText(e.Value);
                 e.FormattingApplied = true;
@@ -337,7 +338,12 @@ namespace Infragistics.Win.UltraWinGrid
             if (Convert.ToString(e.FormattedValue) == Convert.ToString(m_View.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue)) return;
             object newValue = e.FormattedValue;
             bool mapped = false;
-            if (cell.Column.ValueList != null)
+            if (m_View.Columns[e.ColumnIndex] is ValueListColumn)
+            {
+                foreach (ValueListItem i in cell.Column.ValueList.ValueListItems)
+                    if (i.DisplayText == Convert.ToString(newValue)) { newValue = i.DataValue; break; }
+            }
+            else if (cell.Column.ValueList != null)
             {
                 foreach (ValueListItem i in cell.Column.ValueList.ValueListItems)
                     if (i.DisplayText == Convert.ToString(newValue)) { newValue = i.DataValue; mapped = true; break; }
@@ -355,7 +361,14 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 var args = new BeforeCellUpdateEventArgs(cell, newValue);
                 BeforeCellUpdate(this, args);
-                if (args.Cancel) { m_View.CancelEdit(); return; }
+                if (args.Cancel)
+                {
+                    // keep the old value: refuse this commit, then put the old text back and leave edit mode
+                    e.Cancel = true;
+                    Action revert = () => { m_View.CancelEdit(); m_View.EndEdit(); };
+                    if (IsHandleCreated) BeginInvoke(revert); else revert();
+                    return;
+                }
             }
             if (mapped)
             {

@@ -607,5 +607,11 @@ namespace Infragistics.Win.UltraWinToolbars
         public UltraToolbarsManager ToolbarsManager { get; set; }
         public DockStyle DockedPosition { get { return Dock; } set { Dock = value; } }
         public UltraToolbarsDockArea() { Size = Size.Empty; }
+        /// <summary>A manager placed through its dock areas shows its bar on the form the areas sit on.</summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (ToolbarsManager != null && ToolbarsManager.DockWithinContainer == null && Parent != null && Dock == DockStyle.Top) ToolbarsManager.DockWithinContainer = Parent;
+        }
     }
 }
