@@ -29,7 +29,6 @@ namespace TORLATIX.Core.Interface.LOGIC.Project { internal static class Namespac
 namespace TORLATIX.Core.LOGIC { internal static class NamespaceMarker { } }
 namespace TORLATIX.Core.LOGIC.Themes { internal static class NamespaceMarker { } }
 namespace TORLATIX.Core.Localisation { internal static class NamespaceMarker { } }
-namespace TORLATIX.Core.Logging { internal static class NamespaceMarker { } }
 namespace TORLATIX.Core.MessageDistributor { internal static class NamespaceMarker { } }
 namespace TORLATIX.Core.Runtime { internal static class NamespaceMarker { } }
 namespace TORLATIX.Core.SystemCalls { internal static class NamespaceMarker { } }
@@ -150,17 +149,6 @@ namespace TORLATIX.WinCan.CatalogHandling { internal static class NamespaceMarke
 namespace TORLATIX.WinCan.Catalogs { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Client.Concurrency { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Client.SecurityManagement { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.Access { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.AccessControl { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.Constants { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.CriticalSharp { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.Extensions { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.Licensing { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.Maps { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.MessageEvents { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.UI { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Common.WinFormsControls { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Configuration { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Configuration.LANGUAGE { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.ConfigurationManagement { internal static class NamespaceMarker { } }
@@ -194,7 +182,6 @@ namespace TORLATIX.WinCan.DataExchange.Config { internal static class NamespaceM
 namespace TORLATIX.WinCan.DataExchange.Config.PullingAutomation { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.Core { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.DbToXml { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.DataExchange.DbToXml.CityWorksBaseInformationLoader { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.DbToXml.GeoDb { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.EF { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.OTTEvaLib { internal static class NamespaceMarker { } }
@@ -209,7 +196,6 @@ namespace TORLATIX.WinCan.DataExchange.UI.Forms { internal static class Namespac
 namespace TORLATIX.WinCan.DataExchange.UI.Layout { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.UI.Synchronization { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataExchange.V1 { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.DataValidation { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DataValidator.WCBased { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Database { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Database.Actions { internal static class NamespaceMarker { } }
@@ -226,7 +212,6 @@ namespace TORLATIX.WinCan.Databases { internal static class NamespaceMarker { } 
 namespace TORLATIX.WinCan.Defaults { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Delegates { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Devices { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.DialogBase { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Dictionaries { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DrawGraph { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.DrawGraph.D3.Model { internal static class NamespaceMarker { } }
@@ -237,7 +222,6 @@ namespace TORLATIX.WinCan.Forms { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.GetCode { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Globals { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Graphics { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.GridEdit { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Helpers { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.IO.Configuration { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Imaging.UI { internal static class NamespaceMarker { } }
@@ -304,12 +288,10 @@ namespace TORLATIX.WinCan.ScriptExecution.UI.V16 { internal static class Namespa
 namespace TORLATIX.WinCan.Share.Messages { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.SplashScreen { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Standards { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.Standards.CONST { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Standards.Details { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Standards.UI { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Starbus { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.StatusBar { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCan.SystemCache { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.TVData { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Things { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.Tools.WinCanMQ { internal static class NamespaceMarker { } }
@@ -366,7 +348,6 @@ namespace TORLATIX.WinCan.WinFormsControls.UI.Inspection.ATS { internal static c
 namespace TORLATIX.WinCan.WinFormsControls.Utils { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.WinFormsControls.WinFormControls { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCan.WinStandard.Database { internal static class NamespaceMarker { } }
-namespace TORLATIX.WinCanCOMM.COMM4 { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4 { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.Contracts { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.Support { internal static class NamespaceMarker { } }
@@ -377,3 +358,8 @@ namespace TORLATIX.WinCanCOMM_V4.UI.Helpers { internal static class NamespaceMar
 namespace TORLATIX.WinCanCOMM_V4.UI.MyTreasures { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanCOMM_V4.UI.ujson { internal static class NamespaceMarker { } }
 namespace TORLATIX.WinCanData { internal static class NamespaceMarker { } }
+namespace MQLib { internal static class NamespaceMarker { } }
+namespace NDD.ColorTools { internal static class NamespaceMarker { } }
+namespace DataSetManipulation { internal static class NamespaceMarker { } }
+namespace DatabaseAccess { internal static class NamespaceMarker { } }
+namespace System.Data.Entity.Infrastructure { internal static class NamespaceMarker { } }

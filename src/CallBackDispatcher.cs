@@ -9,7 +9,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.WinApi;
 using TORLATIX.Data;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Database;
@@ -316,7 +316,7 @@ namespace TORLATIX.App.WinCan.VX
 
                         while (1 == 1)
                         {
-                          TORLATIX.Core.Core.DoEvents();
+                          TORLATIX.Core.Core.CoreLib.DoEvents();
 
                           if (connector.TryConnect(false, 5, false, 0) == CheckStateType.IS_DATA_SOURCE_AVAILABLE)
                             break;

@@ -111,7 +111,7 @@ namespace TORLATIX.App.WinCan.VX
 				m_database.Commit(true, DateTime.Now.ToLongTimeString());
 
 				labelCounter.Text = m_database.Count(typeof(CharExt), "").ToString();
-				Application.DoEvents();
+				System.Windows.Forms.Application.DoEvents();
 				state = m_database.CurrentState;
 			}
 
@@ -229,7 +229,7 @@ namespace TORLATIX.App.WinCan.VX
 										// Runs once per CharExt, 1000 times per call, so the form
 										// repaints during the long insert on the UI thread.
 										labelCounter.Text = m_database.Count(typeof(CharExt), "").ToString();
-										Application.DoEvents();
+										System.Windows.Forms.Application.DoEvents();
 									}
 								}
 							}

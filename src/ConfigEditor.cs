@@ -5,9 +5,10 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 using TORLATIX.WinCan.Interfaces;
+using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 #endregion
 
 

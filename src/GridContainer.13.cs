@@ -4,11 +4,11 @@ namespace TORLATIX.App.WinCan.VX
     using TORLATIX.Core.MessageDistributor;
     using TORLATIX.Core.UI;
     using TORLATIX.WinCan;
-    using TORLATIX.WinCan.Common;
+    using static TORLATIX.WinCan.Common;
     using TORLATIX.WinCan.Configuration;
     using TORLATIX.WinCan.Data;
     using TORLATIX.WinCan.Data.EF;
-    using TORLATIX.WinCan.DataValidation;
+    using static TORLATIX.WinCan.DataValidation;
     using TORLATIX.WinCan.Standards;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
@@ -23,6 +23,7 @@ namespace TORLATIX.App.WinCan.VX
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 
     public partial class GridContainer : UserControl
     {

@@ -10,7 +10,7 @@ using TORLATIX.WinCan.Standards;
 using TORLATIX.Core.UI;
 using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.Inclination.UI;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 namespace TORLATIX.App.WinCan.VX
 {

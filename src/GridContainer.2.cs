@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using TORLATIX.Data;
 using TORLATIX.Net;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common.Application;
+using static TORLATIX.WinCan.Common.Application;
 using TORLATIX.WinCan.Const;
 using TORLATIX.WinCan.Data.EF;
 using Infragistics.Win;

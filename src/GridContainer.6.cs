@@ -13,11 +13,11 @@ using Infragistics.Win.UltraWinToolbars;
 
 using TORLATIX.Core;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Data.Extensions;
-using TORLATIX.WinCan.GridEdit;
+using static TORLATIX.WinCan.GridEdit;
 using TORLATIX.WinCan.VX.Interfaces;
 using TORLATIX.WinCan.VX.AssemblyAttributes;
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using TORLATIX.WinCan;
 using Infragistics.Win.UltraWinGrid;
@@ -31,6 +32,26 @@ namespace TORLATIX.App.WinCan.VX
         private DoubleClickCellEventHandler ListDoubleClickCell { get { return DoubleClickCell; } }
         private RequestRefreshDataHandler BeforeRefreshData { get { return RequestRefreshData; } }
         private bool bax;
+
+        static GridContainer()
+        {
+            m_Instances = new List<Instance>();
+        }
+
+        /// One entry of m_Instances: a container with the entity type and project it shows.
+        private class Instance
+        {
+            public Instance(GridContainer gridContainer, Type efObjectType, WCProject wcProject)
+            {
+                GridContainerInstance = gridContainer;
+                EFObjectType = efObjectType;
+                WCProject = wcProject;
+            }
+
+            public GridContainer GridContainerInstance { get; private set; }
+            public Type EFObjectType { get; private set; }
+            public WCProject WCProject { get; private set; }
+        }
 
         /// Binds the function to this container's button and menu item of its kind (GeneralId)
         /// and makes it the container's function of that kind.

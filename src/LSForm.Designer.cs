@@ -2,7 +2,7 @@ using TORLATIX.App.WinCan.VX.PIPEGRAPH;
 using TORLATIX.Core;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -11,7 +11,7 @@ using TORLATIX.Core.TORLATIXData;
 using TORLATIX.Core.VX.LOGIC.VXFilter;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.SplashScreen;
 using TORLATIX.WinCan.Standards;
@@ -25,6 +25,7 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;
 using System.Data.Objects.DataClasses;
 using TORLATIX.ScanExplorer.Interaction;
+using Translation = TORLATIX.Core.Translation;
 
 namespace TORLATIX.App.WinCan.VX
 {
@@ -164,8 +165,8 @@ namespace TORLATIX.App.WinCan.VX
         /// </summary>
         private void InitializeEventHandlers()
         {
-            Messaging.ExecutionRequested += new ExecutionRequestedHandler(Messaging_ExecutionRequested);
-            Messaging.NewMessage += new NewMessageHandler(Messaging_NewMessage);
+            Messaging.ExecutionRequested += new Messaging.ExecutionRequestedHandler(Messaging_ExecutionRequested);
+            Messaging.NewMessage += new Messaging.NewMessageHandler(Messaging_NewMessage);
             Load += new EventHandler(Form_Load);
             Shown += new EventHandler(this.Form_Shown);
 
@@ -326,8 +327,8 @@ namespace TORLATIX.App.WinCan.VX
 
                 // A new delegate instance removes the earlier one because delegates compare by
                 // target and method.
-                Messaging.ExecutionRequested -= new ExecutionRequestedHandler(Messaging_ExecutionRequested);
-                Messaging.NewMessage -= new NewMessageHandler(Messaging_NewMessage);
+                Messaging.ExecutionRequested -= new Messaging.ExecutionRequestedHandler(Messaging_ExecutionRequested);
+                Messaging.NewMessage -= new Messaging.NewMessageHandler(Messaging_NewMessage);
                 OSDGetDBData -= this.Form_OSDGetDBData;
 
                 this.tvwSectionLateralNetwork.NodeMouseClick -=
@@ -581,7 +582,7 @@ namespace TORLATIX.App.WinCan.VX
                             CurrentMainObject = (EntityObject)args[0];
                             m_WCProject.SetCurrentObject((EntityObject)args[0]);
                             GridSections.SetCurrentRecord(((SECTION)args[0]).OBJ_PK, false);
-                            this.WinCan3DInteraction.ChangeObject((SECTION)args[0]);
+                            WinCan3DInteraction.ChangeObject((SECTION)args[0]);
                         }
                         else
                         {
@@ -653,7 +654,7 @@ namespace TORLATIX.App.WinCan.VX
                             // und das würde den Editier-Modus bei einem Editier-SelectRecord stören
                             GridSections.ResetCachedValues();
                             GridSections.SetCurrentRecord(((SECTION)args[0]).OBJ_PK, false);
-                            this.WinCan3DInteraction.ChangeObject((SECTION)args[0]);
+                            WinCan3DInteraction.ChangeObject((SECTION)args[0]);
                             GraphAddSingleCurrentMainObject();
 
                             ShowSection(((SECTION)args[0]).OBJ_PK);
@@ -969,7 +970,7 @@ namespace TORLATIX.App.WinCan.VX
                 // Verweis auf den aktuellen Beobachtungszeitpunkt setzen
                 if (obs.OBS_TimeCtr != null&& (m_WCProject.ThisProject.PRJ_Country != "PO"))
                 {
-                    Super.MainVideoContainer.SetPlaybackTimePosition((decimal)obs.OBS_TimeCtr,false);
+                    Super.MainVideoContainer.SetPlaybackTimePosition(obs.OBS_TimeCtr,false);
                 }
 
                 // Without a distance, the graphics, the map and the 3D view keep their position.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Data.Objects.DataClasses;
 using TORLATIX.Core;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.UI;
 using TORLATIX.WinCan.Data.EF;
 

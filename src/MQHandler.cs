@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.WinCan;
 using TORLATIX.WinCan.MQ;
 using System.Linq;
 using System.Collections.Generic;

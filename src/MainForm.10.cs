@@ -7,7 +7,7 @@ using TORLATIX.Core.UI.FormsMetro.Scene;
 using TORLATIX.Core.UI.FormsMetro.Searching;
 using TORLATIX.Core.UI.TippOfTheDay;
 using TORLATIX.Data.EntityFramework;
-using TORLATIX.Net.Net;
+using static TORLATIX.Net.Net;
 using TORLATIX.WebIntegration;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.APPS.Converter;
@@ -20,7 +20,7 @@ using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.DataExchange;
 using TORLATIX.WinCan.DataExchange.UI.Forms;
 using TORLATIX.WinCan.DataExchange.UI.Layout;
-using TORLATIX.WinCan.DialogBase;
+using static TORLATIX.WinCan.DialogBase;
 using TORLATIX.WinCan.Devices;
 using TORLATIX.WinCan.GetCode;
 using TORLATIX.WinCan.Inclination.UI;
@@ -81,7 +81,7 @@ namespace TORLATIX.App.WinCan.VX
                             if (sf.CurrentInspection != null)
                             {
 
-                                sf.AutoLaterals(sf.CurrentInspection, true, false);
+                                sf.AutoLaterals((SECINSP)sf.CurrentInspection, true, false);
 
                             }
 
@@ -92,7 +92,7 @@ namespace TORLATIX.App.WinCan.VX
 
                             if (ls.CurrentInspection != null)
                             {
-                                ls.AutoLaterals(ls.CurrentInspection, true, false);
+                                ls.AutoLaterals((SECINSP)ls.CurrentInspection, true, false);
                             }
                         }
                     }

@@ -14,7 +14,6 @@ using TORLATIX.Core.UI.DockManagment;
 using TORLATIX.Core.UniformDataBank;
 using TORLATIX.Net;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common.Environment.User;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.DataExchange;
@@ -36,6 +35,7 @@ using Environment = TORLATIX.WinCan.Common.Application.Environment;
 using LicMode = TORLATIX.Net.Net.LicMode;
 using LicResult = TORLATIX.Net.Net.LicResult;
 using Modules = TORLATIX.Net.Net.Modules;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace TORLATIX.App.WinCan.VX
 {

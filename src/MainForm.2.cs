@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.DataExchange;
 using TORLATIX.WinCan.WinFormsControls;
 using TORLATIX.WinCan.Data;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using System.IO;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.Core;
 using TORLATIX.WinCan.Data;
 using TORLATIX.WinCan;

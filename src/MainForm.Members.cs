@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
+using TORLATIX.WinCan;
 using TORLATIX.WinCan.SplashScreen;
+using TORLATIX.WinCanCOMM_V4;
 
 namespace TORLATIX.App.WinCan.VX
 {
@@ -36,6 +38,14 @@ namespace TORLATIX.App.WinCan.VX
 
         private static VideoContainer MainVideoContainer { get { return Super.MainVideoContainer; } }
 
+        /// Runs after a project is opened, on a task: hands the project bar to the OSD when one is connected.
+        private void WriteDBData()
+        {
+            WCProject project = WCProject.CurrentProject;
+            if (project == null || Super.WinCanCOMM == null) return;
+            Super.WinCanCOMM.ExecuteFunction(WinCanCOMM.Functions.UpdateProjectbar, 1, 0, 0, Super.OSDGetProjectbar(project, "", null, null));
+        }
+
         /// Runs the action while the loading box shows the message.
         private void LongAction(Action action, string message)
         {
@@ -48,6 +58,21 @@ namespace TORLATIX.App.WinCan.VX
             {
                 LoadingBoxGateway.Close(false);
             }
+        }
+
+        // The anonymous type ToProjectDirectoryInfo (MainForm.16.cs) builds: key columns of a PROJDIR.
+        private sealed class ek<TPK, TGuidRef, TKey>
+        {
+            public ek(TPK pdirPK, TGuidRef pdirGuidRef, TKey pdirKey)
+            {
+                PDIR_PK = pdirPK;
+                PDIR_GUID_REF = pdirGuidRef;
+                PDIR_Key = pdirKey;
+            }
+
+            public TPK PDIR_PK { get; private set; }
+            public TGuidRef PDIR_GUID_REF { get; private set; }
+            public TKey PDIR_Key { get; private set; }
         }
     }
 }

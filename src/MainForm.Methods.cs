@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using TORLATIX.Core;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -23,7 +23,7 @@ using TORLATIX.WinCan.WebIntegration;
 using TORLATIX.App.WinCan.VX.Debug;
 
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.Business.Data;

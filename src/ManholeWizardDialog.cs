@@ -15,6 +15,7 @@ using System.Data.Objects.DataClasses;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ColumnStyle = System.Windows.Forms.ColumnStyle;
 
 namespace TORLATIX.App.WinCan.VX
 {
@@ -972,8 +973,8 @@ namespace TORLATIX.App.WinCan.VX
         private void ShowManhole(Guid guid)
         {
             List<Object> manholeObjectForInlets = new List<object>();
-            List<Object> manholeObjectForParts = GetGridContainer(typeof(NODPART)).CurrentListObjects().ToList();
-            List<Object> manholeObjectForOutlets = GetGridContainer(typeof(NODENTRY)).CurrentListObjects().ToList();
+            List<Object> manholeObjectForParts = GetGridContainer(typeof(NODPART)).CurrentListObjects().ToList<object>();
+            List<Object> manholeObjectForOutlets = GetGridContainer(typeof(NODENTRY)).CurrentListObjects().ToList<object>();
 
             manhole3DControl.ShowManhole(guid, manholeObjectForInlets, manholeObjectForParts, manholeObjectForOutlets);
         }

@@ -94,7 +94,7 @@ namespace TORLATIX.App.WinCan.VX
 
             if (!this.DesignMode)
             {
-                FormBase.InstancingForm = this;
+                InstancingForm = this;
 
                 SetWCProject(m_WCProject, "MetaForm");
                 DockManager = dockManager;

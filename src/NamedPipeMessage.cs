@@ -7,12 +7,13 @@ using System.Xml;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.Acceptance;
 using System.Threading;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Application = System.Windows.Forms.Application;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -9,7 +9,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.Data.UI;
 using TORLATIX.Data;
 using TORLATIX.WinCan.Data.SQLite;

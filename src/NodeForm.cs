@@ -22,7 +22,7 @@ using MQLib;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.Data;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.DataExchange;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.DrawGraph;
@@ -31,6 +31,8 @@ using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCanCOMM_V4;
 using TORLATIX.WinCan.SplashScreen;
 using TORLATIX.App.WinCan.VX.PIPEGRAPH;
+using Node = TORLATIX.WinCan.Business.Node;
+using Translation = TORLATIX.Core.Translation;
 
 namespace TORLATIX.App.WinCan.VX
 {
@@ -158,14 +160,14 @@ namespace TORLATIX.App.WinCan.VX
                 mediator.DistanceChanged += new EventHandler<WCEventArgs>(this.DistanceChanged);
                 
                 // The last form created is kept in a static field for use by other code.
-                NodeForm.InstancingForm = this;
+                InstancingForm = this;
                 this.SetWCProject(this.m_WCProject, "");
 
                 // These panels and the dock manager are static on FormBase, so the form created
                 // last owns them.
-                FormBase.PhotoVideoPanel = panelForVideoNonDockable;
-                FormBase.OSDPanel = panelForOSD;
-                FormBase.DockManager = this.dockManager;
+                PhotoVideoPanel = panelForVideoNonDockable;
+                OSDPanel = panelForOSD;
+                DockManager = this.dockManager;
 
                 // Profile and language are set before the grids are built, and the grids before
                 // the controls that register functions on them.

@@ -75,7 +75,7 @@ namespace TORLATIX.App.WinCan.VX
                 // which follow them.
                 InstancingForm = this;
 
-                SetWCProject(m_WCProject);
+                SetWCProject(m_WCProject, "");
 
                 DockManager = dockManager;
 
@@ -292,7 +292,7 @@ namespace TORLATIX.App.WinCan.VX
             string text8 = Core.Translation.Txt(@"TORLATIX.App.WinCan.VX.ProjectForm",@"material", @"Material", null);
 
             // no analyst-mode
-            if (!TORLATIX.WinCan.Super.WinCanAnalystModeOn)
+            if (!Super.WinCanAnalystModeOn)
             {
                 this.tabAnalyst.Visible = false;
                 // The pane is closed only if the dock manager knows tabAnalyst and the pane is
@@ -1178,7 +1178,7 @@ namespace TORLATIX.App.WinCan.VX
             this.CurrentTemplate = s.First();
             // The MDI title is set from CurrentTemplateName, so CurrentTemplate must be assigned
             // before this line.
-            TORLATIX.WinCan.Super.TheMainForm.MdiChildTitleChanged("TEMPLATE " + this.CurrentTemplateName + "");
+            Super.TheMainForm.MdiChildTitleChanged("TEMPLATE " + this.CurrentTemplateName + "");
 
             // activate new template for grid
             foreach (GridContainer container in this.m_GridContainers)

@@ -725,7 +725,7 @@ namespace TORLATIX.App.WinCan.VX
         /// Positions before it, or a parent with no distance, are not sent: a parent at 10 with a
         /// video position of 12.5 sends 2.5.
         /// </summary>
-        public static void SetPosition(float distance, float clockH, int id, bool startInTask = false)
+        public static void SetPosition(float distance, float clockH, int id = -1, bool startInTask = false)
         {
             if (m_currentObject != null && m_currentObject.GetType().Equals(typeof(SECOBS)))
             {

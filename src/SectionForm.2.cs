@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data.Objects.DataClasses;
 using TORLATIX.WinCan;
 using TORLATIX.App.WinCan.VX.PIPEGRAPH;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.WebIntegration;
 using TORLATIX.WinCan.WebIntegration.UI;
 using TORLATIX.WinCan.Data.EF;
@@ -250,7 +250,7 @@ namespace TORLATIX.App.WinCan.VX
                         this.m_WCProject.SetCurrentObject(this.m_MapTransferFirstNewSection);
                         this.GridSections.SetCurrentRecord(m_MapTransferFirstNewSection.OBJ_PK, false);
                         // Refresh op 3D-viszualisation
-                        this.WinCan3DInteraction.ChangeObject(m_MapTransferFirstNewSection);
+                        WinCan3DInteraction.ChangeObject(m_MapTransferFirstNewSection);
                     }
                     break;
                 case TORLATIX.Core.Messages.SECTION_InsertSingleFinished:
@@ -278,7 +278,7 @@ namespace TORLATIX.App.WinCan.VX
                             this.m_WCProject.SetCurrentObject((EntityObject)args[0]);
                             this.GridSections.SetCurrentRecord(((SECTION)args[0]).OBJ_PK, false);
                             // Refresh op 3D-viszualisation
-                            this.WinCan3DInteraction.ChangeObject((SECTION)args[0]);
+                            WinCan3DInteraction.ChangeObject((SECTION)args[0]);
                         }
                         else if (type != typeof(SECTION))
                         {
@@ -357,7 +357,7 @@ namespace TORLATIX.App.WinCan.VX
                         this.GridSections.ResetCachedValues();
                         this.GridSections.SetCurrentRecord(((SECTION)args[0]).OBJ_PK, false);
                         // Refresh 3D-viszualisation
-                        this.WinCan3DInteraction.ChangeObject((SECTION)args[0]);
+                        WinCan3DInteraction.ChangeObject((SECTION)args[0]);
                         // Redraws the section in 2D and 3D using the inspection direction, then
                         // shows it with the current observations.
                         this.GraphAddSingleCurrentMainObject();
@@ -423,7 +423,7 @@ namespace TORLATIX.App.WinCan.VX
         {
             // The current observation list is copied once and passed to both views, so both draw
             // the same set.
-            var seclist = GridObservations.CurrentListObjects().ToList();
+            var seclist = GridObservations.CurrentListObjects().ToList<object>();
             this.visualPipeNetwork.ShowSection(guid, seclist);
             this.section3DControl.ShowSection(guid, seclist);
         }

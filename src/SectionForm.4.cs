@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinEditors;
 using TORLATIX.WinCan.SplashScreen;
 using Infragistics.Win.UltraWinDock;
 using TORLATIX.WinCan.Standards;
+using TORLATIX.App.ValvaRia.VX;
 
 namespace TORLATIX.App.WinCan.VX
 {
@@ -98,8 +99,8 @@ namespace TORLATIX.App.WinCan.VX
                 case NamedFunctions.INSPECTION_Save:
                     // Both save functions validate the current inspection against the rules of its
                     // catalog and template; both references must have a value or .Value throws.
-                    var valRules = TORLATIX.WinCan.DataValidation.GetValidation(m_WCProject, CurrentInspection.INS_Catalog_REF.Value, CurrentInspection.INS_Template_REF.Value);
-                    GridObservations.SetCurrentDataValidationResult(valRules.ValidateInspection(CurrentInspection));
+                    var valRules = TORLATIX.WinCan.DataValidation.GetValidation(m_WCProject, ((SECINSP)CurrentInspection).INS_Catalog_REF.Value, ((SECINSP)CurrentInspection).INS_Template_REF.Value);
+                    GridObservations.SetCurrentDataValidationResult(valRules.ValidateInspection((SECINSP)CurrentInspection));
                     break;
                 case NamedFunctions.SECTION_Paste:
                     PasteSection((ClipboardLikeObject)e.Record);

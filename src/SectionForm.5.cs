@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.DrawGraph;
 using TORLATIX.WinCan.Inclination.UI;
 using TORLATIX.WinCan.Standards;

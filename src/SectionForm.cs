@@ -247,7 +247,7 @@ namespace TORLATIX.App.WinCan.VX
 			RegisterGridContainer(typeof(SECTION), this.GridSections);
 			GridSections.Color = UISettings.Current.GeneralColors_Sections;
 			GridSections.SetWCProject(m_WCProject);
-			GridSections.SetDataSourceType(typeof(SECTION));
+			GridSections.SetDataSourceType(typeof(SECTION), "");
 			GridSections.ShowList();
 			// Linking sections to inspections lets the selected section drive the inspection grid.
 			this.GridSections.NextGridContainer = this.GridInspections;
@@ -258,21 +258,21 @@ namespace TORLATIX.App.WinCan.VX
             GridDOCU.SetWCProject(m_WCProject);
             // The second type is the parent record: descriptions, network elements, history and
             // inspections are listed for the current SECTION.
-            GridDOCU.SetDataSourceType(typeof(DOCU), typeof(SECTION));
+            GridDOCU.SetDataSourceType(typeof(DOCU), "", typeof(SECTION));
             GridDOCU.ShowList();
             m_GridContainers.Add(GridDOCU);
 
             // GEOOBJ
             RegisterGridContainer(typeof(GEOOBJ), this.GridGEOOBJ);
             GridGEOOBJ.SetWCProject(m_WCProject);
-            GridGEOOBJ.SetDataSourceType(typeof(GEOOBJ), typeof(SECTION));
+            GridGEOOBJ.SetDataSourceType(typeof(GEOOBJ), "", typeof(SECTION));
             GridGEOOBJ.ShowList();
             m_GridContainers.Add(GridGEOOBJ);
 
             // SECHIST
             RegisterGridContainer(typeof(SECHIST), this.GridSECHIST);
             GridSECHIST.SetWCProject(m_WCProject);
-            GridSECHIST.SetDataSourceType(typeof(SECHIST), typeof(SECTION));
+            GridSECHIST.SetDataSourceType(typeof(SECHIST), "", typeof(SECTION));
             GridSECHIST.ShowList();
             m_GridContainers.Add(GridSECHIST);
 
@@ -282,7 +282,7 @@ namespace TORLATIX.App.WinCan.VX
 			// while an inspection is edited.
 			GridInspections.ContainerGridMode = GridContainer.GridMode.EditAboveList;
 			GridInspections.SetWCProject(m_WCProject);
-			GridInspections.SetDataSourceType(typeof(SECINSP), typeof(SECTION));
+			GridInspections.SetDataSourceType(typeof(SECINSP), "", typeof(SECTION));
 			GridInspections.ShowList();
 			m_GridContainers.Add(GridInspections);
 
@@ -291,7 +291,7 @@ namespace TORLATIX.App.WinCan.VX
 			GridSTAT.SetWCProject(m_WCProject);
 			// Statistics and observations hang off the current inspection (SECINSP), not the
 			// section.
-			GridSTAT.SetDataSourceType(typeof(SECSTAT), typeof(SECINSP));
+			GridSTAT.SetDataSourceType(typeof(SECSTAT), "", typeof(SECINSP));
 			GridSTAT.ShowList();
 			m_GridContainers.Add(GridSTAT);
 
@@ -300,7 +300,7 @@ namespace TORLATIX.App.WinCan.VX
 			RegisterGridContainer(typeof(SECOBS), GridObservations);
 			GridObservations.Color = UISettings.Current.GeneralColors_Observations;
 			GridObservations.SetWCProject(m_WCProject);
-			GridObservations.SetDataSourceType(typeof(SECOBS), typeof(SECINSP));
+			GridObservations.SetDataSourceType(typeof(SECOBS), "", typeof(SECINSP));
 			GridObservations.ShowList();
             // With row numbers on, the row selector is widened to 60 pixels so the numbers fit.
             if (TORLATIX.WinCan.UISettings.Current.GeneralSettings_GridShowRowNumbers)

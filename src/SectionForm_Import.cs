@@ -32,7 +32,7 @@ namespace TORLATIX.App.WinCan.VX
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreateRulesFromCatalog()
         {
-            var catalog = CatalogHelper.LoadedCatalogs[CurrentInspection.INS_Catalog_REF.Value];
+            var catalog = CatalogHelper.LoadedCatalogs[((SECINSP)CurrentInspection).INS_Catalog_REF.Value];
 
             // Here only op codes at Level 4 or higher are selected, while the loop below walks
             // every op code in the catalog.

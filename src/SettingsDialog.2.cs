@@ -1,6 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 namespace TORLATIX.App.WinCan.VX
 {

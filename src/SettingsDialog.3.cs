@@ -14,21 +14,20 @@ using TORLATIX.Tech.Multimedia;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolTip;
-using TORLATIX.WinCan.Common;
-using TORLATIX.WinCan.Common.Constants;
-using TORLATIX.WinCan.Common.Extensions;
+using static TORLATIX.WinCan.Common;
 using System.Speech.Synthesis;
-using TORLATIX.WinCan.Common.Application;
+using static TORLATIX.WinCan.Common.Application;
 using TORLATIX.Tech.Multimedia.EDL;
 using Infragistics.Win.UltraWinGrid;
 using TORLATIX.WinCan.DataExchange.DbToXml.GeoDb;
 using TORLATIX.Core.Runtime;
 using TORLATIX.WinCan.DataExchange.DbToXml;
-using TORLATIX.WinCan.DataExchange.DbToXml.CityWorksBaseInformationLoader;
+using static TORLATIX.WinCan.DataExchange.DbToXml.CityWorksBaseInformationLoader;
 using TORLATIX.WinCan.Database;
 using TORLATIX.Tech;
 using TORLATIX.WinCan.WinFormsControls.DataControlFactories;
 using Environment = TORLATIX.WinCan.Common.Application.Environment;
+using Application = System.Windows.Forms.Application;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.WinCan.Common.Application.Environment;
+using static TORLATIX.WinCan.Common.Application.Environment;
 using TORLATIX.Data;
 
 namespace TORLATIX.App.WinCan.VX

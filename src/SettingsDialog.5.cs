@@ -12,6 +12,7 @@ using TORLATIX.WinCan;
 using TORLATIX.WinCan.Data.EF;
 using Infragistics.Win.UltraWinGrid;
 using Application = TORLATIX.WinCan.Common.Application;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.App.WinCan.VX
 {

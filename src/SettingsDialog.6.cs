@@ -1,11 +1,12 @@
 namespace TORLATIX.App.WinCan.VX
 {
     using TORLATIX.Core;
+    using TORLATIX.Core.UI;
     using TORLATIX.Data;
     using TORLATIX.Net;
     using TORLATIX.WinCan;
     using TORLATIX.WinCan.Business;
-    using TORLATIX.WinCan.Common;
+    using static TORLATIX.WinCan.Common;
     using TORLATIX.WinCan.DataExchange;
     using TORLATIX.WinCan.DataExchange.DbToXml;
     using TORLATIX.WinCan.DataExchange.UI.Classes;
@@ -86,7 +87,7 @@ namespace TORLATIX.App.WinCan.VX
                         else
                         {
                             UltraColorPicker picker = (UltraColorPicker) ctrl;
-                            picker.Color = Core.CoreLib.ToColor(Application.Configuration.GetFirstSettingString(ctrl.Name.Substring(3), ""));
+                            picker.Color = Core.Core.CoreLib.ToColor(Application.Configuration.GetFirstSettingString(ctrl.Name.Substring(3), ""));
                         }
                     }
                     else
@@ -474,16 +475,16 @@ namespace TORLATIX.App.WinCan.VX
             {
                 if (CitiDatabaseImporter.TryConnectToDatabase(this.setDatabaseConnectionCiti_Server.Text, this.setDatabaseConnectionCiti_User.Text, this.DatabaseConnectionCiti_Password.Text))
                 {
-                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasOk", "Datenbank Verbindung wurde sucessfull im Netzwerk gefunden.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasOk", "Datenbank Verbindung wurde sucessfull im Netzwerk gefunden.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasBreak", "Datenbank Verbindung konnt nicht hergestellt werden.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasBreak", "Datenbank Verbindung konnt nicht hergestellt werden.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             else
             {
-                MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionNoDataGiven", "Datenbank Verbindung benötigt mindestens den Serverhostnamen.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionNoDataGiven", "Datenbank Verbindung benötigt mindestens den Serverhostnamen.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -498,7 +499,7 @@ namespace TORLATIX.App.WinCan.VX
                 CheckStateType type = this.GetCityWorksConnection().TryConnect(false, 5, true, 5);
                 if (type == CheckStateType.Ready)
                 {
-                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasOk", "Datenbank Verbindung wurde sucessfull im Netzwerk gefunden.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasOk", "Datenbank Verbindung wurde sucessfull im Netzwerk gefunden.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.FillOperatorComboBox();
                     this.FillTempateComboBox();
                     this.groupDatabaseConnectionCityWorks_ExportSettings.Enabled = true;
@@ -506,14 +507,14 @@ namespace TORLATIX.App.WinCan.VX
                 }
                 else
                 {
-                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasBreak", "Datenbank Verbindung konnt nicht hergestellt werden.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionWasBreak", "Datenbank Verbindung konnt nicht hergestellt werden.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.groupDatabaseConnectionCityWorks_ExportSettings.Enabled = false;
                     this.groupDatabaseConnectionCityWorks_GeoDatabase.Enabled = false;
                 }
             }
             else
             {
-                MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionNoDataGiven", "Datenbank Verbindung benötigt mindestens den Serverhostnamen.", new object[0]), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, Translation.Msg("TORLATIX.App.WinCan.VX.SettingsDialog", "msgConnectionNoDataGiven", "Datenbank Verbindung benötigt mindestens den Serverhostnamen.", new object[0]), Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.groupDatabaseConnectionCityWorks_ExportSettings.Enabled = false;
                 this.groupDatabaseConnectionCityWorks_GeoDatabase.Enabled = false;
             }

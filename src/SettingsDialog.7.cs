@@ -10,7 +10,7 @@ namespace TORLATIX.App.WinCan.VX
   using Core.Core;
   using Core.UI;
   using WinCan;
-  using Common;
+  using Common = TORLATIX.WinCan.Common;
   using Infragistics.Win.UltraWinGrid;
   using System.Drawing;
   using System.ComponentModel;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.WinFormsControls;
 using Application = TORLATIX.WinCan.Common.Application;
 

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinGrid;
 using TORLATIX.WinCan.Data;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.WinFormsControls;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -2,7 +2,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.DataExchange;
 using TORLATIX.WinCan.Database;
@@ -10,6 +10,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
+using Environment = TORLATIX.WinCan.Common.Application.Environment;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -41,7 +41,7 @@ namespace TORLATIX.App.WinCan.VX
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_SYS_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Lists.Section;
-                    List<EntityObject> collSection = TORLATIX.WinCan.WCProject.CurrentProject.SectionForm.CurrentSections();
+                    List<EntityObject> collSection = ((SectionForm)TORLATIX.WinCan.WCProject.CurrentProject.SectionForm).CurrentSections();
                     l_Guids = collSection.Cast<TORLATIX.WinCan.Data.EF.SECTION>().Select(o => o.GUId).ToList();
                     // Each GUID is followed by the separator, so the list ends with a trailing
                     // separator; for two GUIDs the list is Guid a Separator Guid b Separator.
@@ -60,7 +60,7 @@ namespace TORLATIX.App.WinCan.VX
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_SYS_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Lists.Section;
-                    List<EntityObject> collLat = TORLATIX.WinCan.WCProject.CurrentProject.LSForm.CurrentLaterals();
+                    List<EntityObject> collLat = ((LSForm)TORLATIX.WinCan.WCProject.CurrentProject.LSForm).CurrentLaterals();
                     l_Guids = collLat.Cast<TORLATIX.WinCan.Data.EF.SECTION>().Select(o => o.GUId).ToList();
                     foreach (Guid item in l_Guids)
                     {
@@ -75,7 +75,7 @@ namespace TORLATIX.App.WinCan.VX
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_SYS_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_DELIMITER;
                     l_Message += TORLATIX.WinCanCOMM_V3.Lists.Node;
-                    List<EntityObject> collNode = TORLATIX.WinCan.WCProject.CurrentProject.NodeForm.CurrentNodes();
+                    List<EntityObject> collNode = ((NodeForm)TORLATIX.WinCan.WCProject.CurrentProject.NodeForm).CurrentNodes();
                     // Every object from CurrentNodes must be a NODE, or Cast throws
                     // InvalidCastException when ToList runs.
                     l_Guids = collNode.Cast<TORLATIX.WinCan.Data.EF.NODE>().Select(o => o.GUId).ToList();

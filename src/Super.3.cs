@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using System.Data.SqlTypes;
 using TORLATIX.WinCan.Data;
 using TORLATIX.WinCan.Data.Tables;
 using System.IO;
-using TORLATIX.WinCan.Common.Extensions;
 using System.Diagnostics;
 using System.IO.Pipes;
 using System.Threading;

@@ -66,7 +66,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using TORLATIX.WinCanCOMM_V4.Trolleys;
 
-using TORLATIX.WinCan.Common.Licensing;
 
 using TORLATIX.Data;
 using TORLATIX.Data.UI;
@@ -131,7 +130,7 @@ using TORLATIX.WinCan.Master.Design;
 using TORLATIX.Data.UI.Design;
 using TORLATIX.WinCan.Projects.Data.Entity.Messages;
 using TORLATIX.Net.UI;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Watchdog;
 using TORLATIX.Web.Net;
 using Infragistics.Win.UltraWinTabControl;
@@ -154,7 +153,6 @@ using TORLATIX.WinCan.DataExchange.UI.Synchronization;
 using TORLATIX.WinCan.WebIntegration;
 using System.Speech.Synthesis;
 using System.Xml.XPath;
-using TORLATIX.WinCan.Common.CriticalSharp;
 
 namespace TORLATIX.App.WinCan.VX
 {

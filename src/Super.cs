@@ -9,10 +9,11 @@ using System.IO;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.WinCan;
+using TORLATIX.App.ValvaRia.VX;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using TORLATIX.WinCan.DataExchange;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.MQ;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.Data.EF;
@@ -365,7 +366,7 @@ namespace TORLATIX.App.WinCan.VX
         /// Save a single value as "string".
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ConfigSaveSingleString(BaseConfig config, string section, string key, String value, ConfigControl configCtrl)
+        public static void ConfigSaveSingleString(BaseConfig config, string section, string key, String value, ConfigControl configCtrl = ConfigControl.Write)
         {
             config.Set(section, key, configCtrl, value);
         }
@@ -373,7 +374,7 @@ namespace TORLATIX.App.WinCan.VX
         /// Save a single float value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ConfigSaveSingleFloat(BaseConfig config, string section, string key, Single value, ConfigControl configCtrl)
+        public static void ConfigSaveSingleFloat(BaseConfig config, string section, string key, Single value, ConfigControl configCtrl = ConfigControl.Write)
         {
             String strVal = "";
             // Written with the US number format so the value reads back the same under any UI
@@ -385,7 +386,7 @@ namespace TORLATIX.App.WinCan.VX
         /// Save a single bool value.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ConfigSaveSingleBool(BaseConfig config, string section, string key, Boolean value, ConfigControl configCtrl)
+        public static void ConfigSaveSingleBool(BaseConfig config, string section, string key, Boolean value, ConfigControl configCtrl = ConfigControl.Write)
         {
             String strVal = "";
             // Booleans are stored as "1" or "0".

@@ -63,6 +63,10 @@ namespace TORLATIX.App.WinCan.VX
 
         public bool IsReady { get { return m_IsReady; } set { m_IsReady = value; } }
 
+        // A template helper is no control: it is never disposed and never placed on one.
+        public bool IsDisposed { get { return false; } }
+        public System.Windows.Forms.Control Parent { get { return null; } }
+
         #endregion
 
         public class Column

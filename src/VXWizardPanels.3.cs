@@ -20,19 +20,21 @@ using TORLATIX.Tech;
 using TORLATIX.Tech.CS;
 
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Data.i;
 using TORLATIX.WinCan.Data.Setup;
 using TORLATIX.WinCan.Transfer.UI;
 using TORLATIX.WinCan.Inclination.UI;
-using TORLATIX.WinCan.SystemCache;
+using static TORLATIX.WinCan.SystemCache;
 using TORLATIX.WinCan.Unfolding;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
+using Translation = TORLATIX.Core.Translation;
+using Configuration = TORLATIX.WinCan.IO.Configuration;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -10,7 +10,7 @@ using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.EF;
 using TORLATIX.Core.UI.RESOURCEPOOL;
 using TORLATIX.WinCan.Data.EF;
-using TORLATIX.WinCan.SystemCache;
+using static TORLATIX.WinCan.SystemCache;
 using TORLATIX.App.WinCan.VX.LOGIC;
 using TORLATIX.App.WinCan.VX.PIPEGRAPH;
 using Infragistics.Win.Misc;

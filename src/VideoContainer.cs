@@ -28,7 +28,6 @@ using TORLATIX.Data.UI.ListView;
 using TORLATIX.Net;
 
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common.AccessControl;
 using Application = TORLATIX.WinCan.Common.Application;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.DataExchange;
@@ -39,6 +38,7 @@ using TORLATIX.Tech;
 using TORLATIX.Tech.Multimedia;
 
 using TORLATIX.WinCanCOMM_V4;
+using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 #endregion
 
 //************************************************************************************
@@ -1269,6 +1269,9 @@ namespace TORLATIX.App.WinCan.VX
 
             picPhotoVideo.Image = m_InitImage;
         }
+
+        /// The control type that shows templates inside the video container.
+        public Type TypeVideoTemplateControlHandler { get { return typeof(VideoContainer); } }
 
         public void DisableLivePhoto()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.GridEdit;
+using static TORLATIX.WinCan.GridEdit;
 
 namespace TORLATIX.App.WinCan.VX
 {

@@ -8,12 +8,11 @@ using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.Core.UI;
 using TORLATIX.WinCan;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.DrawGraph;
 using TORLATIX.WinCan.Standards;
-using TORLATIX.WinCan.Common.WinFormsControls;
 
 namespace TORLATIX.App.WinCan.VX
 {

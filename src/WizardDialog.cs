@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
 namespace TORLATIX.App.WinCan.VX
 {

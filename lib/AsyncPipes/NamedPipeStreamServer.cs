@@ -80,6 +80,9 @@ namespace TORLATIX.AsyncPipes
             }
         }
 
+        /// <summary>Ends the link to the client and stops listening, which frees the pipe name.</summary>
+        public void Disconnect() { Dispose(); }
+
         public void Dispose()
         {
             if (m_disposed) return;

@@ -15,18 +15,13 @@ namespace TORLATIX.Core
     /// <summary>An entry of the advanced lists and combos: its column texts, value, image and check state.</summary>
     public class AdvancedItem
     {
-        public AdvancedItem(string[] texts, object value, int imageIndex = 0, Font font = null, object tag = null)
+        public AdvancedItem(string[] texts, object value = null, int imageIndex = 0, Font font = null, object tag = null)
         {
             Texts = texts ?? new string[0];
             Value = value;
             ImageIndex = imageIndex;
             Font = font;
             Tag = tag;
-        }
-
-        public AdvancedItem(string[] texts, object value)
-            : this(texts, value, 0, null, null)
-        {
         }
 
         public string[] Texts { get; set; }

@@ -90,7 +90,7 @@ namespace TORLATIX.Core
         /// per member, as "Key_n=value" when withKeys is set. An absent key gives the default value
         /// (stored when createDefault, written at once when saveDefault); no default gives no values.
         /// </summary>
-        public object[] Get(string section, string key, object defaultValue, bool createDefault, bool saveDefault, bool withKeys)
+        public object[] Get(string section, string key, object defaultValue, bool createDefault, bool saveDefault, bool withKeys = false)
         {
             object[] values = GetValues(section, key);
             if (values != null && !withKeys) return values;

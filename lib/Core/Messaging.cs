@@ -1,6 +1,7 @@
 namespace TORLATIX.Core
 {
     using System;
+    using System.Windows.Forms;
 
     /// <summary>Ids of the messages sent over the internal message bus (Messaging).</summary>
     public enum Messages
@@ -135,7 +136,22 @@ namespace TORLATIX.Core
             if (handler == null) return;
             if (args == null) args = new object[0];
             foreach (NewMessageHandler h in handler.GetInvocationList())
-                h(sender, message, args);
+            {
+                try
+                {
+                    // A window gets the message on its own thread.
+                    Control target = h.Target as Control;
+                    if (target != null && target.IsHandleCreated && !target.IsDisposed && target.InvokeRequired)
+                        target.Invoke(h, sender, message, args);
+                    else
+                        h(sender, message, args);
+                }
+                catch (Exception ex)
+                {
+                    // One failing subscriber doesn't keep the message from the others.
+                    ProgressNotification.ProgressException(sender, ExceptionHandling.CreateException("TORLATIX.Core.Messaging", "SpreadMessage", 0, message.ToString(), ex));
+                }
+            }
         }
 
         /// <summary>True when no subscriber refuses the topic.</summary>

@@ -66,3 +66,20 @@ namespace TORLATIX.Core
         }
     }
 }
+
+namespace TORLATIX.Core
+{
+    /// <summary>Password encryption as an object (the same cipher as CryptoLib).</summary>
+    public class CryptoCoder
+    {
+        public string EncryptString(string text, string passphrase)
+        {
+            return TORLATIX.Core.Core.CryptoLib.EncryptString(text, passphrase);
+        }
+
+        public string DecryptString(string text, string passphrase)
+        {
+            return TORLATIX.Core.Core.CryptoLib.DecryptString(text, passphrase);
+        }
+    }
+}

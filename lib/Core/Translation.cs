@@ -58,9 +58,26 @@ namespace TORLATIX.Core
             }
         }
 
-        public static string Txt(string text)
+        /// <summary>
+        /// A text given without context: a text with placeholders is formatted with the arguments;
+        /// a text without placeholders followed by a single text is a key with its default text.
+        /// </summary>
+        public static string Txt(string text, params object[] args)
         {
-            return text ?? "";
+            return Short(text, args);
+        }
+
+        public static string Msg(string text, params object[] args)
+        {
+            return Short(text, args);
+        }
+
+        private static string Short(string text, object[] args)
+        {
+            if (text == null) return "";
+            if (args != null && args.Length == 1 && args[0] is string && text.IndexOf('{') < 0)
+                return Translate("", text, (string)args[0], new object[0]);
+            return Translate("", text, text, args);
         }
 
         public static string Txt(string context, string key, string defaultText, params object[] args)

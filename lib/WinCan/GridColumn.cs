@@ -14,10 +14,18 @@ namespace TORLATIX.WinCan
             ValueNew = valueNew;
             ValueChanged = valueChanged;
             Column = column;
+            Header = name;
+            MappingName = column?.Key ?? name;
         }
 
         /// <summary>Header name of the column.</summary>
         public string Name { get; }
+
+        /// <summary>Header key of the column (its name unless set).</summary>
+        public string Header { get; set; }
+
+        /// <summary>The record property (database column) the column shows.</summary>
+        public string MappingName { get; set; }
 
         public object ValueOriginal { get; }
 
@@ -27,6 +35,9 @@ namespace TORLATIX.WinCan
         public bool ValueChanged { get; set; }
 
         public UltraGridColumn Column { get; }
+
+        /// <summary>The database field the column shows.</summary>
+        public GridColumnBinding Database { get; set; } = new GridColumnBinding();
 
         /// <summary>Colours the column header: "r,g,b" (missing parts 255), null resets the default colour.</summary>
         public void SetHeaderColor(string rgb)
@@ -47,5 +58,11 @@ namespace TORLATIX.WinCan
             }
             return Color.FromArgb(c[0], c[1], c[2]);
         }
+    }
+
+    /// <summary>Where a grid column's value is stored.</summary>
+    public class GridColumnBinding
+    {
+        public DbField Field { get; set; } = new DbField(-1, "", "");
     }
 }

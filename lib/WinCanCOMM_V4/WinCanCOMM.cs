@@ -82,13 +82,6 @@ namespace TORLATIX.WinCanCOMM_V4
             return valid ? m_values[(int)value] : 0.0;
         }
 
-        /// <summary>The text last written to the OSD under the given function and type, or null.</summary>
-        public string GetText(Functions function, int type)
-        {
-            string s;
-            return m_texts.TryGetValue(((int)function << 16) | type, out s) ? s : null;
-        }
-
         public ReturnCodes ExecuteFunction(Functions function, int p1 = 0, int p2 = 0, int p3 = 0, object data = null)
         {
             if (!IsInitialized) return ReturnCodes.NotInitialized;

@@ -8,12 +8,13 @@ using TORLATIX.Data;
 using TORLATIX.Tech.CS;
 using TORLATIX.WinCan.CONTENT_EDITORS;
 using TORLATIX.WinCan.Standards;
-using TORLATIX.WinCan.Standards.CONST;
+using static TORLATIX.WinCan.Standards.CONST;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using TORLATIX.WinCan.UI;
 using TORLATIX.Core.UI.CONTROLS;
 using TORLATIX.Data.UI;
+using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {

@@ -9,7 +9,7 @@ using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.UI;
 using TORLATIX.WinCan.DataExchange.UI;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Controls;
 using TORLATIX.WinCan.CONTENT_EDITORS;
 using TORLATIX.WinCan.Database;
@@ -18,6 +18,7 @@ using TORLATIX.WinCan.Data.EF;
 using TORLATIX.Core;
 using TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
+using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {

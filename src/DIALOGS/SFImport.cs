@@ -9,10 +9,10 @@ using System.Data.OleDb;
 using System.Threading;
 using System.IO;
 using System.Runtime.CompilerServices;
+using Application = System.Windows.Forms.Application;
 
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 
-using TORLATIX.WinCan.Common.Application;
 
 using TORLATIX.WinCan.Master;
 using TORLATIX.WinCan.Database;

@@ -6,7 +6,6 @@ using System.Xml;
 using System.IO;
 using System.Xml.Linq;
 using TORLATIX.Core;
-using TORLATIX.WinCan.Common.Application;
 
 namespace TORLATIX.App.WinCan.VX.LOGIC
 {

@@ -14,7 +14,7 @@ using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.RESOURCEPOOL;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.WinFormsControls;

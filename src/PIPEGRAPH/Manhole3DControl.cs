@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.App.WinCan.VX.LOGIC;
-using TORLATIX.WinCan.Common;
+using static TORLATIX.WinCan.Common;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Data.Utils;
 using devDept.Eyeshot;
@@ -17,6 +17,7 @@ using System.Data.Objects;
 using TORLATIX.WinCan.DrawGraph;
 using TORLATIX.WinCan.MQData;
 using TORLATIX.WinCan.MQData3D;
+using Entity = devDept.Eyeshot.Entities.Entity;
 
 namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 {

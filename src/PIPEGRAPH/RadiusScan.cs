@@ -123,9 +123,9 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH {
                     var dist = Double.Parse(mpoints[j]) * 0.001f;
 
                     var alpha = rotAngleGrad + StepAngleSectionGrad * j;
-                    var x =  dist * Math.Cos(Geometry.Constants.DegToRad * alpha);
+                    var x =  dist * Math.Cos(devDept.Geometry.Constants.DegToRad * alpha);
                     var z = actualDepth;
-                    var y = depth + dist * Math.Sin(Geometry.Constants.DegToRad * alpha);
+                    var y = depth + dist * Math.Sin(devDept.Geometry.Constants.DegToRad * alpha);
 
                     // 0 at the minimum distance and 1 at the maximum, e.g. min 0.1, max 0.3, dist
                     // 0.2 gives 0.5; values outside the range are not clamped here, and equal

@@ -12,6 +12,8 @@ using TORLATIX.WinCan.MQData3D;
 using TORLATIX.WinCan.MQData;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Business;
+using Section = TORLATIX.WinCan.DrawGraph.Section;
+using Entity = devDept.Eyeshot.Entities.Entity;
 
 namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 {
@@ -126,7 +128,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
             bool isOblong = false;
             m_AbortInspection = false;
 
-            SectionUtil.FindAbortInspection(m_section, observations, ref isOblong, out m_AbortInspection, out m_AbortInspectionDistance);
+            SectionUtil.FindAbortInspection(m_section, observations, ref isOblong, ref m_AbortInspection, ref m_AbortInspectionDistance);
 
             // A width above 10 is taken as millimetres and converted in place, so m_section is
             // changed and a later call does not scale it again.
@@ -169,7 +171,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
                         // A box twice the pipe size, spanning the scanned stretch, is cut out of
                         // the pipe so the scan mesh replaces that part.
                         Solid bSection = Solid.CreateBox(m_section.Width * 2, radiusScan.m_maxDistM - radiusScan.m_minDistM, m_section.Height * 2);
-                        bSection.Rotate(Geometry.Constants.DegToRad * 180.0, Vector3D.AxisZ);
+                        bSection.Rotate(devDept.Geometry.Constants.DegToRad * 180.0, Vector3D.AxisZ);
                         // The 1 mm shift moves the cut slightly off the scan start.
                         bSection.Translate(m_section.Width, -radiusScan.m_minDistM + 0.001, -m_section.Height);
                         CutAway(solidAdded, bSection);
@@ -177,7 +179,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
                     foreach (Entity entity in radiusScan.m_esEntities) {
                         // The rotation of 180° about Z turns the scan's positive distances onto
                         // the pipe's negative-Y direction, the same way as the cut box.
-                        entity.Rotate(Geometry.Constants.DegToRad * 180.0, Vector3D.AxisZ);
+                        entity.Rotate(devDept.Geometry.Constants.DegToRad * 180.0, Vector3D.AxisZ);
                         AddEntity(entity, m_wcSection.m_xmltag);
                     }
                 }
@@ -198,7 +200,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
             foreach (var o in m_observations) {
                 SECOBS obs = (SECOBS)o;
                 // if obs.OBS_Distance is positive then OBS_ReverseInsp is false. That shall be expressed by the "-" sign in obsDistance
-                float obsDistance = SectionUtil.InterpretObsDistance(m_section.Length, (double)obs.OBS_Distance, obs.OBS_ReverseInsp);
+                float obsDistance = SectionUtil.InterpretObsDistance(m_section.Length, obs.OBS_Distance, obs.OBS_ReverseInsp);
                 if (!obs.OBS_CodeTypeFlags.HasValue) continue;
                 var codeFlags = obs.OBS_CodeTypeFlags.Value;
                 // Only observations with flag bit 8 or 16 set are drawn.

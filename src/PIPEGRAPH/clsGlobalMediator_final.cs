@@ -11,6 +11,9 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 	{
 		//klassische Variante einer Singleton-Instanz
 		private static readonly WCMediator m_instance = new WCMediator();
+
+        /// distanceType of distance changes sent by the 3D view.
+        public const string SENDER_ID_3D = "WinCan3D";
 		
 		// Typsichere Deklaration
         public event EventHandler<WCEventArgs> NodeClick;

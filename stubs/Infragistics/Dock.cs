@@ -11,13 +11,12 @@ using System.Xml;
 
 namespace Infragistics.Win.UltraWinDock
 {
-    public enum ChildPaneStyle { Default, HorizontalSplit, VerticalSplit, TabGroup, SlidingGroup }
+    public enum ChildPaneStyle { Default, HorizontalSplit, VerticalSplit, TabGroup }
     public enum DockAreaLayoutStyle { Default, BorderLayout, ConstrainSiblings, FillContainer }
-    public enum DockedLocation { Docked, DockedLeft, DockedRight, DockedTop, DockedBottom, Floating }
-    public enum DockedState { Docked, Floating }
+    public enum DockedLocation { Docked, DockedLeft, DockedTop, DockedBottom, Floating }
     public enum DragIndicatorStyle { Default, Lines, TabShapeAndPinButtons, VisualStudio2008, VisualStudio2010 }
-    public enum DragWindowStyle { Default, Solid, SolidRectangle, LayeredIfSupported, LayeredWindowWithIndicators, Outline }
-    public enum WindowStyle { Default, Standard, VisualStudio2005, VisualStudio2008, Office2007, VisualStudio2010 }
+    public enum DragWindowStyle { Default, Solid, SolidRectangle, LayeredIfSupported, LayeredWindowWithIndicators }
+    public enum WindowStyle { Default, VisualStudio2008, Office2007 }
 
     public class AfterNavigatorClosedEventArgs : EventArgs { }
 
@@ -26,11 +25,6 @@ namespace Infragistics.Win.UltraWinDock
         public DefaultableBoolean AllowClose { get; set; }
         public DefaultableBoolean AllowFloating { get; set; }
         public DefaultableBoolean AllowPin { get; set; }
-        public DefaultableBoolean AllowDockLeft { get; set; }
-        public DefaultableBoolean AllowDockRight { get; set; }
-        public DefaultableBoolean AllowDockTop { get; set; }
-        public DefaultableBoolean AllowDockBottom { get; set; }
-        public DefaultableBoolean ShowCaption { get; set; }
         public Appearance ActiveCaptionAppearance { get; set; } = new Appearance();
         public Appearance Appearance { get; set; } = new Appearance();
         public Appearance CaptionAppearance { get; set; } = new Appearance();
@@ -42,13 +36,13 @@ namespace Infragistics.Win.UltraWinDock
     public abstract class DockablePaneBase : Infragistics.Shared.SubObjectBase
     {
         protected DockablePaneBase(Guid id) { Id = id == Guid.Empty ? Guid.NewGuid() : id; }
-        public Guid Id { get; }
+        internal Guid Id { get; }
         public string Key { get; set; }
         private string m_Text;
         public virtual string Text { get { return m_Text; } set { m_Text = value; Manager?.PerformLayoutLater(); } }
         public Size Size { get; set; } = new Size(100, 100);
         public PaneSettings Settings { get; } = new PaneSettings();
-        public DockableGroupPane Parent { get; internal set; }
+        internal DockableGroupPane Parent { get; set; }
         internal virtual UltraDockManager Manager { get { return Parent?.Manager; } }
         public DockAreaPane DockAreaPane { get { DockablePaneBase p = this; while (p != null && !(p is DockAreaPane)) p = p.Parent; return p as DockAreaPane; } }
         public virtual bool IsVisible { get { return !Closed && (Parent == null || Parent.IsVisible || Parent is DockAreaPane); } }
@@ -56,19 +50,18 @@ namespace Infragistics.Win.UltraWinDock
         public virtual bool Closed { get { return m_Closed; } set { if (m_Closed == value) return; m_Closed = value; Manager?.PerformLayoutLater(); } }
         public void Close() { Closed = true; }
         public void Show() { Closed = false; if (Parent != null && Parent.Closed) Parent.Show(); }
-        public bool Pinned { get; set; } = true;
         public Size FlyoutSize { get; set; }
         public Size MaximumSize { get; set; }
-        public Size MinimumSize { get; set; }
+        internal Size MinimumSize { get; set; }
         internal abstract bool HasVisibleContent { get; }
     }
 
     /// <summary>A pane holding one control.</summary>
     public class DockableControlPane : DockablePaneBase
     {
-        public DockableControlPane() : base(Guid.Empty) { }
+        internal DockableControlPane() : base(Guid.Empty) { }
         public DockableControlPane(Control control) : base(Guid.Empty) { Control = control; Text = control?.Text; Key = control?.Name; }
-        public DockableControlPane(string key, string text, Control control) : base(Guid.Empty) { Key = key; Text = text; Control = control; }
+        internal DockableControlPane(string key, string text, Control control) : base(Guid.Empty) { Key = key; Text = text; Control = control; }
         public DockableControlPane(Guid id, Guid floatingParentId, int floatingIndex, Guid dockedParentId, int dockedIndex) : base(id) { }
         internal UltraDockManager OwnManager { get; set; }
         internal override UltraDockManager Manager { get { return base.Manager ?? OwnManager; } }
@@ -81,7 +74,7 @@ namespace Infragistics.Win.UltraWinDock
             Show();
             Manager?.ActivatePane(this);
         }
-        public void Float() { Manager?.FloatPane(this); }
+        internal void Float() { Manager?.FloatPane(this); }
     }
 
     public class DockablePanesCollection : IEnumerable<DockablePaneBase>
@@ -109,7 +102,7 @@ namespace Infragistics.Win.UltraWinDock
     /// <summary>A pane holding other panes, shown split or as tabs.</summary>
     public class DockableGroupPane : DockablePaneBase
     {
-        public DockableGroupPane() : base(Guid.Empty) { Panes = new DockablePanesCollection(this); }
+        internal DockableGroupPane() : base(Guid.Empty) { Panes = new DockablePanesCollection(this); }
         public DockableGroupPane(Guid id, Guid floatingParentId, int floatingIndex, Guid dockedParentId, int dockedIndex) : base(id) { Panes = new DockablePanesCollection(this); }
         protected DockableGroupPane(Guid id) : base(id) { Panes = new DockablePanesCollection(this); }
         public DockablePanesCollection Panes { get; }
@@ -127,11 +120,11 @@ namespace Infragistics.Win.UltraWinDock
     public class DockAreaPane : DockableGroupPane
     {
         internal UltraDockManager OwnManager;
-        public DockAreaPane(DockedLocation location) : base(Guid.Empty) { DockedLocation = location; }
+        internal DockAreaPane(DockedLocation location) : base(Guid.Empty) { DockedLocation = location; }
         public DockAreaPane(DockedLocation location, Guid id) : base(id) { DockedLocation = location; }
         internal override UltraDockManager Manager { get { return OwnManager; } }
         private DockedLocation m_Location;
-        public DockedLocation DockedLocation { get { return m_Location; } set { m_Location = value; Manager?.PerformLayoutLater(); } }
+        internal DockedLocation DockedLocation { get { return m_Location; } set { m_Location = value; Manager?.PerformLayoutLater(); } }
         public Guid DockedBefore { get; set; }
         public Point FloatingLocation { get; set; }
         public bool Maximized { get; set; }
@@ -205,7 +198,7 @@ namespace Infragistics.Win.UltraWinDock
         private readonly List<Form> m_Floats = new List<Form>();
         internal readonly List<Control> DesignerAreas = new List<Control>();
 
-        public UltraDockManager() { DockAreas = new DockAreasCollection(this); ControlPanes = new DockableControlPanesCollection(this); }
+        internal UltraDockManager() { DockAreas = new DockAreasCollection(this); ControlPanes = new DockableControlPanesCollection(this); }
         public UltraDockManager(IContainer container) : this() { container?.Add(this); }
 
         public DockAreasCollection DockAreas { get; }
@@ -354,7 +347,6 @@ namespace Infragistics.Win.UltraWinDock
         {
             switch (l)
             {
-                case DockedLocation.DockedRight: return DockStyle.Right;
                 case DockedLocation.DockedTop: return DockStyle.Top;
                 case DockedLocation.DockedBottom: return DockStyle.Bottom;
                 default: return DockStyle.Left;
@@ -420,7 +412,7 @@ namespace Infragistics.Win.UltraWinDock
             bool canClose = pane.Settings.AllowClose != DefaultableBoolean.False && (pane.DockAreaPane == null || pane.DockAreaPane.Settings.AllowClose != DefaultableBoolean.False);
             if (canClose)
             {
-                var close = new Button { Text = "x", Dock = DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat, TabStop = false, BackColor = SystemColors.Control, ForeColor = SystemColors.ControlText };
+                var close = new Label { Text = "X", Dock = DockStyle.Right, Width = 18, TextAlign = ContentAlignment.MiddleCenter, BackColor = Color.Transparent, ForeColor = SystemColors.ActiveCaptionText, Cursor = Cursors.Hand };
                 close.Click += (s, e) => pane.Close();
                 caption.Controls.Add(close);
             }
@@ -516,7 +508,7 @@ namespace Infragistics.Win.UltraWinDock
     {
         private UltraDockManager m_Owner;
         public UltraDockManager Owner { get { return m_Owner; } set { m_Owner = value; value?.DesignerAreas.Add(this); } }
-        public DockAreaPane DockAreaPane { get; set; }
+        internal DockAreaPane DockAreaPane { get; set; }
     }
 
     /// <summary>Designer-made window holding one pane's control until the manager lays it out.</summary>

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    public enum TrackBarViewStyle { Default, Standard, Office2007, Office2010 }
+    public enum TrackBarViewStyle { Default, Office2007, Office2010 }
 
     public class AutoRepeatEditorButton { }
 
@@ -16,8 +16,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         public UltraTextEditor() { TextChanged += (s, e) => ValueChanged?.Invoke(this, EventArgs.Empty); }
         public event EventHandler ValueChanged;
-        public object Value { get { return Text; } set { Text = Convert.ToString(value); } }
-        public Appearance Appearance { get; set; } = new Appearance();
+        internal object Value { get { return Text; } set { Text = Convert.ToString(value); } }
+        internal Appearance Appearance { get; set; } = new Appearance();
     }
 
     /// <summary>A combo editor over ComboBox: items from DataSource or its ValueList; Value is the selected data value.</summary>
@@ -34,14 +34,14 @@ namespace Infragistics.Win.UltraWinEditors
         }
 
         public event EventHandler ValueChanged;
-        public ValueList ValueList { get { return m_List; } }
+        internal ValueList ValueList { get { return m_List; } }
         public string DataMember { get; set; } = "";
 
         private DropDownStyle m_Style;
         public new DropDownStyle DropDownStyle
         {
             get { return m_Style; }
-            set { m_Style = value; base.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDown ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; }
+            set { m_Style = value; base.DropDownStyle = ComboBoxStyle.DropDown; }
         }
 
         private Infragistics.Win.AutoCompleteMode m_Auto;
@@ -52,9 +52,7 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 m_Auto = value;
                 if (base.DropDownStyle == ComboBoxStyle.DropDownList) return;
-                base.AutoCompleteMode = value == Infragistics.Win.AutoCompleteMode.Suggest ? System.Windows.Forms.AutoCompleteMode.Suggest
-                    : value == Infragistics.Win.AutoCompleteMode.Append ? System.Windows.Forms.AutoCompleteMode.Append
-                    : value == Infragistics.Win.AutoCompleteMode.SuggestAppend ? System.Windows.Forms.AutoCompleteMode.SuggestAppend : System.Windows.Forms.AutoCompleteMode.None;
+                base.AutoCompleteMode = value == Infragistics.Win.AutoCompleteMode.Suggest ? System.Windows.Forms.AutoCompleteMode.Suggest : System.Windows.Forms.AutoCompleteMode.None;
                 if (base.AutoCompleteMode != System.Windows.Forms.AutoCompleteMode.None) AutoCompleteSource = AutoCompleteSource.ListItems;
             }
         }
@@ -122,11 +120,10 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private Color m_Color = Color.Empty;
         public UltraColorPicker() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true); Size = new Size(200, 21); }
-        public event EventHandler ColorChanged;
         public Color Color
         {
             get { return m_Color; }
-            set { if (m_Color == value) return; m_Color = value; base.Text = value.IsNamedColor ? value.Name : value.IsEmpty ? "" : string.Format("{0}, {1}, {2}", value.R, value.G, value.B); Invalidate(); ColorChanged?.Invoke(this, EventArgs.Empty); }
+            set { if (m_Color == value) return; m_Color = value; base.Text = value.IsNamedColor ? value.Name : value.IsEmpty ? "" : string.Format("{0}, {1}, {2}", value.R, value.G, value.B); Invalidate(); }
         }
         public override string Text
         {
@@ -185,9 +182,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event RowSelectedEventHandler RowSelected;
         public UltraGridLayout DisplayLayout { get { return m_Grid.DisplayLayout; } }
         public RowsCollection Rows { get { return m_Grid.Rows; } }
-        public UltraGridRow SelectedRow { get { return SelectedIndex >= 0 && SelectedIndex < m_Grid.Rows.Count ? m_Grid.Rows[SelectedIndex] : null; } set { SelectedIndex = value == null ? -1 : value.Index; } }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-        public EmbeddableElementDisplayStyle EditAreaDisplayStyle { get; set; }
+        public EditAreaDisplayStyle EditAreaDisplayStyle { get; set; }
         public bool ReadOnly { get { return !Enabled; } set { Enabled = !value; } }
         private UltraComboStyle m_Style;
         public new UltraComboStyle DropDownStyle { get { return m_Style; } set { m_Style = value; base.DropDownStyle = value == UltraComboStyle.DropDown ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; } }

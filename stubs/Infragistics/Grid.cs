@@ -10,45 +10,46 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
-    public enum AllowAddNew { Default, No, Yes, FixedAddRowOnTop, FixedAddRowOnBottom, TemplateOnTop, TemplateOnBottom, TemplateOnTopWithTabRepeat, TemplateOnBottomWithTabRepeat }
-    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
-    public enum AllowMultiCellOperation { Default, None, Copy, Cut, Delete, Paste, Undo, Redo, All }
-    public enum AutoFitStyle { None, ResizeAllColumns, ExtendLastColumn }
-    public enum CellClickAction { Default, Edit, RowSelect, CellSelect, EditAndSelectText, ActivateOnly }
-    public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand, WholeColumn }
-    public enum ColumnStyle { Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate, Button, DropDownCalendar, Date, DateTime, Time, Color, Integer, Double, Currency, Image, FormattedText, URL }
-    public enum FilterComparisionOperator { Equals, NotEquals, LessThan, LessThanOrEqualTo, GreaterThan, GreaterThanOrEqualTo, Like, Match, NotLike, DoesNotMatch, StartsWith, Contains, EndsWith, DoesNotStartWith, DoesNotContain, DoesNotEndWith, Custom }
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
-    public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
-    public enum RowFilterAction { Default, HideFilteredOutRows, DisableFilteredOutRows, AppearancesOnly }
-    public enum RowFilterMode { Default, AllRowsInBand, SiblingRowsOnly }
+    public enum Activation { AllowEdit, NoEdit, Disabled }
+    public enum AllowAddNew { Default, No }
+    public enum AllowColMoving { Default, NotAllowed }
+    public enum AllowColSwapping { Default, NotAllowed }
+    public enum AllowMultiCellOperation { Default, None }
+    public enum AutoFitStyle { None, ResizeAllColumns }
+    public enum CellClickAction { Default, RowSelect, EditAndSelectText }
+    public enum ColumnAutoSizeMode { Default, WholeColumn }
+    public enum ColumnStyle { Default, DropDownList, DropDownValidate, EditButton, Button }
+    public enum FilterComparisionOperator { Equals }
+    public enum HeaderClickAction { Default, SortMulti }
+    public enum PerformAutoSizeType { None, VisibleRows }
+    public enum RowFilterAction { Default, HideFilteredOutRows, DisableFilteredOutRows }
+    public enum RowFilterMode { Default, AllRowsInBand }
     public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
     public enum ScrollStyle { Deferred, Immediate }
-    public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
-    public enum SortIndicator { None, Ascending, Descending, Disabled }
-    public enum TabNavigation { NextCell, NextControl, NextControlOnLastCell, NextRowPageActiveCell }
+    public enum SelectType { Default, None }
+    public enum SortIndicator { None, Ascending, Descending }
+    public enum TabNavigation { NextCell, NextRowPageActiveCell }
     public enum UltraComboStyle { DropDown, DropDownList }
-    public enum UltraGridAction { ExitEditMode, EnterEditMode, CommitRow, UndoCell, UndoRow, FirstRowInBand, LastRowInBand, NextRow, PrevRow, DeleteRows, ActivateCell, ToggleEditMode }
-    public enum ViewStyle { SingleBand, MultiBand }
-    public enum ViewStyleBand { Vertical, Horizontal, OutlookGroupBy }
-    public enum RowSelectorNumberStyle { None, VisibleIndex, ListIndex, RowIndex }
-    public enum ChildRow { First, Last, Next, Previous }
+    public enum UltraGridAction { ExitEditMode, EnterEditMode }
+    public enum ViewStyle { SingleBand }
+    public enum ViewStyleBand { Vertical, OutlookGroupBy }
+    public enum RowSelectorNumberStyle { None, VisibleIndex }
+    public enum RowSelectorHeaderStyle { Default, None, ExtendFirstColumn }
+    public enum EditAreaDisplayStyle { Default, DisplayText }
 
     public class ActivateableGridItemBase : Infragistics.Shared.SubObjectBase { }
 
     // Events
     public class InitializeLayoutEventArgs : EventArgs
     {
-        public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
+        internal InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
         public UltraGridLayout Layout { get; }
     }
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
 
     public class InitializeRowEventArgs : EventArgs
     {
-        public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
+        internal InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
         public UltraGridRow Row { get; }
         public bool ReInitialize { get; }
     }
@@ -56,14 +57,14 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class CellEventArgs : EventArgs
     {
-        public CellEventArgs(UltraGridCell cell) { Cell = cell; }
+        internal CellEventArgs(UltraGridCell cell) { Cell = cell; }
         public UltraGridCell Cell { get; }
     }
     public delegate void CellEventHandler(object sender, CellEventArgs e);
 
     public class BeforeCellUpdateEventArgs : CancelEventArgs
     {
-        public BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue) { Cell = cell; NewValue = newValue; }
+        internal BeforeCellUpdateEventArgs(UltraGridCell cell, object newValue) { Cell = cell; NewValue = newValue; }
         public UltraGridCell Cell { get; }
         public object NewValue { get; }
     }
@@ -71,14 +72,14 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class DoubleClickCellEventArgs : EventArgs
     {
-        public DoubleClickCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        internal DoubleClickCellEventArgs(UltraGridCell cell) { Cell = cell; }
         public UltraGridCell Cell { get; }
     }
     public delegate void DoubleClickCellEventHandler(object sender, DoubleClickCellEventArgs e);
 
     public class DoubleClickRowEventArgs : EventArgs
     {
-        public DoubleClickRowEventArgs(UltraGridRow row) { Row = row; }
+        internal DoubleClickRowEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; }
     }
     public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
@@ -93,14 +94,14 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class InitializeGroupByRowEventArgs : EventArgs
     {
-        public InitializeGroupByRowEventArgs(UltraGridGroupByRow row) { Row = row; }
+        internal InitializeGroupByRowEventArgs(UltraGridGroupByRow row) { Row = row; }
         public UltraGridGroupByRow Row { get; }
     }
     public delegate void InitializeGroupByRowEventHandler(object sender, InitializeGroupByRowEventArgs e);
 
     public class RowSelectedEventArgs : EventArgs
     {
-        public RowSelectedEventArgs(UltraGridRow row) { Row = row; }
+        internal RowSelectedEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; }
     }
     public delegate void RowSelectedEventHandler(object sender, RowSelectedEventArgs e);
@@ -120,7 +121,7 @@ namespace Infragistics.Win.UltraWinGrid
         public CellClickAction CellClickAction { get; set; }
         public HeaderClickAction HeaderClickAction { get; set; }
         public HeaderStyle HeaderStyle { get; set; }
-        public HeaderStyle RowSelectorHeaderStyle { get; set; }
+        public RowSelectorHeaderStyle RowSelectorHeaderStyle { get; set; }
         public DefaultableBoolean RowSelectors { get; set; }
         public int RowSelectorWidth { get; set; }
         public RowSelectorNumberStyle RowSelectorNumberStyle { get; set; }
@@ -132,7 +133,6 @@ namespace Infragistics.Win.UltraWinGrid
         public RowFilterMode RowFilterMode { get; set; }
         public SelectType SelectTypeCol { get; set; }
         public SelectType SelectTypeCell { get; set; }
-        public SelectType SelectTypeRow { get; set; }
         public Appearance ActiveCellAppearance { get; set; } = new Appearance();
         public Appearance ActiveRowAppearance { get; set; } = new Appearance();
         public Appearance CardAreaAppearance { get; set; } = new Appearance();
@@ -157,7 +157,13 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly UltraGridLayout m_Layout;
         internal BandsSerializer(UltraGridLayout layout) { m_Layout = layout; }
-        public void Add(UltraGridBand band) { m_Layout.Bands.Add(band); }
+        public void Add(UltraGridBand band)
+        {
+            var bands = m_Layout.Bands.List;
+            // a root band made on first access, before the designer's bands arrive, gives way to them
+            if (bands.Count == 1 && bands[0].AutoCreated && bands[0].Columns.Count == 0) bands.Clear();
+            m_Layout.Bands.Add(band);
+        }
     }
 
     public class UltraGridLayout
@@ -211,10 +217,10 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count { get { EnsureRoot(); return m_Bands.Count; } }
         public UltraGridBand this[int index] { get { EnsureRoot(); return m_Bands[index]; } }
         public UltraGridBand this[string key] { get { return m_Bands.FirstOrDefault(b => b.Key == key); } }
-        internal void Add(UltraGridBand band) { band.Layout = m_Layout; m_Bands.Add(band); }
-        internal void Clear() { m_Bands.Clear(); }
+        public void Add(UltraGridBand band) { band.Layout = m_Layout; m_Bands.Add(band); }
+        public void Clear() { m_Bands.Clear(); }
         internal List<UltraGridBand> List { get { return m_Bands; } }
-        private void EnsureRoot() { if (m_Bands.Count == 0) Add(new UltraGridBand("", -1)); }
+        private void EnsureRoot() { if (m_Bands.Count == 0) Add(new UltraGridBand("", -1) { AutoCreated = true }); }
         public IEnumerator<UltraGridBand> GetEnumerator() { EnsureRoot(); return m_Bands.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
@@ -233,19 +239,18 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class FilterCondition
     {
-        public FilterCondition(FilterComparisionOperator op, object value) { ComparisionOperator = op; CompareValue = value; }
-        public FilterComparisionOperator ComparisionOperator { get; }
-        public object CompareValue { get; }
+        internal FilterCondition(FilterComparisionOperator op, object value) { ComparisionOperator = op; CompareValue = value; }
+        internal FilterComparisionOperator ComparisionOperator { get; }
+        internal object CompareValue { get; }
     }
 
     public class ColumnFilter
     {
         private readonly UltraGridBand m_Band;
         internal ColumnFilter(UltraGridBand band, string key) { m_Band = band; Key = key; }
-        public string Key { get; }
+        internal string Key { get; }
         public List<FilterCondition> FilterConditions { get; } = new List<FilterCondition>();
-        public void Add(FilterComparisionOperator op, object value) { FilterConditions.Add(new FilterCondition(op, value)); m_Band.ApplyFilter(); }
-        public void ClearFilterConditions() { FilterConditions.Clear(); m_Band.ApplyFilter(); }
+        internal void Add(FilterComparisionOperator op, object value) { FilterConditions.Add(new FilterCondition(op, value)); m_Band.ApplyFilter(); }
     }
 
     public class ColumnFiltersCollection
@@ -270,6 +275,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         internal UltraGridLayout Layout { get; set; }
         internal int ParentIndex { get; }
+        internal bool AutoCreated { get; set; }
         public string Key { get; set; }
         public int Index { get { return Layout == null ? 0 : Layout.Bands.List.IndexOf(this); } }
         public ColumnsCollection Columns { get; }
@@ -279,7 +285,7 @@ namespace Infragistics.Win.UltraWinGrid
         private bool m_ColHeaders = true;
         public bool ColHeadersVisible { get { return m_ColHeaders; } set { m_ColHeaders = value; Layout?.Grid?.ApplyLayout(); } }
         public int VisiblePosition { get; set; }
-        public bool Hidden { get; set; }
+        internal bool Hidden { get; set; }
 
         public void ResetSortedColumns() { foreach (var c in SortedColumns) c.SortIndicator = SortIndicator.None; SortedColumns.Clear(); ApplySort(); }
         public void PerformAutoResizeColumns(bool sizeHiddenColumns, PerformAutoSizeType type) { Layout?.PerformAutoResizeColumns(sizeHiddenColumns, type); }
@@ -311,18 +317,9 @@ namespace Infragistics.Win.UltraWinGrid
         private static string FilterExpression(string key, FilterCondition c)
         {
             string col = "[" + key + "]";
-            if (c.CompareValue == null || c.CompareValue == DBNull.Value) return c.ComparisionOperator == FilterComparisionOperator.NotEquals ? col + " IS NOT NULL" : col + " IS NULL";
+            if (c.CompareValue == null || c.CompareValue == DBNull.Value) return col + " IS NULL";
             string v = c.CompareValue is string s ? "'" + s.Replace("'", "''") + "'" : Convert.ToString(c.CompareValue, System.Globalization.CultureInfo.InvariantCulture);
-            switch (c.ComparisionOperator)
-            {
-                case FilterComparisionOperator.NotEquals: return col + " <> " + v;
-                case FilterComparisionOperator.LessThan: return col + " < " + v;
-                case FilterComparisionOperator.LessThanOrEqualTo: return col + " <= " + v;
-                case FilterComparisionOperator.GreaterThan: return col + " > " + v;
-                case FilterComparisionOperator.GreaterThanOrEqualTo: return col + " >= " + v;
-                case FilterComparisionOperator.Like: return col + " LIKE " + v;
-                default: return col + " = " + v;
-            }
+            return col + " = " + v;
         }
     }
 
@@ -369,14 +366,14 @@ namespace Infragistics.Win.UltraWinGrid
         private int m_Pos = -1;
         public int VisiblePosition { get { return m_Pos; } set { m_Pos = value; m_Column.Push(); } }
         public Appearance Appearance { get; set; } = new Appearance();
-        public UltraGridColumn Column { get { return m_Column; } }
+        internal UltraGridColumn Column { get { return m_Column; } }
     }
 
     public class UltraGridColumn : Infragistics.Shared.SubObjectBase
     {
         public UltraGridColumn(string key) { Key = key; Header = new UltraGridColumnHeader(this); }
         public UltraGridColumn(string key, int index, int valueListId) : this(key) { }
-        public UltraGridColumn(string key, int index, bool unbound) : this(key) { }
+        internal UltraGridColumn(string key, int index, bool unbound) : this(key) { }
         internal DataGridViewColumn GridColumn { get; set; }
         public string Key { get; set; }
         public UltraGridBand Band { get; internal set; }
@@ -414,7 +411,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             var gc = GridColumn;
             if (gc == null) return;
-            if (m_ValueList != null && gc.DataGridView != null) gc = GridColumn = AsComboColumn(gc);
             gc.Visible = !m_Hidden;
             if (m_Width > 0) gc.Width = m_Width;
             gc.HeaderText = Header.Caption;
@@ -424,56 +420,6 @@ namespace Infragistics.Win.UltraWinGrid
             CellAppearance.ApplyTo(gc.DefaultCellStyle, gc.DataGridView?.Font);
         }
 
-        /// <summary>A column with a value list shows the list's texts and stores the data values the user's text names.</summary>
-        private DataGridViewColumn AsComboColumn(DataGridViewColumn gc)
-        {
-            if (gc is ValueListColumn) return gc;
-            var view = gc.DataGridView;
-            var cc = new ValueListColumn
-            {
-                Name = gc.Name, DataPropertyName = gc.DataPropertyName, HeaderText = gc.HeaderText, Width = gc.Width,
-                SortMode = gc.SortMode, ValueType = gc.ValueType, Tag = this,
-            };
-            int idx = gc.Index, display = gc.DisplayIndex;
-            view.Columns.RemoveAt(idx);
-            view.Columns.Insert(idx, cc);
-            cc.DisplayIndex = Math.Min(display, view.Columns.Count - 1);
-            return cc;
-        }
-    }
-
-    internal class ValueListColumn : DataGridViewTextBoxColumn
-    {
-        public ValueListColumn() { CellTemplate = new ValueListCell(); }
-    }
-
-    /// <summary>Cell of a value-list column: formats a data value as its display text and parses a display text back to its data value.</summary>
-    internal class ValueListCell : DataGridViewTextBoxCell
-    {
-        private ValueList List { get { return (OwningColumn?.Tag as UltraGridColumn)?.ValueList; } }
-
-        public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
-        {
-            var vl = List;
-            if (vl != null && formattedValue != null)
-                foreach (ValueListItem i in vl.ValueListItems)
-                    if (i.DisplayText == formattedValue.ToString())
-                    {
-                        Type t = ValueType;
-                        if (i.DataValue == null || t == null || t == typeof(object) || t.IsInstanceOfType(i.DataValue)) return i.DataValue;
-                        return Convert.ChangeType(i.DataValue, Nullable.GetUnderlyingType(t) ?? t, System.Globalization.CultureInfo.InvariantCulture);
-                    }
-            return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
-        }
-
-        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
-        {
-            var vl = List;
-            if (vl != null && value != null && value != DBNull.Value) return vl.GetText(value);
-            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-        }
-
-        public override object Clone() { return base.Clone(); }
     }
 
     public class UltraGridCell
@@ -503,7 +449,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool HasAppearance { get { return m_Appearance != null; } }
         public object Tag { get; set; }
         public bool IsInEditMode { get { var c = GridCell; return c != null && c.IsInEditMode; } }
-        public Activation Activation { get; set; }
+        internal Activation Activation { get; set; }
         public ColumnStyle StyleResolved { get { return Column.Style; } }
         public void Activate() { var c = GridCell; if (c != null) c.DataGridView.CurrentCell = c; }
     }
@@ -531,7 +477,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band { get { return m_Grid.DisplayLayout.Bands[0]; } }
         public CellsCollection Cells { get; }
         public int Index { get { return GridRow.Index; } }
-        public int ListIndex { get { return GridRow.Index; } }
         public object ListObject { get { return GridRow.DataBoundItem; } }
         private Appearance m_Appearance;
         public Appearance Appearance { get { if (m_Appearance == null) m_Appearance = new Appearance(); return m_Appearance; } set { m_Appearance = value; m_Grid.View.InvalidateRow(GridRow.Index); } }
@@ -541,10 +486,6 @@ namespace Infragistics.Win.UltraWinGrid
         public int Height { get { return GridRow.Height; } set { GridRow.Height = value; } }
         public bool Expanded { get; set; }
         public void ExpandAll() { Expanded = true; }
-        public bool IsGroupByRow { get { return this is UltraGridGroupByRow; } }
-        public bool IsAddRow { get { return GridRow.IsNewRow; } }
-        public bool IsActiveRow { get { return m_Grid.ActiveRow == this; } }
-        public UltraGridRow ParentRow { get { return null; } }
         public object Tag { get; set; }
         public bool Activate()
         {
@@ -562,8 +503,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
         public bool Update() { m_Grid.UpdateData(); return true; }
         public void Refresh() { if (GridRow.Index >= 0) m_Grid.View.InvalidateRow(GridRow.Index); }
-        public object GetCellValue(UltraGridColumn column) { return Cells[column].Value; }
-        public string GetCellText(UltraGridColumn column) { return Cells[column].Text; }
     }
 
     public class RowsCollection : IEnumerable<UltraGridRow>
@@ -573,7 +512,6 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count { get { return m_Grid.View.Rows.Count - (m_Grid.View.AllowUserToAddRows ? 1 : 0); } }
         public UltraGridRow this[int index] { get { return m_Grid.RowOf(m_Grid.View.Rows[index]); } }
         public UltraGridBand Band { get { return m_Grid.DisplayLayout.Bands[0]; } }
-        public UltraGridRow GetRowWithListIndex(int index) { return index >= 0 && index < Count ? this[index] : null; }
         /// <summary>Moves a row to another position in the bound list (DataTable rows are copied over).</summary>
         public void Move(UltraGridRow row, int index)
         {
@@ -646,22 +584,16 @@ namespace Infragistics.Win.UltraWinGrid
             var v = m_Grid.View;
             if (v.Rows.Count == 0) return;
             int first = Math.Max(0, v.FirstDisplayedScrollingRowIndex);
-            int page = Math.Max(1, v.DisplayedRowCount(false));
             int target = first;
             switch (action)
             {
-                case RowScrollAction.Top: target = 0; break;
-                case RowScrollAction.Bottom: target = v.Rows.Count - 1; break;
                 case RowScrollAction.LineUp: target = first - 1; break;
                 case RowScrollAction.LineDown: target = first + 1; break;
-                case RowScrollAction.PageUp: target = first - page; break;
-                case RowScrollAction.PageDown: target = first + page; break;
             }
             target = Math.Max(0, Math.Min(v.Rows.Count - 1, target));
             try { v.FirstDisplayedScrollingRowIndex = target; } catch (InvalidOperationException) { }
         }
-        public void ScrollRowIntoView(UltraGridRow row) { if (row != null && row.Index >= 0) try { m_Grid.View.FirstDisplayedScrollingRowIndex = row.Index; } catch (InvalidOperationException) { } }
     }
 
-    public enum RowScrollAction { LineUp, LineDown, PageUp, PageDown, Top, Bottom }
+    public enum RowScrollAction { LineUp, LineDown }
 }

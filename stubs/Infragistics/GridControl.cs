@@ -49,7 +49,8 @@ namespace Infragistics.Win.UltraWinGrid
             m_View.SelectionChanged += (s, e) => AfterSelectChange?.Invoke(this, EventArgs.Empty);
             m_View.CellDoubleClick += View_CellDoubleClick;
             m_View.CellContentClick += View_CellContentClick;
-            m_View.DataError += (s, e) => { e.ThrowException = false; };
+            m_View.DataError += View_DataError;
+            m_View.RowPostPaint += View_RowPostPaint;
             m_View.RowsAdded += (s, e) =>
             {
                 if (!m_LayoutDone || InitializeRow == null) return;
@@ -107,7 +108,6 @@ namespace Infragistics.Win.UltraWinGrid
             set { m_DataMember = value ?? ""; Rebind(); }
         }
 
-        public void SetDataBinding(object dataSource, string dataMember) { m_DataSource = dataSource; m_DataMember = dataMember ?? ""; Rebind(); }
 
         public UltraGridRow ActiveRow
         {
@@ -137,14 +137,6 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 case UltraGridAction.ExitEditMode: return m_View.EndEdit();
                 case UltraGridAction.EnterEditMode: return m_View.CurrentCell != null && m_View.BeginEdit(true);
-                case UltraGridAction.ToggleEditMode: return m_View.IsCurrentCellInEditMode ? m_View.EndEdit() : m_View.BeginEdit(true);
-                case UltraGridAction.CommitRow: UpdateData(); return true;
-                case UltraGridAction.UndoCell: case UltraGridAction.UndoRow: return m_View.CancelEdit();
-                case UltraGridAction.FirstRowInBand: return Rows.Count > 0 && Rows[0].Activate();
-                case UltraGridAction.LastRowInBand: return Rows.Count > 0 && Rows[Rows.Count - 1].Activate();
-                case UltraGridAction.NextRow: { var r = ActiveRow; return r != null && r.Index + 1 < Rows.Count && Rows[r.Index + 1].Activate(); }
-                case UltraGridAction.PrevRow: { var r = ActiveRow; return r != null && r.Index > 0 && Rows[r.Index - 1].Activate(); }
-                case UltraGridAction.DeleteRows: foreach (var r in Selected.Rows) r.Delete(); return true;
             }
             return false;
         }
@@ -165,7 +157,6 @@ namespace Infragistics.Win.UltraWinGrid
             m_View.AutoGenerateColumns = true;
             m_View.DataMember = m_DataMember;
             m_View.DataSource = m_DataSource;
-            if (!IsHandleCreated) OnBound();
         }
 
         internal DataView BoundView
@@ -182,6 +173,9 @@ namespace Infragistics.Win.UltraWinGrid
         internal object ListOf()
         {
             if (m_DataSource == null) return null;
+            var context = m_View.BindingContext ?? BindingContext;
+            if (context != null)
+                try { if (context[m_DataSource, m_DataMember] is CurrencyManager cm) return cm.List; } catch (ArgumentException) { }
             if (m_DataSource is DataTable t && string.IsNullOrEmpty(m_DataMember)) return t.DefaultView;
             if (m_DataSource is DataSet ds)
             {
@@ -204,6 +198,7 @@ namespace Infragistics.Win.UltraWinGrid
                 DisplayLayout.Bands.List.Insert(0, named);
                 band = named;
             }
+            if (string.IsNullOrEmpty(band.Key)) band.Key = !string.IsNullOrEmpty(m_DataMember) ? m_DataMember : (ListOf() as DataView)?.Table?.TableName ?? "";
             foreach (DataGridViewColumn gc in m_View.Columns)
             {
                 string key = string.IsNullOrEmpty(gc.DataPropertyName) ? gc.Name : gc.DataPropertyName;
@@ -218,11 +213,24 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 m_LayoutDone = true;
                 InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
+                ApplyLayout();
                 foreach (var c in band.Columns) c.Push();
                 band.ApplySort();
                 band.ApplyFilter();
             }
+            OrderColumns(band);
             if (InitializeRow != null) foreach (var r in Rows.ToList()) InitializeRow(this, new InitializeRowEventArgs(r, !first));
+        }
+
+        /// <summary>Shows the columns in the band's order; a header's VisiblePosition, where set, decides.</summary>
+        private void OrderColumns(UltraGridBand band)
+        {
+            var cols = band.Columns.Where(c => c.GridColumn != null && c.GridColumn.DataGridView == m_View).ToList();
+            if (!cols.Any(c => c.Header.VisiblePosition >= 0)) return;
+            var ordered = cols.Select((c, i) => new { c, key = c.Header.VisiblePosition >= 0 ? c.Header.VisiblePosition : i }).OrderBy(x => x.key).Select(x => x.c.GridColumn).ToList();
+            foreach (DataGridViewColumn gc in m_View.Columns) if (!ordered.Contains(gc)) ordered.Add(gc);
+            for (int pass = 0; pass < 3 && ordered.Where((c, i) => c.DisplayIndex != i).Any(); pass++)
+                for (int i = 0; i < ordered.Count; i++) ordered[i].DisplayIndex = i;
         }
 
         internal void ApplyLayout()
@@ -240,17 +248,14 @@ namespace Infragistics.Win.UltraWinGrid
             m_View.AllowUserToAddRows = add != AllowAddNew.Default && add != AllowAddNew.No && !noUpdate;
             m_View.AllowUserToOrderColumns = o.AllowColMoving != AllowColMoving.NotAllowed;
             var click = o.CellClickAction;
-            m_View.SelectionMode = click == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
-            m_View.MultiSelect = o.SelectTypeRow != SelectType.Single && o.SelectTypeRow != SelectType.None;
-            m_View.EditMode = click == CellClickAction.Edit || click == CellClickAction.EditAndSelectText ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
-            m_View.AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            if (DisplayLayout.AutoFitStyle == AutoFitStyle.ExtendLastColumn && m_View.Columns.Count > 0)
-            {
-                var last = m_View.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-                if (last != null) last.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            }
+            var selection = click == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
+            if (m_View.SelectionMode != selection) m_View.SelectionMode = selection;
+            var edit = click == CellClickAction.EditAndSelectText ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
+            if (m_View.EditMode != edit) m_View.EditMode = edit;
+            var fit = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (m_View.AutoSizeColumnsMode != fit) m_View.AutoSizeColumnsMode = fit;
             foreach (DataGridViewColumn gc in m_View.Columns)
-                gc.SortMode = o.HeaderClickAction == HeaderClickAction.Select ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Automatic;
+                gc.SortMode = DataGridViewColumnSortMode.Automatic;
             DisplayLayout.Appearance.ApplyTo(m_View.DefaultCellStyle, Font);
             if (!DisplayLayout.Appearance.BackColor.IsEmpty) m_View.BackgroundColor = DisplayLayout.Appearance.BackColor;
             o.CellAppearance.ApplyTo(m_View.DefaultCellStyle, Font);
@@ -319,7 +324,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var col = ColumnOf(m_View.Columns[e.ColumnIndex]);
-            if (col.ValueList != null && !(m_View.Columns[e.ColumnIndex] is ValueListColumn))
+            if (col.ValueList != null)
             {
                 e.Value = col.ValueList.GetText(e.Value);
                 e.FormattingApplied = true;
@@ -330,32 +335,23 @@ namespace Infragistics.Win.UltraWinGrid
             if (cell.HasAppearance) cell.Appearance.ApplyTo(e.CellStyle, Font);
         }
 
-        /// <summary>The edited text is about to be committed: map ValueList texts to data values and let BeforeCellUpdate cancel the change.</summary>
+        /// <summary>The edited text is about to be committed: let BeforeCellUpdate cancel the change; value-list texts go through CommitValueListText.</summary>
         private void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || !m_View.IsCurrentCellInEditMode) return;
             var cell = CellAt(e.RowIndex, e.ColumnIndex);
             if (Convert.ToString(e.FormattedValue) == Convert.ToString(m_View.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue)) return;
+            if (cell.Column.ValueList != null)
+            {
+                if (CommitValueListText(cell, Convert.ToString(e.FormattedValue))) e.Cancel = true;
+                return;
+            }
             object newValue = e.FormattedValue;
-            bool mapped = false;
-            if (m_View.Columns[e.ColumnIndex] is ValueListColumn)
+            Type t = m_View.Columns[e.ColumnIndex].ValueType;
+            if (t != null && t != typeof(string) && t != typeof(object) && newValue is string s)
             {
-                foreach (ValueListItem i in cell.Column.ValueList.ValueListItems)
-                    if (i.DisplayText == Convert.ToString(newValue)) { newValue = i.DataValue; break; }
-            }
-            else if (cell.Column.ValueList != null)
-            {
-                foreach (ValueListItem i in cell.Column.ValueList.ValueListItems)
-                    if (i.DisplayText == Convert.ToString(newValue)) { newValue = i.DataValue; mapped = true; break; }
-            }
-            else
-            {
-                Type t = m_View.Columns[e.ColumnIndex].ValueType;
-                if (t != null && t != typeof(string) && t != typeof(object) && newValue is string s)
-                {
-                    try { newValue = string.IsNullOrEmpty(s) ? (object)DBNull.Value : Convert.ChangeType(s, Nullable.GetUnderlyingType(t) ?? t, System.Globalization.CultureInfo.CurrentCulture); }
-                    catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
-                }
+                try { newValue = string.IsNullOrEmpty(s) ? (object)DBNull.Value : Convert.ChangeType(s, Nullable.GetUnderlyingType(t) ?? t, System.Globalization.CultureInfo.CurrentCulture); }
+                catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { }
             }
             if (BeforeCellUpdate != null)
             {
@@ -367,15 +363,49 @@ namespace Infragistics.Win.UltraWinGrid
                     e.Cancel = true;
                     Action revert = () => { m_View.CancelEdit(); m_View.EndEdit(); };
                     if (IsHandleCreated) BeginInvoke(revert); else revert();
-                    return;
                 }
             }
-            if (mapped)
+        }
+
+        /// <summary>A value-list cell shows texts: the text the user typed is stored as its item's data value (BeforeCellUpdate may refuse it).</summary>
+        private bool CommitValueListText(UltraGridCell cell, string text)
+        {
+            ValueListItem item = cell.Column.ValueList.ValueListItems.FirstOrDefault(i => i.DisplayText == text);
+            if (item == null) return false;
+            bool cancel = false;
+            if (BeforeCellUpdate != null)
             {
-                m_View.CancelEdit();
-                var gc = cell.GridCell;
-                if (IsHandleCreated) BeginInvoke((Action)(() => gc.Value = newValue)); else gc.Value = newValue;
+                var args = new BeforeCellUpdateEventArgs(cell, item.DataValue);
+                BeforeCellUpdate(this, args);
+                cancel = args.Cancel;
             }
+            var gc = cell.GridCell;
+            Action store = () => { m_View.CancelEdit(); m_View.EndEdit(); if (!cancel) gc.Value = item.DataValue; };
+            if (IsHandleCreated) BeginInvoke(store); else store();
+            return true;
+        }
+
+        /// <summary>Row selectors show the row's position when the layout asks for row numbers.</summary>
+        private void View_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            if (DisplayLayout.Override.RowSelectorNumberStyle != RowSelectorNumberStyle.VisibleIndex || !m_View.RowHeadersVisible) return;
+            var r = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, m_View.RowHeadersWidth, e.RowBounds.Height);
+            TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), m_View.RowHeadersDefaultCellStyle.Font ?? Font, r, m_View.RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
+        }
+
+        /// <summary>Layout settings made after binding take effect when the grid is refreshed.</summary>
+        public override void Refresh()
+        {
+            if (m_LayoutDone) { ApplyLayout(); foreach (var c in DisplayLayout.Bands[0].Columns) c.Push(); }
+            base.Refresh();
+        }
+
+        private void View_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            e.ThrowException = false;
+            if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0 || e.RowIndex < 0 || e.ColumnIndex < 0 || !m_View.IsCurrentCellInEditMode) return;
+            var cell = CellAt(e.RowIndex, e.ColumnIndex);
+            if (cell.Column.ValueList != null && m_View.EditingControl != null) CommitValueListText(cell, m_View.EditingControl.Text);
         }
 
         private void View_CurrentCellChanged(object sender, EventArgs e)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.Misc
 {
-    public enum GroupBoxViewStyle { Default, Standard, XP, VisualStudio2005, Office2003, Office2007, Office2010 }
+    public enum GroupBoxViewStyle { Default, Office2007, Office2010 }
 
     public class ActionButtonUIElement { }
 
@@ -22,13 +22,14 @@ namespace Infragistics.Win.Misc
         public Appearance PressedAppearance { get; set; } = new Appearance();
         public UIElementButtonStyle ButtonStyle { get; set; }
         public DefaultableBoolean UseHotTracking { get; set; }
+        private DefaultableBoolean m_FlatMode;
         public DefaultableBoolean UseFlatMode
         {
-            get { return FlatStyle == FlatStyle.Flat ? DefaultableBoolean.True : DefaultableBoolean.Default; }
-            set { FlatStyle = value == DefaultableBoolean.True ? FlatStyle.Flat : FlatStyle.Standard; }
+            get { return m_FlatMode; }
+            set { m_FlatMode = value; FlatStyle = value == DefaultableBoolean.True ? FlatStyle.Flat : FlatStyle.Standard; }
         }
         public bool AcceptsFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); } }
-        public Color ImageTransparentColor { get; set; }
+        internal Color ImageTransparentColor { get; set; }
 
         protected override void OnCreateControl() { base.OnCreateControl(); ApplyAppearance(); }
 
@@ -42,7 +43,7 @@ namespace Infragistics.Win.Misc
         {
             to.BackColor = from.BackColor; to.BackColor2 = from.BackColor2; to.ForeColor = from.ForeColor;
             to.ForeColorDisabled = from.ForeColorDisabled; to.BorderColor = from.BorderColor; to.Image = from.Image;
-            to.BackGradientStyle = from.BackGradientStyle; to.TextHAlign = from.TextHAlign; to.TextVAlign = from.TextVAlign;
+            to.BackGradientStyle = from.BackGradientStyle; to.TextHAlign = from.TextHAlign;
             to.FontData.Bold = from.FontData.Bold; to.FontData.Italic = from.FontData.Italic; to.FontData.Underline = from.FontData.Underline;
             to.FontData.Strikeout = from.FontData.Strikeout; to.FontData.Name = from.FontData.Name; to.FontData.SizeInPoints = from.FontData.SizeInPoints;
         }
@@ -58,12 +59,9 @@ namespace Infragistics.Win.Misc
     public class UltraGroupBox : GroupBox
     {
         public GroupBoxViewStyle ViewStyle { get; set; }
-        public Appearance Appearance { get; set; } = new Appearance();
-        public Appearance HeaderAppearance { get; set; } = new Appearance();
-        public Appearance ContentAreaAppearance { get; set; } = new Appearance();
+        internal Appearance Appearance { get; set; } = new Appearance();
+        internal Appearance HeaderAppearance { get; set; } = new Appearance();
     }
-
-    public class UltraExpandableGroupBoxPanel : Panel { }
 
     /// <summary>A panel whose children live in ClientArea, as the designer code adds them.</summary>
     public class UltraPanel : Panel
@@ -87,7 +85,7 @@ namespace Infragistics.Win.Misc
     /// <summary>Validation component: keeps the controls given to it; the forms check their values themselves.</summary>
     public class UltraValidator : Component
     {
-        public UltraValidator() { }
+        internal UltraValidator() { }
         public UltraValidator(IContainer container) { container?.Add(this); }
     }
 }

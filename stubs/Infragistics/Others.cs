@@ -10,19 +10,19 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-    public enum ToolTipImage { Default, None, Error, Info, Warning, Custom }
+    public enum ToolTipImage { Default }
 }
 
 namespace Infragistics.Win.UltraWinToolTip
 {
     public class UltraToolTipInfo
     {
-        public UltraToolTipInfo() { }
+        internal UltraToolTipInfo() { }
         public UltraToolTipInfo(string text, ToolTipImage image, string title, DefaultableBoolean enabled) { ToolTipText = text; ToolTipImage = image; ToolTipTitle = title; Enabled = enabled; }
-        public string ToolTipText { get; set; }
-        public string ToolTipTitle { get; set; }
-        public ToolTipImage ToolTipImage { get; set; }
-        public DefaultableBoolean Enabled { get; set; }
+        internal string ToolTipText { get; set; }
+        internal string ToolTipTitle { get; set; }
+        internal ToolTipImage ToolTipImage { get; set; }
+        internal DefaultableBoolean Enabled { get; set; }
     }
 
     /// <summary>Tool tips with a title, shown through a standard ToolTip.</summary>
@@ -31,13 +31,12 @@ namespace Infragistics.Win.UltraWinToolTip
         private readonly ToolTip m_Tip = new ToolTip { ShowAlways = true };
         private readonly Dictionary<Control, UltraToolTipInfo> m_Infos = new Dictionary<Control, UltraToolTipInfo>();
         public UltraToolTipManager() { m_Tip.Popup += (s, e) => { m_Tip.ToolTipTitle = e.AssociatedControl != null && m_Infos.TryGetValue(e.AssociatedControl, out var i) ? i.ToolTipTitle ?? "" : ""; }; }
-        public UltraToolTipManager(IContainer container) : this() { container?.Add(this); }
+        internal UltraToolTipManager(IContainer container) : this() { container?.Add(this); }
         public void SetUltraToolTip(Control control, UltraToolTipInfo info)
         {
             m_Infos[control] = info;
             m_Tip.SetToolTip(control, info != null && info.Enabled != DefaultableBoolean.False ? info.ToolTipText : null);
         }
-        public UltraToolTipInfo GetUltraToolTip(Control control) { m_Infos.TryGetValue(control, out var i); return i; }
         protected override void Dispose(bool disposing) { if (disposing) m_Tip.Dispose(); base.Dispose(disposing); }
     }
 }
@@ -45,27 +44,20 @@ namespace Infragistics.Win.UltraWinToolTip
 namespace Infragistics.Win.UltraWinExplorerBar
 {
     public enum NavigationPaneExpandedState { Expanded, Collapsed }
-    public enum UltraExplorerBarStyle { Listbar, ExplorerBar, OutlookNavigationPane, VisualStudio2005Toolbox }
+    public enum UltraExplorerBarStyle { Listbar, OutlookNavigationPane }
 
     public class BetweenTextAndImageUIElement { }
 
     public class CancelableGroupEventArgs : CancelEventArgs
     {
-        public CancelableGroupEventArgs(UltraExplorerBarGroup group) { Group = group; }
+        internal CancelableGroupEventArgs(UltraExplorerBarGroup group) { Group = group; }
         public UltraExplorerBarGroup Group { get; }
     }
     public delegate void ActiveGroupChangingEventHandler(object sender, CancelableGroupEventArgs e);
 
-    public class GroupEventArgs : EventArgs
-    {
-        public GroupEventArgs(UltraExplorerBarGroup group) { Group = group; }
-        public UltraExplorerBarGroup Group { get; }
-    }
-    public delegate void GroupEventHandler(object sender, GroupEventArgs e);
-
     public class ItemEventArgs : EventArgs
     {
-        public ItemEventArgs(UltraExplorerBarItem item) { Item = item; }
+        internal ItemEventArgs(UltraExplorerBarItem item) { Item = item; }
         public UltraExplorerBarItem Item { get; }
     }
     public delegate void ItemClickEventHandler(object sender, ItemEventArgs e);
@@ -73,7 +65,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
     public class GroupAppearances
     {
         public Appearance HeaderAppearance { get; set; } = new Appearance();
-        public Appearance Appearance { get; set; } = new Appearance();
+        internal Appearance Appearance { get; set; } = new Appearance();
     }
 
     public class UltraExplorerBarGroupSettings
@@ -85,12 +77,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
     public class UltraExplorerBarItem : Infragistics.Shared.SubObjectBase
     {
-        public UltraExplorerBarItem(string key, string text) { Key = key; Text = text; }
+        internal UltraExplorerBarItem(string key, string text) { Key = key; Text = text; }
         public string Key { get; }
-        public string Text { get; set; }
+        internal string Text { get; set; }
         public UltraExplorerBarGroup Group { get; internal set; }
-        public bool Visible { get; set; } = true;
-        public GroupAppearances Settings { get; } = new GroupAppearances();
+        public override string ToString() { return Text ?? Key; }
+        internal bool Visible { get; set; } = true;
+        internal GroupAppearances Settings { get; } = new GroupAppearances();
     }
 
     public class UltraExplorerBarItemsCollection : IEnumerable<UltraExplorerBarItem>
@@ -124,8 +117,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         private bool m_Visible = true;
         public bool Visible { get { return m_Visible; } set { m_Visible = value; Changed(); } }
         public bool Active { get { return Bar != null && Bar.ActiveGroup == this; } set { if (value && Bar != null) Bar.ActiveGroup = this; } }
-        public bool Selected { get { return Bar != null && Bar.SelectedGroup == this; } set { if (value && Bar != null) Bar.SelectedGroup = this; } }
-        public int Index { get { return Bar == null ? -1 : Bar.Groups.IndexOf(this); } }
+        internal bool Selected { get { return Bar != null && Bar.SelectedGroup == this; } set { if (value && Bar != null) Bar.SelectedGroup = this; } }
+        internal int Index { get { return Bar == null ? -1 : Bar.Groups.IndexOf(this); } }
         public UltraExplorerBarItemsCollection Items { get; }
         public UltraExplorerBarGroupSettings Settings { get; } = new UltraExplorerBarGroupSettings();
         internal void Changed() { Bar?.Rebuild(); }
@@ -163,7 +156,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
         {
             Groups = new UltraExplorerBarGroupsCollection(this);
             Controls.Add(m_Items); Controls.Add(m_Buttons); Controls.Add(m_Header);
-            m_Items.DisplayMember = "Text";
             m_Items.Click += (s, e) => { if (m_Items.SelectedItem is UltraExplorerBarItem i) ItemClick?.Invoke(this, new ItemEventArgs(i)); };
         }
 
@@ -172,7 +164,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBarStyle Style { get; set; }
         public event ItemClickEventHandler ItemClick;
         public event ActiveGroupChangingEventHandler ActiveGroupChanging;
-        public event GroupEventHandler ActiveGroupChanged;
 
         public UltraExplorerBarGroup ActiveGroup
         {
@@ -185,7 +176,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 if (args.Cancel) return;
                 m_Active = value;
                 Rebuild();
-                ActiveGroupChanged?.Invoke(this, new GroupEventArgs(value));
             }
         }
 
@@ -243,18 +233,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 namespace Infragistics.Win.UltraWinTree
 {
-    public enum ViewStyle { Default, Standard, OutlookExpress, Grid, FreeForm }
-    public enum NodeConnectorStyle { Default, None, Dotted, Solid, Dashed, Inset }
-    public enum NodeLayoutLabelPosition { Default, None, Top, Left, Right, Bottom }
-    public enum ColumnAutoSizeMode { Default, None, VisibleNodes, AllNodes, AllNodesWithDescendants }
-    public enum UltraTreeDisplayStyle { Default, Standard, WindowsVista }
+    public enum ViewStyle { Default, OutlookExpress, Grid }
+    public enum NodeConnectorStyle { Default, None }
+    public enum NodeLayoutLabelPosition { Default, None }
+    public enum ColumnAutoSizeMode { Default, AllNodes }
+    public enum UltraTreeDisplayStyle { Default, WindowsVista }
 
     public class AfterCellEnterEditModeEventArgs : EventArgs { }
 
     public class Override
     {
         public Appearance ActiveNodeAppearance { get; set; } = new Appearance();
-        public Appearance NodeAppearance { get; set; } = new Appearance();
     }
 
     public class UltraTreeColumnSettings
@@ -280,18 +269,18 @@ namespace Infragistics.Win.UltraWinTree
 
 namespace Infragistics.Win.UltraWinStatusBar
 {
-    public enum PanelStyle { Text, AutoStatusText, Progress, Date, Time, Button, StateButton, ControlContainer, MDIList, KeyState, CapsLock, NumLock, ScrollLock, Insert, Marquee, Link }
-    public enum PanelSizing { Fixed, Automatic, Spring, Adjustable }
+    public enum PanelStyle { Text, Progress }
+    public enum PanelSizing { Fixed, Automatic, Spring }
 
     public class CancelablePanelEventArgs : CancelEventArgs
     {
-        public CancelablePanelEventArgs(UltraStatusPanel panel) { Panel = panel; }
+        internal CancelablePanelEventArgs(UltraStatusPanel panel) { Panel = panel; }
         public UltraStatusPanel Panel { get; }
     }
 
     public class PanelClickEventArgs : EventArgs
     {
-        public PanelClickEventArgs(UltraStatusPanel panel, MouseButtons button) { Panel = panel; Button = button; }
+        internal PanelClickEventArgs(UltraStatusPanel panel, MouseButtons button) { Panel = panel; Button = button; }
         public UltraStatusPanel Panel { get; }
         public MouseButtons Button { get; }
     }
@@ -305,7 +294,7 @@ namespace Infragistics.Win.UltraWinStatusBar
         public int Minimum { get { return m_Min; } set { m_Min = value; m_Panel.Sync(); } }
         public int Maximum { get { return m_Max; } set { m_Max = value; m_Panel.Sync(); } }
         public int Value { get { return m_Value; } set { m_Value = value; m_Panel.Sync(); } }
-        public string Label { get; set; }
+        internal string Label { get; set; }
     }
 
     /// <summary>One panel of the status bar, shown as a label, or as a progress bar for PanelStyle.Progress.</summary>
@@ -314,8 +303,8 @@ namespace Infragistics.Win.UltraWinStatusBar
         private readonly ToolStripStatusLabel m_Label = new ToolStripStatusLabel();
         private readonly ToolStripProgressBar m_Progress = new ToolStripProgressBar();
         private readonly ToolStripControlHost m_Host;
-        public UltraStatusPanel() : this(null) { }
-        public UltraStatusPanel(string key)
+        internal UltraStatusPanel() : this(null) { }
+        internal UltraStatusPanel(string key)
         {
             Key = key;
             ProgressBarInfo = new ProgressBarInfo(this);
@@ -325,7 +314,7 @@ namespace Infragistics.Win.UltraWinStatusBar
         public string Key { get; set; }
         public UltraStatusBar UltraStatusBar { get; internal set; }
         private PanelStyle m_Style;
-        public PanelStyle Style { get { return m_Style; } set { m_Style = value; UltraStatusBar?.Rebuild(); } }
+        internal PanelStyle Style { get { return m_Style; } set { m_Style = value; UltraStatusBar?.Rebuild(); } }
         public string Text { get { return m_Label.Text; } set { m_Label.Text = value; } }
         public string ToolTipText { get { return m_Label.ToolTipText; } set { m_Label.ToolTipText = value; m_Progress.ToolTipText = value; } }
         private bool m_Visible = true;
@@ -402,9 +391,9 @@ namespace Infragistics.Win.UltraWinDataSource
     public class UltraDataColumn
     {
         internal UltraDataColumn(DataColumn c) { Column = c; }
-        internal DataColumn Column { get; }
-        public string Key { get { return Column.ColumnName; } }
-        public Type DataType { get { return Column.DataType; } set { Column.DataType = value; } }
+        public DataColumn Column { get; }
+        internal string Key { get { return Column.ColumnName; } }
+        internal Type DataType { get { return Column.DataType; } set { Column.DataType = value; } }
     }
 
     public class UltraDataColumnsCollection : IEnumerable<UltraDataColumn>
@@ -434,10 +423,8 @@ namespace Infragistics.Win.UltraWinDataSource
         internal UltraDataRow(DataRow r) { Row = r; }
         internal DataRow Row { get; }
         public object this[string key] { get { return Row[key]; } set { Row[key] = value ?? DBNull.Value; } }
-        public object this[int index] { get { return Row[index]; } set { Row[index] = value ?? DBNull.Value; } }
-        public object GetCellValue(string key) { return Row[key]; }
-        public void SetCellValue(string key, object value) { this[key] = value; }
-        public int Index { get { return Row.Table.Rows.IndexOf(Row); } }
+        internal object this[int index] { get { return Row[index]; } set { Row[index] = value ?? DBNull.Value; } }
+        internal int Index { get { return Row.Table.Rows.IndexOf(Row); } }
     }
 
     public class UltraDataRowsCollection : IEnumerable<UltraDataRow>
@@ -462,7 +449,7 @@ namespace Infragistics.Win.UltraWinDataSource
     public class UltraDataSource : Component, IListSource
     {
         private readonly DataTable m_Table = new DataTable("Band 0");
-        public UltraDataSource() { Band = new UltraDataBand(m_Table); Rows = new UltraDataRowsCollection(m_Table); }
+        internal UltraDataSource() { Band = new UltraDataBand(m_Table); Rows = new UltraDataRowsCollection(m_Table); }
         public UltraDataSource(IContainer container) : this() { container?.Add(this); }
         public UltraDataBand Band { get; }
         public UltraDataRowsCollection Rows { get; }

@@ -10,23 +10,21 @@ using Infragistics.Win.UltraWinTabs;
 
 namespace Infragistics.Win.UltraWinTabControl
 {
-    public enum UltraTabControlStyle { Default, Flat, Office2003, OneNoteTabControl, OneNoteTabControlInverted, PropertyPage, PropertyPageFlat, StateButtons, VisualStudio2005, Wizard, Office2007Ribbon, NotePage, NotePageFlat, Excel }
-    public enum ViewStyle { Default, Standard, Office2003, VisualStudio2005, Office2007, Office2010 }
-    public enum UltraTabControlAction { SelectNextTab, SelectPreviousTab, SelectFirstTab, SelectLastTab }
+    public enum UltraTabControlStyle { Default, Flat, Office2003, OneNoteTabControlInverted, VisualStudio2005, Wizard }
+    public enum ViewStyle { Default, Office2007 }
+    public enum UltraTabControlAction { SelectNextTab }
 
     public class SelectedTabChangedEventArgs : EventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousSelectedTab = previous; Tab = tab; }
+        internal SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { Tab = tab; }
         public UltraTab Tab { get; }
-        public UltraTab PreviousSelectedTab { get; }
     }
     public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
 
     public class ActiveTabChangedEventArgs : EventArgs
     {
-        public ActiveTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousActiveTab = previous; Tab = tab; }
+        internal ActiveTabChangedEventArgs(UltraTab previous, UltraTab tab) { Tab = tab; }
         public UltraTab Tab { get; }
-        public UltraTab PreviousActiveTab { get; }
     }
     public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
 
@@ -42,7 +40,7 @@ namespace Infragistics.Win.UltraWinTabControl
     public class UltraTab : Infragistics.Shared.SubObjectBase
     {
         public UltraTab() { }
-        public UltraTab(string key) { Key = key; }
+        internal UltraTab(string key) { Key = key; }
         public UltraTab(string key, string text) { Key = key; m_Text = text; }
         internal UltraTabControl Owner { get; set; }
         public string Key { get; set; }
@@ -56,13 +54,13 @@ namespace Infragistics.Win.UltraWinTabControl
         }
         private bool m_Visible = true;
         public bool Visible { get { return m_Visible; } set { m_Visible = value; Owner?.SyncHeaders(); } }
-        public bool Enabled { get; set; } = true;
-        public int Index { get { return Owner == null ? -1 : Owner.Tabs.IndexOf(this); } }
+        internal bool Enabled { get; set; } = true;
+        internal int Index { get { return Owner == null ? -1 : Owner.Tabs.IndexOf(this); } }
         public UltraTabControl TabControl { get { return Owner; } }
         public bool Active { get { return Owner != null && Owner.ActiveTab == this; } set { if (value && Owner != null) Owner.ActiveTab = this; } }
         public bool Selected { get { return Owner != null && Owner.SelectedTab == this; } set { if (value && Owner != null) Owner.SelectedTab = this; } }
-        public Appearance Appearance { get; set; } = new Appearance();
-        public string ToolTipText { get; set; }
+        internal Appearance Appearance { get; set; } = new Appearance();
+        internal string ToolTipText { get; set; }
         public override string ToString() { return Text ?? Key; }
     }
 
@@ -134,7 +132,7 @@ namespace Infragistics.Win.UltraWinTabControl
             set
             {
                 m_Orientation = value;
-                bool bottom = value == TabOrientation.BottomLeft || value == TabOrientation.BottomRight;
+                bool bottom = value == TabOrientation.BottomLeft;
                 m_Header.Dock = bottom ? DockStyle.Bottom : DockStyle.Top;
                 m_Header.Alignment = bottom ? TabAlignment.Bottom : TabAlignment.Top;
             }
@@ -171,9 +169,6 @@ namespace Infragistics.Win.UltraWinTabControl
             switch (action)
             {
                 case UltraTabControlAction.SelectNextTab: if (i + 1 >= visible.Count) return false; SelectedTab = visible[i + 1]; return true;
-                case UltraTabControlAction.SelectPreviousTab: if (i <= 0) return false; SelectedTab = visible[i - 1]; return true;
-                case UltraTabControlAction.SelectFirstTab: SelectedTab = visible[0]; return true;
-                case UltraTabControlAction.SelectLastTab: SelectedTab = visible[visible.Count - 1]; return true;
             }
             return false;
         }

@@ -9,29 +9,29 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public enum RibbonToolSize { Default, ImageOnly, Normal, Large }
-    public enum FileMenuStyle { Default, ApplicationMenu, ApplicationMenu2010, None }
-    public enum ToolbarStyle { Default, Office2007, Office2010, Office2013, VisualStudio2005, WindowsVista }
+    public enum RibbonToolSize { Default, Normal, Large }
+    public enum FileMenuStyle { Default, ApplicationMenu2010 }
+    public enum ToolbarStyle { Default, Office2010 }
 
     public class ActivePopupNotchUIElement { }
 
     public class ToolClickEventArgs : EventArgs
     {
-        public ToolClickEventArgs(ToolBase tool) { Tool = tool; }
+        internal ToolClickEventArgs(ToolBase tool) { Tool = tool; }
         public ToolBase Tool { get; }
     }
     public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
 
     public class ToolEventArgs : EventArgs
     {
-        public ToolEventArgs(ToolBase tool) { Tool = tool; }
+        internal ToolEventArgs(ToolBase tool) { Tool = tool; }
         public ToolBase Tool { get; }
     }
     public delegate void ToolEventHandler(object sender, ToolEventArgs e);
 
     public class ToolDropdownEventArgs : ToolEventArgs
     {
-        public ToolDropdownEventArgs(ToolBase tool) : base(tool) { }
+        internal ToolDropdownEventArgs(ToolBase tool) : base(tool) { }
     }
     public delegate void ToolDropdownEventHandler(object sender, ToolDropdownEventArgs e);
 
@@ -53,19 +53,16 @@ namespace Infragistics.Win.UltraWinToolbars
         public bool Visible { get { return m_Visible; } set { m_Visible = value; RootTool.Changed(); } }
         private string m_ToolTip;
         public string ToolTipText { get { return m_ToolTip; } set { m_ToolTip = value; RootTool.Changed(); } }
-        public string Category { get; set; }
-        public Shortcut Shortcut { get; set; }
+        internal Shortcut Shortcut { get; set; }
         public AppearancesHolder AppearancesSmall { get; } = new AppearancesHolder();
-        public AppearancesHolder AppearancesLarge { get; } = new AppearancesHolder();
+        internal AppearancesHolder AppearancesLarge { get; } = new AppearancesHolder();
     }
 
     public class InstanceProps
     {
         public RibbonToolSize PreferredSizeOnRibbon { get; set; }
-        public RibbonToolSize MinimumSizeOnRibbon { get; set; }
-        public bool IsFirstInGroup { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
+        internal string Caption { get; set; }
+        internal bool Visible { get; set; } = true;
     }
 
     /// <summary>A tool: one root registered with the manager, and instances placed in ribbon groups or menus sharing its SharedProps.</summary>
@@ -79,8 +76,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public string Key { get; }
         public SharedProps SharedProps { get { return m_Shared; } }
         public InstanceProps InstanceProps { get; private set; } = new InstanceProps();
-        public UltraToolbarsManager ToolbarsManager { get; internal set; }
-        public bool IsRootTool { get { return Root == this; } }
+        internal UltraToolbarsManager ToolbarsManager { get; set; }
         internal ToolBase Root { get; private set; }
         public Image CustomizedImage
         {
@@ -151,7 +147,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 m_Checked = value; Changed();
             }
         }
-        public string OptionSetKey { get; set; }
         public override void PerformClick() { Checked = !Checked; base.PerformClick(); }
         internal override ToolStripItem CreateItem(RibbonToolSize size)
         {
@@ -173,27 +168,20 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    public class TextBoxTool : ToolBase
-    {
-        public TextBoxTool(string key) : base(key) { }
-        private string m_Text = "";
-        public string Text { get { return Root is TextBoxTool r && r != this ? r.Text : m_Text; } set { if (Root is TextBoxTool r && r != this) { r.Text = value; return; } m_Text = value ?? ""; ToolbarsManager?.RaiseToolValueChanged(this); } }
-        internal override ToolStripItem CreateItem(RibbonToolSize size)
-        {
-            var t = new ToolStripTextBox { Text = Text, Enabled = SharedProps.Enabled, ToolTipText = SharedProps.ToolTipText ?? SharedProps.Caption, Tag = this };
-            t.TextChanged += (s, e) => Text = t.Text;
-            return t;
-        }
-    }
-
     /// <summary>A drop-down list tool: its ValueList holds the items; Value/SelectedItem change raise ToolValueChanged.</summary>
     public class ComboBoxTool : ToolBase
     {
         public ComboBoxTool(string key) : base(key) { m_List = new ValueList(); }
         private ValueList m_List;
         public ValueList ValueList { get { return Root is ComboBoxTool r && r != this ? r.ValueList : m_List; } set { m_List = value; Changed(); } }
-        public event ToolEventHandler ToolValueChanged;
-        public DropDownStyle DropDownStyle { get; set; }
+        private ToolEventHandler m_ValueChanged;
+        /// <summary>Raised when the value changes in any instance of the tool; handlers live on the root tool.</summary>
+        public event ToolEventHandler ToolValueChanged
+        {
+            add { var root = Root as ComboBoxTool ?? this; root.m_ValueChanged += value; }
+            remove { var root = Root as ComboBoxTool ?? this; root.m_ValueChanged -= value; }
+        }
+        internal DropDownStyle DropDownStyle { get; set; }
         public int SelectedIndex
         {
             get { return ValueList.SelectedIndex; }
@@ -214,12 +202,11 @@ namespace Infragistics.Win.UltraWinToolbars
                 SelectedIndex = idx;
             }
         }
-        public string Text { get { return SelectedItem?.DisplayText ?? ""; } }
+        internal string Text { get { return SelectedItem?.DisplayText ?? ""; } }
         private void OnValueChanged()
         {
             var root = Root as ComboBoxTool ?? this;
-            root.ToolValueChanged?.Invoke(root, new ToolEventArgs(this));
-            if (root != this) ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
+            root.m_ValueChanged?.Invoke(root, new ToolEventArgs(this));
             ToolbarsManager?.RaiseToolValueChanged(this);
             Changed();
         }
@@ -292,7 +279,6 @@ namespace Infragistics.Win.UltraWinToolbars
             mgr.Invalidate();
             return inst;
         }
-        public void AddToolRange(string[] keys) { foreach (var k in keys) AddTool(k); }
     }
 
     public class PopupMenuTool : ToolBase
@@ -358,12 +344,12 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public RibbonGroup(string key) { Key = key; Tools = new ToolsCollection(() => Tab?.Ribbon?.Manager); }
         public RibbonGroup(string key, string caption) : this(key) { Caption = caption; }
-        public string Key { get; }
+        internal string Key { get; }
         private string m_Caption;
         public string Caption { get { return m_Caption; } set { m_Caption = value; Tab?.Ribbon?.Manager?.Invalidate(); } }
         public ToolsCollection Tools { get; }
-        public RibbonTab Tab { get; internal set; }
-        public bool Visible { get; set; } = true;
+        internal RibbonTab Tab { get; set; }
+        internal bool Visible { get; set; } = true;
     }
 
     public class RibbonGroupCollection : IEnumerable<RibbonGroup>
@@ -389,15 +375,15 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class RibbonTab : Infragistics.Shared.SubObjectBase
     {
-        public RibbonTab(string key) { Key = key; Groups = new RibbonGroupCollection(this); }
-        public RibbonTab(string key, string caption) : this(key) { Caption = caption; }
+        internal RibbonTab(string key) { Key = key; Groups = new RibbonGroupCollection(this); }
+        internal RibbonTab(string key, string caption) : this(key) { Caption = caption; }
         public string Key { get; }
         private string m_Caption;
         public string Caption { get { return m_Caption; } set { m_Caption = value; Ribbon?.Manager?.Invalidate(); } }
         private bool m_Visible = true;
-        public bool Visible { get { return m_Visible; } set { m_Visible = value; Ribbon?.Manager?.Invalidate(); } }
+        internal bool Visible { get { return m_Visible; } set { m_Visible = value; Ribbon?.Manager?.Invalidate(); } }
         public RibbonGroupCollection Groups { get; }
-        public Ribbon Ribbon { get; internal set; }
+        internal Ribbon Ribbon { get; set; }
     }
 
     public class RibbonTabCollection : IEnumerable<RibbonTab>
@@ -427,13 +413,6 @@ namespace Infragistics.Win.UltraWinToolbars
         public ToolsCollection Tools { get; }
     }
 
-    public class ApplicationMenu
-    {
-        internal ApplicationMenu(Func<UltraToolbarsManager> manager) { ToolAreaLeft = new ApplicationMenuArea(manager); ToolAreaRight = new ApplicationMenuArea(manager); }
-        public ApplicationMenuArea ToolAreaLeft { get; }
-        public ApplicationMenuArea ToolAreaRight { get; }
-    }
-
     public class ApplicationMenu2010
     {
         internal ApplicationMenu2010(Func<UltraToolbarsManager> manager) { NavigationMenu = new ApplicationMenuArea(manager); }
@@ -446,12 +425,10 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             Manager = manager;
             Tabs = new RibbonTabCollection(this);
-            ApplicationMenu = new ApplicationMenu(() => Manager);
             ApplicationMenu2010 = new ApplicationMenu2010(() => Manager);
         }
         internal UltraToolbarsManager Manager { get; }
         public RibbonTabCollection Tabs { get; }
-        public ApplicationMenu ApplicationMenu { get; }
         public ApplicationMenu2010 ApplicationMenu2010 { get; }
         public FileMenuStyle FileMenuStyle { get; set; }
         private string m_FileCaption = "File";
@@ -466,7 +443,7 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return m_Selected ?? Tabs.FirstOrDefault(t => t.Visible); }
             set { m_Selected = value; Manager.Invalidate(); }
         }
-        public string Caption { get; set; }
+        internal string Caption { get; set; }
     }
 
     /// <summary>Toolbars manager: keeps the tools and the ribbon and shows them on the form it docks within, as a MenuStrip (file menu and tab selectors) over a ToolStrip (the groups of the selected tab).</summary>
@@ -479,7 +456,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private bool m_Dirty;
         private bool m_Initializing;
 
-        public UltraToolbarsManager() { Tools = new RootToolsCollection { Manager = this }; Ribbon = new Ribbon(this); }
+        internal UltraToolbarsManager() { Tools = new RootToolsCollection { Manager = this }; Ribbon = new Ribbon(this); }
         public UltraToolbarsManager(IContainer container) : this() { container?.Add(this); }
 
         public RootToolsCollection Tools { get; }
@@ -535,7 +512,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if (m_Bar == null || m_Bar.IsDisposed) return;
             m_Menu.SuspendLayout(); m_Strip.SuspendLayout();
             m_Menu.Items.Clear(); m_Strip.Items.Clear();
-            var appTools = Ribbon.ApplicationMenu2010.NavigationMenu.Tools.Concat(Ribbon.ApplicationMenu.ToolAreaLeft.Tools).Concat(Ribbon.ApplicationMenu.ToolAreaRight.Tools).ToList();
+            var appTools = Ribbon.ApplicationMenu2010.NavigationMenu.Tools.ToList();
             if (appTools.Count > 0)
             {
                 var file = new ToolStripMenuItem(Ribbon.FileMenuButtonCaption ?? "File") { Name = "FileMenu" };
@@ -584,7 +561,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 return sub;
             }
             if (t is LabelTool) return new ToolStripLabel(t.DisplayCaption) { Tag = t, Name = t.Key };
-            if (t is ComboBoxTool || t is TextBoxTool) return t.CreateItem(RibbonToolSize.Normal);
+            if (t is ComboBoxTool) return t.CreateItem(RibbonToolSize.Normal);
             var mi = new ToolStripMenuItem(t.DisplayCaption) { Enabled = t.SharedProps.Enabled, Image = t.DisplayImage, Tag = t, Name = t.Key, ToolTipText = t.SharedProps.ToolTipText };
             if (t is StateButtonTool st) mi.Checked = st.Checked;
             mi.Click += (s, e) => t.PerformClick();

@@ -28,19 +28,18 @@ namespace Infragistics.Win
 {
     public enum DefaultableBoolean { Default, True, False }
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-    public enum GradientAlignment { Default, Element, Form, Client, Container }
-    public enum GradientStyle { Default, None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Rectangular, Circular, GlassTop20, GlassTop37, GlassTop50 }
+    public enum GradientAlignment { Default, Element }
+    public enum GradientStyle { Default, Vertical, Horizontal }
     public enum HAlign { Default, Left, Center, Right }
-    public enum VAlign { Default, Top, Middle, Bottom }
-    public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-    public enum UIElementBorderStyle { Default, None, Dotted, Dashed, Solid, Inset, Raised, InsetSoft, RaisedSoft, Rounded1, Rounded4, TwoColor, WindowsVista, Etched, Rounded1Etched, Rounded4Thick }
-    public enum UIElementButtonStyle { Default, Flat, Borderless, Button, Button3D, PopupBorderless, PopupSoft, Popup3D, ButtonSoft, Office2007RibbonButton, WindowsVistaButton, ScenicRibbonButton }
-    public enum HeaderStyle { Default, Standard, XPThemed, WindowsXPCommand, Office2007, WindowsVista }
-    public enum AutoCompleteMode { Default, None, Append, Suggest, SuggestAppend }
-    public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseHover, OnFocus, OnRowActivate, OnCellActivate, Never }
-    public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007, Office2010, ScenicRibbon, WindowsVista }
-    public enum ValueListDisplayStyle { Default, DisplayText, DataValue, Picture, DisplayTextAndPicture, PictureAndDisplayText }
-    public enum DropDownStyle { Default, DropDown, DropDownList }
+    public enum TextTrimming { Default, EllipsisCharacter }
+    public enum UIElementBorderStyle { Default, None, Dotted, Solid }
+    public enum UIElementButtonStyle { Default, Office2007RibbonButton }
+    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
+    public enum AutoCompleteMode { Default, Suggest }
+    public enum ButtonDisplayStyle { Always }
+    public enum EmbeddableElementDisplayStyle { Default, Office2007 }
+    public enum ValueListDisplayStyle { Default, DisplayText }
+    public enum DropDownStyle { Default }
 
     /// <summary>Font settings kept on an appearance; ToFont builds the font over a base.</summary>
     public class FontData
@@ -53,7 +52,7 @@ namespace Infragistics.Win
         public float SizeInPoints { get; set; }
         public string BoldAsString { get { return Bold.ToString(); } set { Bold = string.IsNullOrEmpty(value) ? DefaultableBoolean.Default : (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
 
-        public Font ToFont(Font baseFont)
+        internal Font ToFont(Font baseFont)
         {
             if (baseFont == null) baseFont = Control.DefaultFont;
             FontStyle st = baseFont.Style;
@@ -82,12 +81,9 @@ namespace Infragistics.Win
         public GradientAlignment BackGradientAlignment { get; set; }
         public FontData FontData { get; } = new FontData();
         public HAlign TextHAlign { get; set; }
-        public VAlign TextVAlign { get; set; }
         public TextTrimming TextTrimming { get; set; }
         public Alpha ThemedElementAlpha { get; set; }
-        public Alpha BackColorAlpha { get; set; }
         public Image Image { get; set; }
-        public object ImageBackground { get; set; }
 
         public string TextHAlignAsString
         {
@@ -96,7 +92,7 @@ namespace Infragistics.Win
         }
 
         /// <summary>Copies the colours and font onto a standard control where it has them.</summary>
-        public void ApplyTo(Control c)
+        internal void ApplyTo(Control c)
         {
             if (c == null) return;
             if (!BackColor.IsEmpty) c.BackColor = BackColor;
@@ -105,7 +101,7 @@ namespace Infragistics.Win
             if (f != c.Font) c.Font = f;
         }
 
-        public void ApplyTo(DataGridViewCellStyle s, Font baseFont)
+        internal void ApplyTo(DataGridViewCellStyle s, Font baseFont)
         {
             if (s == null) return;
             if (!BackColor.IsEmpty) s.BackColor = BackColor;
@@ -121,31 +117,25 @@ namespace Infragistics.Win
     public class Appearance : AppearanceBase
     {
         public Appearance() { }
-        public Appearance(string key) { Key = key; }
-    }
-
-    public class AppearancesCollection : List<Appearance>
-    {
-        public Appearance Add(string key) { var a = new Appearance(key); Add(a); return a; }
-        public Appearance this[string key] { get { return Find(a => a.Key == key); } }
+        internal Appearance(string key) { Key = key; }
     }
 
     public class ValueListItem : Shared.SubObjectBase
     {
         public ValueListItem() { }
-        public ValueListItem(object dataValue) { DataValue = dataValue; }
-        public ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
+        internal ValueListItem(object dataValue) { DataValue = dataValue; }
+        internal ValueListItem(object dataValue, string displayText) { DataValue = dataValue; DisplayText = displayText; }
         public object DataValue { get; set; }
         private string m_Text;
         public string DisplayText { get { return m_Text ?? Convert.ToString(DataValue); } set { m_Text = value; } }
-        public Appearance Appearance { get; } = new Appearance();
+        internal Appearance Appearance { get; } = new Appearance();
         public override string ToString() { return DisplayText; }
     }
 
     public class ValueListItemsCollection : IEnumerable<ValueListItem>, IList
     {
         private readonly List<ValueListItem> m_Items = new List<ValueListItem>();
-        public event EventHandler Changed;
+        internal event EventHandler Changed;
         public int Count { get { return m_Items.Count; } }
         public ValueListItem this[int index] { get { return m_Items[index]; } }
         public ValueListItem Add(ValueListItem item) { m_Items.Add(item); OnChanged(); return item; }
@@ -157,7 +147,7 @@ namespace Infragistics.Win
         public void RemoveAt(int index) { m_Items.RemoveAt(index); OnChanged(); }
         public int IndexOf(ValueListItem item) { return m_Items.IndexOf(item); }
         public bool Contains(ValueListItem item) { return m_Items.Contains(item); }
-        public ValueListItem[] All { get { return m_Items.ToArray(); } }
+        internal ValueListItem[] All { get { return m_Items.ToArray(); } }
         private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
         public IEnumerator<ValueListItem> GetEnumerator() { return m_Items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return m_Items.GetEnumerator(); }
@@ -174,28 +164,22 @@ namespace Infragistics.Win
         void ICollection.CopyTo(Array array, int index) { ((ICollection)m_Items).CopyTo(array, index); }
     }
 
-    public interface IValueList
-    {
-        string GetText(object dataValue);
-    }
-
     /// <summary>A list of data values with display texts, used by grid columns and combo editors.</summary>
-    public class ValueList : Shared.KeyedSubObjectBase, IValueList
+    public class ValueList : Shared.KeyedSubObjectBase
     {
         public ValueList() { }
         public ValueList(int id) { }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
         public ValueListDisplayStyle DisplayStyle { get; set; }
         public int SelectedIndex { get; set; } = -1;
-        public ValueListItem SelectedItem
+        internal ValueListItem SelectedItem
         {
             get { return SelectedIndex >= 0 && SelectedIndex < ValueListItems.Count ? ValueListItems[SelectedIndex] : null; }
             set { SelectedIndex = value == null ? -1 : ValueListItems.IndexOf(value); }
         }
-        public Appearance Appearance { get; } = new Appearance();
-        public SortStyle SortStyle { get; set; }
+        internal Appearance Appearance { get; } = new Appearance();
 
-        public ValueListItem FindByDataValue(object dataValue)
+        internal ValueListItem FindByDataValue(object dataValue)
         {
             foreach (ValueListItem i in ValueListItems)
                 if (Equals(i.DataValue, dataValue) || (i.DataValue != null && dataValue != null && i.DataValue.ToString() == dataValue.ToString())) return i;
@@ -206,11 +190,10 @@ namespace Infragistics.Win
         {
             ValueListItem i = FindByDataValue(dataValue);
             if (i == null) return Convert.ToString(dataValue);
-            return DisplayStyle == ValueListDisplayStyle.DataValue ? Convert.ToString(i.DataValue) : i.DisplayText;
+            return i.DisplayText;
         }
     }
 
-    public enum SortStyle { None, Ascending, Descending, AscendingByValue, DescendingByValue }
 
     public class ValueListsCollection : List<ValueList>
     {
@@ -223,11 +206,11 @@ namespace Infragistics.Win
     public class UIElement
     {
         private readonly object m_Context;
-        public UIElement(Control control, object context) { Control = control; m_Context = context; }
+        internal UIElement(Control control, object context) { Control = control; m_Context = context; }
         public Control Control { get; }
-        public object GetContext(Type type) { return m_Context != null && type.IsInstanceOfType(m_Context) ? m_Context : null; }
+        internal object GetContext(Type type) { return m_Context != null && type.IsInstanceOfType(m_Context) ? m_Context : null; }
         public object GetContext(Type type, bool checkParentElementContexts) { return GetContext(type); }
-        public object GetContext() { return m_Context; }
+        internal object GetContext() { return m_Context; }
         public virtual UIElement ElementFromPoint(Point p) { return this; }
     }
 
@@ -237,7 +220,7 @@ namespace Infragistics.Win
 
 namespace Infragistics.Win.UltraWinTabs
 {
-    public enum TabOrientation { Default, TopLeft, TopRight, BottomLeft, BottomRight, LeftTop, LeftBottom, RightTop, RightBottom }
+    public enum TabOrientation { Default, BottomLeft }
 }
 
 namespace Infragistics.Win.SupportDialogs

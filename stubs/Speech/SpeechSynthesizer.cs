@@ -52,9 +52,9 @@ namespace System.Speech.Synthesis
 
         public void SelectVoice(string name)
         {
-            if (!GetInstalledVoices().Any(v => v.VoiceInfo.Name == name))
-                throw new ArgumentException("Voice not installed: " + name, nameof(name));
-            m_voice = name;
+            var voice = GetInstalledVoices().FirstOrDefault(v => v.VoiceInfo.Name == name);
+            if (voice == null) throw new ArgumentException("Voice not installed: " + name, nameof(name));
+            m_voice = voice.VoiceInfo.Culture;   // espeak-ng picks a voice by its language code
         }
 
         public void SetOutputToDefaultAudioDevice() { }
@@ -97,7 +97,10 @@ namespace System.Speech.Synthesis
             if (string.IsNullOrEmpty(text)) return null;
             try
             {
-                return Process.Start(new ProcessStartInfo(Program, Arguments(text)) { UseShellExecute = false, CreateNoWindow = true });
+                var p = Process.Start(new ProcessStartInfo(Program, Arguments(text)) { UseShellExecute = false, CreateNoWindow = true, RedirectStandardError = true });
+                p.ErrorDataReceived += (s, e) => { };
+                p.BeginErrorReadLine();
+                return p;
             }
             catch (Exception) { return null; }
         }

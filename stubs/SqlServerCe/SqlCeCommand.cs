@@ -152,6 +152,8 @@ namespace System.Data.SqlServerCe
                 i = end + 1;
             }
             string result = sb.ToString();
+            // DELETE without FROM (DELETE [T] WHERE ...) gets its FROM.
+            result = Regex.Replace(result, @"^(\s*DELETE)(?>\s+)(?!FROM\b)", "$1 FROM ", RegexOptions.IgnoreCase);
             // TOP n of the outer SELECT becomes LIMIT n at the end.
             var top = Regex.Match(result, @"^\s*SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+)\s*\)?\s", RegexOptions.IgnoreCase);
             if (top.Success)
@@ -173,7 +175,6 @@ namespace System.Data.SqlServerCe
             new Regex(@"\bISNULL\s*\(", RegexOptions.IgnoreCase),
             new Regex(@"\bLEN\s*\(", RegexOptions.IgnoreCase),
             new Regex(@"@@IDENTITY\b", RegexOptions.IgnoreCase),
-            new Regex(@"^(\s*DELETE)(\s+)(?!FROM\b)", RegexOptions.IgnoreCase),
             new Regex(@"\bdbo\.", RegexOptions.IgnoreCase),
             new Regex(@"\bCONVERT\s*\(\s*([A-Za-z0-9]+)(\s*\(\s*(\d+|max)(\s*,\s*\d+)?\s*\))?\s*,", RegexOptions.IgnoreCase),
             new Regex(@"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*([A-Za-z]+)\s*,", RegexOptions.IgnoreCase),
@@ -186,7 +187,6 @@ namespace System.Data.SqlServerCe
             "IFNULL(",
             "LENGTH(",
             "last_insert_rowid()",
-            "$1 FROM ",
             "",
             "SQLCE_CONVERT('$1', ",
             "SQLCE_$1('$2', ",

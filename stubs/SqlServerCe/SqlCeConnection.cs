@@ -53,9 +53,10 @@ namespace System.Data.SqlServerCe
             return path;
         }
 
+        // Write-ahead log: readers on one connection don't block writers on another, as in SQL Server Compact.
         internal static string SqliteConnectionString(string path)
         {
-            return "Data Source=" + path + ";Version=3;BinaryGUID=False";
+            return "Data Source=" + path + ";Version=3;BinaryGUID=False;Journal Mode=WAL";
         }
 
         public override void Open()
@@ -64,10 +65,21 @@ namespace System.Data.SqlServerCe
             string path = FilePath(connectionString);
             if (path == "" || !File.Exists(path))
                 throw new SqlCeException("The database file cannot be found. Check the path to the database. [ Data Source = " + path + " ]", 25046);
-            inner = new SqliteConnection(SqliteConnectionString(path));
-            try { inner.Open(); }
-            catch (SqliteException e) { inner = null; throw new SqlCeException(e.Message, 25017, e); }
+            try { inner = OpenSqlite(SqliteConnectionString(path)); }
+            catch (SqliteException)
+            {
+                // A file that can't take the write-ahead log (read-only) opens in its own journal mode.
+                try { inner = OpenSqlite(SqliteConnectionString(path).Replace("Journal Mode=WAL", "Journal Mode=Default")); }
+                catch (SqliteException e) { throw new SqlCeException(e.Message, 25017, e); }
+            }
             OnStateChange(new StateChangeEventArgs(ConnectionState.Closed, ConnectionState.Open));
+        }
+
+        private static SqliteConnection OpenSqlite(string cs)
+        {
+            var c = new SqliteConnection(cs);
+            try { c.Open(); return c; }
+            catch { c.Dispose(); throw; }
         }
 
         public override void Close()
@@ -104,7 +116,8 @@ namespace System.Data.SqlServerCe
         public override DataTable GetSchema() { return GetSchema("MetaDataCollections"); }
         public override DataTable GetSchema(string collectionName) { return GetSchema(collectionName, new string[0]); }
 
-        // "Tables" lists the user tables as SQL Server Compact does (TABLE_NAME, TABLE_TYPE = "TABLE"); "Columns" their columns.
+        // "Tables" lists the user tables as SQL Server Compact does (TABLE_NAME, TABLE_TYPE = "TABLE"); "Columns" and
+        // "ColumnsAndProperties" their columns.
         public override DataTable GetSchema(string collectionName, string[] restrictionValues)
         {
             if (inner == null) throw new InvalidOperationException("The connection is not open.");
@@ -122,6 +135,7 @@ namespace System.Data.SqlServerCe
                     return t;
                 }
                 case "COLUMNS":
+                case "COLUMNSANDPROPERTIES":
                 {
                     var t = new DataTable("Columns");
                     t.Columns.Add("TABLE_NAME", typeof(string));

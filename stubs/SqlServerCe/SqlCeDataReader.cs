@@ -43,13 +43,37 @@ namespace System.Data.SqlServerCe
         public override string GetName(int ordinal) { return inner.GetName(ordinal); }
         public override int GetOrdinal(string name) { return inner.GetOrdinal(name); }
         public override string GetDataTypeName(int ordinal) { return inner.GetDataTypeName(ordinal); }
-        public override DataTable GetSchemaTable() { return inner.GetSchemaTable(); }
+        public override DataTable GetSchemaTable()
+        {
+            var t = inner.GetSchemaTable();
+            if (t != null && types == null && t.Columns.Contains("DataType"))
+                for (int i = 0; i < t.Rows.Count && i < FieldCount; i++)
+                    if (Undeclared(i) && (Type)t.Rows[i]["DataType"] == typeof(long)) t.Rows[i]["DataType"] = typeof(int);
+            return t;
+        }
+
+        // A computed column (COUNT(*), MAX(col), ...) has no declared type in SQLite; SQL Server Compact types it
+        // after its column: whole numbers as int, and text in the stored date or Guid format as those.
+        private bool Undeclared(int ordinal) { return string.IsNullOrEmpty(inner.GetDataTypeName(ordinal)); }
+
+        private static readonly System.Text.RegularExpressions.Regex storedDate = new System.Text.RegularExpressions.Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d{1,7})?$");
+        private static readonly System.Text.RegularExpressions.Regex storedGuid = new System.Text.RegularExpressions.Regex(@"^[0-9a-fA-F]{8}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{12}$");
+
+        private static object Computed(object v)
+        {
+            if (v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue) return (int)(long)v;
+            var s = v as string;
+            if (s != null && s.Length >= 19 && s.Length <= 27 && storedDate.IsMatch(s)) return ParseDate(s);
+            if (s != null && s.Length == 36 && storedGuid.IsMatch(s)) return Guid.Parse(s);
+            return v;
+        }
         public override IEnumerator GetEnumerator() { return new DbEnumerator(this); }
 
         public override Type GetFieldType(int ordinal)
         {
             if (types != null && ordinal < types.Length && types[ordinal] != null) return types[ordinal];
-            return inner.GetFieldType(ordinal);
+            var t = inner.GetFieldType(ordinal);
+            return t == typeof(long) && types == null && Undeclared(ordinal) ? typeof(int) : t;
         }
 
         public override bool IsDBNull(int ordinal) { return inner.IsDBNull(ordinal); }
@@ -60,7 +84,8 @@ namespace System.Data.SqlServerCe
             object v;
             try { v = inner.GetValue(ordinal); }
             catch (FormatException) { v = inner.GetString(ordinal); }
-            Type want = types != null && ordinal < types.Length ? types[ordinal] : null;
+            if (types == null) return Undeclared(ordinal) ? Computed(v) : v;
+            Type want = ordinal < types.Length ? types[ordinal] : null;
             return want == null ? v : To(v, want);
         }
 

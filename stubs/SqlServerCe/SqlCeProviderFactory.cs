@@ -34,30 +34,25 @@ namespace System.Data.SqlServerCe
             lock (gate)
             {
                 if (registered) return;
+                AppDomain.CurrentDomain.ResourceResolve += ResolveResource;
+                SqlCeFunctions.Register();
+                DataTable table = null;
+                try
+                {
+                    var m = typeof(DbProviderFactories).GetMethod("GetProviderTable", BindingFlags.Static | BindingFlags.NonPublic);
+                    if (m != null) table = m.Invoke(null, null) as DataTable;
+                    if (table == null)
+                    {
+                        var ds = ConfigurationManager.GetSection("system.data") as DataSet;
+                        if (ds != null) table = ds.Tables["DbProviderFactories"];
+                    }
+                }
+                catch (Exception) { }
+                if (table != null)
+                    foreach (string name in new[] { InvariantName, "System.Data.SqlServerCe.3.5" })
+                        if (table.Select("InvariantName = '" + name + "'").Length == 0)
+                            table.Rows.Add("SQL Server Compact Data Provider", "SQL Server Compact on SQLite", name, typeof(SqlCeProviderFactory).AssemblyQualifiedName);
                 registered = true;
-            }
-            AppDomain.CurrentDomain.ResourceResolve += ResolveResource;
-            SqlCeFunctions.Register();
-            DataTable table = null;
-            try
-            {
-                var m = typeof(DbProviderFactories).GetMethod("GetProviderTable", BindingFlags.Static | BindingFlags.NonPublic);
-                if (m != null) table = m.Invoke(null, null) as DataTable;
-                if (table == null)
-                {
-                    var ds = ConfigurationManager.GetSection("system.data") as DataSet;
-                    if (ds != null) table = ds.Tables["DbProviderFactories"];
-                }
-            }
-            catch (Exception) { }
-            if (table == null) return;
-            lock (table)
-            {
-                foreach (string name in new[] { InvariantName, "System.Data.SqlServerCe.3.5" })
-                {
-                    if (table.Select("InvariantName = '" + name + "'").Length > 0) continue;
-                    table.Rows.Add("SQL Server Compact Data Provider", "SQL Server Compact on SQLite", name, typeof(SqlCeProviderFactory).AssemblyQualifiedName);
-                }
             }
         }
 

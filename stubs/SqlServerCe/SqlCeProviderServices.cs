@@ -26,14 +26,12 @@ namespace System.Data.SqlServerCe
 
     internal sealed class SqlCeProviderManifest : DbXmlEnabledProviderManifest
     {
-        private static SqlCeProviderManifest instance;
-        internal static SqlCeProviderManifest Instance
+        internal static readonly SqlCeProviderManifest Instance = Create();
+
+        private static SqlCeProviderManifest Create()
         {
-            get
-            {
-                if (instance == null) { SqlCeProviderFactory.Register(); instance = new SqlCeProviderManifest(); }
-                return instance;
-            }
+            SqlCeProviderFactory.Register();
+            return new SqlCeProviderManifest();
         }
 
         private const string Xml = @"<?xml version='1.0' encoding='utf-8'?>

@@ -16,7 +16,7 @@ namespace System.Data.SqlServerCe
         // What a bound variable stands for: an aliased row whose properties are columns, or a join whose parts are rows.
         private sealed class Sym
         {
-            public string Alias;
+            public string Alias, Subquery;
             public Dictionary<string, Sym> Children;
             public Dictionary<string, string> Columns;
             public string Column(string prop)
@@ -344,7 +344,7 @@ namespace System.Data.SqlServerCe
                 {
                     var g = (DbGroupByExpression)e;
                     var s = Rel(g.Input.Expression);
-                    if (!s.Plain && (s.Select != null || s.Distinct || s.Grouped || s.Limit != null || s.Offset != null)) s = Wrap(s);
+                    if (s.Select != null || s.Distinct || s.Grouped || s.Limit != null || s.Offset != null) s = Wrap(s);
                     var old1 = Bind(g.Input.VariableName, s.Row);
                     var old2 = Bind(g.Input.GroupVariableName, s.Row);
                     var props = ((RowType)ElementOf(g.ResultType)).Properties;
@@ -378,11 +378,28 @@ namespace System.Data.SqlServerCe
                     string sql = "SELECT * FROM (" + SetArm(b.Left, row) + ")" + op + "SELECT * FROM (" + SetArm(b.Right, null) + ")";
                     return new Sel { From = "(" + sql + ") AS " + Q(alias), Row = row, Element = element };
                 }
-                case DbExpressionKind.Element:
-                    return Rel(((DbElementExpression)e).Argument);
                 case DbExpressionKind.CrossApply:
                 case DbExpressionKind.OuterApply:
-                    throw new NotSupportedException("SQLite has no APPLY; this query shape is not supported.");
+                {
+                    // SQLite has no APPLY. A right side of at most one row (FirstOrDefault) becomes one correlated
+                    // scalar subquery per column; CROSS APPLY also keeps only the rows where that row exists.
+                    var ap = (DbApplyExpression)e;
+                    var sym = new Sym { Children = new Dictionary<string, Sym>() };
+                    string left = JoinInput(ap.Input, sym, false);
+                    var old = Bind(ap.Input.VariableName, sym.Children[ap.Input.VariableName]);
+                    var r = Rel(ap.Apply.Expression);
+                    Unbind(ap.Input.VariableName, old);
+                    if (r.Limit != "1") throw new NotSupportedException("SQLite has no APPLY; only a right side of one row is supported.");
+                    var shape = new Sym { Alias = NewAlias() };
+                    if (r.Select == null) r.Select = Flatten(r.Row, r.Element, shape, null);
+                    else if (r.Element is PrimitiveType) shape.Columns = new Dictionary<string, string> { { "", "C1" } };
+                    string sql = ToSql(r);
+                    SetSubquery(shape, sql);
+                    sym.Children[ap.Apply.VariableName] = shape;
+                    var result = new Sel { From = left, Row = sym, Element = ElementOf(e.ResultType) };
+                    if (e.ExpressionKind == DbExpressionKind.CrossApply) result.Where.Add("EXISTS (" + sql + ")");
+                    return result;
+                }
                 default:
                     // A single value used as a collection ({1}, a new collection): one row, no table.
                     if (e is DbNewInstanceExpression && e.ResultType.EdmType is CollectionType)
@@ -434,10 +451,12 @@ namespace System.Data.SqlServerCe
             return Flatten(Resolve(p), p.ResultType.EdmType, null, null);
         }
 
-        private static bool IsString(DbExpression e)
+        private static bool IsString(DbExpression e) { return IsKind(e, PrimitiveTypeKind.String); }
+
+        private static bool IsKind(DbExpression e, PrimitiveTypeKind kind)
         {
             var p = e.ResultType.EdmType as PrimitiveType;
-            return p != null && p.PrimitiveTypeKind == PrimitiveTypeKind.String;
+            return p != null && p.PrimitiveTypeKind == kind;
         }
 
         private string SortKeys(IList<DbSortClause> keys)
@@ -477,9 +496,16 @@ namespace System.Data.SqlServerCe
             throw new NotSupportedException("Expression " + e.ExpressionKind + " is not supported as a row.");
         }
 
+        private static void SetSubquery(Sym s, string sql)
+        {
+            s.Subquery = sql;
+            if (s.Children != null) foreach (var c in s.Children.Values) SetSubquery(c, sql);
+        }
+
         private string Ref(Sym row, string prop)
         {
             string col = Q(row.Column(prop));
+            if (row.Subquery != null) return "(SELECT " + Q(row.Alias) + "." + col + " FROM (" + row.Subquery + ") AS " + Q(row.Alias) + ")";
             return dml || row.Alias == null ? col : Q(row.Alias) + "." + col;
         }
 
@@ -488,8 +514,8 @@ namespace System.Data.SqlServerCe
             var a = e as DbArithmeticExpression;
             if (a != null) return "(" + Scalar(a.Arguments[0]) + op + Scalar(a.Arguments[1]) + ")";
             var b = (DbBinaryExpression)e;
-            // SQL Server Compact compares and sorts text without regard to case.
-            string collate = e is DbComparisonExpression && IsString(b.Left) ? " COLLATE NOCASE" : "";
+            // SQL Server Compact compares text (and Guids, kept as text here) without regard to case.
+            string collate = e is DbComparisonExpression && (IsString(b.Left) || IsKind(b.Left, PrimitiveTypeKind.Guid)) ? " COLLATE NOCASE" : "";
             return "(" + Scalar(b.Left) + op + Scalar(b.Right) + collate + ")";
         }
 

@@ -126,13 +126,13 @@ namespace devDept.Geometry
 
     public class Identity : Transformation { }
 
-    public class Translation : Transformation
+    internal class Translation : Transformation
     {
         public Translation(double dx, double dy, double dz) { m[0, 3] = dx; m[1, 3] = dy; m[2, 3] = dz; }
     }
 
     /// <summary>Rotation by an angle in radians about an axis through a point (right-hand rule).</summary>
-    public class Rotation : Transformation
+    internal class Rotation : Transformation
     {
         public Rotation(double angle, Vector3D axis) : this(angle, axis, new Point3D()) { }
 

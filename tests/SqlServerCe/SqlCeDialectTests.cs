@@ -12,7 +12,11 @@ namespace Tests.SqlServerCe
         private readonly string file = Path.Combine(Path.GetTempPath(), "sqlce-" + Guid.NewGuid().ToString("N") + ".sdf");
         private string Cs { get { return "Data Source=" + file; } }
 
-        public void Dispose() { if (File.Exists(file)) File.Delete(file); }
+        public void Dispose()
+        {
+            foreach (var f in new[] { file, file + "-wal", file + "-shm" })
+                if (File.Exists(f)) File.Delete(f);
+        }
 
         private SqlCeConnection Open()
         {
@@ -52,6 +56,7 @@ namespace Tests.SqlServerCe
             Assert.Equal("SELECT a FROM t WHERE s = 'TOP 5 GETDATE()' ORDER BY a LIMIT 3",
                 SqlCeCommand.Translate("SELECT TOP (3) a FROM t WHERE s = N'TOP 5 GETDATE()' ORDER BY a"));
             Assert.Equal("DELETE FROM [DBParams]WHERE ParKey = 0", SqlCeCommand.Translate("DELETE [DBParams]WHERE ParKey = 0"));
+            Assert.Equal("DELETE  FROM [T]", SqlCeCommand.Translate("DELETE  FROM [T]"));
         }
 
         [Fact]
@@ -84,10 +89,11 @@ namespace Tests.SqlServerCe
                 Insert(c, Guid.NewGuid(), new DateTime(2020, 1, 2, 3, 4, 5), false, 1, "a");
                 Insert(c, Guid.NewGuid(), new DateTime(2020, 1, 3), true, 2, "b");
                 Assert.Equal("b", Scalar(c, "SELECT TOP 1 S FROM [T] ORDER BY N DESC"));
-                Assert.Equal(2L, Scalar(c, "SELECT COUNT(*) FROM [T] WHERE D < GETDATE() AND ISNULL(S, N'') <> N'' AND LEN(S) = 1"));
-                Assert.Equal(1L, Scalar(c, "SELECT COUNT(*) FROM [T] WHERE D = CONVERT(datetime, '02.01.2020 03:04:05', 104)"));
-                Assert.Equal(1L, Scalar(c, "SELECT DATEDIFF(day, MIN(D), MAX(D)) FROM [T]"));
-                Assert.Equal(2L, Scalar(c, "SELECT DATEPART(month, DATEADD(month, 1, MIN(D))) FROM [T]"));
+                Assert.Equal(2, Scalar(c, "SELECT COUNT(*) FROM [T] WHERE D < GETDATE() AND ISNULL(S, N'') <> N'' AND LEN(S) = 1"));
+                Assert.Equal(1, Scalar(c, "SELECT COUNT(*) FROM [T] WHERE D = CONVERT(datetime, '02.01.2020 03:04:05', 104)"));
+                Assert.Equal(1, Scalar(c, "SELECT DATEDIFF(day, MIN(D), MAX(D)) FROM [T]"));
+                Assert.Equal(2, Scalar(c, "SELECT DATEPART(month, DATEADD(month, 1, MIN(D))) FROM [T]"));
+                Assert.Equal(new DateTime(2020, 1, 3), (DateTime)Scalar(c, "SELECT MAX(D) FROM [T]"));
                 Assert.Equal(1, new SqlCeCommand("DELETE [T] WHERE S = 'a'", c).ExecuteNonQuery());
             }
         }
@@ -121,7 +127,29 @@ namespace Tests.SqlServerCe
                     cmd.ExecuteNonQuery();
                     tr.Rollback();
                 }
-                Assert.Equal(0L, Scalar(c, "SELECT COUNT(*) FROM [T]"));
+                Assert.Equal(0, Scalar(c, "SELECT COUNT(*) FROM [T]"));
+            }
+        }
+
+        [Fact]
+        public void OpenReaderDoesNotBlockWritesOfAnotherConnection()
+        {
+            using (var reading = Open())
+            using (var writing = Open())
+            {
+                Insert(reading, Guid.NewGuid(), DateTime.Today, true, 1, "a");
+                using (var r = new SqlCeCommand("SELECT * FROM [T]", reading).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    using (var tr = writing.BeginTransaction())
+                    {
+                        var cmd = new SqlCeCommand("INSERT INTO [T] (PK) VALUES (@pk)", writing, tr);
+                        cmd.Parameters.AddWithValue("@pk", Guid.NewGuid());
+                        cmd.ExecuteNonQuery();
+                        tr.Commit();
+                    }
+                }
+                Assert.Equal(2, Scalar(reading, "SELECT COUNT(*) FROM [T]"));
             }
         }
 

@@ -21,7 +21,7 @@ namespace TORLATIX.Core.Core
         /// <summary>Lets pending window messages run.</summary>
         public static void DoEvents()
         {
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
         }
 
         /// <summary>Waits the given milliseconds while the window messages keep running.</summary>
@@ -30,7 +30,7 @@ namespace TORLATIX.Core.Core
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
             while (DateTime.Now < end)
             {
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(Math.Max(0, Math.Min(10, (int)(end - DateTime.Now).TotalMilliseconds)));
             }
         }
@@ -80,12 +80,12 @@ namespace TORLATIX.Core.Core
             return defaultValue;
         }
 
-        /// <summary>A date as an SQL literal ('yyyy-MM-dd HH:mm:ss'), NULL for no date.</summary>
+        /// <summary>A date as an SQL literal ('yyyy-MM-dd HH:mm:ss.fff'), NULL for no date.</summary>
         public static string ToSqlDate(object value, int databaseType)
         {
             DateTime? dt = ToDateTime(value, null);
             if (!dt.HasValue) return "NULL";
-            return "'" + dt.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+            return "'" + dt.Value.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
         }
 
         /// <summary>A color from a name, "#RRGGBB", "A,R,G,B", "R,G,B" or an ARGB number.</summary>

@@ -16,6 +16,10 @@ namespace TORLATIX.Core.LOGIC
         public const string REPORT_SUBFOLDER = "Report";
         public const string VIDEO_SUBFOLDER = "Video";
         public const string PICTURE_SUBFOLDER = "Picture";
+        public const string SECTION_SUBFOLDER = "Sec";
+        public const string NODE_SUBFOLDER = "Nod";
+        public const string MODULES_SUBFOLDER = "Modules";
+        public const string SCANEX_SUBFOLDER = "ScanEx";
 
         public V9FileStructure(string root)
         {
@@ -49,12 +53,30 @@ namespace TORLATIX.Core.LOGIC
             get { return Path.Combine(Root, PICTURE_SUBFOLDER); }
         }
 
+        /// <summary>Videos of section inspections.</summary>
+        public string VideoSecPath
+        {
+            get { return Path.Combine(VideoPath, SECTION_SUBFOLDER); }
+        }
+
+        /// <summary>Videos of node (manhole) inspections.</summary>
+        public string VideoNodPath
+        {
+            get { return Path.Combine(VideoPath, NODE_SUBFOLDER); }
+        }
+
+        /// <summary>Files of the scan explorer module.</summary>
+        public string ModuleScanExPath
+        {
+            get { return Path.Combine(Root, MODULES_SUBFOLDER, SCANEX_SUBFOLDER); }
+        }
+
         /// <summary>Creates every folder of the layout; false when one can't be made.</summary>
         public bool Create()
         {
             try
             {
-                foreach (string dir in new[] { Root, DatabasePath, MiscPath, MiscReportPath, VideoPath, PicturePath })
+                foreach (string dir in new[] { Root, DatabasePath, MiscPath, MiscReportPath, VideoPath, VideoSecPath, VideoNodPath, PicturePath, ModuleScanExPath })
                     Directory.CreateDirectory(dir);
                 return true;
             }

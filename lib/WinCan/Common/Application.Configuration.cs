@@ -1,8 +1,11 @@
-namespace TORLATIX.WinCan.Common
+namespace TORLATIX.WinCan
 {
-    public static partial class Application
+    public static partial class Common
     {
-        /// <summary>The settings of this program (file under the user's folder).</summary>
-        public static ProgramConfig Configuration { get; set; }
+        public static partial class Application
+        {
+            /// <summary>The settings of this program (file under the user's folder).</summary>
+            public static ProgramConfig Configuration { get; set; }
+        }
     }
 }

@@ -1,86 +1,89 @@
 using System.IO;
 
-namespace TORLATIX.WinCan.Common
+namespace TORLATIX.WinCan
 {
-    public static partial class Application
+    public static partial class Common
     {
-        /// <summary>
-        /// Folders and open databases of the running program. Program folders (scripts, schemas,
-        /// resources, modules, updates) lie under the program root; everything written at run time
-        /// under the data root. Set* take a folder name below its root (or a full path).
-        /// </summary>
-        public static partial class Environment
+        public static partial class Application
         {
-            private static string s_programRoot;
-            private static string s_dataRoot;
-            private static string s_projectRoot = "PROJECTS";
-            private static string s_metaResources = "METAS", s_module = "MODULES", s_backup = "BACKUP", s_catalog = "CATALOG";
-            private static string s_dataExchange = "DATA_EXCHANGE", s_meta = "META", s_master = "MASTER", s_config = "CONFIG";
-            private static string s_memo = "MEMO", s_resources = "RESOURCES", s_schema = "SCHEMAS", s_script = "SCRIPTS";
-            private static string s_export = "EXPORT", s_import = "IMPORT", s_update = "UPDATE", s_command = "COMMAND";
-            private static string s_protocol = "PROTOCOL", s_reports = "REPORTS", s_images = "IMAGES", s_logo = "LOGOS";
-            private static string s_mapping = "MAPPINGS", s_mediaDistribution = "MEDIA_DISTRIBUTIONS";
-
-            /// <summary>Filter entry of file dialogs that lists every file.</summary>
-            public const string AllFilesFilterText = "All files (*.*)|*.*";
-
-            public static string ProgramRoot => s_programRoot ?? Application.Directory;
-
-            /// <summary>Root of all data written at run time; defaults to a folder under the user's application data.</summary>
-            public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
-
-            public static void SetProgramRoot(string path) { s_programRoot = path; }
-            public static void SetDataRoot(string path) { s_dataRoot = path; }
-
-            public static string ProjectRoot
+            /// <summary>
+            /// Folders and open databases of the running program. Program folders (scripts, schemas,
+            /// resources, modules, updates) lie under the program root; everything written at run time
+            /// under the data root. Set* take a folder name below its root (or a full path).
+            /// </summary>
+            public static partial class Environment
             {
-                get { return Data(s_projectRoot); }
-                set { s_projectRoot = value; }
+                private static string s_programRoot;
+                private static string s_dataRoot;
+                private static string s_projectRoot = "PROJECTS";
+                private static string s_metaResources = "METAS", s_module = "MODULES", s_backup = "BACKUP", s_catalog = "CATALOG";
+                private static string s_dataExchange = "DATA_EXCHANGE", s_meta = "META", s_master = "MASTER", s_config = "CONFIG";
+                private static string s_memo = "MEMO", s_resources = "RESOURCES", s_schema = "SCHEMAS", s_script = "SCRIPTS";
+                private static string s_export = "EXPORT", s_import = "IMPORT", s_update = "UPDATE", s_command = "COMMAND";
+                private static string s_protocol = "PROTOCOL", s_reports = "REPORTS", s_images = "IMAGES", s_logo = "LOGOS";
+                private static string s_mapping = "MAPPINGS", s_mediaDistribution = "MEDIA_DISTRIBUTIONS";
+
+                /// <summary>Filter entry of file dialogs that lists every file.</summary>
+                public const string AllFilesFilterText = "All files (*.*)|*.*";
+
+                public static string ProgramRoot => s_programRoot ?? Application.Directory;
+
+                /// <summary>Root of all data written at run time; defaults to a folder under the user's application data.</summary>
+                public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
+
+                public static void SetProgramRoot(string path) { s_programRoot = path; }
+                public static void SetDataRoot(string path) { s_dataRoot = path; }
+
+                public static string ProjectRoot
+                {
+                    get { return Data(s_projectRoot); }
+                    set { s_projectRoot = value; }
+                }
+
+                public static string CatalogPath => Data(s_catalog);
+                public static string MasterPath => Data(s_master);
+                public static string ConfigPath => Data(s_config);
+                public static string MemoPath => Data(s_memo);
+                public static string ResourcesPath => Program(s_resources);
+                public static string SchemaPath => Program(s_schema);
+                public static string ScriptPath => Program(s_script);
+                public static string ImportPath => Data(s_import);
+                public static string UpdatePath => Program(s_update);
+                public static string ProtocolPath => Data(s_protocol);
+
+                /// <summary>Folder offered first by file dialogs that read input.</summary>
+                public static string DefaultInputPath => ImportPath;
+
+                /// <summary>Folder of property (settings) files.</summary>
+                public static string PropertyPath => ConfigPath;
+
+                public static void SetProjectRoot(string name) { s_projectRoot = name; }
+                public static void SetMetaResourcesPath(string name) { s_metaResources = name; }
+                public static void SetModulePath(string name) { s_module = name; }
+                public static void SetBackupPath(string name) { s_backup = name; }
+                public static void SetCatalogPath(string name) { s_catalog = name; }
+                public static void SetDataExchangePath(string name) { s_dataExchange = name; }
+                public static void SetMetaPath(string name) { s_meta = name; }
+                public static void SetMasterPath(string name) { s_master = name; }
+                public static void SetConfigPath(string name) { s_config = name; }
+                public static void SetMemoPath(string name) { s_memo = name; }
+                public static void SetResourcesPath(string name) { s_resources = name; }
+                public static void SetSchemaPath(string name) { s_schema = name; }
+                public static void SetScriptPath(string name) { s_script = name; }
+                public static void SetExportPath(string name) { s_export = name; }
+                public static void SetImportPath(string name) { s_import = name; }
+                public static void SetUpdatePath(string name) { s_update = name; }
+                public static void SetCommandPath(string name) { s_command = name; }
+                public static void SetProtocolPath(string name) { s_protocol = name; }
+                public static void SetReportsPath(string name) { s_reports = name; }
+                public static void SetImagesPath(string name) { s_images = name; }
+                public static void SetLogoPath(string name) { s_logo = name; }
+                public static void SetMappingPath(string name) { s_mapping = name; }
+                public static void SetMediaDistributionPath(string name) { s_mediaDistribution = name; }
+
+                private static string Data(string name) => Path.Combine(DataRoot, name ?? string.Empty);
+                private static string Program(string name) => Path.Combine(ProgramRoot, name ?? string.Empty);
             }
-
-            public static string CatalogPath => Data(s_catalog);
-            public static string MasterPath => Data(s_master);
-            public static string ConfigPath => Data(s_config);
-            public static string MemoPath => Data(s_memo);
-            public static string ResourcesPath => Program(s_resources);
-            public static string SchemaPath => Program(s_schema);
-            public static string ScriptPath => Program(s_script);
-            public static string ImportPath => Data(s_import);
-            public static string UpdatePath => Program(s_update);
-            public static string ProtocolPath => Data(s_protocol);
-
-            /// <summary>Folder offered first by file dialogs that read input.</summary>
-            public static string DefaultInputPath => ImportPath;
-
-            /// <summary>Folder of property (settings) files.</summary>
-            public static string PropertyPath => ConfigPath;
-
-            public static void SetProjectRoot(string name) { s_projectRoot = name; }
-            public static void SetMetaResourcesPath(string name) { s_metaResources = name; }
-            public static void SetModulePath(string name) { s_module = name; }
-            public static void SetBackupPath(string name) { s_backup = name; }
-            public static void SetCatalogPath(string name) { s_catalog = name; }
-            public static void SetDataExchangePath(string name) { s_dataExchange = name; }
-            public static void SetMetaPath(string name) { s_meta = name; }
-            public static void SetMasterPath(string name) { s_master = name; }
-            public static void SetConfigPath(string name) { s_config = name; }
-            public static void SetMemoPath(string name) { s_memo = name; }
-            public static void SetResourcesPath(string name) { s_resources = name; }
-            public static void SetSchemaPath(string name) { s_schema = name; }
-            public static void SetScriptPath(string name) { s_script = name; }
-            public static void SetExportPath(string name) { s_export = name; }
-            public static void SetImportPath(string name) { s_import = name; }
-            public static void SetUpdatePath(string name) { s_update = name; }
-            public static void SetCommandPath(string name) { s_command = name; }
-            public static void SetProtocolPath(string name) { s_protocol = name; }
-            public static void SetReportsPath(string name) { s_reports = name; }
-            public static void SetImagesPath(string name) { s_images = name; }
-            public static void SetLogoPath(string name) { s_logo = name; }
-            public static void SetMappingPath(string name) { s_mapping = name; }
-            public static void SetMediaDistributionPath(string name) { s_mediaDistribution = name; }
-
-            private static string Data(string name) => Path.Combine(DataRoot, name ?? string.Empty);
-            private static string Program(string name) => Path.Combine(ProgramRoot, name ?? string.Empty);
         }
     }
 }

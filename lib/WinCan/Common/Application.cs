@@ -1,62 +1,65 @@
 using System;
 
-namespace TORLATIX.WinCan.Common
+namespace TORLATIX.WinCan
 {
-    /// <summary>The running program: its name, ids, configuration, folders and the logged-in user.</summary>
-    public static partial class Application
+    public static partial class Common
     {
-        private static string s_name;
-        private static string s_title;
-        private static string s_version;
-        private static string s_directory;
-
-        /// <summary>Text stored as login password after a logout, so the next start does not log in again.</summary>
-        public const string LOGOUT_PSEUDO_PASSWORD = "<LOGGED_OUT>";
-
-        public static string Copyright { get; set; }
-
-        public static string Name
+        /// <summary>The running program: its name, ids, configuration, folders and the logged-in user.</summary>
+        public static partial class Application
         {
-            get { return s_name ?? System.Windows.Forms.Application.ProductName; }
-            set { s_name = value; }
-        }
+            private static string s_name;
+            private static string s_title;
+            private static string s_version;
+            private static string s_directory;
 
-        /// <summary>Window and message box caption; the program name unless set.</summary>
-        public static string Title
-        {
-            get { return s_title ?? Name; }
-            set { s_title = value; }
-        }
+            /// <summary>Text stored as login password after a logout, so the next start does not log in again.</summary>
+            public const string LOGOUT_PSEUDO_PASSWORD = "<LOGGED_OUT>";
 
-        public static string Version
-        {
-            get { return s_version ?? System.Windows.Forms.Application.ProductVersion; }
-            set { s_version = value; }
-        }
+            public static string Copyright { get; set; }
 
-        /// <summary>Folder of the executable.</summary>
-        public static string Directory
-        {
-            get { return s_directory ?? System.Windows.Forms.Application.StartupPath; }
-            set { s_directory = value; }
-        }
+            public static string Name
+            {
+                get { return s_name ?? System.Windows.Forms.Application.ProductName; }
+                set { s_name = value; }
+            }
 
-        public static string WorkstationName { get; set; } = System.Environment.MachineName;
+            /// <summary>Window and message box caption; the program name unless set.</summary>
+            public static string Title
+            {
+                get { return s_title ?? Name; }
+                set { s_title = value; }
+            }
 
-        public static Guid ProgramID { get; set; }
+            public static string Version
+            {
+                get { return s_version ?? System.Windows.Forms.Application.ProductVersion; }
+                set { s_version = value; }
+            }
 
-        public static Guid WorkstationID { get; set; }
+            /// <summary>Folder of the executable.</summary>
+            public static string Directory
+            {
+                get { return s_directory ?? System.Windows.Forms.Application.StartupPath; }
+                set { s_directory = value; }
+            }
 
-        public static string CountryType { get; set; }
+            public static string WorkstationName { get; set; } = System.Environment.MachineName;
 
-        public static string LanguageType { get; set; }
+            public static Guid ProgramID { get; set; }
 
-        /// <summary>Where settings shared by all workstations live (the system database once logged in).</summary>
-        public static object GlobalConfig { get; set; }
+            public static Guid WorkstationID { get; set; }
 
-        /// <summary>Stops rule machines registered on the application; this program registers none.</summary>
-        public static void UnregisterAllRuleMachines()
-        {
+            public static string CountryType { get; set; }
+
+            public static string LanguageType { get; set; }
+
+            /// <summary>Where settings shared by all workstations live (the system database once logged in).</summary>
+            public static object GlobalConfig { get; set; }
+
+            /// <summary>Stops rule machines registered on the application; this program registers none.</summary>
+            public static void UnregisterAllRuleMachines()
+            {
+            }
         }
     }
 }

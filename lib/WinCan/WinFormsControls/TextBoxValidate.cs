@@ -5,23 +5,26 @@ using System.Windows.Forms;
 
 namespace TORLATIX.WinCan.WinFormsControls
 {
+    /// <summary>A text box that checks its text; deep also asks for a value (not empty).</summary>
+    public abstract class TextBoxValidate : TextBox
+    {
+        public abstract bool IsValid(bool deep);
+    }
+
     /// <summary>A text box that takes only a decimal number, optionally within MinValue..MaxValue.</summary>
-    public class TextBoxValidateNumeric : TextBox
+    public class TextBoxValidateNumeric : TextBoxValidate
     {
         public double MinValue { get; set; } = double.MinValue;
         public double MaxValue { get; set; } = double.MaxValue;
 
         protected virtual bool AllowDecimals { get { return true; } }
 
-        /// <summary>True when the text is empty or a number inside the range.</summary>
-        public bool IsValid
+        /// <summary>True when the text is a number inside the range, or empty when not deep.</summary>
+        public override bool IsValid(bool deep)
         {
-            get
-            {
-                if (string.IsNullOrWhiteSpace(Text)) return true;
-                double v;
-                return TryParse(Text, out v) && v >= MinValue && v <= MaxValue;
-            }
+            if (string.IsNullOrWhiteSpace(Text)) return !deep;
+            double v;
+            return TryParse(Text, out v) && v >= MinValue && v <= MaxValue;
         }
 
         protected bool TryParse(string text, out double value)
@@ -48,7 +51,7 @@ namespace TORLATIX.WinCan.WinFormsControls
         protected override void OnValidating(CancelEventArgs e)
         {
             base.OnValidating(e);
-            if (IsValid) return;
+            if (IsValid(false)) return;
             double v;
             if (TryParse(Text, out v))
                 Text = Math.Min(MaxValue, Math.Max(MinValue, v)).ToString(CultureInfo.CurrentCulture);
@@ -64,8 +67,14 @@ namespace TORLATIX.WinCan.WinFormsControls
     }
 
     /// <summary>A text box that takes a date; an unreadable date is cleared when focus leaves.</summary>
-    public class TextBoxValidateDate : TextBox
+    public class TextBoxValidateDate : TextBoxValidate
     {
+        public override bool IsValid(bool deep)
+        {
+            if (string.IsNullOrWhiteSpace(Text)) return !deep;
+            return Value != null;
+        }
+
         public DateTime? Value
         {
             get

@@ -46,7 +46,7 @@ namespace TORLATIX.WinCanCOMM_V4.UI
         }
 
         /// <summary>Fetches the mask data from the program and sends it to the OSD.</summary>
-        public void ShowMask(WinCanCOMM.MaskTypes type)
+        private void ShowMask(WinCanCOMM.MaskTypes type)
         {
             var data = GetDBData?.Invoke(type) ?? string.Empty;
             COMMServer?.ExecuteFunction(WinCanCOMM.Functions.SetOSDMask, (int)type, 0, 0, data);

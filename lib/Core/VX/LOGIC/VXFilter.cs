@@ -3,9 +3,12 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.IO;
     using System.Linq;
     using System.Text;
+    using System.Xml.Serialization;
     using TORLATIX.Core;
+    using TORLATIX.Core.LOGIC;
 
     /// <summary>Which database a filter option query runs on: MW is the meta database.</summary>
     public enum VXFilterDatabaseType
@@ -61,6 +64,7 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         public string MetaTable { get; set; }
         public string MetaPrimaryKey { get; set; }
         public string MetaReference { get; set; }
+        [XmlIgnore]
         public bool IsMeta
         {
             get { return !string.IsNullOrEmpty(MetaTable); }
@@ -81,7 +85,7 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         public string Name { get; set; }
         public bool Predefined { get; set; }
         public bool ShowInQAT { get; set; }
-        public List<VXFilterCondition> Conditions { get; private set; }
+        public List<VXFilterCondition> Conditions { get; set; }
         /// <summary>Query whose rows are the options of this filter; the chosen option fills OptionColumn.</summary>
         public string OptionsQuery { get; set; }
         public VXFilterDatabaseType OptionsDatabase { get; set; }
@@ -151,9 +155,60 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         public Guid CurrentProject { get; set; }
         public bool MamComboPromptVisible { get; set; }
 
+        /// <summary>The known filters: the predefined ones and the user filters kept in StorageFile.</summary>
         public List<VXFilterQueryDefinition> Queries
         {
-            get { return m_queries; }
+            get
+            {
+                LoadUserQueries();
+                return m_queries;
+            }
+        }
+
+        /// <summary>File that keeps the user filters between runs; null keeps them in memory only.</summary>
+        public string StorageFile
+        {
+            get { return m_storageFile; }
+            set { m_storageFile = value; m_loaded = false; }
+        }
+
+        private string m_storageFile = Path.Combine(V9DataStructure.RootFolder, "CONFIG", "VXFilterQueries.xml");
+        private bool m_loaded;
+
+        private void LoadUserQueries()
+        {
+            if (m_loaded) return;
+            m_loaded = true;
+            if (string.IsNullOrEmpty(m_storageFile) || !File.Exists(m_storageFile)) return;
+            try
+            {
+                using (FileStream fs = File.OpenRead(m_storageFile))
+                {
+                    List<VXFilterQueryDefinition> stored = (List<VXFilterQueryDefinition>)new XmlSerializer(typeof(List<VXFilterQueryDefinition>)).Deserialize(fs);
+                    foreach (VXFilterQueryDefinition q in stored.Where(x => !x.Predefined))
+                        if (!m_queries.Any(x => !x.Predefined && string.Equals(x.Name, q.Name, StringComparison.OrdinalIgnoreCase)))
+                            m_queries.Add(q);
+                }
+            }
+            catch (Exception ex)
+            {
+                ProgressNotification.ProgressException(this, ExceptionHandling.CreateException("TORLATIX.Core.VX.LOGIC.VXFilter.VXFilter", "LoadUserQueries", 0, m_storageFile, ex));
+            }
+        }
+
+        private void SaveUserQueries()
+        {
+            if (string.IsNullOrEmpty(m_storageFile)) return;
+            try
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(m_storageFile));
+                using (FileStream fs = File.Create(m_storageFile))
+                    new XmlSerializer(typeof(List<VXFilterQueryDefinition>)).Serialize(fs, m_queries.Where(x => !x.Predefined).ToList());
+            }
+            catch (Exception ex)
+            {
+                ProgressNotification.ProgressException(this, ExceptionHandling.CreateException("TORLATIX.Core.VX.LOGIC.VXFilter.VXFilter", "SaveUserQueries", 0, m_storageFile, ex));
+            }
         }
 
         /// <summary>The query being worked with; a user (not predefined) query is remembered as LastUserQuery.</summary>
@@ -166,11 +221,13 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
                 if (value != null && !value.Predefined)
                 {
                     LastUserQuery = value;
+                    LoadUserQueries();
                     if (!m_queries.Contains(value))
                     {
                         m_queries.RemoveAll(q => !q.Predefined && string.Equals(q.Name, value.Name, StringComparison.OrdinalIgnoreCase));
                         m_queries.Add(value);
                     }
+                    SaveUserQueries();
                 }
             }
         }
@@ -215,7 +272,7 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         /// <summary>Applies the query of that name; an unknown or empty name clears the filter.</summary>
         public void Apply(string queryName)
         {
-            VXFilterQueryDefinition query = m_queries.FirstOrDefault(q => q.Name == queryName);
+            VXFilterQueryDefinition query = Queries.FirstOrDefault(q => q.Name == queryName);
             if (query == null) ClearFilter();
             else CreateFilter(query);
             Messaging.SpreadMessage(this, Messages.MSG_SEC_RefreshAfterVxFiltering);

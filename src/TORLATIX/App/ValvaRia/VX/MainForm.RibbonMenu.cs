@@ -8,8 +8,8 @@ using System.IO;
 
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Query;
-using TORLATIX.ValvaRia.Common.Application;
+using static TORLATIX.Query;
+using static TORLATIX.ValvaRia.Common.Application;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.RESOURCEPOOL;
 using TORLATIX.ValvaRia.WinFormsControls;
@@ -78,7 +78,7 @@ namespace TORLATIX.App.WinCan.VX
 
             cboFontname.CustomizedImage = ImageResources.VXRibbonIcon32x32("ValvaRia_Profiles_ListFonts_32x32");
             // Shows the font of the current layout profile as the initial selection.
-            cboFontname.Value = TORLATIX.ValvaRia.LayoutProfile.Current.Fontname;
+            cboFontname.Value = TORLATIX.LayoutProfile.Current.Fontname;
            
 
             cboFontname.Tag = "MainForm";
@@ -97,7 +97,7 @@ namespace TORLATIX.App.WinCan.VX
             // Convert.ToInt32 rounds the stored size half to even, so 10.5 shows as 10 and 11.5 as
             // 12. A stored size outside 8..28 is still set as the Value, even though it is not in
             // the list.
-            cboFontsize.Value = System.Convert.ToInt32(TORLATIX.ValvaRia.LayoutProfile.Current.Fontsize);
+            cboFontsize.Value = System.Convert.ToInt32(TORLATIX.LayoutProfile.Current.Fontsize);
 
 
             cboFontsize.Tag = "MainForm";

@@ -1,4 +1,4 @@
-namespace TORLATIX.App.ValvaRia.VX.DIALOGS
+namespace TORLATIX.App.WinCan.VX.DIALOGS
 {
     using System;
     using System.ComponentModel;
@@ -197,7 +197,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             // buttonClear
             // 
             this.buttonClear.DialogResult = DialogResult.Abort;
-            this.buttonClear.Image = ((Image)(TORLATIX.App.ValvaRia.VX.Properties.Resources.Delete_32x32));
+            this.buttonClear.Image = ((Image)(TORLATIX.App.WinCan.VX.Properties.Resources.Delete_32x32));
             this.buttonClear.Location = new Point(216, 69);
             this.buttonClear.Margin = new Padding(2, 2, 2, 2);
             this.buttonClear.Name = "buttonClear";

@@ -1,4 +1,4 @@
-namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
+namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
 {
     partial class Search1
     {

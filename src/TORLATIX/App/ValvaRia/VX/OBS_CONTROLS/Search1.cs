@@ -10,10 +10,11 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.Data.Functions;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Standards;
-using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.WinCan.Standards;
+using TORLATIX.WinCan.Data.EF;
+using TORLATIX.WinCan;
 
-namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
+namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
 {
     public partial class Search1 : UserControl, ISearch
     {

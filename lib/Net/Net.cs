@@ -106,9 +106,9 @@ namespace TORLATIX.Net
 
         public Result CheckModule(Modules module) => Check(k => k.Features.Exists(f => f.Id == (int)module), module.ToString());
         public Result CheckImport(Imports import) => Check(k => false, import.ToString());
-        public Result CheckCountry(string country) => Check(k => k.Countries.Contains(country ?? ""), "country " + country);
-        public Result CheckStandard(string country, string baseType, string customType) =>
-            Check(k => k.Countries.Contains(country ?? ""), "standard " + country + "/" + baseType + "/" + customType);
+        public Result CheckCountry(object country) => Check(k => k.Countries.Contains(Convert.ToString(country)), "country " + country);
+        public Result CheckStandard(object country, object baseType, object customType) =>
+            Check(k => k.Countries.Contains(Convert.ToString(country)), "standard " + country + "/" + baseType + "/" + customType);
         public Result CheckAnalyst() => Check(k => k.Mode == LicMode.WinCanAnalyst, "analyst");
 
         /// <summary>Takes a seat of the module; -1 when refused.</summary>

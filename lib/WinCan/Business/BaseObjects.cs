@@ -1,0 +1,105 @@
+using System;
+using System.Data.Objects.DataClasses;
+using System.Reflection;
+using TORLATIX.WinCan.Data.EF;
+
+namespace TORLATIX.WinCan.Business
+{
+    /// <summary>
+    /// A business object: one record (entity) of a database together with the database it belongs
+    /// to. Columns can be read and written by name; the record's &lt;PFX&gt;_Deleted column marks it deleted.
+    /// </summary>
+    public abstract partial class BaseObjects
+    {
+        protected BaseObjects(TORLATIX.WinCan.Database.Database db, EntityObject record)
+        {
+            Database = db;
+            Record = record;
+        }
+
+        /// <summary>The entity wrapped by this object.</summary>
+        public EntityObject Record { get; protected set; }
+
+        /// <summary>The entity wrapped by this object (read by name by the grids).</summary>
+        public EntityObject Instance => Record;
+
+        public TORLATIX.WinCan.Database.Database Database { get; }
+
+        /// <summary>Skip the plausibility rules when the record is saved.</summary>
+        public bool BypassValidation { get; set; }
+
+        /// <summary>Keep the sort order as given when the record is saved.</summary>
+        public bool BypassSortOrder { get; set; }
+
+        /// <summary>The record's key (&lt;PFX&gt;_PK); empty when there is no record.</summary>
+        public virtual Guid PrimaryKey
+        {
+            get
+            {
+                if (Record is RecordBase_PK pk) return pk.PrimaryKey;
+                object v = Column("PK")?.GetValue(Record, null);
+                return v is Guid g ? g : Guid.Empty;
+            }
+        }
+
+        /// <summary>True when the record is marked deleted; null when it has no deleted column.</summary>
+        public bool? Deleted
+        {
+            get
+            {
+                PropertyInfo p = Column("Deleted");
+                if (p == null) return null;
+                object v = p.GetValue(Record, null);
+                if (v == null) return false;
+                if (v is bool b) return b;
+                return true;
+            }
+        }
+
+        /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance).</summary>
+        public object this[string column]
+        {
+            get
+            {
+                PropertyInfo p = FindColumn(column);
+                return p == null ? null : p.GetValue(Record, null);
+            }
+            set
+            {
+                PropertyInfo p = FindColumn(column);
+                if (p == null) throw new ArgumentException("No column " + column + " in " + (Record == null ? "null" : Record.GetType().Name), nameof(column));
+                p.SetValue(Record, RecordBase.ConvertTo(value, p.PropertyType), null);
+            }
+        }
+
+        /// <summary>The object stands for a record.</summary>
+        public bool IsFound() => Record != null;
+
+        /// <summary>The object stands for a record that is not deleted.</summary>
+        public bool IsValid() => Record != null && Deleted != true;
+
+        public static bool IsFound(BaseObjects obj) => obj != null && obj.IsFound();
+
+        public static bool IsValid(BaseObjects obj) => obj != null && obj.IsValid();
+
+        private PropertyInfo FindColumn(string column)
+        {
+            if (Record == null || string.IsNullOrEmpty(column)) return null;
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+            return Record.GetType().GetProperty(column, flags) ?? Column(column);
+        }
+
+        /// <summary>The record's column named &lt;PFX&gt;_suffix, whatever its prefix.</summary>
+        private PropertyInfo Column(string suffix)
+        {
+            if (Record == null) return null;
+            foreach (PropertyInfo p in Record.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                int i = p.Name.IndexOf('_');
+                if (i > 0 && !p.Name.StartsWith("V_", StringComparison.Ordinal) && string.Equals(p.Name.Substring(i + 1), suffix, StringComparison.OrdinalIgnoreCase))
+                    return p;
+            }
+            return null;
+        }
+    }
+}

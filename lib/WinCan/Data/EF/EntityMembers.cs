@@ -1,0 +1,92 @@
+using System;
+
+namespace TORLATIX.WinCan.Data.EF
+{
+    public partial class SECTION
+    {
+        /// <summary>The section's identifier (its key column).</summary>
+        public Guid GUId { get { return OBJ_PK; } }
+    }
+
+    public partial class NODE
+    {
+        public Guid GUId { get { return OBJ_PK; } }
+    }
+
+    public partial class SECINSP
+    {
+        /// <summary>Text that names the inspection in lists: its key and start date.</summary>
+        public string Display
+        {
+            get { return (INS_Key ?? string.Empty) + (INS_StartDate.HasValue ? " (" + INS_StartDate.Value.ToShortDateString() + ")" : string.Empty); }
+        }
+
+        /// <summary>Marks the inspection as started now (neither finished nor abandoned).</summary>
+        public void StartNew()
+        {
+            if (!INS_StartDate.HasValue) INS_StartDate = DateTime.Today;
+            if (!INS_StartTime.HasValue) INS_StartTime = DateTime.Now;
+            V_INS_Completed = false;
+            V_INS_Abandoned = false;
+        }
+
+        public void FinishNew()
+        {
+            V_INS_Completed = true;
+            V_INS_Abandoned = false;
+        }
+
+        public void AbandonedNew()
+        {
+            V_INS_Abandoned = true;
+            V_INS_Completed = false;
+        }
+    }
+
+    public partial class NODINSP
+    {
+        public void StartNew()
+        {
+            V_INS_Completed = false;
+            V_INS_Abandoned = false;
+        }
+
+        public void FinishNew()
+        {
+            V_INS_Completed = true;
+            V_INS_Abandoned = false;
+        }
+    }
+
+    public partial class CATDIR
+    {
+        /// <summary>Name of the catalog directory table in catalog data sets.</summary>
+        public const string TABLENAME = "CATDIR";
+
+        public string BaseType { get { return CDIR_BaseType; } }
+        public string CustomType { get { return CDIR_CustomType; } }
+        public string Country { get { return CDIR_Country; } }
+        public string Language { get { return CDIR_Language; } }
+
+        /// <summary>Sort order of catalog directory lists.</summary>
+        public const string SORT = "CDIR_Key";
+
+        /// <summary>Columns of the catalog editor grid, by position.</summary>
+        public enum F
+        {
+            CATALOGTYPE, OBJECTTYPE, FBBART_ID, STYLE_TYPEID, MASKSTYLE, PICTUREFNAME, INFORMATION, L_FORMULA, L_PATH, L_PATH2FILE,
+        }
+
+        /// <summary>Names of the product (catalog tree) columns.</summary>
+        public static class PRODUCT
+        {
+            public const string _NODEID = "CDIR_PK";
+        }
+    }
+
+    public partial class PROGVIEW
+    {
+        /// <summary>Text that names the view in lists.</summary>
+        public string Display { get { return PV_Key; } }
+    }
+}

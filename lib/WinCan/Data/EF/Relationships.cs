@@ -1,0 +1,26 @@
+// Entity model (EF4, generated style): the relationships of the model.
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+
+[assembly: EdmSchema]
+[assembly: EdmRelationship("WCModel", "FK_SECTION_PROJECT", "PROJECT", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.PROJECT), "SECTION", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SECTION), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODE_PROJECT", "PROJECT", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.PROJECT), "NODE", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODE), true)]
+[assembly: EdmRelationship("WCModel", "FK_SECINSP_SECTION", "SECTION", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.SECTION), "SECINSP", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SECINSP), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODINSP_NODE", "NODE", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODE), "NODINSP", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODINSP), true)]
+[assembly: EdmRelationship("WCModel", "FK_SECOBS_SECINSP", "SECINSP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.SECINSP), "SECOBS", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SECOBS), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODOBS_NODINSP", "NODINSP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODINSP), "NODOBS", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODOBS), true)]
+[assembly: EdmRelationship("WCModel", "FK_LSOBS_LSINSP", "LSINSP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.LSINSP), "LSOBS", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.LSOBS), true)]
+[assembly: EdmRelationship("WCModel", "FK_SECOBSMM_SECOBS", "SECOBS", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.SECOBS), "SECOBSMM", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SECOBSMM), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODOBSMM_NODOBS", "NODOBS", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODOBS), "NODOBSMM", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODOBSMM), true)]
+[assembly: EdmRelationship("WCModel", "FK_LSOBSMM_LSOBS", "LSOBS", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.LSOBS), "LSOBSMM", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.LSOBSMM), true)]
+[assembly: EdmRelationship("WCModel", "FK_SECSTAT_SECINSP", "SECINSP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.SECINSP), "SECSTAT", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SECSTAT), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODSTAT_NODINSP", "NODINSP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODINSP), "NODSTAT", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODSTAT), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODPART_NODE", "NODE", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODE), "NODPART", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODPART), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODENTRY_NODE", "NODE", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODE), "NODENTRY", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODENTRY), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODBLDG_NODE", "NODE", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.NODE), "NODBLDG", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODBLDG), true)]
+[assembly: EdmRelationship("WCModel", "FK_NODINSP_JOB", "JOB", RelationshipMultiplicity.ZeroOrOne, typeof(TORLATIX.WinCan.Data.EF.JOB), "NODINSP", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.NODINSP), true)]
+[assembly: EdmRelationship("WCModel", "FK_JOBPX_JOB", "JOB", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.JOB), "JOBPX", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.JOBPX), true)]
+[assembly: EdmRelationship("WCModel", "FK_SYSCOL_SYSTPL", "SYSTPL", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.SYSTPL), "SYSCOL", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.SYSCOL), true)]
+[assembly: EdmRelationship("WCModel", "FK_UGRIGHTS_USERGROUP", "USERGROUP", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.USERGROUP), "UGRIGHTS", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.UGRIGHTS), true)]
+[assembly: EdmRelationship("WCModel", "FK_GEOOBJX_GEOOBJ", "GEOOBJ", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.GEOOBJ), "GEOOBJX", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.GEOOBJX), true)]
+[assembly: EdmRelationship("WCModel", "FK_PROJDIRD_PROJDIR", "PROJDIR", RelationshipMultiplicity.One, typeof(TORLATIX.WinCan.Data.EF.PROJDIR), "PROJDIRD", RelationshipMultiplicity.Many, typeof(TORLATIX.WinCan.Data.EF.PROJDIRD), true)]

@@ -1,0 +1,27 @@
+// Entity model (EF4, generated style): table SECHIST.
+using System;
+using System.Data.Objects.DataClasses;
+using System.Runtime.Serialization;
+
+namespace TORLATIX.WinCan.Data.EF
+{
+    [EdmEntityType(NamespaceName = "WCModel", Name = "SECHIST")]
+    [Serializable, DataContract(IsReference = true)]
+    public partial class SECHIST : RecordBase_PK
+    {
+        public override Guid PrimaryKey { get { return H_PK; } set { H_PK = value; } }
+
+        private Guid _H_PK;
+        [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false), DataMember]
+        public Guid H_PK { get { return _H_PK; } set { SetValue(ref _H_PK, value, "H_PK"); } }
+        private Guid? _H_Record_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? H_Record_REF { get { return _H_Record_REF; } set { SetValue(ref _H_Record_REF, value, "H_Record_REF"); } }
+        private DateTime? _H_Deleted;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public DateTime? H_Deleted { get { return _H_Deleted; } set { SetValue(ref _H_Deleted, value, "H_Deleted"); } }
+        private int? _H_SortOrder;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? H_SortOrder { get { return _H_SortOrder; } set { SetValue(ref _H_SortOrder, value, "H_SortOrder"); } }
+    }
+}

@@ -1,0 +1,95 @@
+-- Schema of the catalog database (SQLite, SQL Server Compact type names). Statements end with ";" on its own line end.
+CREATE TABLE [CATALOG] (
+  [CTL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [CTL_Scope] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Key] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Description] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Deleted] datetime,
+  [CAT_BaseType] nvarchar(4000) COLLATE NOCASE,
+  [CAT_Country] nvarchar(4000) COLLATE NOCASE,
+  [CAT_CustomType] nvarchar(4000) COLLATE NOCASE,
+  [CAT_Language] nvarchar(4000) COLLATE NOCASE,
+  [CAT_ObjectType] nvarchar(4000) COLLATE NOCASE,
+  [CAT_IsCustom] bit
+);
+CREATE TABLE [COLUMNS] (
+  [COL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [COL_Catalog_FK] uniqueidentifier NOT NULL,
+  [COL_Key] nvarchar(4000) COLLATE NOCASE,
+  [COL_Caption] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [LIST] (
+  [LIST_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [LIST_Caption] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [PARAM] (
+  [PARAM_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [PARAMX] (
+  [PARAMX_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [BASECODE] (
+  [BC_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [BC_Catalog_REF] uniqueidentifier,
+  [BC_Code] nvarchar(4000) COLLATE NOCASE,
+  [BC_Item] nvarchar(4000) COLLATE NOCASE,
+  [BC_ObsText] nvarchar(4000) COLLATE NOCASE,
+  [BC_Deleted] datetime
+);
+CREATE TABLE [CHAREXT] (
+  [CE_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [CE_BaseCode_REF] uniqueidentifier,
+  [CE_Code] nvarchar(4000) COLLATE NOCASE,
+  [CE_Item] nvarchar(4000) COLLATE NOCASE,
+  [CE_ObsText] nvarchar(4000) COLLATE NOCASE,
+  [CE_Deleted] datetime
+);
+CREATE TABLE [CLASS] (
+  [CLASS_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [COL] (
+  [COLM_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [COL_Unit] nvarchar(4000) COLLATE NOCASE,
+  [COL_RangeTo] numeric(18,4),
+  [COL_RangeFrom] numeric(18,4),
+  [COL_DataType] nvarchar(4000) COLLATE NOCASE,
+  [COL_Caption] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [LC] (
+  [LC_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [LC_FileName] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [PT] (
+  [PT_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [CPX] (
+  [CPX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [CPX_Catalog_REF] uniqueidentifier,
+  [CPX_Profile_REF] uniqueidentifier
+);
+CREATE TABLE [CT] (
+  [CT_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [DAT] (
+  [DAT_PK] uniqueidentifier NOT NULL PRIMARY KEY
+);
+CREATE TABLE [CATVER] (
+  [VER_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [VER_Version] nvarchar(4000) COLLATE NOCASE,
+  [VER_MD5] uniqueidentifier,
+  [VER_Date] datetime,
+  [VER_Type] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [CATPRO] (
+  [PRO_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [PRO_Key] nvarchar(4000) COLLATE NOCASE,
+  [PRO_Format] nvarchar(4000) COLLATE NOCASE,
+  [PRO_Deleted] datetime,
+  [PRO_Description] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [CATTRASH] (
+  [TRA_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [TRA_Table] nvarchar(4000) COLLATE NOCASE,
+  [TRA_Record_REF] uniqueidentifier,
+  [TRA_Deleted] datetime
+);
