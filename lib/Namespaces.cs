@@ -363,3 +363,5 @@ namespace NDD.ColorTools { internal static class NamespaceMarker { } }
 namespace DataSetManipulation { internal static class NamespaceMarker { } }
 namespace DatabaseAccess { internal static class NamespaceMarker { } }
 namespace System.Data.Entity.Infrastructure { internal static class NamespaceMarker { } }
+namespace TORLATIX.WinCan.Config { internal static class NamespaceMarker { } }
+namespace TORLATIX.WinCan.Constants { internal static class NamespaceMarker { } }

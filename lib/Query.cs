@@ -19,6 +19,8 @@ namespace TORLATIX
         public enum Predefined
         {
             ProjectSANISTAT, ProjectMANSTAT, ProjectERRSTAT, ProjectWEIGHTSTAT, ProjectQALERT, ProjectREHAB, ProjectINSMETH, ProjectMAT,
+            // themed maps: defects (German and EN codes) and the grading schemes
+            Defect, EN, GenericGrades, MaintRehabGrading, RSV, SI, SeverityGrades, SWKBW,
         }
 
         /// <summary>The project open now (TORLATIX.WinCan.WCProject.CurrentProject), read through UserDatabase.Entity.</summary>
@@ -39,6 +41,14 @@ namespace TORLATIX
                 case Predefined.ProjectQALERT: return Tuple.Create("SECOBS", "OBS_CodeTypeFlags", "ALT_Name");
                 case Predefined.ProjectREHAB: return Tuple.Create("SECTION", "OBJ_Shape", "SEC_REHAB");
                 case Predefined.ProjectINSMETH: return Tuple.Create("SECINSP", "INS_InspectionDir", "INS_Method");
+                case Predefined.Defect:
+                case Predefined.EN: return Tuple.Create("SECOBS", "OBS_OpCode", "ERR_Name");
+                case Predefined.GenericGrades:
+                case Predefined.MaintRehabGrading:
+                case Predefined.RSV:
+                case Predefined.SI:
+                case Predefined.SeverityGrades:
+                case Predefined.SWKBW: return Tuple.Create("SECINSP", "INS_HighestGrade", "INS_Grade");
                 default: return Tuple.Create("SECTION", "OBJ_Material", "SEC_Material");
             }
         }
@@ -61,8 +71,13 @@ namespace TORLATIX
             if (recordType != null)
             {
                 table.Columns.Add("OBJ_PK", typeof(Guid));
-                if (conn != null && d.Item1 == "SECTION")
+                if (conn == null) return ds;
+                if (d.Item1 == "SECTION")
                     Fill(conn, table, "SELECT OBJ_PK FROM SECTION WHERE OBJ_Deleted IS NULL AND " + d.Item2 + " IS NOT NULL", r => table.Rows.Add(ToGuid(r[0])));
+                else if (d.Item1 == "SECINSP")
+                    Fill(conn, table, "SELECT DISTINCT INS_Section_FK FROM SECINSP WHERE INS_Deleted IS NULL AND " + d.Item2 + " IS NOT NULL", r => table.Rows.Add(ToGuid(r[0])));
+                else if (d.Item1 == "SECOBS")
+                    Fill(conn, table, "SELECT DISTINCT i.INS_Section_FK FROM SECOBS o JOIN SECINSP i ON o.OBS_Inspection_FK = i.INS_PK WHERE i.INS_Deleted IS NULL AND (o.OBS_Deleted IS NULL OR o.OBS_Deleted = 0) AND o." + d.Item2 + " IS NOT NULL", r => table.Rows.Add(ToGuid(r[0])));
                 return ds;
             }
             table.Columns.Add(d.Item3, typeof(string));

@@ -158,7 +158,7 @@ namespace TORLATIX.App.WinCan.VX
 
         private void Init()
         {
-            m_environment = TORLATIX.WinCan.Common.Application.Environment;
+            m_environment = new TORLATIX.WinCan.Common.Environment();
         }
 
         /// <summary>

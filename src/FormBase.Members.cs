@@ -13,8 +13,8 @@ namespace TORLATIX.App.WinCan.VX
 
     public static class GlobalConstants
     {
-        // PRJ_Country of projects whose video is not moved to the observation time (NodeForm
-        // tests the same country as "CH").
-        public const string COUNTRYNAMEEX_NORTAVEL = "CH";
+        // PRJ_Country of projects whose video is not moved to the selected section observation's
+        // time; SectionForm.3.cs skips the same step for this country (bug 43280).
+        public const string COUNTRYNAMEEX_NORTAVEL = TORLATIX.WinCan.Data.EF.PROJECT.PROJECT_Country_Dict.PHILIPPINES;
     }
 }

@@ -14,6 +14,7 @@ using TORLATIX.WinCan.Data.EF;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Action = System.Action;
+using ProgView = TORLATIX.WinCan.Business.ProgView;
 
 #endregion
 

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using TORLATIX.Core;
 using TORLATIX.WinCan;
 using static TORLATIX.WinCan.Common;
+using Environment = System.Environment;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Data.Extensions;

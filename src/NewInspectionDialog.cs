@@ -334,7 +334,7 @@ namespace TORLATIX.App.WinCan.VX
                             newObs.OBS_BendClkH = (decimal)reverseClockPos((int)calcObs.OBS_BendClkH);
 
                         // Generer bemærkningstekst.
-                        CatalogHelper helper = CatalogHelper.GetCatalogHelper((int)m_TheNewInspection.INS_Catalog_REF);
+                        CatalogHelper helper = CatalogHelper.GetCatalogHelper((Guid)m_TheNewInspection.INS_Catalog_REF);
                         newObs.OBS_Observation = helper.Catalog.GenerateObservationText(newObs.OBS_OpCode, newObs);
 
                     }

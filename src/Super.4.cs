@@ -131,6 +131,7 @@ using TORLATIX.Data.UI.Design;
 using TORLATIX.WinCan.Projects.Data.Entity.Messages;
 using TORLATIX.Net.UI;
 using static TORLATIX.WinCan.Common;
+using Environment = System.Environment;
 using TORLATIX.WinCan.Watchdog;
 using TORLATIX.Web.Net;
 using Infragistics.Win.UltraWinTabControl;

@@ -14,6 +14,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using TORLATIX.WinCan.DataExchange;
 using static TORLATIX.WinCan.Common;
+using Environment = System.Environment;
 using TORLATIX.WinCan.MQ;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.Data.EF;

@@ -12,7 +12,6 @@ namespace TORLATIX.Core
         public enum enmMsgTypes
         {
             Info,
-            Warning,
             Error,
         }
 

@@ -38,7 +38,7 @@ namespace TORLATIX.Data
         /// <summary>The type as text ("SQLCE", "SqlServer", or its number), as stored in the system database.</summary>
         public string DatabaseTypeText
         {
-            get { return DatabaseType.ToString(); }
+            get { return Name(DatabaseType); }
             set
             {
                 DatabaseType t;
@@ -46,6 +46,23 @@ namespace TORLATIX.Data
                 if (string.IsNullOrEmpty(value)) DatabaseType = DatabaseType.SQLCE;
                 else if (int.TryParse(value, out n)) DatabaseType = (DatabaseType)n;
                 else if (Enum.TryParse(value.Trim(), true, out t)) DatabaseType = t;
+            }
+        }
+
+        /// <summary>The usual name of a database type (one of its synonyms).</summary>
+        public static string Name(DatabaseType type)
+        {
+            switch (type)
+            {
+                case DatabaseType.SQLCE: return "SQLCE";
+                case DatabaseType.SqlServer: return "SqlServer";
+                case DatabaseType.AccessDb: return "AccessDb";
+                case DatabaseType.MySqlServer: return "MySqlServer";
+                case DatabaseType.Oracle: return "Oracle";
+                case DatabaseType.SQLite: return "SQLite";
+                case DatabaseType.DataServices: return "DataServices";
+                case DatabaseType.File: return "File";
+                default: return type.ToString();
             }
         }
 
@@ -150,7 +167,7 @@ namespace TORLATIX.Data
 
         public override string ToString()
         {
-            return DatabaseType + ": " + (IsFileDatabase ? FilePath : ServerOrPath + "/" + DatabaseName);
+            return Name(DatabaseType) + ": " + (IsFileDatabase ? FilePath : ServerOrPath + "/" + DatabaseName);
         }
     }
 }

@@ -55,6 +55,8 @@ namespace TORLATIX.Net
             public int Id { get; set; }
             public string Name { get; set; } = string.Empty;
             public LicenseInfo LicenseInfo { get; set; } = new LicenseInfo();
+            /// <summary>A feature on the key is usable until its licence's expiry date (none: no end).</summary>
+            public bool Usable => !DateTime.TryParse(LicenseInfo.ExpDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var end) || end.Date >= DateTime.Today;
         }
 
         // State of the key last checked, shared with the parts that have no key object at hand.

@@ -16,10 +16,10 @@ namespace TORLATIX.WinCan
     {
         private static readonly string[] s_objects = { "PROJECT", "SECTION", "LATERAL", "NODE", "META" };
 
-        private readonly ProgramConfig m_config;
+        private readonly BaseConfig m_config;
         private readonly string m_section;
 
-        public NamingConvention(ProgramConfig config, string section)
+        public NamingConvention(BaseConfig config, string section)
         {
             m_config = config;
             m_section = string.IsNullOrEmpty(section) ? "NamingConvention" : section;

@@ -160,7 +160,7 @@ namespace TORLATIX.WinCan
                 else if (objectType.StartsWith("NOD") || objectType.StartsWith("MAN")) { std.ManholeCatalogPk = pk; std.ManholeTemplates.AddRange(tpls); }
                 else std.SectionCatalogPk = pk;
                 foreach (Guid tpl in tpls)
-                    relations.Add(new CatalogTemplateRelation { CatalogPk = pk, TemplatePk = tpl, Country = country, LANGUAGE = language, Standard = key });
+                    relations.Add(new CatalogTemplateRelation { CatalogPk = pk, TemplatePk = tpl, Country = country, LANGUAGE = language, Standard = std });
             }
             m_standards = standards;
             m_relations = relations;
@@ -223,7 +223,8 @@ namespace TORLATIX.WinCan
             public string Country { get; set; }
             public string COUNTRY => Country;
             public string LANGUAGE { get; set; }
-            public string Standard { get; set; }
+            /// <summary>The standard the catalog belongs to.</summary>
+            public Standard Standard { get; set; }
         }
 
         /// <summary>Where the project wizard finds the project it presets.</summary>

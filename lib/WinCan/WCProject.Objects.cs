@@ -28,19 +28,33 @@ namespace TORLATIX.WinCan
             "BCA", "TF", "TFA", "TFB", "TFC", "TFD", "TS", "TSA", "TSB", "TSC", "TSD", "TB", "TBA", "TBB", "TBC", "TBD", "TR", "TRA", "TRB", "TRC", "TRD",
         };
 
-        /// <summary>Template of the project's sections (PRJ_DefTemplate_REF in the system database).</summary>
-        public SYSTPL CurrentTemplateSection => FindTemplate(ThisProject?.PRJ_DefTemplate_REF);
+        private SYSTPL m_templateSection, m_templateNode, m_templateLateral;
 
-        /// <summary>Template of the project's nodes: the one made for the node catalog of the project's job.</summary>
-        public SYSTPL CurrentTemplateNode => TemplateOfCatalog(CurrentJob()?.JOB_DefNodeCat_REF) ?? CurrentTemplateSection;
+        /// <summary>Template the section window shows: the one chosen, else the project's (PRJ_DefTemplate_REF in the system database).</summary>
+        public SYSTPL CurrentTemplateSection
+        {
+            get { return m_templateSection ?? FindTemplate(ThisProject?.PRJ_DefTemplate_REF); }
+            set { m_templateSection = value; }
+        }
 
-        /// <summary>Template of the project's laterals: the one made for the lateral catalog of the project's job.</summary>
-        public SYSTPL CurrentTemplateLateral => TemplateOfCatalog(CurrentJob()?.JOB_DefLateralCat_REF) ?? CurrentTemplateSection;
+        /// <summary>Template the node window shows: the one chosen, else the one made for the node catalog of the project's job.</summary>
+        public SYSTPL CurrentTemplateNode
+        {
+            get { return m_templateNode ?? TemplateOfCatalog(CurrentJob()?.JOB_DefNodeCat_REF) ?? CurrentTemplateSection; }
+            set { m_templateNode = value; }
+        }
+
+        /// <summary>Template the lateral window shows: the one chosen, else the one made for the lateral catalog of the project's job.</summary>
+        public SYSTPL CurrentTemplateLateral
+        {
+            get { return m_templateLateral ?? TemplateOfCatalog(CurrentJob()?.JOB_DefLateralCat_REF) ?? CurrentTemplateSection; }
+            set { m_templateLateral = value; }
+        }
 
         private JOB CurrentJob()
         {
             JOB job = GetCurrentObject(typeof(JOB)) as JOB;
-            return job ?? UserDatabase?.Entity.JOB.Where(j => j.JOB_Deleted == null).FirstOrDefault();
+            return job ?? UserDatabase?.Entity.JOB.ToList().Where(j => !Business.BaseObjects.IsDeletedRecord(j)).FirstOrDefault();
         }
 
         private SYSTPL FindTemplate(Guid? pk)
@@ -160,9 +174,7 @@ namespace TORLATIX.WinCan
             if (ask && MessageBox.Show(TORLATIX.Core.Translation.Msg("TORLATIX.WinCan.WCProject", "DeleteRecord", "Delete this record?"),
                     Common.Application.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return false;
-            PropertyInfo deleted = record.GetType().GetProperties().FirstOrDefault(p => p.Name.EndsWith("_Deleted") && p.PropertyType == typeof(DateTime?));
-            if (deleted != null) deleted.SetValue(record, (DateTime?)DateTime.Now, null);
-            else UserDatabase.Entity.DeleteObject(record);
+            if (!Business.BaseObjects.MarkDeletedRecord(record)) UserDatabase.Entity.DeleteObject(record);
             foreach (Dictionary<Type, EntityObject> set in new[] { m_current, m_currentLateral })
             {
                 EntityObject current;
@@ -202,20 +214,21 @@ namespace TORLATIX.WinCan
             return null;
         }
 
-        /// <summary>Selects a record given as record, business object or key (Guid or its text) in every window of the project.</summary>
-        public void CallSelectObjectForAny(object obj)
+        /// <summary>Selects a record given as record, business object or key (Guid or its text) in every window of the project; false when no such record exists.</summary>
+        public bool CallSelectObjectForAny(object obj)
         {
             EntityObject record = obj as EntityObject ?? (obj as Business.BaseObjects)?.Record;
             if (record == null)
             {
                 Guid key;
                 if (obj is Guid g) key = g;
-                else if (!(obj is string s) || !Guid.TryParse(s, out key)) return;
+                else if (!(obj is string s) || !Guid.TryParse(s, out key)) return false;
                 record = FindObjectByPk(key);
             }
-            if (record == null) return;
+            if (record == null) return false;
             SetCurrentObject(record);
             TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.SetCurrentRecord, record);
+            return true;
         }
 
         /// <summary>Stores a picture with an observation: copied into the project folder and recorded as its media (of the kind named).</summary>
@@ -282,7 +295,7 @@ namespace TORLATIX.WinCan
             if (inspection == null || UserDatabase == null) return 0;
             SECTION main = inspection.SECTION;
             int created = 0;
-            foreach (SECOBS obs in inspection.SECOBS.Where(o => o.OBS_Deleted == null && o.OBS_LateralSection_REF == null).OrderBy(o => o.OBS_SortOrder).ToList())
+            foreach (SECOBS obs in inspection.SECOBS.Where(o => !Business.BaseObjects.IsDeletedRecord(o) && o.OBS_LateralSection_REF == null).OrderBy(o => o.OBS_SortOrder).ToList())
             {
                 if (string.IsNullOrEmpty(obs.OBS_OpCode) || !s_lateralCodes.Contains(obs.OBS_OpCode.Trim())) continue;
                 SECTION lateral = (SECTION)NewObject(typeof(SECTION), main, true);

@@ -70,7 +70,7 @@ namespace TORLATIX.WinCan
         public UserDatabase UserDatabase { get; private set; }
 
         /// <summary>The project record of the project database.</summary>
-        public PROJECT ThisProject => UserDatabase?.Entity.PROJECT.Where(p => p.PRJ_Deleted == null).FirstOrDefault();
+        public PROJECT ThisProject => UserDatabase?.Entity.PROJECT.ToList().Where(p => !Business.BaseObjects.IsDeletedRecord(p)).FirstOrDefault();
 
         /// <summary>Key of the project (PRJ_PK), empty when the database holds no project.</summary>
         public Guid Id => ThisProject?.PRJ_PK ?? Guid.Empty;

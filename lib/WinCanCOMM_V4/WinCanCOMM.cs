@@ -55,13 +55,17 @@ namespace TORLATIX.WinCanCOMM_V4
         public int DistanceUnit { get; private set; }
         public OSDObjects MouseObject { get; private set; }
 
+        /// <summary>The link started last (Init) and not shut down since; null when none runs.</summary>
+        public static WinCanCOMM Current { get; private set; }
+
         public ReturnCodes Init()
         {
             IsInitialized = true;
+            Current = this;
             return ReturnCodes.Success;
         }
 
-        public void Shutdown() { IsInitialized = false; }
+        public void Shutdown() { IsInitialized = false; if (Current == this) Current = null; }
 
         public bool GetDeviceConnectionStatusCombined() => IsInitialized;
 

@@ -24,7 +24,7 @@ namespace TORLATIX.WinCanData
             {
                 if (s_list == null)
                 {
-                    s_list = typeof(TORLATIX.WinCan.Data.EF.Entity).Assembly.GetTypes()
+                    s_list = typeof(TORLATIX.WinCan.Data.EF.EntityContext).Assembly.GetTypes()
                         .Where(t => t.Namespace == "TORLATIX.WinCan.Data.EF" && t.IsDefined(typeof(EdmEntityTypeAttribute), false))
                         .OrderBy(t => t.Name)
                         .Select(t => new TableInfo { TableName = t.Name, VX_GUID = NameGuid(t.Name) })

@@ -346,7 +346,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
         #region event
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowProgress(String text, Int32 value)
+        private void ShowProgress(String text, Int32 value = 0)
         {
             // Does nothing when no handler is attached. The value -1 is sent once the whole import
             // has finished.
@@ -355,7 +355,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowError(Exception error, String module, String method)
+        private void ShowError(Exception error, String module = null, String method = null)
         {
             // Errors are reported only through this event. When no handler is attached, they are
             // silently dropped.

@@ -18,6 +18,7 @@ using TORLATIX.WinCan.VISUAL_EDITORS;
 using TORLATIX.WinCan.BMZ;
 using TORLATIX.WinCan.CatalogHandling;
 using TORLATIX.Core.IO;
+using EF = TORLATIX.WinCan.Data.EF;
 
 	#endregion
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS

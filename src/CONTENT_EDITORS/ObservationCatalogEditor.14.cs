@@ -17,6 +17,7 @@ using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.WinFormsControls;
+using TORLATIX.WinCan;
 using Font = System.Drawing.Font;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS

@@ -9,6 +9,7 @@ using TORLATIX.WinCan.Business;
 using TORLATIX.WinCan.Database;
 using TORLATIX.WinCan.Plugin;
 using TORLATIX.WinCan.Data.EF;
+using TORLATIX.WinCan.Standards;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {

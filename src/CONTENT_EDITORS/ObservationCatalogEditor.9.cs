@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Data;
+using TORLATIX.WinCan.Standards;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {

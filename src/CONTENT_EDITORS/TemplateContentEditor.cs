@@ -18,6 +18,7 @@ using TORLATIX.WinCan.Data.EF;
 using TORLATIX.Core;
 using TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
+using TORLATIX.Data;
 using RESOURCEPOOL = TORLATIX.Core.UI.RESOURCEPOOL;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS

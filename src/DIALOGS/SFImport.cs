@@ -229,7 +229,7 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
             Guid prjPk = Guid.Empty;
 
             // A null result means creation failed. The caller reports this and imports nothing.
-            m_udb = TORLATIX.WinCan.Database.Super.CreateNewProject(
+            m_udb = Super.CreateNewProject(
                                 projectName.Text,
                                 TORLATIX.WinCan.UISettings.Current.Presets_ProjectsRoot 
                                  );

@@ -3,6 +3,7 @@ using System.Linq;
 using TORLATIX.NET;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Standards;
+using TORLATIX.WinCan.Business;
 using TORLATIX.Core;
 using TORLATIX.Tech;
 using TORLATIX.Data;

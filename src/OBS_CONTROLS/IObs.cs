@@ -7,6 +7,7 @@ using System.Data.Objects.DataClasses;
 using System.Data.Common;
 using System.Windows.Forms;
 using TORLATIX.WinCan;
+using TORLATIX.WinCan.Business;
 
 
 

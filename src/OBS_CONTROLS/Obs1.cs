@@ -15,6 +15,7 @@ using TORLATIX.Core.UI.RESOURCEPOOL;
 using TORLATIX.WinCan;
 using TORLATIX.WinCan.Business;
 using static TORLATIX.WinCan.Common;
+using Environment = System.Environment;
 using TORLATIX.WinCan.Data.EF;
 using TORLATIX.WinCan.Standards;
 using TORLATIX.WinCan.WinFormsControls;

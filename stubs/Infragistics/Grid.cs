@@ -235,6 +235,9 @@ namespace Infragistics.Win.UltraWinGrid
             Remove(column); base.Add(column); m_Band.ApplySort();
             return Count - 1;
         }
+
+        /// <summary>Sorts by the column; the grid shows no group rows, so a group-by column only sorts.</summary>
+        public int Add(UltraGridColumn column, bool descending, bool groupBy) { return Add(column, descending); }
     }
 
     public class FilterCondition
@@ -246,11 +249,23 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class ColumnFilter
     {
-        private readonly UltraGridBand m_Band;
-        internal ColumnFilter(UltraGridBand band, string key) { m_Band = band; Key = key; }
+        internal ColumnFilter(UltraGridBand band, string key) { Key = key; FilterConditions = new FilterConditionsCollection(band); }
         internal string Key { get; }
-        public List<FilterCondition> FilterConditions { get; } = new List<FilterCondition>();
-        internal void Add(FilterComparisionOperator op, object value) { FilterConditions.Add(new FilterCondition(op, value)); m_Band.ApplyFilter(); }
+        public FilterConditionsCollection FilterConditions { get; }
+    }
+
+    /// <summary>The conditions on one column; adding one filters the rows at once.</summary>
+    public class FilterConditionsCollection : List<FilterCondition>
+    {
+        private readonly UltraGridBand m_Band;
+        internal FilterConditionsCollection(UltraGridBand band) { m_Band = band; }
+        public FilterCondition Add(FilterComparisionOperator op, object value)
+        {
+            var c = new FilterCondition(op, value);
+            base.Add(c);
+            m_Band.ApplyFilter();
+            return c;
+        }
     }
 
     public class ColumnFiltersCollection
@@ -318,6 +333,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             string col = "[" + key + "]";
             if (c.CompareValue == null || c.CompareValue == DBNull.Value) return col + " IS NULL";
+            if (c.CompareValue is bool b) return col + " = " + (b ? "true" : "false");
             string v = c.CompareValue is string s ? "'" + s.Replace("'", "''") + "'" : Convert.ToString(c.CompareValue, System.Globalization.CultureInfo.InvariantCulture);
             return col + " = " + v;
         }

@@ -377,7 +377,7 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         internal RibbonTab(string key) { Key = key; Groups = new RibbonGroupCollection(this); }
         internal RibbonTab(string key, string caption) : this(key) { Caption = caption; }
-        public string Key { get; }
+        public string Key { get; set; }
         private string m_Caption;
         public string Caption { get { return m_Caption; } set { m_Caption = value; Ribbon?.Manager?.Invalidate(); } }
         private bool m_Visible = true;

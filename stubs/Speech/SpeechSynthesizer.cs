@@ -5,7 +5,11 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
 
-namespace System.Speech.Recognition { }
+namespace System.Speech.Recognition
+{
+    // Recognition is not used; this type only makes the namespace visible to other assemblies.
+    internal static class NamespaceMarker { }
+}
 
 namespace System.Speech.Synthesis
 {

@@ -6,6 +6,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.VX.LOGIC.VXFilter;
+using TORLATIX;
 using Xunit;
 
 namespace Tests.Core
@@ -297,6 +298,8 @@ namespace Tests.Core
             Assert.Equal(1.2346, ((object)"1,23456").ToDouble(4, 0));
             Assert.Equal(Guid.Empty, ((object)"nope").ToGuid());
             Assert.True("abc".EqualsCaseLess("ABC"));
+            Assert.Equal("", TORLATIX.ValueExtensions.ToShortDateString((DateTime?)null));
+            Assert.True("FOREIGN KEY constraint failed".ContainsCaseLess("foreign key"));
         }
     }
 }

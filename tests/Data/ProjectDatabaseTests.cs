@@ -63,6 +63,7 @@ namespace Tests.Data
 
                 Section found = udb.FindSectionByKey("S1");
                 Assert.True(BaseObjects.IsFound(found));
+                Assert.Single(udb.SECTIONS("[OBJ_PK] = '" + found.PrimaryKey.ToString().ToUpperInvariant() + "'", ""));
                 Assert.Equal(2, udb.SECINSPS("INS_Section_FK = '" + found.PrimaryKey + "'", "").Length
                                 + udb.SECTIONS("OBJ_Key:S1", "").Length);
             }
@@ -100,6 +101,30 @@ namespace Tests.Data
                 udb.Insert(new Section(udb, new SECTION { OBJ_PK = sec.PrimaryKey, OBJ_Key = "dup" }));
                 Assert.Equal(0, udb.Commit());
                 Assert.False(udb.CurrentState.Executed);
+            }
+        }
+    
+        [Fact]
+        public void NewProjectFindsItsMetaDatabaseAgain()
+        {
+            ConnectionInfo meta = new ConnectionInfo(DatabaseType.SQLCE) { DatabaseName = "DemoMeta" };
+            MetaDatabase.Create(20, meta, m_folder);
+            Guid metaOrigin;
+            using (MetaDatabase mdb = new MetaDatabase(new DataConnector(meta), false))
+            using (UserDatabase udb = NewProject("WithMeta"))
+            {
+                metaOrigin = mdb.OriginGUID();
+                udb.SetMetaDbInfo(mdb.Connector, null);
+                udb.Commit(true);
+            }
+            ConnectionInfo info = new ConnectionInfo(DatabaseType.SQLCE) { ServerOrPath = m_folder, DatabaseName = "WithMeta" };
+            using (UserDatabase udb = new UserDatabase(new DataConnector(info)))
+            {
+                Assert.Equal("1.0", udb.AttachMetaDb().Text);
+                Assert.Equal(metaOrigin, udb.MetaDatabase.OriginGUID());
+                udb.MetaDatabase.Insert(udb.MetaDatabase.NewOperator("O1", "Operator", "O", "Administrator", "*", false));
+                Assert.Equal(1, udb.MetaDatabase.Commit(true));
+                Assert.Equal("Operator", udb.MetaDatabase.Entity.OPERATOR.Single().OP_Name);
             }
         }
     }

@@ -81,5 +81,47 @@ namespace Tests.Data
                 Assert.Equal(Path.Combine(m_folder, "P1"), dir.Data.PDIR_ServerOrPath);
             }
         }
+    
+        [Fact]
+        public void SystemSetUpAsInTheSystemExample()
+        {
+            ConnectionInfo info = Info("WinCan");
+            SystemDatabase.Create(4096, info, m_folder);
+            using (SystemDatabase sys = new SystemDatabase(new DataConnector(new DataConnector(info), "WCSYS", true), false))
+            {
+                Mandator mandator = (Mandator)sys.Insert(sys.NewMandator("M1", true), CreationMode.KeepAll);
+                UserGroup group = (UserGroup)sys.Insert(sys.NewUserGroup("Surveyors", 2, "Surveyors", true), CreationMode.KeepAll);
+                User guest = (User)sys.Insert(group.NewUser("guest", "pw", "Guest", true), CreationMode.KeepAll);
+                UGRights right = (UGRights)sys.Insert(group.NewUGRights("VIEW", "View only", true), CreationMode.KeepAll);
+                Assert.Equal(4, sys.Commit());
+
+                right.Data.UGR_AllowDelete = false;
+                sys.Update(right);
+                ProjectDir dir = sys.RegisterUserDb(NewProjectInfo("P2"), "User project");
+                ProjectUX link = (ProjectUX)sys.Insert(dir.AddUser(guest), CreationMode.KeepAll);
+                dir.SetMandator(mandator);
+                sys.Update(dir);
+                Assert.Equal(3, sys.Commit());
+            }
+            using (SystemDatabase sys = new SystemDatabase(new DataConnector(info)))
+            {
+                Assert.False(sys.Entity.UGRIGHTS.Single(r => r.UGR_Key == "VIEW").UGR_AllowDelete);
+                User guest = sys.FindUserByKey("guest");
+                Assert.Equal("P2", sys.PROJDIRSByUser(guest).Single().PDIR_Key);
+                Assert.Empty(sys.PROJDIRSByUser(sys.FindUserByKey("admin")));
+            }
+        }
+
+        private ConnectionInfo NewProjectInfo(string name)
+        {
+            ConnectionInfo info = Info(name);
+            UserDatabase.Create(20, info, Path.Combine(m_folder, name));
+            using (UserDatabase udb = new UserDatabase(new DataConnector(info)))
+            {
+                udb.SetProject(Guid.NewGuid(), name, "", "", "", 7, 71, m_folder, "", "Master V1", "admin", Guid.Empty, Guid.Empty);
+                udb.Commit();
+            }
+            return info;
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace Tests.SqlServerCe
             string cs = "Data Source=" + file;
             new SqlCeEngine(cs).CreateDatabase();
             string schema;
-            using (var s = typeof(Entity).Assembly.GetManifestResourceStream("TORLATIX.WinCan.Database.Schema.Project.sql"))
+            using (var s = typeof(EntityContext).Assembly.GetManifestResourceStream("TORLATIX.WinCan.Database.Schema.Project.sql"))
             using (var r = new StreamReader(s)) schema = r.ReadToEnd();
             using (var c = new SqlCeConnection(cs))
             {
@@ -47,7 +47,7 @@ namespace Tests.SqlServerCe
                 if (File.Exists(f)) File.Delete(f);
         }
 
-        private Entity Context() { return new Entity(Entity.ConnectionString("Data Source=" + file)); }
+        private EntityContext Context() { return new EntityContext(EntityContext.ConnectionString("Data Source=" + file)); }
 
         [Fact]
         public void QueryShapes()

@@ -90,3 +90,32 @@ namespace Tests.WinCanUI
         }
     }
 }
+
+namespace Tests.WinCanUI
+{
+    public class ManholeDrawTests
+    {
+        [Fact]
+        public void DrawManhole_MarksTheInletsAsClickableRegions()
+        {
+            using (var bmp = new System.Drawing.Bitmap(400, 300))
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                var graphics = new WCGraphicsWinForms(g) { m_clientRectangle = new System.Drawing.Rectangle(0, 0, 400, 300) };
+                var node = new Node { Key = Guid.NewGuid(), Name = "N1", Width = 1f, Height = 3f };
+                var section = new Section { Key = Guid.NewGuid(), Name = "S1" };
+                node.InLets.Add(new Connection { ClockPosition = 3, Position = 0.5, Section = section });
+                new ManholeDraw(graphics, true, true).DrawManhole(node, true, false);
+                // top view: the inlet at 3 o'clock lies right of the circle's centre (200,150)
+                int hits = 0;
+                for (int x = 200; x < 400; x++)
+                {
+                    var region = graphics.GetHighLightRegion(x, 150);
+                    if (region != null && Equals(region.Tag, section.Key)) hits++;
+                }
+                Assert.True(hits > 0);
+                Assert.Null(graphics.GetHighLightRegion(5, 5));
+            }
+        }
+    }
+}

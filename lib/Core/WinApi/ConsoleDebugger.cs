@@ -8,14 +8,11 @@ namespace TORLATIX.Core.WinApi
     {
         private static readonly object m_lock = new object();
 
-        private static bool IsOpen { get; set; }
-
         /// <summary>Starts the output; the title is written as the first line.</summary>
         public static void Open(bool clear, string title)
         {
             lock (m_lock)
             {
-                IsOpen = true;
                 if (!string.IsNullOrEmpty(title)) Console.WriteLine(title);
             }
         }
@@ -25,7 +22,6 @@ namespace TORLATIX.Core.WinApi
         {
             lock (m_lock)
             {
-                IsOpen = false;
                 Console.Out.Flush();
             }
         }

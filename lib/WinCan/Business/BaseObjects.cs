@@ -40,6 +40,11 @@ namespace TORLATIX.WinCan.Business
                 object v = Column("PK")?.GetValue(Record, null);
                 return v is Guid g ? g : Guid.Empty;
             }
+            set
+            {
+                if (Record is RecordBase_PK pk) pk.PrimaryKey = value;
+                else Column("PK")?.SetValue(Record, value, null);
+            }
         }
 
         /// <summary>True when the record is marked deleted; null when it has no deleted column.</summary>
@@ -54,6 +59,34 @@ namespace TORLATIX.WinCan.Business
                 if (v is bool b) return b;
                 return true;
             }
+        }
+
+        /// <summary>True when the record's &lt;PFX&gt;_Deleted column marks it deleted (a date, or true).</summary>
+        internal static bool IsDeletedRecord(object record)
+        {
+            if (record == null) return false;
+            foreach (PropertyInfo p in record.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!p.Name.EndsWith("_Deleted", StringComparison.Ordinal) || p.Name.StartsWith("V_", StringComparison.Ordinal)) continue;
+                object v = p.GetValue(record, null);
+                return v != null && !(v is bool b && !b);
+            }
+            return false;
+        }
+
+        /// <summary>Marks the record deleted in its &lt;PFX&gt;_Deleted column (date or flag); false when it has none.</summary>
+        internal static bool MarkDeletedRecord(object record)
+        {
+            foreach (PropertyInfo p in record.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!p.Name.EndsWith("_Deleted", StringComparison.Ordinal) || p.Name.StartsWith("V_", StringComparison.Ordinal) || !p.CanWrite) continue;
+                Type t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                if (t == typeof(DateTime)) p.SetValue(record, DateTime.Now, null);
+                else if (t == typeof(bool)) p.SetValue(record, true, null);
+                else continue;
+                return true;
+            }
+            return false;
         }
 
         /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance).</summary>
@@ -71,6 +104,12 @@ namespace TORLATIX.WinCan.Business
                 p.SetValue(Record, RecordBase.ConvertTo(value, p.PropertyType), null);
             }
         }
+
+        /// <summary>True while the record is not in a database yet (Insert adds it, Update saves a known one).</summary>
+        public bool Insertable => Record != null && Record.EntityState == System.Data.EntityState.Detached;
+
+        /// <summary>The object stands for a record.</summary>
+        public bool Found => IsFound();
 
         /// <summary>The object stands for a record.</summary>
         public bool IsFound() => Record != null;

@@ -172,7 +172,12 @@ namespace TORLATIX.WinCan.Business
         {
         }
 
-        public string Key => ColumnText("CLASS_Key") ?? "";
+        public Guid Key => PrimaryKey;
+
+        /// <summary>The class's code and text.</summary>
+        public string Code => ColumnText("CLASS_Key") ?? "";
+        public string Item => ColumnText("CLASS_Text") ?? Code;
+        public string Remarks => ColumnText("CLASS_Remarks") ?? "";
 
         /// <summary>The base codes of the class.</summary>
         public BASECODE[] BASECODES()
@@ -185,11 +190,11 @@ namespace TORLATIX.WinCan.Business
         public BaseCode Cast(BASECODE record) => record == null ? null : new BaseCode(Database, record);
 
         /// <summary>The base codes of the class as business objects, by code or in stored order.</summary>
-        public List<BaseCode> BaseCodes(bool includeVirtual, CatalogSortOrder order)
+        public BaseCode[] BaseCodes(bool includeVirtual, CatalogSortOrder order)
         {
             List<BaseCode> list = BASECODES().Select(b => new BaseCode(Database, b)).Where(b => includeVirtual || !b.IsVirtual).ToList();
             if (order == CatalogSortOrder.BY_CODE) list = list.OrderBy(b => b.Code, StringComparer.OrdinalIgnoreCase).ToList();
-            return list;
+            return list.ToArray();
         }
 
         /// <summary>A new base code of the class (added to the database).</summary>
@@ -226,11 +231,11 @@ namespace TORLATIX.WinCan.Business
         }
 
         /// <summary>The items of the list class, by code or in stored order.</summary>
-        public List<ListItem> ListItems(CatalogSortOrder order = CatalogSortOrder.BY_CODE)
+        public ListItem[] ListItems(CatalogSortOrder order = CatalogSortOrder.BY_CODE)
         {
             List<ListItem> items = LISTITEMS("").Select(l => new ListItem(Database, l)).ToList();
             if (order == CatalogSortOrder.BY_CODE) items = items.OrderBy(i => i.Item_ID, StringComparer.OrdinalIgnoreCase).ToList();
-            return items;
+            return items.ToArray();
         }
 
         /// <summary>A new item of the list class (added to the database).</summary>

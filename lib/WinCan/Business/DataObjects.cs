@@ -42,12 +42,18 @@ namespace TORLATIX.WinCan.Business
     {
         public SecStatistics(DB db, SECSTAT record) : base(db, record) { }
         public SECSTAT Data => (SECSTAT)Record;
+
+        /// <summary>True when the record is new (to be inserted), false when it is stored already (to be updated).</summary>
+        public bool Insertable => Record != null && Record.EntityState == System.Data.EntityState.Detached;
     }
 
     public partial class NodeStatistics : BaseObjects
     {
         public NodeStatistics(DB db, NODSTAT record) : base(db, record) { }
         public NODSTAT Data => (NODSTAT)Record;
+
+        /// <summary>True when the record is new (to be inserted), false when it is stored already (to be updated).</summary>
+        public bool Insertable => Record != null && Record.EntityState == System.Data.EntityState.Detached;
     }
 
     /// <summary>A participant of a section inspection.</summary>
@@ -151,6 +157,15 @@ namespace TORLATIX.WinCan.Business
     {
         public ProgView(DB db, PROGVIEW record) : base(db, record) { }
         public PROGVIEW Data => (PROGVIEW)Record;
+
+        /// <summary>The main table of the view (PV_Table_REF), or null when it names none.</summary>
+        public TableDir DefaultTableDir()
+        {
+            if (Data == null || !Data.PV_Table_REF.HasValue || Database == null) return null;
+            Guid pk = Data.PV_Table_REF.Value;
+            TABLEDIR t = System.Linq.Enumerable.FirstOrDefault(System.Linq.Queryable.Where(Database.Entity.TABLEDIR, x => x.TDIR_PK == pk));
+            return t == null ? null : new TableDir(Database, t);
+        }
     }
 }
 
@@ -182,5 +197,120 @@ namespace TORLATIX.WinCan.Business
     {
         public Participant(DB db, PARTICIPANT record) : base(db, record) { }
         public PARTICIPANT Data => (PARTICIPANT)Record;
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    /// <summary>A table of the data model, as listed in the system database.</summary>
+    public partial class TableDir : BaseObjects
+    {
+        public TableDir(DB db, TABLEDIR record) : base(db, record) { }
+        public TABLEDIR Data => (TABLEDIR)Record;
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    /// <summary>A measurement series (e.g. inclination) of a section inspection.</summary>
+    public partial class SecMes : BaseObjects
+    {
+        public SecMes(DB db, SECMES record) : base(db, record) { }
+        public SECMES Data => (SECMES)Record;
+
+        /// <summary>A new point of the series with the number given (not yet inserted).</summary>
+        public SecMesPoint NewMesPoint(int number)
+        {
+            return new SecMesPoint(Database, new SECMESPNT { MP_PK = Guid.NewGuid(), MP_Measurement_FK = Data.MES_PK, MP_No = number });
+        }
+    }
+
+    /// <summary>One point of a measurement series.</summary>
+    public partial class SecMesPoint : BaseObjects
+    {
+        public SecMesPoint(DB db, SECMESPNT record) : base(db, record) { }
+        public SECMESPNT Data => (SECMESPNT)Record;
+    }
+
+    public partial class SecInspection
+    {
+        /// <summary>A new section inspection (not yet in a database) with its key and survey template.</summary>
+        public SecInspection(string key, string template, object option)
+            : base(null, new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = key })
+        {
+            Guid tpl;
+            if (Guid.TryParse(template, out tpl)) Data.INS_Template_REF = tpl;
+        }
+
+        /// <summary>The documents (files) attached to the inspection, filtered by a SQL condition.</summary>
+        public DOCU[] DOCUMENTS(string where, string orderBy, int skip, int take)
+        {
+            return TORLATIX.WinCan.Database.Database.QueryChildren<DOCU>(Database, "DOC_Record_REF", Data.INS_PK, where, orderBy);
+        }
+
+        /// <summary>The inspection's observations that match a SQL condition (all when it is empty), ordered by a SQL ORDER BY list.</summary>
+        public SECOBS[] SECOBS(string where) { return SECOBS(where, null); }
+
+        public SECOBS[] SECOBS(string where, string orderBy)
+        {
+            if (string.IsNullOrWhiteSpace(where) && string.IsNullOrWhiteSpace(orderBy)) return SECOBS();
+            return TORLATIX.WinCan.Database.Database.QueryChildren<SECOBS>(Database, "OBS_Inspection_FK", Data.INS_PK, where, orderBy ?? "OBS_SortOrder");
+        }
+
+        /// <summary>A new measurement series of this inspection (not yet inserted).</summary>
+        public SecMes NewSecMes(string key, string type, DateTime date)
+        {
+            return new SecMes(Database, new SECMES { MES_PK = Guid.NewGuid(), MES_Inspection_FK = Data.INS_PK, MES_Key = key, MES_Type = type, MES_Date = date });
+        }
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    public partial class NodeInspection
+    {
+        /// <summary>The inspection's observations that match a SQL condition (all when it is empty).</summary>
+        public NODOBS[] NODOBS(string where)
+        {
+            if (string.IsNullOrWhiteSpace(where)) return NODOBS();
+            return TORLATIX.WinCan.Database.Database.QueryChildren<NODOBS>(Database, "OBS_Inspection_FK", Data.INS_PK, where, "OBS_SortOrder");
+        }
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    public partial class Job
+    {
+        /// <summary>A new job (not yet in a database): key and sort order from the job number, sections surveyed with the template given.</summary>
+        public Job(string number, string sectionTemplate)
+            : base(null, new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = number, JOB_Number = number, JOB_SortOrder = int.Parse(number) })
+        {
+            Guid tpl;
+            if (Guid.TryParse(sectionTemplate, out tpl)) Data.JOB_DefSectionTpl_REF = tpl;
+        }
+    }
+
+    public partial class SecObservation
+    {
+        /// <summary>A new observation (not yet in a database) at a distance with an observation code.</summary>
+        public SecObservation(decimal distance, string code)
+            : base(null, new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Distance = distance, OBS_OpCode = code })
+        {
+        }
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    public partial class _Location
+    {
+        /// <summary>A new location (not yet in a database): system, street, city and zip code, with its template.</summary>
+        public _Location(string key, string system, string street, string city, string zip, string template)
+            : base(null, new LOCATION { LOC_PK = Guid.NewGuid(), LOC_Key = key, LOC_System = system, LOC_Street = street, LOC_City = city, LOC_Zip = zip })
+        {
+            Guid tpl;
+            if (Guid.TryParse(template, out tpl)) Data.LOC_Template_REF = tpl;
+        }
     }
 }

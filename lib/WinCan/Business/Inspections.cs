@@ -9,7 +9,7 @@ namespace TORLATIX.WinCan.Business
     public partial class SecInspection
     {
         /// <summary>The inspection's observations that are not deleted, in sort order.</summary>
-        public SECOBS[] SECOBS() => Data == null ? new SECOBS[0] : Data.SECOBS.Where(o => o.OBS_Deleted == null).OrderBy(o => o.OBS_SortOrder ?? 0).ThenBy(o => o.OBS_Distance ?? 0m).ToArray();
+        public SECOBS[] SECOBS() => Data == null ? new SECOBS[0] : Data.SECOBS.Where(o => !IsDeletedRecord(o)).OrderBy(o => o.OBS_SortOrder ?? 0).ThenBy(o => o.OBS_Distance ?? 0m).ToArray();
 
         /// <summary>Documents kept with the inspection (none are stored with inspections).</summary>
         public EntityObject[] DOCUMENTS() => new EntityObject[0];
@@ -71,7 +71,7 @@ namespace TORLATIX.WinCan.Business
         public void ReOrderObservations()
         {
             int n = 1;
-            foreach (SECOBS o in Data.SECOBS.Where(o => o.OBS_Deleted == null).OrderBy(o => o.OBS_Distance ?? 0m).ThenBy(o => o.OBS_SortOrder ?? 0).ToList())
+            foreach (SECOBS o in Data.SECOBS.Where(o => !IsDeletedRecord(o)).OrderBy(o => o.OBS_Distance ?? 0m).ThenBy(o => o.OBS_SortOrder ?? 0).ToList())
                 o.OBS_SortOrder = n++;
         }
     }
@@ -79,7 +79,7 @@ namespace TORLATIX.WinCan.Business
     public partial class NodeInspection
     {
         /// <summary>The inspection's observations that are not deleted, in sort order.</summary>
-        public NODOBS[] NODOBS() => Data == null ? new NODOBS[0] : Data.NODOBS.Where(o => o.OBS_Deleted == null).OrderBy(o => o.OBS_SortOrder ?? 0).ToArray();
+        public NODOBS[] NODOBS() => Data == null ? new NODOBS[0] : Data.NODOBS.Where(o => !IsDeletedRecord(o)).OrderBy(o => o.OBS_SortOrder ?? 0).ToArray();
 
         /// <summary>A new observation of this inspection, after the last one; added to the database (saved by Commit).</summary>
         public NodeObservation NewObservation()
@@ -107,7 +107,7 @@ namespace TORLATIX.WinCan.Business
         public void ReOrderObservations()
         {
             int n = 1;
-            foreach (NODOBS o in Data.NODOBS.Where(o => o.OBS_Deleted == null).OrderBy(o => o.OBS_Depth ?? 0m).ThenBy(o => o.OBS_SortOrder ?? 0).ToList())
+            foreach (NODOBS o in Data.NODOBS.Where(o => !IsDeletedRecord(o)).OrderBy(o => o.OBS_Depth ?? 0m).ThenBy(o => o.OBS_SortOrder ?? 0).ToList())
                 o.OBS_SortOrder = n++;
         }
     }
@@ -117,7 +117,7 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The scan stored with the observation (media of kind SCAN), null when there is none.</summary>
         public SecObsMM GetScan()
         {
-            SECOBSMM mm = Data?.SECOBSMM.Where(m => m.OMM_Deleted == null && Convert.ToString(m.GetValue("OMM_Type")) == "SCAN").FirstOrDefault();
+            SECOBSMM mm = Data?.SECOBSMM.Where(m => !IsDeletedRecord(m) && Convert.ToString(m.GetValue("OMM_Type")) == "SCAN").FirstOrDefault();
             return mm == null ? null : new SecObsMM(Database, mm);
         }
 
@@ -133,7 +133,7 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The scan stored with the observation (media of kind SCAN), null when there is none.</summary>
         public NodeObsMM GetScan()
         {
-            NODOBSMM mm = Data?.NODOBSMM.Where(m => m.OMM_Deleted == null && Convert.ToString(m.GetValue("OMM_Type")) == "SCAN").FirstOrDefault();
+            NODOBSMM mm = Data?.NODOBSMM.Where(m => !IsDeletedRecord(m) && Convert.ToString(m.GetValue("OMM_Type")) == "SCAN").FirstOrDefault();
             return mm == null ? null : new NodeObsMM(Database, mm);
         }
 
@@ -141,5 +141,43 @@ namespace TORLATIX.WinCan.Business
         public void SetDepth(decimal depth) => Data.OBS_Depth = depth;
 
         public void SetTimeCtr(string time) => Column.SetText(Data, "OBS_TimeCtr", time, SecInspection.TimeSeconds(time));
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    public partial class SecObservation
+    {
+        /// <summary>The observation as a business object of the current project's database.</summary>
+        public SecObservation(SECOBS record)
+            : this(WCProject.CurrentProject?.UserDatabase, record)
+        {
+        }
+    }
+
+    public partial class NodeObservation
+    {
+        /// <summary>The observation as a business object of the current project's database.</summary>
+        public NodeObservation(NODOBS record)
+            : this(WCProject.CurrentProject?.UserDatabase, record)
+        {
+        }
+    }
+
+    /// <summary>An observation of a lateral inspection.</summary>
+    public partial class LsObservation : BaseObjects
+    {
+        public LsObservation(TORLATIX.WinCan.Database.Database db, LSOBS record)
+            : base(db, record)
+        {
+        }
+
+        /// <summary>The observation as a business object of the current project's database.</summary>
+        public LsObservation(LSOBS record)
+            : this(WCProject.CurrentProject?.UserDatabase, record)
+        {
+        }
+
+        public LSOBS Data => (LSOBS)Record;
     }
 }

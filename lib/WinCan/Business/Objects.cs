@@ -35,7 +35,7 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The section's inspections that are not deleted.</summary>
         public SECINSP[] SECINSPS(string filter, string order, int skip = 0, int take = 0)
         {
-            IEnumerable<SECINSP> list = Data == null ? new SECINSP[0] : Data.SECINSP.Where(i => i.INS_Deleted == null).OrderBy(i => i.INS_SortOrder ?? 0);
+            IEnumerable<SECINSP> list = Data == null ? new SECINSP[0] : Data.SECINSP.Where(i => !IsDeletedRecord(i)).OrderBy(i => i.INS_SortOrder ?? 0);
             if (skip > 0) list = list.Skip(skip);
             if (take > 0) list = list.Take(take);
             return list.ToArray();
@@ -50,7 +50,7 @@ namespace TORLATIX.WinCan.Business
             Guid key = owner.Value;
             List<Guid> ids = db.Entity.GEOOBJX.Where(x => x.GOX_Record_REF == key).Select(x => x.GOX_GeoObject_FK).ToList();
             int type = (int)kind;
-            return db.Entity.GEOOBJ.ToList().Where(g => ids.Contains(g.GO_PK) && g.GO_Deleted == null && (kind == GeoObjDef.UNDEFINED || g.GO_Type == type)).ToArray();
+            return db.Entity.GEOOBJ.ToList().Where(g => ids.Contains(g.GO_PK) && !IsDeletedRecord(g) && (kind == GeoObjDef.UNDEFINED || g.GO_Type == type)).ToArray();
         }
 
         /// <summary>A new geo object of the section (added to the database).</summary>
@@ -82,7 +82,7 @@ namespace TORLATIX.WinCan.Business
         internal static PROJHIST[] History(TORLATIX.WinCan.Database.Database db, Guid? owner)
         {
             if (db == null || owner == null) return new PROJHIST[0];
-            return db.Entity.PROJHIST.ToList().Where(h => owner.Value.Equals(h.GetValue("H_Object_REF")) && h.H_Deleted == null).OrderBy(h => h.H_SortOrder ?? 0).ToArray();
+            return db.Entity.PROJHIST.ToList().Where(h => owner.Value.Equals(h.GetValue("H_Object_REF")) && !IsDeletedRecord(h)).OrderBy(h => h.H_SortOrder ?? 0).ToArray();
         }
 
         /// <summary>History entries, documents, revisions, structures and segments kept with the section (none are stored with sections).</summary>
@@ -151,19 +151,39 @@ namespace TORLATIX.WinCan.Business
         public SECINSP[] SECINSPS(string filter, string order, int skip, int take)
         {
             Guid job = Data.JOB_PK;
-            return Database.Entity.SECINSP.Where(i => i.INS_Job_FK == job && i.INS_Deleted == null).ToArray();
+            return Database.Entity.SECINSP.Where(i => i.INS_Job_FK == job).ToList().Where(i => !IsDeletedRecord(i)).ToArray();
         }
 
         public NODINSP[] NODINSPS(string filter, string order, int skip, int take)
         {
             Guid job = Data.JOB_PK;
-            return Database.Entity.NODINSP.Where(i => i.INS_Job_FK == job && i.INS_Deleted == null).ToArray();
+            return Database.Entity.NODINSP.Where(i => i.INS_Job_FK == job).ToList().Where(i => !IsDeletedRecord(i)).ToArray();
         }
 
         public LSINSP[] LSINSPS(string filter, string order, int skip, int take)
         {
             Guid job = Data.JOB_PK;
             return Database.Entity.LSINSP.ToList().Where(i => job.Equals(i.GetValue("INS_Job_FK"))).ToArray();
+        }
+    }
+}
+
+namespace TORLATIX.WinCan.Business
+{
+    public partial class _Point
+    {
+        /// <summary>A new point with these coordinates, not yet in a database (Insert adds it).</summary>
+        public _Point(decimal x, decimal y, decimal z, GeoObjDef kind)
+            : base(WCProject.CurrentProject?.UserDatabase, new POINT { POINT_PK = Guid.NewGuid(), POINT_X = x, POINT_Y = y, POINT_Z = z })
+        {
+        }
+
+        /// <summary>A new point with these coordinates belonging to the geo object of that key (text of a Guid), not yet in a database.</summary>
+        public _Point(decimal x, decimal y, decimal z, string geoObjectKey)
+            : this(x, y, z, GeoObjDef.UNDEFINED)
+        {
+            Guid key;
+            if (Guid.TryParse(geoObjectKey, out key)) Data.POINT_GeoObject_FK = key;
         }
     }
 }

@@ -258,9 +258,9 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         private DataRow[] m_lastParents;
 
         /// <summary>Shows the rows whose child key matches the parent key of the given parent row(s); without parents the last ones again.</summary>
-        public void Requery(DataRow[] parents = null)
+        public void Requery(params DataRow[] parents)
         {
-            if (parents == null) parents = m_lastParents;
+            if (parents == null || parents.Length == 0) parents = m_lastParents;
             m_lastParents = parents;
             if (m_view == null) return;
             var conditions = new List<string>();

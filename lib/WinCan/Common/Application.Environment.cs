@@ -23,7 +23,20 @@ namespace TORLATIX.WinCan
                 private static string s_protocol = "PROTOCOL", s_reports = "REPORTS", s_images = "IMAGES", s_logo = "LOGOS";
                 private static string s_mapping = "MAPPINGS", s_mediaDistribution = "MEDIA_DISTRIBUTIONS";
 
-                /// <summary>Filter entry of file dialogs that lists every file.</summary>
+                /// <summary>Object classes of the naming rules (as NamingConvention.NamingObject gives them).</summary>
+            public const string Class_Project = "PROJECT";
+            public const string Class_Section = "SECTION";
+            public const string Class_Node = "LATERAL";
+            public const string Class_InspectionUnit = "NODE";
+            public const string Class_Other = "META";
+
+            /// <summary>Name part replaced by the file name of the object's media.</summary>
+            public const string Field_Filename = "[FILENAME]";
+
+            /// <summary>Name part replaced by the direction mark of an object recorded against the flow.</summary>
+            public const string Field_Flipped = "[FLIPPED]";
+
+            /// <summary>Filter entry of file dialogs that lists every file.</summary>
                 public const string AllFilesFilterText = "All files (*.*)|*.*";
 
                 public static string ProgramRoot => s_programRoot ?? Application.Directory;

@@ -53,6 +53,9 @@ namespace TORLATIX.WinCan
 
             public static string LanguageType { get; set; }
 
+            /// <summary>The document window the user works in.</summary>
+            public static IDocument CurrentDocument { get; set; }
+
             /// <summary>Where settings shared by all workstations live (the system database once logged in).</summary>
             public static object GlobalConfig { get; set; }
 

@@ -96,6 +96,7 @@ namespace TORLATIX.WinCan.Database
 
         public TORLATIX.WinCan.Standards.Catalog FindCatalogByPK(Guid pk) { return Wrap<TORLATIX.WinCan.Standards.Catalog>(FindBy<CATALOG>("CTL_PK", pk)); }
         public CatPro FindCatProByPK(Guid pk) { return Wrap<CatPro>(FindBy<CATPRO>("PRO_PK", pk)); }
+        public CatTrash FindCatalogTrashByPK(Guid pk) { return Wrap<CatTrash>(FindBy<CATTRASH>("TRA_PK", pk)); }
 
         /// <summary>The catalog of a base type, country, language, object type and custom type; null when there is none.</summary>
         public TORLATIX.WinCan.Standards.Catalog FindCatalogByCatalog(string baseType, string country, string language, string objectType, string customType)

@@ -19,8 +19,8 @@ namespace TORLATIX.WinCan.Database
         private static readonly Dictionary<Type, ConstructorInfo> s_wrappers = new Dictionary<Type, ConstructorInfo>();
 
         /// <summary>
-        /// The business object of an entity: the class of TORLATIX.WinCan.Business with a constructor
-        /// (Database, ENTITY); null for null.
+        /// The business object of an entity: the class (of TORLATIX.WinCan.Business first) with a constructor
+        /// (Database, ENTITY), else a plain one; null for null.
         /// </summary>
         public BaseObjects Cast(EntityObject record)
         {
@@ -38,18 +38,18 @@ namespace TORLATIX.WinCan.Database
                     s_wrappers[record.GetType()] = ctor;
                 }
             }
-            if (ctor == null) throw new NotSupportedException("No business object for " + record.GetType().Name);
+            if (ctor == null) return new RecordObject(this, record);
             return (BaseObjects)ctor.Invoke(new object[] { this, record });
         }
 
-        /// <summary>Business objects of entities.</summary>
-        protected T[] CastAll<T>(IEnumerable<EntityObject> records) where T : BaseObjects
+        /// <summary>The business object of a table that has no class of its own: the record and its columns by name.</summary>
+        private sealed class RecordObject : BaseObjects
         {
-            return records.Select(r => (T)Cast(r)).ToArray();
+            public RecordObject(Database db, EntityObject record) : base(db, record) { }
         }
 
         /// <summary>Numbers the records 1, 2, ... in the order given, in their sort column.</summary>
-        public void ReOrder<T>(IEnumerable<T> records, string column, Type businessType) where T : EntityObject
+        public void ReOrder<T>(IEnumerable<T> records, string column, Type businessType)
         {
             if (records == null) return;
             int n = 1;
@@ -87,6 +87,9 @@ namespace TORLATIX.WinCan.Database
         }
 
         /// <summary>Marks the record changed (the context tracks the changes; Commit saves them).</summary>
+        /// <summary>Marks the record changed; the option (BaseObjects.UpdateOptions) does not change how it is saved.</summary>
+        public virtual bool Update(BaseObjects obj, int option) { return Update(obj); }
+
         public virtual bool Update(BaseObjects obj)
         {
             if (obj == null) return false;

@@ -72,7 +72,7 @@ namespace TORLATIX.WinCan.Database
 
         public event Database_OnError OnError;
 
-        private Entity m_entity;
+        private EntityContext m_entity;
         private ObjectState m_state = new ObjectState();
 
         protected Database(DataConnector connector, bool createIfMissing)
@@ -88,13 +88,13 @@ namespace TORLATIX.WinCan.Database
         public DataConnector Connector { get; private set; }
 
         /// <summary>The entity context over this database, made on first use.</summary>
-        public Entity Entity
+        public EntityContext Entity
         {
             get
             {
                 if (m_entity == null)
                 {
-                    m_entity = new Entity(Entity.ConnectionString(Connector.InformationEx.ConnectionString));
+                    m_entity = new EntityContext(EntityContext.ConnectionString(Connector.InformationEx.ConnectionString));
                     m_entity.ContextOptions.LazyLoadingEnabled = true;
                 }
                 return m_entity;
@@ -111,11 +111,6 @@ namespace TORLATIX.WinCan.Database
             PriorState = m_state;
             m_state = new ObjectState(method, ex) { Affected = affected };
             if (ex != null && OnError != null) OnError(this, method, m_state, PriorState);
-        }
-
-        protected static object Dispatch(object sender, string dispatcher, int mode, params object[] args)
-        {
-            return OnDispatcher == null ? null : OnDispatcher(sender, dispatcher, mode, args);
         }
 
         #region creating database files
@@ -313,6 +308,14 @@ namespace TORLATIX.WinCan.Database
             }
         }
 
+        /// <summary>Records of a table that belong to a parent (foreign key column = key) and match a SQL condition.</summary>
+        public static T[] QueryChildren<T>(Database db, string foreignKey, Guid parent, string where, string orderBy) where T : EntityObject
+        {
+            if (db == null) return new T[0];
+            string condition = Condition(where);
+            return db.Query<T>("[" + foreignKey + "] = '" + parent + "'" + (string.IsNullOrEmpty(condition) ? "" : " AND (" + condition + ")"), orderBy, 0, 0);
+        }
+
         /// <summary>The first record of a table with the column equal to the value, or null.</summary>
         protected T FindBy<T>(string column, object value) where T : EntityObject
         {
@@ -348,10 +351,22 @@ namespace TORLATIX.WinCan.Database
             return string.Join(" AND ", parts);
         }
 
+        /// <summary>The table of an entity type, or of a business type (the entity its constructor takes).</summary>
+        protected static string TableOf(Type type)
+        {
+            if (typeof(System.Data.Objects.DataClasses.EntityObject).IsAssignableFrom(type)) return type.Name;
+            foreach (ConstructorInfo c in type.GetConstructors())
+            {
+                ParameterInfo[] ps = c.GetParameters();
+                if (ps.Length == 2 && typeof(System.Data.Objects.DataClasses.EntityObject).IsAssignableFrom(ps[1].ParameterType)) return ps[1].ParameterType.Name;
+            }
+            return type.Name;
+        }
+
         /// <summary>Number of records in the table of a business or entity type.</summary>
         public int Count(Type type, string where)
         {
-            string table = type.Name;
+            string table = TableOf(type);
             try
             {
                 bool wasOpen = Connector.State == ConnectionState.Open;

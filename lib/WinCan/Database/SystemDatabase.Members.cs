@@ -138,6 +138,7 @@ namespace TORLATIX.WinCan.Database
         public ProjectDir Cast(PROJDIR record) { return Wrap<ProjectDir>(record); }
         public SysTemplate Cast(SYSTPL record) { return Wrap<SysTemplate>(record); }
         public ProgView Cast(PROGVIEW record) { return Wrap<ProgView>(record); }
+        public SysColumn Cast(SYSCOL record) { return Wrap<SysColumn>(record); }
 
         private T Wrap<T>(System.Data.Objects.DataClasses.EntityObject record) where T : BaseObjects { return record == null ? null : (T)Cast(record); }
 

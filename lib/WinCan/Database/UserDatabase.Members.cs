@@ -36,15 +36,22 @@ namespace TORLATIX.WinCan.Database
         /// <summary>The project of this database (the first one not deleted).</summary>
         public Project CurrentProject()
         {
-            PROJECT p = Entity.PROJECT.Where(x => x.PRJ_Deleted == null).OrderBy(x => x.PRJ_Date).FirstOrDefault();
+            PROJECT p = AddedProjects().FirstOrDefault(x => x.PRJ_Deleted == null)
+                        ?? Entity.PROJECT.Where(x => x.PRJ_Deleted == null).OrderBy(x => x.PRJ_Date).FirstOrDefault();
             return p == null ? null : new Project(this, p);
         }
 
         /// <summary>The first project stored in this database, deleted or not.</summary>
         public Project FirstProject()
         {
-            PROJECT p = Entity.PROJECT.OrderBy(x => x.PRJ_Date).FirstOrDefault();
+            PROJECT p = AddedProjects().FirstOrDefault() ?? Entity.PROJECT.OrderBy(x => x.PRJ_Date).FirstOrDefault();
             return p == null ? null : new Project(this, p);
+        }
+
+        /// <summary>Projects added to the context and not yet committed.</summary>
+        private IEnumerable<PROJECT> AddedProjects()
+        {
+            return Entity.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added).Select(e => e.Entity).OfType<PROJECT>();
         }
 
         /// <summary>Creates (or rewrites) the project record of this database.</summary>
@@ -234,6 +241,9 @@ namespace TORLATIX.WinCan.Database
         public _Point Cast(POINT record) { return Wrap<_Point>(record); }
         public SecStatistics Cast(SECSTAT record) { return Wrap<SecStatistics>(record); }
         public NodeStatistics Cast(NODSTAT record) { return Wrap<NodeStatistics>(record); }
+        public UserColumn Cast(USRCOL record) { return Wrap<UserColumn>(record); }
+        public GeoObject Cast(GEOOBJ record) { return Wrap<GeoObject>(record); }
+        public NodePart Cast(NODPART record) { return Wrap<NodePart>(record); }
 
         #endregion
 

@@ -62,11 +62,11 @@ namespace TORLATIX.WinCan.Standards
         public CatalogProfile StartProfile() => new CatalogProfile(this, Key ?? "", Text("CTL_Format") ?? "");
 
         /// <summary>The code classes of the catalog, sorted as asked.</summary>
-        public List<Class> CodeClasses(bool includeHidden, CatalogSortOrder order)
+        public CodeClass[] CodeClasses(bool includeHidden, CatalogSortOrder order)
         {
-            if (Database == null) return new List<Class>();
-            List<Class> list = Database.Entity.CLASS.ToList().Select(c => new Class(Database, c)).ToList();
-            return list.OrderBy(c => Convert.ToString(c["CLASS_Key"], CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase).ToList();
+            if (Database == null) return new CodeClass[0];
+            List<CodeClass> list = Database.Entity.CLASS.ToList().Select(c => new CodeClass(Database, c)).ToList();
+            return list.OrderBy(c => Convert.ToString(c["CLASS_Key"], CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase).ToArray();
         }
 
         /// <summary>The base code of that code (case-insensitive), null when the catalog has none.</summary>
@@ -110,9 +110,6 @@ namespace TORLATIX.WinCan.Standards
         }
 
         public CATALOG Data => (CATALOG)Record;
-
-        /// <summary>True when the catalog exists.</summary>
-        public bool Found => IsFound();
 
         public string Key => Text("CTL_Key");
         public string Name => Text("CTL_Name") ?? Key;
@@ -164,5 +161,14 @@ namespace TORLATIX.WinCan.Standards
         public string Version { get; set; }
         public DateTime? Date { get; set; }
         public string Memo { get; set; }
+    }
+
+    /// <summary>A code class of a catalog as the observation entry shows it.</summary>
+    public class CodeClass : Class
+    {
+        public CodeClass(TORLATIX.WinCan.Database.Database db, CLASS record)
+            : base(db, record)
+        {
+        }
     }
 }

@@ -118,6 +118,7 @@ namespace TORLATIX.WinCan.Standards
                 public const string QuestionInput = "QuestionInput";
                 public const string QuestionNo = "QuestionNo";
                 public const string QuestionOrder = "QuestionOrder";
+                public const string QuestionOrderNo = "QuestionOrderNo";
                 public const string VCode = "VCode";
             }
 

@@ -110,7 +110,7 @@ namespace TORLATIX.WinCan.Standards
             {
                 string code = Convert.ToString(bc.GetValue("BC_Code"), CultureInfo.InvariantCulture);
                 if (string.IsNullOrEmpty(code)) continue;
-                m_opCodes.Add(new OpCode(bc.BC_PK, code, Convert.ToString(bc.GetValue("BC_Text"), CultureInfo.InvariantCulture) ?? ""));
+                m_opCodes.Add(new OpCode(bc.BC_PK, code, Convert.ToString(bc.GetValue("BC_Text"), CultureInfo.InvariantCulture) ?? "", 2));
             }
             m_opCodes.Sort((a, b) => string.Compare(a.Code, b.Code, StringComparison.OrdinalIgnoreCase));
         }
@@ -118,12 +118,16 @@ namespace TORLATIX.WinCan.Standards
         /// <summary>A code an observation can take.</summary>
         public class OpCode
         {
-            public OpCode(Guid pk, string code, string text)
+            public OpCode(Guid pk, string code, string text, int level = 0)
             {
                 Pk = pk;
                 Code = code;
                 Text = text;
+                Level = level;
             }
+
+            /// <summary>Depth of the code in the catalog (class 1, base code 2, characterisations 3 and below).</summary>
+            public int Level { get; }
 
             public Guid Pk { get; }
             public string Code { get; }
@@ -139,6 +143,7 @@ namespace TORLATIX.WinCan.Standards
         public class MiraculIXMapping
         {
             public string ColumnId { get; set; }
+            public Guid ColPK { get; set; }
             public string Name { get; set; }
             public string Scope { get; set; }
         }

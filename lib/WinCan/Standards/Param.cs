@@ -42,8 +42,8 @@ namespace TORLATIX.WinCan.Standards
         public string Suffix => Text("PARAM_Suffix") ?? "";
         public string Unit => Text("PARAM_Unit") ?? "";
         public string ListClass_ID => Text("PARAM_ListClass_ID");
-        public decimal? RangeFrom => Number("PARAM_RangeFrom");
-        public decimal? RangeTo => Number("PARAM_RangeTo");
+        public decimal RangeFrom => Number("PARAM_RangeFrom") ?? 0m;
+        public decimal RangeTo => Number("PARAM_RangeTo") ?? 0m;
         public int? Steps => (int?)Number("PARAM_Steps");
         public bool Mandatory => (Number("PARAM_Mandatory") ?? 0) != 0;
         public bool Visible => (Number("PARAM_Visible") ?? 1) != 0;

@@ -6,8 +6,9 @@ namespace TORLATIX.WinCan.Standards
     /// <summary>One observation handed to the scoring Evaluator: its input values and, after Evaluator.Rate, its grades and scores.</summary>
     public class DefectRecord
     {
+        /// <summary>Quantifications (Q1-Q3) and other values (O1-O3) as the observation holds them (text).</summary>
         public DefectRecord(Guid key, decimal? distance, string opCode, int? clockPos1, int? clockPos2, string gradeChar, string gradeNumber,
-            decimal? q1, decimal? q2, decimal? q3, decimal? o1, decimal? o2, decimal? o3, bool? atJoint, string continuous, string memo, int? sortOrder)
+            string q1, string q2, string q3, string o1, string o2, string o3, bool? atJoint, string continuous, string memo, int? sortOrder)
         {
             Key = key;
             Distance = distance ?? 0m;
@@ -31,12 +32,12 @@ namespace TORLATIX.WinCan.Standards
         public int? ClockPos2 { get; }
         public string GradeChar { get; }
         public string GradeNumber { get; }
-        public decimal? Q1 { get; }
-        public decimal? Q2 { get; }
-        public decimal? Q3 { get; }
-        public decimal? O1 { get; }
-        public decimal? O2 { get; }
-        public decimal? O3 { get; }
+        public string Q1 { get; }
+        public string Q2 { get; }
+        public string Q3 { get; }
+        public string O1 { get; }
+        public string O2 { get; }
+        public string O3 { get; }
         public bool AtJoint { get; }
         public string Continuous { get; }
         public string Memo { get; }

@@ -250,9 +250,11 @@ namespace TORLATIX.WinCan.UI
         [DefaultValue(null), Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<USRCOL> UsrColumns { get; set; }
 
-        public void ToggleExpertMode()
+        /// <summary>Switches expert mode and hands back the new state.</summary>
+        public bool ToggleExpertMode()
         {
             ExpertMode = !ExpertMode;
+            return ExpertMode;
         }
 
         /// <summary>Lists the value list (data source) of the column shown; reload forces a new read.</summary>

@@ -29,5 +29,11 @@ namespace TORLATIX.WinCan.Data.EF
         private DateTime? _BC_Deleted;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public DateTime? BC_Deleted { get { return _BC_Deleted; } set { SetValue(ref _BC_Deleted, value, "BC_Deleted"); } }
+        private string _BC_Text;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string BC_Text { get { return _BC_Text; } set { SetValue(ref _BC_Text, value, "BC_Text"); } }
+        private Guid? _BC_Class_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? BC_Class_REF { get { return _BC_Class_REF; } set { SetValue(ref _BC_Class_REF, value, "BC_Class_REF"); } }
     }
 }

@@ -44,5 +44,29 @@ namespace TORLATIX.WinCan.Data.EF
         private bool? _CAT_IsCustom;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public bool? CAT_IsCustom { get { return _CAT_IsCustom; } set { SetValue(ref _CAT_IsCustom, value, "CAT_IsCustom"); } }
+        private string _CTL_Name;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_Name { get { return _CTL_Name; } set { SetValue(ref _CTL_Name, value, "CTL_Name"); } }
+        private string _CTL_BaseType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_BaseType { get { return _CTL_BaseType; } set { SetValue(ref _CTL_BaseType, value, "CTL_BaseType"); } }
+        private string _CTL_Country;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_Country { get { return _CTL_Country; } set { SetValue(ref _CTL_Country, value, "CTL_Country"); } }
+        private string _CTL_Language;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_Language { get { return _CTL_Language; } set { SetValue(ref _CTL_Language, value, "CTL_Language"); } }
+        private string _CTL_CustomType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_CustomType { get { return _CTL_CustomType; } set { SetValue(ref _CTL_CustomType, value, "CTL_CustomType"); } }
+        private string _CTL_ObjectType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_ObjectType { get { return _CTL_ObjectType; } set { SetValue(ref _CTL_ObjectType, value, "CTL_ObjectType"); } }
+        private int? _CTL_Style;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? CTL_Style { get { return _CTL_Style; } set { SetValue(ref _CTL_Style, value, "CTL_Style"); } }
+        private string _CTL_Format;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CTL_Format { get { return _CTL_Format; } set { SetValue(ref _CTL_Format, value, "CTL_Format"); } }
     }
 }

@@ -26,5 +26,11 @@ namespace TORLATIX.WinCan.Data.EF
         private string _PRO_Description;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string PRO_Description { get { return _PRO_Description; } set { SetValue(ref _PRO_Description, value, "PRO_Description"); } }
+        private Guid? _PRO_Catalog_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? PRO_Catalog_REF { get { return _PRO_Catalog_REF; } set { SetValue(ref _PRO_Catalog_REF, value, "PRO_Catalog_REF"); } }
+        private bool? _PRO_IsStart;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public bool? PRO_IsStart { get { return _PRO_IsStart; } set { SetValue(ref _PRO_IsStart, value, "PRO_IsStart"); } }
     }
 }

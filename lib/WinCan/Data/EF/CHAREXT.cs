@@ -29,5 +29,8 @@ namespace TORLATIX.WinCan.Data.EF
         private DateTime? _CE_Deleted;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public DateTime? CE_Deleted { get { return _CE_Deleted; } set { SetValue(ref _CE_Deleted, value, "CE_Deleted"); } }
+        private string _CE_Text;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CE_Text { get { return _CE_Text; } set { SetValue(ref _CE_Text, value, "CE_Text"); } }
     }
 }

@@ -23,8 +23,8 @@ namespace TORLATIX.WinCan.Data.EF
         private string _DOC_FilePath;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string DOC_FilePath { get { return _DOC_FilePath; } set { SetValue(ref _DOC_FilePath, value, "DOC_FilePath"); } }
-        private int? _DOC_Type;
+        private string _DOC_Type;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
-        public int? DOC_Type { get { return _DOC_Type; } set { SetValue(ref _DOC_Type, value, "DOC_Type"); } }
+        public string DOC_Type { get { return _DOC_Type; } set { SetValue(ref _DOC_Type, value, "DOC_Type"); } }
     }
 }

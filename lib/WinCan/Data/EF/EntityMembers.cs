@@ -89,4 +89,26 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Text that names the view in lists.</summary>
         public string Display { get { return PV_Key; } }
     }
+
+    public partial class PROJECT
+    {
+        /// <summary>Country codes stored in PRJ_Country.</summary>
+        public static class PROJECT_Country_Dict
+        {
+            public const string PHILIPPINES = "PH";
+        }
+    }
+
+    public partial class DAT
+    {
+        /// <summary>Name of the data array type table in catalog data sets.</summary>
+        public const string TABLENAME = "DAT";
+        public const string SORT = "DAT_PK";
+
+        /// <summary>The view of data array types below a catalog directory.</summary>
+        public static class CatalogDirectory
+        {
+            public const string ViewName = "DAT_CatalogDirectory";
+        }
+    }
 }

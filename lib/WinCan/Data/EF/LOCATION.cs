@@ -20,5 +20,20 @@ namespace TORLATIX.WinCan.Data.EF
         private DateTime? _LOC_Deleted;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public DateTime? LOC_Deleted { get { return _LOC_Deleted; } set { SetValue(ref _LOC_Deleted, value, "LOC_Deleted"); } }
+        private string _LOC_System;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string LOC_System { get { return _LOC_System; } set { SetValue(ref _LOC_System, value, "LOC_System"); } }
+        private string _LOC_Street;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string LOC_Street { get { return _LOC_Street; } set { SetValue(ref _LOC_Street, value, "LOC_Street"); } }
+        private string _LOC_City;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string LOC_City { get { return _LOC_City; } set { SetValue(ref _LOC_City, value, "LOC_City"); } }
+        private string _LOC_Zip;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string LOC_Zip { get { return _LOC_Zip; } set { SetValue(ref _LOC_Zip, value, "LOC_Zip"); } }
+        private Guid? _LOC_Template_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? LOC_Template_REF { get { return _LOC_Template_REF; } set { SetValue(ref _LOC_Template_REF, value, "LOC_Template_REF"); } }
     }
 }

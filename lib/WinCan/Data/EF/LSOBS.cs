@@ -20,6 +20,21 @@ namespace TORLATIX.WinCan.Data.EF
         private bool _V_OBS_Clip;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false), DataMember]
         public bool V_OBS_Clip { get { return _V_OBS_Clip; } set { SetValue(ref _V_OBS_Clip, value, "V_OBS_Clip"); } }
+        private decimal? _OBS_Distance;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public decimal? OBS_Distance { get { return _OBS_Distance; } set { SetValue(ref _OBS_Distance, value, "OBS_Distance"); } }
+        private int? _OBS_ClockPos1;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? OBS_ClockPos1 { get { return _OBS_ClockPos1; } set { SetValue(ref _OBS_ClockPos1, value, "OBS_ClockPos1"); } }
+        private int? _OBS_ClockPos2;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? OBS_ClockPos2 { get { return _OBS_ClockPos2; } set { SetValue(ref _OBS_ClockPos2, value, "OBS_ClockPos2"); } }
+        private string _OBS_Observation;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string OBS_Observation { get { return _OBS_Observation; } set { SetValue(ref _OBS_Observation, value, "OBS_Observation"); } }
+        private string _OBS_OpCode;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string OBS_OpCode { get { return _OBS_OpCode; } set { SetValue(ref _OBS_OpCode, value, "OBS_OpCode"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_LSOBS_LSINSP", "LSINSP")]
         public global::TORLATIX.WinCan.Data.EF.LSINSP LSINSP

@@ -35,9 +35,9 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _OBS_Code_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? OBS_Code_REF { get { return _OBS_Code_REF; } set { SetValue(ref _OBS_Code_REF, value, "OBS_Code_REF"); } }
-        private DateTime? _OBS_Deleted;
+        private bool? _OBS_Deleted;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
-        public DateTime? OBS_Deleted { get { return _OBS_Deleted; } set { SetValue(ref _OBS_Deleted, value, "OBS_Deleted"); } }
+        public bool? OBS_Deleted { get { return _OBS_Deleted; } set { SetValue(ref _OBS_Deleted, value, "OBS_Deleted"); } }
         private decimal? _OBS_Depth;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public decimal? OBS_Depth { get { return _OBS_Depth; } set { SetValue(ref _OBS_Depth, value, "OBS_Depth"); } }

@@ -17,9 +17,9 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _OPX_Participant_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? OPX_Participant_REF { get { return _OPX_Participant_REF; } set { SetValue(ref _OPX_Participant_REF, value, "OPX_Participant_REF"); } }
-        private Guid? _OPX_Record_REF;
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
-        public Guid? OPX_Record_REF { get { return _OPX_Record_REF; } set { SetValue(ref _OPX_Record_REF, value, "OPX_Record_REF"); } }
+        private Guid _OPX_Record_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false), DataMember]
+        public Guid OPX_Record_REF { get { return _OPX_Record_REF; } set { SetValue(ref _OPX_Record_REF, value, "OPX_Record_REF"); } }
         private Guid? _OPX_TableDir_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? OPX_TableDir_REF { get { return _OPX_TableDir_REF; } set { SetValue(ref _OPX_TableDir_REF, value, "OPX_TableDir_REF"); } }

@@ -20,5 +20,8 @@ namespace TORLATIX.WinCan.Data.EF
         private int _PV_Type;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false), DataMember]
         public int PV_Type { get { return _PV_Type; } set { SetValue(ref _PV_Type, value, "PV_Type"); } }
+        private Guid? _PV_Table_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? PV_Table_REF { get { return _PV_Table_REF; } set { SetValue(ref _PV_Table_REF, value, "PV_Table_REF"); } }
     }
 }

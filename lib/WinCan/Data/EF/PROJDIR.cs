@@ -29,9 +29,9 @@ namespace TORLATIX.WinCan.Data.EF
         private bool? _PDIR_WebVisible;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public bool? PDIR_WebVisible { get { return _PDIR_WebVisible; } set { SetValue(ref _PDIR_WebVisible, value, "PDIR_WebVisible"); } }
-        private int? _PDIR_Type;
+        private string _PDIR_Type;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
-        public int? PDIR_Type { get { return _PDIR_Type; } set { SetValue(ref _PDIR_Type, value, "PDIR_Type"); } }
+        public string PDIR_Type { get { return _PDIR_Type; } set { SetValue(ref _PDIR_Type, value, "PDIR_Type"); } }
         private string _PDIR_LastUsedBy;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string PDIR_LastUsedBy { get { return _PDIR_LastUsedBy; } set { SetValue(ref _PDIR_LastUsedBy, value, "PDIR_LastUsedBy"); } }
@@ -68,6 +68,9 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _PPDIR_PK;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? PPDIR_PK { get { return _PPDIR_PK; } set { SetValue(ref _PPDIR_PK, value, "PPDIR_PK"); } }
+        private Guid? _PDIR_Mandator_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? PDIR_Mandator_REF { get { return _PDIR_Mandator_REF; } set { SetValue(ref _PDIR_Mandator_REF, value, "PDIR_Mandator_REF"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_PROJDIRD_PROJDIR", "PROJDIRD")]
         public EntityCollection<global::TORLATIX.WinCan.Data.EF.PROJDIRD> PROJDIR_Descriptions

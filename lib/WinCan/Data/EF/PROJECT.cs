@@ -53,9 +53,6 @@ namespace TORLATIX.WinCan.Data.EF
         private string _PRJ_Version;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string PRJ_Version { get { return _PRJ_Version; } set { SetValue(ref _PRJ_Version, value, "PRJ_Version"); } }
-        private string _PROJECT_Country_Dict;
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
-        public string PROJECT_Country_Dict { get { return _PROJECT_Country_Dict; } set { SetValue(ref _PROJECT_Country_Dict, value, "PROJECT_Country_Dict"); } }
         private string _PRJ_MetaDatabaseType;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string PRJ_MetaDatabaseType { get { return _PRJ_MetaDatabaseType; } set { SetValue(ref _PRJ_MetaDatabaseType, value, "PRJ_MetaDatabaseType"); } }

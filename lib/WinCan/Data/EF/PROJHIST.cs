@@ -20,5 +20,11 @@ namespace TORLATIX.WinCan.Data.EF
         private int? _H_SortOrder;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public int? H_SortOrder { get { return _H_SortOrder; } set { SetValue(ref _H_SortOrder, value, "H_SortOrder"); } }
+        private string _H_Memo;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false), DataMember]
+        public string H_Memo { get { return _H_Memo; } set { SetValue(ref _H_Memo, value, "H_Memo"); } }
+        private Guid? _H_Object_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? H_Object_REF { get { return _H_Object_REF; } set { SetValue(ref _H_Object_REF, value, "H_Object_REF"); } }
     }
 }

@@ -122,5 +122,12 @@ namespace TORLATIX.WinCan.Data.EF
             get { return Relationships.GetRelatedCollection<global::TORLATIX.WinCan.Data.EF.SECSTAT>("WCModel.FK_SECSTAT_SECINSP", "SECSTAT"); }
             set { if (value != null) Relationships.InitializeRelatedCollection<global::TORLATIX.WinCan.Data.EF.SECSTAT>("WCModel.FK_SECSTAT_SECINSP", "SECSTAT", value); }
         }
+
+        [EdmRelationshipNavigationProperty("WCModel", "FK_SECMES_SECINSP", "SECMES")]
+        public EntityCollection<global::TORLATIX.WinCan.Data.EF.SECMES> SECMES
+        {
+            get { return Relationships.GetRelatedCollection<global::TORLATIX.WinCan.Data.EF.SECMES>("WCModel.FK_SECMES_SECINSP", "SECMES"); }
+            set { if (value != null) Relationships.InitializeRelatedCollection<global::TORLATIX.WinCan.Data.EF.SECMES>("WCModel.FK_SECMES_SECINSP", "SECMES", value); }
+        }
     }
 }

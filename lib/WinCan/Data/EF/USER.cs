@@ -26,5 +26,8 @@ namespace TORLATIX.WinCan.Data.EF
         private DateTime? _USER_Deleted;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public DateTime? USER_Deleted { get { return _USER_Deleted; } set { SetValue(ref _USER_Deleted, value, "USER_Deleted"); } }
+        private int? _USER_Level;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? USER_Level { get { return _USER_Level; } set { SetValue(ref _USER_Level, value, "USER_Level"); } }
     }
 }

@@ -1,10 +1,10 @@
 -- Schema of the project (user) database (SQLite, SQL Server Compact type names). Statements end with ";" on its own line end.
 CREATE TABLE [PROJECT] (
-  [PRJ_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [PRJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PRJ_Key] nvarchar(4000) COLLATE NOCASE,
   [PRJ_Country] nvarchar(4000) COLLATE NOCASE,
   [PRJ_Date] datetime,
-  [PRJ_DefTemplate_REF] uniqueidentifier,
+  [PRJ_DefTemplate_REF] uniqueidentifier COLLATE NOCASE,
   [PRJ_Deleted] datetime,
   [PRJ_Description] nvarchar(4000) COLLATE NOCASE,
   [PRJ_Language] nvarchar(4000) COLLATE NOCASE,
@@ -14,34 +14,33 @@ CREATE TABLE [PROJECT] (
   [PRJ_Path] nvarchar(4000) COLLATE NOCASE,
   [PRJ_Status] int,
   [PRJ_Version] nvarchar(4000) COLLATE NOCASE,
-  [PROJECT_Country_Dict] nvarchar(4000) COLLATE NOCASE,
   [PRJ_MetaDatabaseType] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [SECTION] (
-  [OBJ_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [OBJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [OBJ_Key] nvarchar(4000) COLLATE NOCASE,
-  [OBJ_Project_FK] uniqueidentifier NOT NULL,
+  [OBJ_Project_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OBJ_Declination] numeric(18,4),
   [OBJ_Deleted] datetime,
   [OBJ_FlowDir] int,
-  [OBJ_FromNode_REF] uniqueidentifier,
-  [OBJ_FromPoint_REF] uniqueidentifier,
+  [OBJ_FromNode_REF] uniqueidentifier COLLATE NOCASE,
+  [OBJ_FromPoint_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_Length] numeric(18,4),
   [OBJ_Material] nvarchar(4000) COLLATE NOCASE,
-  [OBJ_Section_REF] uniqueidentifier,
+  [OBJ_Section_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_Size1] numeric(18,4),
   [OBJ_Size2] numeric(18,4),
   [OBJ_SortOrder] int,
-  [OBJ_ToNode_REF] uniqueidentifier,
-  [OBJ_ToPoint_REF] uniqueidentifier,
+  [OBJ_ToNode_REF] uniqueidentifier COLLATE NOCASE,
+  [OBJ_ToPoint_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_Type] nvarchar(4000) COLLATE NOCASE,
   [OBJ_Unit] nvarchar(4000) COLLATE NOCASE,
   [V_OBJ_IsLateral] bit NOT NULL,
   [OBJ_ToNodeDepth] numeric(18,4),
-  [OBJ_ToLocation_REF] uniqueidentifier,
+  [OBJ_ToLocation_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_Shape] nvarchar(4000) COLLATE NOCASE,
   [OBJ_FromNodeDepth] numeric(18,4),
-  [OBJ_FromLocation_REF] uniqueidentifier,
+  [OBJ_FromLocation_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_WasteWaterType] nvarchar(4000) COLLATE NOCASE,
   [OBJ_SoilType] nvarchar(4000) COLLATE NOCASE,
   [OBJ_ProtectionArea] nvarchar(4000) COLLATE NOCASE,
@@ -50,35 +49,35 @@ CREATE TABLE [SECTION] (
   [OBJ_Drainage] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [NODE] (
-  [OBJ_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [OBJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [OBJ_Key] nvarchar(4000) COLLATE NOCASE,
-  [OBJ_Project_FK] uniqueidentifier NOT NULL,
+  [OBJ_Project_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OBJ_Deleted] datetime,
   [OBJ_DepthToInvert] numeric(18,4),
-  [OBJ_Point_REF] uniqueidentifier,
+  [OBJ_Point_REF] uniqueidentifier COLLATE NOCASE,
   [OBJ_Shape_WKT] nvarchar(4000) COLLATE NOCASE,
   [OBJ_Size1] numeric(18,4),
   [OBJ_Type] nvarchar(4000) COLLATE NOCASE,
-  [V_OBJ_NODPART_ACC_REF] uniqueidentifier,
-  [V_OBJ_NODPART_BEN_REF] uniqueidentifier,
-  [V_OBJ_NODPART_CHA_REF] uniqueidentifier,
-  [V_OBJ_NODPART_CHN_REF] uniqueidentifier,
-  [V_OBJ_NODPART_COV_REF] uniqueidentifier,
-  [V_OBJ_NODPART_SHA_REF] uniqueidentifier,
-  [V_OBJ_NODPART_TAP_REF] uniqueidentifier,
-  [V_OBJ_NODPART_TOP_REF] uniqueidentifier
+  [V_OBJ_NODPART_ACC_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_BEN_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_CHA_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_CHN_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_COV_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_SHA_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_TAP_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_NODPART_TOP_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [LS] (
-  [OBJ_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [OBJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [OBJ_Key] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [SECINSP] (
-  [INS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [INS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [INS_Key] nvarchar(4000) COLLATE NOCASE,
-  [INS_Section_FK] uniqueidentifier NOT NULL,
-  [INS_Job_FK] uniqueidentifier,
-  [INS_Camera_REF] uniqueidentifier,
-  [INS_Catalog_REF] uniqueidentifier,
+  [INS_Section_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [INS_Job_FK] uniqueidentifier COLLATE NOCASE,
+  [INS_Camera_REF] uniqueidentifier COLLATE NOCASE,
+  [INS_Catalog_REF] uniqueidentifier COLLATE NOCASE,
   [INS_Deleted] datetime,
   [INS_HighestGrade] numeric(18,4),
   [INS_InspectedLength] numeric(18,4),
@@ -89,24 +88,24 @@ CREATE TABLE [SECINSP] (
   [INS_SortOrder] int,
   [INS_StartDate] datetime,
   [INS_StartTime] datetime,
-  [INS_Template_REF] uniqueidentifier,
+  [INS_Template_REF] uniqueidentifier COLLATE NOCASE,
   [V_INS_Abandoned] bit NOT NULL,
   [V_INS_Combined] bit,
   [V_INS_Completed] bit,
-  [V_OBJ_WAKey1] uniqueidentifier,
+  [V_OBJ_WAKey1] uniqueidentifier COLLATE NOCASE,
   [INS_RateText] nvarchar(4000) COLLATE NOCASE,
-  [INS_Operator_REF] uniqueidentifier,
+  [INS_Operator_REF] uniqueidentifier COLLATE NOCASE,
   [INS_Cleaned] int,
   [INS_Certificate] nvarchar(4000) COLLATE NOCASE,
   [INS_StatWaterCoeff] numeric(18,4),
   [INS_StatHydraulicCoeff] numeric(18,4)
 );
 CREATE TABLE [NODINSP] (
-  [INS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [INS_Node_FK] uniqueidentifier NOT NULL,
-  [INS_Job_FK] uniqueidentifier,
-  [INS_Catalog_REF] uniqueidentifier,
-  [INS_Template_REF] uniqueidentifier,
+  [INS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [INS_Node_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [INS_Job_FK] uniqueidentifier COLLATE NOCASE,
+  [INS_Catalog_REF] uniqueidentifier COLLATE NOCASE,
+  [INS_Template_REF] uniqueidentifier COLLATE NOCASE,
   [INS_Deleted] datetime,
   [V_INS_Completed] bit,
   [V_INS_Abandoned] bit NOT NULL,
@@ -118,21 +117,21 @@ CREATE TABLE [NODINSP] (
   [INS_StartDate] datetime
 );
 CREATE TABLE [LSINSP] (
-  [INS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [INS_LateralSection_FK] uniqueidentifier NOT NULL,
-  [INS_Catalog_REF] uniqueidentifier,
+  [INS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [INS_LateralSection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [INS_Catalog_REF] uniqueidentifier COLLATE NOCASE,
   [INS_Deleted] datetime
 );
 CREATE TABLE [SECOBS] (
-  [OBS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OBS_Inspection_FK] uniqueidentifier NOT NULL,
+  [OBS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OBS_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OBS_BendClkH] numeric(18,4),
   [OBS_CD_Code1] nvarchar(4000) COLLATE NOCASE,
   [OBS_CD_Code2] nvarchar(4000) COLLATE NOCASE,
   [OBS_ClockPos1] int,
   [OBS_ClockPos2] int,
   [OBS_CodeTypeFlags] int,
-  [OBS_Code_REF] uniqueidentifier,
+  [OBS_Code_REF] uniqueidentifier COLLATE NOCASE,
   [OBS_Deleted] bit,
   [OBS_Distance] numeric(18,4),
   [OBS_DistanceToGo] numeric(18,4),
@@ -140,7 +139,7 @@ CREATE TABLE [SECOBS] (
   [OBS_GradeO] numeric(18,4),
   [OBS_GradeS] numeric(18,4),
   [OBS_JointAngle] numeric(18,4),
-  [OBS_LateralSection_REF] uniqueidentifier,
+  [OBS_LateralSection_REF] uniqueidentifier COLLATE NOCASE,
   [OBS_Memo] nvarchar(4000) COLLATE NOCASE,
   [OBS_No] int,
   [OBS_Observation] nvarchar(4000) COLLATE NOCASE,
@@ -154,7 +153,7 @@ CREATE TABLE [SECOBS] (
   [OBS_ScoreO] numeric(18,4),
   [OBS_ScoreS] numeric(18,4),
   [OBS_SortOrder] int,
-  [OBS_StartPoint_REF] uniqueidentifier,
+  [OBS_StartPoint_REF] uniqueidentifier COLLATE NOCASE,
   [OBS_TimeCtr] nvarchar(4000) COLLATE NOCASE,
   [OBS_U1_Value] nvarchar(4000) COLLATE NOCASE,
   [OBS_U2_Value] nvarchar(4000) COLLATE NOCASE,
@@ -173,21 +172,21 @@ CREATE TABLE [SECOBS] (
   [OBS_Char1] nvarchar(4000) COLLATE NOCASE,
   [OBS_AtJoint] bit,
   [Deleted] bit,
-  [OBS_Class_REF] uniqueidentifier,
-  [V_OBJ_WAKey1] uniqueidentifier,
+  [OBS_Class_REF] uniqueidentifier COLLATE NOCASE,
+  [V_OBJ_WAKey1] uniqueidentifier COLLATE NOCASE,
   [OBS_DIS] numeric(18,4),
   [OBS_Meter_1] numeric(18,4)
 );
 CREATE TABLE [NODOBS] (
-  [OBS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OBS_Inspection_FK] uniqueidentifier NOT NULL,
+  [OBS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OBS_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OBS_CD_Code1] nvarchar(4000) COLLATE NOCASE,
   [OBS_CD_Code2] nvarchar(4000) COLLATE NOCASE,
   [OBS_ClockPos1] int,
   [OBS_ClockPos2] int,
   [OBS_CodeTypeFlags] int,
-  [OBS_Code_REF] uniqueidentifier,
-  [OBS_Deleted] datetime,
+  [OBS_Code_REF] uniqueidentifier COLLATE NOCASE,
+  [OBS_Deleted] bit,
   [OBS_Depth] numeric(18,4),
   [OBS_Observation] nvarchar(4000) COLLATE NOCASE,
   [OBS_OpCode] nvarchar(4000) COLLATE NOCASE,
@@ -223,16 +222,21 @@ CREATE TABLE [NODOBS] (
   [OBS_BendClkH] numeric(18,4),
   [OBS_AtStep] bit,
   [OBS_AtJoint] bit,
-  [OBS_Class_REF] uniqueidentifier
+  [OBS_Class_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [LSOBS] (
-  [OBS_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OBS_Inspection_FK] uniqueidentifier NOT NULL,
-  [V_OBS_Clip] bit NOT NULL
+  [OBS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OBS_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [V_OBS_Clip] bit NOT NULL,
+  [OBS_Distance] numeric(18,4),
+  [OBS_ClockPos1] int,
+  [OBS_ClockPos2] int,
+  [OBS_Observation] nvarchar(4000) COLLATE NOCASE,
+  [OBS_OpCode] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [SECOBSMM] (
-  [OMM_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OMM_Observation_FK] uniqueidentifier NOT NULL,
+  [OMM_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OMM_Observation_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OMM_Deleted] datetime,
   [OMM_FileName] nvarchar(4000) COLLATE NOCASE,
   [OMM_FilePath] nvarchar(4000) COLLATE NOCASE,
@@ -240,8 +244,8 @@ CREATE TABLE [SECOBSMM] (
   [OMM_TargetDisk] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [NODOBSMM] (
-  [OMM_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OMM_Observation_FK] uniqueidentifier NOT NULL,
+  [OMM_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OMM_Observation_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OMM_Deleted] datetime,
   [OMM_FileName] nvarchar(4000) COLLATE NOCASE,
   [OMM_FilePath] nvarchar(4000) COLLATE NOCASE,
@@ -249,20 +253,20 @@ CREATE TABLE [NODOBSMM] (
   [OMM_TargetDisk] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [LSOBSMM] (
-  [OMM_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OMM_Observation_FK] uniqueidentifier NOT NULL,
+  [OMM_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OMM_Observation_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [OMM_Type] nvarchar(4000) COLLATE NOCASE,
   [OMM_FileName] nvarchar(4000) COLLATE NOCASE,
   [OMM_Deleted] datetime
 );
 CREATE TABLE [SECSTAT] (
-  [STA_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [STA_Inspection_FK] uniqueidentifier NOT NULL,
+  [STA_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [STA_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [STA_Deleted] datetime,
   [STA_SortOrder] int,
   [STA_Context] int,
   [FAM_Defaultview] bit,
-  [V_OBJ_WAKey1] uniqueidentifier,
+  [V_OBJ_WAKey1] uniqueidentifier COLLATE NOCASE,
   [STA_HighestGrade] numeric(18,4),
   [STA_TotalScore] numeric(18,4),
   [STA_MeanScore] numeric(18,4),
@@ -275,7 +279,7 @@ CREATE TABLE [SECSTAT] (
   [STA_SurveyLength] numeric(18,4),
   [STA_ScoreFactor] numeric(18,4),
   [STA_HighestScore] numeric(18,4),
-  [STA_Template_REF] uniqueidentifier,
+  [STA_Template_REF] uniqueidentifier COLLATE NOCASE,
   [STA_Profile_REF] nvarchar(4000) COLLATE NOCASE,
   [STA_Catalog_REF] nvarchar(4000) COLLATE NOCASE,
   [STA_AdditionScore] numeric(18,4),
@@ -287,8 +291,8 @@ CREATE TABLE [SECSTAT] (
   [STA_Meter_1] numeric(18,4)
 );
 CREATE TABLE [NODSTAT] (
-  [STA_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [STA_Inspection_FK] uniqueidentifier NOT NULL,
+  [STA_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [STA_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [STA_Deleted] datetime,
   [STA_SortOrder] int,
   [NSS_Type] nvarchar(4000) COLLATE NOCASE,
@@ -300,7 +304,7 @@ CREATE TABLE [NODSTAT] (
   [STA_ValuationText] ntext COLLATE NOCASE NOT NULL,
   [STA_ValuationMethod] nvarchar(4000) COLLATE NOCASE,
   [STA_ValuationDate] datetime,
-  [STA_Template_REF] uniqueidentifier,
+  [STA_Template_REF] uniqueidentifier COLLATE NOCASE,
   [STA_SurveyLength] numeric(18,4),
   [STA_ScoreFactor] numeric(18,4),
   [STA_Profile_REF] nvarchar(4000) COLLATE NOCASE,
@@ -315,8 +319,8 @@ CREATE TABLE [NODSTAT] (
   [STA_FinalGradeAuto] numeric(18,4)
 );
 CREATE TABLE [NODPART] (
-  [NOP_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [NOP_Node_FK] uniqueidentifier NOT NULL,
+  [NOP_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [NOP_Node_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [NOP_Deleted] datetime,
   [NOP_DepthTo] numeric(18,4),
   [NOP_Exit] numeric(18,4),
@@ -331,56 +335,56 @@ CREATE TABLE [NODPART] (
   [NOP_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [NODENTRY] (
-  [NOE_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [NOE_Node_FK] uniqueidentifier NOT NULL,
+  [NOE_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [NOE_Node_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [NOE_ClockPosition] int,
   [NOE_Deleted] datetime,
   [NOE_Drop] numeric(18,4),
   [NOE_Key] nvarchar(4000) COLLATE NOCASE,
-  [NOE_Section_REF] uniqueidentifier,
+  [NOE_Section_REF] uniqueidentifier COLLATE NOCASE,
   [NOE_Type] nvarchar(4000) COLLATE NOCASE,
   [MPDATE] datetime
 );
 CREATE TABLE [NODBLDG] (
-  [NBL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [NBL_Node_FK] uniqueidentifier NOT NULL,
+  [NBL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [NBL_Node_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [NOB_Deleted] datetime
 );
 CREATE TABLE [JOB] (
-  [JOB_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [JOB_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [JOB_Key] nvarchar(4000) COLLATE NOCASE,
   [JOB_Date] datetime,
-  [JOB_DefLateralCat_REF] uniqueidentifier,
-  [JOB_DefNodeCat_REF] uniqueidentifier,
-  [JOB_DefSectionCat_REF] uniqueidentifier,
+  [JOB_DefLateralCat_REF] uniqueidentifier COLLATE NOCASE,
+  [JOB_DefNodeCat_REF] uniqueidentifier COLLATE NOCASE,
+  [JOB_DefSectionCat_REF] uniqueidentifier COLLATE NOCASE,
   [JOB_DefStandard] nvarchar(4000) COLLATE NOCASE,
   [JOB_Deleted] datetime,
   [JOB_NodeEntryZeroPoint] numeric(18,4),
   [JOB_NodeObsZeroPoint] numeric(18,4),
   [JOB_Number] nvarchar(4000) COLLATE NOCASE,
   [JOB_SortOrder] int,
-  [JOB_DefSectionTpl_REF] uniqueidentifier,
-  [JOB_DefNodeTpl_REF] uniqueidentifier,
-  [JOB_DefLateralTpl_REF] uniqueidentifier,
+  [JOB_DefSectionTpl_REF] uniqueidentifier COLLATE NOCASE,
+  [JOB_DefNodeTpl_REF] uniqueidentifier COLLATE NOCASE,
+  [JOB_DefLateralTpl_REF] uniqueidentifier COLLATE NOCASE,
   [JOB_IsDefault] bit,
   [JOB_Description] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [JOBPX] (
-  [JPX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [JPX_Job_FK] uniqueidentifier NOT NULL,
-  [JPX_Participant_REF] uniqueidentifier,
+  [JPX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [JPX_Job_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [JPX_Participant_REF] uniqueidentifier COLLATE NOCASE,
   [JPX_Type] int
 );
 CREATE TABLE [POINT] (
-  [POINT_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [POINT_GeoObject_FK] uniqueidentifier,
+  [POINT_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [POINT_GeoObject_FK] uniqueidentifier COLLATE NOCASE,
   [POINT_Deleted] datetime,
   [POINT_X] numeric(18,4),
   [POINT_Y] numeric(18,4),
   [POINT_Z] numeric(18,4)
 );
 CREATE TABLE [USRCOL] (
-  [COL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [COL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [COL_Bound_Column] nvarchar(4000) COLLATE NOCASE,
   [COL_Caption] nvarchar(4000) COLLATE NOCASE,
   [COL_DataSource] nvarchar(4000) COLLATE NOCASE,
@@ -392,32 +396,34 @@ CREATE TABLE [USRCOL] (
   [COL_RangeTo] numeric(18,4),
   [COL_Steps] int,
   [COL_SortOrder] int,
-  [COL_Catalog_REF] uniqueidentifier,
-  [COL_Template_FK] uniqueidentifier NOT NULL,
-  [COL_ProgView_FK] uniqueidentifier NOT NULL,
-  [COL_Bound_TableDir_REF] uniqueidentifier,
-  [COL_BasedOn_REF] uniqueidentifier,
+  [COL_Catalog_REF] uniqueidentifier COLLATE NOCASE,
+  [COL_Template_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [COL_ProgView_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [COL_Bound_TableDir_REF] uniqueidentifier COLLATE NOCASE,
+  [COL_BasedOn_REF] uniqueidentifier COLLATE NOCASE,
   [COL_Group_No] int
 );
 CREATE TABLE [USRVER] (
-  [VER_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [VER_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [VER_Version] nvarchar(4000) COLLATE NOCASE,
-  [VER_MD5] uniqueidentifier,
+  [VER_MD5] uniqueidentifier COLLATE NOCASE,
   [VER_Date] datetime,
   [VER_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [TECHASST] (
-  [TEA_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [TEA_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [TEA_Deleted] datetime,
   [TEA_SortOrder] int
 );
 CREATE TABLE [PROJHIST] (
-  [H_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [H_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [H_Deleted] datetime,
-  [H_SortOrder] int
+  [H_SortOrder] int,
+  [H_Memo] ntext COLLATE NOCASE NOT NULL,
+  [H_Object_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [OPERATOR] (
-  [OP_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [OP_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [OP_Deleted] datetime,
   [OP_SortOrder] int,
   [OP_CertificateNo] nvarchar(4000) COLLATE NOCASE,
@@ -428,19 +434,19 @@ CREATE TABLE [OPERATOR] (
   [OP_Rights] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [EQUIPMENT] (
-  [EQ_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [EQ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [EQ_Deleted] datetime,
   [EQ_SortOrder] int,
   [EQ_Display] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PARTICIPANT] (
-  [P_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [P_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [P_Type] nvarchar(4000) COLLATE NOCASE,
   [P_SortOrder] int,
   [P_Deleted] datetime
 );
 CREATE TABLE [CATALOG] (
-  [CTL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [CTL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [CTL_Scope] nvarchar(4000) COLLATE NOCASE,
   [CTL_Key] nvarchar(4000) COLLATE NOCASE,
   [CTL_Description] nvarchar(4000) COLLATE NOCASE,
@@ -450,16 +456,24 @@ CREATE TABLE [CATALOG] (
   [CAT_CustomType] nvarchar(4000) COLLATE NOCASE,
   [CAT_Language] nvarchar(4000) COLLATE NOCASE,
   [CAT_ObjectType] nvarchar(4000) COLLATE NOCASE,
-  [CAT_IsCustom] bit
+  [CAT_IsCustom] bit,
+  [CTL_Name] nvarchar(4000) COLLATE NOCASE,
+  [CTL_BaseType] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Country] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Language] nvarchar(4000) COLLATE NOCASE,
+  [CTL_CustomType] nvarchar(4000) COLLATE NOCASE,
+  [CTL_ObjectType] nvarchar(4000) COLLATE NOCASE,
+  [CTL_Style] int,
+  [CTL_Format] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [COLUMNS] (
-  [COL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [COL_Catalog_FK] uniqueidentifier NOT NULL,
+  [COL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [COL_Catalog_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [COL_Key] nvarchar(4000) COLLATE NOCASE,
   [COL_Caption] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [GEOOBJ] (
-  [GO_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [GO_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [GO_Owner] nvarchar(4000) COLLATE NOCASE,
   [GO_Type] int,
   [GO_Deleted] datetime,
@@ -468,53 +482,73 @@ CREATE TABLE [GEOOBJ] (
   [GO_X_Reference] numeric(18,4)
 );
 CREATE TABLE [GEOOBJX] (
-  [GOX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [GOX_GeoObject_FK] uniqueidentifier NOT NULL,
-  [GOX_Record_REF] uniqueidentifier
+  [GOX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [GOX_GeoObject_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [GOX_Record_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [LOCATION] (
-  [LOC_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [LOC_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [LOC_Key] nvarchar(4000) COLLATE NOCASE,
-  [LOC_Deleted] datetime
+  [LOC_Deleted] datetime,
+  [LOC_System] nvarchar(4000) COLLATE NOCASE,
+  [LOC_Street] nvarchar(4000) COLLATE NOCASE,
+  [LOC_City] nvarchar(4000) COLLATE NOCASE,
+  [LOC_Zip] nvarchar(4000) COLLATE NOCASE,
+  [LOC_Template_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [SECPX] (
-  [OPX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OPX_Participant_REF] uniqueidentifier,
-  [OPX_Record_REF] uniqueidentifier,
-  [OPX_TableDir_REF] uniqueidentifier,
+  [OPX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OPX_Participant_REF] uniqueidentifier COLLATE NOCASE,
+  [OPX_Record_REF] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [OPX_TableDir_REF] uniqueidentifier COLLATE NOCASE,
   [OPX_Type] int
 );
 CREATE TABLE [NODPX] (
-  [OPX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [OPX_Participant_REF] uniqueidentifier,
-  [OPX_Record_REF] uniqueidentifier,
-  [OPX_TableDir_REF] uniqueidentifier,
+  [OPX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [OPX_Participant_REF] uniqueidentifier COLLATE NOCASE,
+  [OPX_Record_REF] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [OPX_TableDir_REF] uniqueidentifier COLLATE NOCASE,
   [OPX_Type] int
 );
 CREATE TABLE [DOCU] (
-  [DOC_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [DOC_Record_REF] uniqueidentifier,
+  [DOC_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [DOC_Record_REF] uniqueidentifier COLLATE NOCASE,
   [DOC_FileName] nvarchar(4000) COLLATE NOCASE,
   [DOC_FilePath] nvarchar(4000) COLLATE NOCASE,
-  [DOC_Type] int
+  [DOC_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [SECHIST] (
-  [H_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [H_Record_REF] uniqueidentifier,
+  [H_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [H_Record_REF] uniqueidentifier COLLATE NOCASE,
   [H_Deleted] datetime,
   [H_SortOrder] int
 );
 CREATE TABLE [NODHIST] (
-  [H_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [H_Record_REF] uniqueidentifier,
+  [H_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [H_Record_REF] uniqueidentifier COLLATE NOCASE,
   [H_Deleted] datetime,
   [H_SortOrder] int
 );
 CREATE TABLE [USRLIST] (
-  [LI_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [LI_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [LI_Key] nvarchar(4000) COLLATE NOCASE,
   [LI_Text] nvarchar(4000) COLLATE NOCASE,
   [LI_List] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [SECMES] (
+  [MES_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [MES_Inspection_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [MES_Key] nvarchar(4000) COLLATE NOCASE,
+  [MES_Type] nvarchar(4000) COLLATE NOCASE,
+  [MES_Date] datetime,
+  [MES_Method] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [SECMESPNT] (
+  [MP_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [MP_Measurement_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [MP_No] int,
+  [MP_X_Value] numeric(18,4),
+  [MP_Y_Value] numeric(18,4)
 );
 CREATE INDEX [IX_SECTION_OBJ_Project_FK] ON [SECTION] ([OBJ_Project_FK]);
 CREATE INDEX [IX_NODE_OBJ_Project_FK] ON [NODE] ([OBJ_Project_FK]);
@@ -534,6 +568,8 @@ CREATE INDEX [IX_NODBLDG_NBL_Node_FK] ON [NODBLDG] ([NBL_Node_FK]);
 CREATE INDEX [IX_NODINSP_INS_Job_FK] ON [NODINSP] ([INS_Job_FK]);
 CREATE INDEX [IX_JOBPX_JPX_Job_FK] ON [JOBPX] ([JPX_Job_FK]);
 CREATE INDEX [IX_GEOOBJX_GOX_GeoObject_FK] ON [GEOOBJX] ([GOX_GeoObject_FK]);
+CREATE INDEX [IX_SECMES_MES_Inspection_FK] ON [SECMES] ([MES_Inspection_FK]);
+CREATE INDEX [IX_SECMESPNT_MP_Measurement_FK] ON [SECMESPNT] ([MP_Measurement_FK]);
 CREATE TABLE [WCUSER] (
   [WCU_Schema] nvarchar(50) COLLATE NOCASE NOT NULL PRIMARY KEY
 );

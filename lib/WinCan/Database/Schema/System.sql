@@ -1,32 +1,32 @@
 -- Schema of the system database (SQLite, SQL Server Compact type names). Statements end with ";" on its own line end.
 CREATE TABLE [SYSTPL] (
-  [TPL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [TPL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [TPL_Key] nvarchar(4000) COLLATE NOCASE,
-  [TPL_Catalog_REF] uniqueidentifier,
+  [TPL_Catalog_REF] uniqueidentifier COLLATE NOCASE,
   [TPL_Unit] nvarchar(4000) COLLATE NOCASE,
   [TPL_Description] nvarchar(4000) COLLATE NOCASE,
   [TPL_Deleted] datetime,
-  [TPL_BasedOn_REF] uniqueidentifier
+  [TPL_BasedOn_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [SYSCOL] (
-  [COL_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [COL_Template_FK] uniqueidentifier NOT NULL,
-  [COL_Bound_TableDir_REF] uniqueidentifier,
+  [COL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [COL_Template_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [COL_Bound_TableDir_REF] uniqueidentifier COLLATE NOCASE,
   [COL_Bound_Column] nvarchar(4000) COLLATE NOCASE,
-  [COL_BasedOn_REF] uniqueidentifier,
+  [COL_BasedOn_REF] uniqueidentifier COLLATE NOCASE,
   [COL_Caption] nvarchar(4000) COLLATE NOCASE,
   [COL_SortOrder] int,
-  [COL_ProgView_FK] uniqueidentifier
+  [COL_ProgView_FK] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [SYSVER] (
-  [VER_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [VER_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [VER_Version] nvarchar(4000) COLLATE NOCASE,
-  [VER_MD5] uniqueidentifier,
+  [VER_MD5] uniqueidentifier COLLATE NOCASE,
   [VER_Date] datetime,
   [VER_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [CATDIR] (
-  [CDIR_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [CDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [CDIR_Key] nvarchar(4000) COLLATE NOCASE,
   [CDIR_Authentication] int,
   [CDIR_Database] nvarchar(4000) COLLATE NOCASE,
@@ -46,7 +46,7 @@ CREATE TABLE [CATDIR] (
   [CD_Type] nvarchar(4000) COLLATE NOCASE,
   [CD_Global] bit,
   [CODE_FILE] nvarchar(4000) COLLATE NOCASE,
-  [CDIR_Workstation_ID] uniqueidentifier,
+  [CDIR_Workstation_ID] uniqueidentifier COLLATE NOCASE,
   [CDIR_WebVisible] bit,
   [CDIR_Visible] bit,
   [CDIR_Usage] int,
@@ -56,18 +56,18 @@ CREATE TABLE [CATDIR] (
   [CDIR_LastUsed] datetime,
   [CDIR_LastProcess] nvarchar(4000) COLLATE NOCASE,
   [CDIR_Installed] bit,
-  [CDIR_GUID_REF] uniqueidentifier,
+  [CDIR_GUID_REF] uniqueidentifier COLLATE NOCASE,
   [CDIR_Deleted] datetime,
   [CDIR_CustomType] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PROJDIR] (
-  [PDIR_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [PDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PDIR_Key] nvarchar(4000) COLLATE NOCASE,
-  [PDIR_GUID_REF] uniqueidentifier,
+  [PDIR_GUID_REF] uniqueidentifier COLLATE NOCASE,
   [PDIR_GlobalVisible] bit,
   [PDIR_Status] int,
   [PDIR_WebVisible] bit,
-  [PDIR_Type] int,
+  [PDIR_Type] nvarchar(4000) COLLATE NOCASE,
   [PDIR_LastUsedBy] nvarchar(4000) COLLATE NOCASE,
   [PDIR_LastUsed] datetime,
   [PDIR_DatabaseType] nvarchar(4000) COLLATE NOCASE,
@@ -79,51 +79,53 @@ CREATE TABLE [PROJDIR] (
   [PDIR_Service] nvarchar(4000) COLLATE NOCASE,
   [PDIR_DatabaseOption] nvarchar(4000) COLLATE NOCASE,
   [PDIR_Encrypted] bit,
-  [PPDIR_PK] uniqueidentifier
+  [PPDIR_PK] uniqueidentifier COLLATE NOCASE,
+  [PDIR_Mandator_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [PROJUX] (
-  [PUX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [PUX_ProjectDir_FK] uniqueidentifier NOT NULL,
-  [PUX_User_FK] uniqueidentifier NOT NULL
+  [PUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [PUX_ProjectDir_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [PUX_User_FK] uniqueidentifier COLLATE NOCASE NOT NULL
 );
 CREATE TABLE [VXCOLUMN] (
-  [VX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [VX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [VX_Column] nvarchar(4000) COLLATE NOCASE,
   [VX_IsPrimaryKey] bit,
-  [VX_Table_FK] uniqueidentifier
+  [VX_Table_FK] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [TABLEDIR] (
-  [TDIR_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [TDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [TDIR_Key] nvarchar(4000) COLLATE NOCASE,
   [TDIR_OriginalPrefix] nvarchar(4000) COLLATE NOCASE,
   [TDIR_TargetPrefix] nvarchar(4000) COLLATE NOCASE,
-  [TD_UID] uniqueidentifier
+  [TD_UID] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [TYPE] (
-  [TYP_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [TYP_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [TYP_Code] nvarchar(4000) COLLATE NOCASE,
   [TYP_Text] nvarchar(4000) COLLATE NOCASE,
   [TYP_Description] nvarchar(4000) COLLATE NOCASE,
   [TYP_Group] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [USER] (
-  [USER_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [USER_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [USER_Key] nvarchar(4000) COLLATE NOCASE,
   [USER_Password] nvarchar(4000) COLLATE NOCASE,
-  [USER_Group_FK] uniqueidentifier,
-  [USER_Deleted] datetime
+  [USER_Group_FK] uniqueidentifier COLLATE NOCASE,
+  [USER_Deleted] datetime,
+  [USER_Level] int
 );
 CREATE TABLE [USERGROUP] (
-  [UG_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [UG_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [UG_Key] nvarchar(4000) COLLATE NOCASE,
   [UG_Level] int,
   [UG_Description] nvarchar(4000) COLLATE NOCASE,
-  [UG_Mandator_REF] uniqueidentifier,
+  [UG_Mandator_REF] uniqueidentifier COLLATE NOCASE,
   [UG_Deleted] datetime
 );
 CREATE TABLE [UGRIGHTS] (
-  [UGR_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [UGR_UserGroup_FK] uniqueidentifier NOT NULL,
+  [UGR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [UGR_UserGroup_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [UGR_Key] nvarchar(4000) COLLATE NOCASE,
   [UGR_Description] nvarchar(4000) COLLATE NOCASE,
   [UGR_AllowAdd] bit,
@@ -132,15 +134,15 @@ CREATE TABLE [UGRIGHTS] (
   [UGR_AllowView] bit
 );
 CREATE TABLE [MANDATOR] (
-  [MAN_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [MAN_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [MAN_Key] nvarchar(4000) COLLATE NOCASE,
   [MAN_Deleted] datetime
 );
 CREATE TABLE [METADIR] (
-  [MDIR_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [MDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [MDIR_Key] nvarchar(4000) COLLATE NOCASE,
   [MDIR_Deleted] datetime,
-  [MDIR_GUID_REF] uniqueidentifier,
+  [MDIR_GUID_REF] uniqueidentifier COLLATE NOCASE,
   [MDIR_DatabaseType] nvarchar(4000) COLLATE NOCASE,
   [MDIR_ServerOrPath] nvarchar(4000) COLLATE NOCASE,
   [MDIR_Database] nvarchar(4000) COLLATE NOCASE,
@@ -153,29 +155,30 @@ CREATE TABLE [METADIR] (
   [MDIR_Description] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [METAUX] (
-  [MUX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [MUX_MetaDir_FK] uniqueidentifier NOT NULL,
-  [MUX_User_FK] uniqueidentifier NOT NULL
+  [MUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [MUX_MetaDir_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [MUX_User_FK] uniqueidentifier COLLATE NOCASE NOT NULL
 );
 CREATE TABLE [PROGVIEW] (
-  [PV_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [PV_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PV_Key] nvarchar(4000) COLLATE NOCASE,
-  [PV_Type] int NOT NULL
+  [PV_Type] int NOT NULL,
+  [PV_Table_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [CATUX] (
-  [CUX_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [CUX_CatalogDir_FK] uniqueidentifier NOT NULL,
-  [CUX_User_FK] uniqueidentifier NOT NULL
+  [CUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [CUX_CatalogDir_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [CUX_User_FK] uniqueidentifier COLLATE NOCASE NOT NULL
 );
 CREATE TABLE [SYSLIST] (
-  [LI_PK] uniqueidentifier NOT NULL PRIMARY KEY,
+  [LI_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [LI_Key] nvarchar(4000) COLLATE NOCASE,
   [LI_Text] nvarchar(4000) COLLATE NOCASE,
   [LI_List] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PROJDIRD] (
-  [PDIRD_PK] uniqueidentifier NOT NULL PRIMARY KEY,
-  [PDIRD_ProjectDir_FK] uniqueidentifier NOT NULL,
+  [PDIRD_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [PDIRD_ProjectDir_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [PDIRD_Locale] nvarchar(4000) COLLATE NOCASE,
   [PDIRD_Desc] nvarchar(4000) COLLATE NOCASE
 );

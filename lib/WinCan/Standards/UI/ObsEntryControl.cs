@@ -117,7 +117,7 @@ namespace TORLATIX.WinCan.Standards.UI
         public void Bind(Catalog catalog, CatalogProfile profile)
         {
             m_catalog = catalog;
-            m_classes.DisplayMember = "Key";
+            m_classes.DisplayMember = "Item";
             m_classes.DataSource = catalog == null ? null : catalog.CodeClasses(false, ItemSortOrder);
             ShowCodes();
         }

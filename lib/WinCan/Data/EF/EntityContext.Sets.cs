@@ -3,7 +3,7 @@ using System.Data.Objects;
 
 namespace TORLATIX.WinCan.Data.EF
 {
-    public partial class Entity
+    public partial class EntityContext
     {
         private ObjectSet<PROJECT> _PROJECT;
         public ObjectSet<PROJECT> PROJECT { get { return _PROJECT ?? (_PROJECT = CreateObjectSet<PROJECT>("PROJECT")); } }
@@ -153,5 +153,9 @@ namespace TORLATIX.WinCan.Data.EF
         public ObjectSet<SYSLIST> SYSLIST { get { return _SYSLIST ?? (_SYSLIST = CreateObjectSet<SYSLIST>("SYSLIST")); } }
         private ObjectSet<PROJDIRD> _PROJDIRD;
         public ObjectSet<PROJDIRD> PROJDIRD { get { return _PROJDIRD ?? (_PROJDIRD = CreateObjectSet<PROJDIRD>("PROJDIRD")); } }
+        private ObjectSet<SECMES> _SECMES;
+        public ObjectSet<SECMES> SECMES { get { return _SECMES ?? (_SECMES = CreateObjectSet<SECMES>("SECMES")); } }
+        private ObjectSet<SECMESPNT> _SECMESPNT;
+        public ObjectSet<SECMESPNT> SECMESPNT { get { return _SECMESPNT ?? (_SECMESPNT = CreateObjectSet<SECMESPNT>("SECMESPNT")); } }
     }
 }

@@ -1,0 +1,53 @@
+namespace TORLATIX.WinCan.CONTENT_EDITORS
+{
+    // Editor columns of the observation catalog editor's grids, by position in each editor's column list.
+
+    public enum eColCol
+    {
+        TAB_COLUMN_LISTCLASS_FK,
+        TAB_COLUMN_DATAINDEX_FK,
+        TAB_COLUMN_DATAINDEX2_FK,
+    }
+
+    public enum eListItemCol
+    {
+        TAB_LISTITEM_PARAM_FK,
+    }
+
+    public enum eBaseCodeCol
+    {
+        TAB_BASECODE_TYPEMASK_INT,
+    }
+
+    public enum eChar1Col
+    {
+        TAB_CHAREXT1_TEXT_1_VC50,
+        TAB_CHAREXT1_TYPEMASK_INT,
+    }
+
+    public enum eChar2Col
+    {
+        TAB_CHAREXT2_TEXT_0_VC50,
+        TAB_CHAREXT2_TEXT_1_VC50,
+        TAB_CHAREXT2_TYPEMASK_INT,
+    }
+
+    public enum eObsParamCol
+    {
+        TAB_OBSPARAM_TYPEMASK_INT,
+    }
+
+    public enum eParamCol
+    {
+        TAB_PARAMETER_TYPEMASK_INT,
+    }
+}
+
+namespace TORLATIX.WinCan.CONTENT_EDITORS
+{
+    /// <summary>Column names of the catalog rows the editor works on.</summary>
+    public static class CatColumns
+    {
+        public const string ColName_ID = "ID";
+    }
+}
