@@ -560,7 +560,7 @@ namespace TORLATIX.App.WinCan.VX
                 SECINSP oInsp = GetMainInspection(sInspID.SECTION);
                 if (oInsp.INS_Catalog_REF.HasValue)
                 {
-                    Catalog cat = TORLATIX.WinCan.Common.Application.Environment.CatalogDatabase.FindCatalogByPK(oInsp.INS_Catalog_REF.Value);
+                    var cat = TORLATIX.WinCan.Common.Application.Environment.CatalogDatabase.FindCatalogByPK(oInsp.INS_Catalog_REF.Value);
                     if (cat != null)
                     {
                         strStandard = cat.Standard;

@@ -232,20 +232,27 @@ namespace TORLATIX.Core
 
         // ---- file ----
 
-        public virtual void Save()
+        /// <summary>Writes the settings to the file; false when it can't be written.</summary>
+        public virtual bool Save()
         {
-            string dir = Path.GetDirectoryName(ConfigFileName);
-            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
-            XElement root = new XElement("Configuration", new XAttribute("Program", ProgramId));
-            foreach (KeyValuePair<string, Dictionary<string, object[]>> s in m_sections)
+            try
             {
-                XElement section = new XElement("Section", new XAttribute("Name", s.Key));
-                foreach (string k in m_keyOrder[s.Key])
-                    section.Add(WriteList(new XElement("Key", new XAttribute("Name", k)), s.Value[k]));
-                root.Add(section);
+                string dir = Path.GetDirectoryName(ConfigFileName);
+                if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+                XElement root = new XElement("Configuration", new XAttribute("Program", ProgramId));
+                foreach (KeyValuePair<string, Dictionary<string, object[]>> s in m_sections)
+                {
+                    XElement section = new XElement("Section", new XAttribute("Name", s.Key));
+                    foreach (string k in m_keyOrder[s.Key])
+                        section.Add(WriteList(new XElement("Key", new XAttribute("Name", k)), s.Value[k]));
+                    root.Add(section);
+                }
+                new XDocument(root).Save(ConfigFileName);
+                m_dirty = false;
             }
-            new XDocument(root).Save(ConfigFileName);
-            m_dirty = false;
+            catch (IOException) { return false; }
+            catch (UnauthorizedAccessException) { return false; }
+            return true;
         }
 
         private void Load()

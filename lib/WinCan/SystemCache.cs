@@ -158,7 +158,11 @@ namespace TORLATIX.WinCan
                 List<Guid> tpls = templates.Where(t => t.TPL_Catalog_REF == pk).Select(t => t.TPL_PK).ToList();
                 if (objectType.StartsWith("LAT")) { std.LateralCatalogPk = pk; std.LateralTemplates.AddRange(tpls); }
                 else if (objectType.StartsWith("NOD") || objectType.StartsWith("MAN")) { std.ManholeCatalogPk = pk; std.ManholeTemplates.AddRange(tpls); }
-                else std.SectionCatalogPk = pk;
+                else
+                {
+                    std.SectionCatalogPk = pk;
+                    if (std.TemplatePk == Guid.Empty && tpls.Count > 0) std.TemplatePk = tpls[0];
+                }
                 foreach (Guid tpl in tpls)
                     relations.Add(new CatalogTemplateRelation { CatalogPk = pk, TemplatePk = tpl, Country = country, LANGUAGE = language, Standard = std });
             }
@@ -209,6 +213,8 @@ namespace TORLATIX.WinCan
             public Guid SectionCatalogPk { get; set; }
             public Guid LateralCatalogPk { get; set; }
             public Guid ManholeCatalogPk { get; set; }
+            /// <summary>The standard's section template (the first template of its section catalog).</summary>
+            public Guid TemplatePk { get; set; }
             public List<Guid> LateralTemplates { get; } = new List<Guid>();
             public List<Guid> ManholeTemplates { get; } = new List<Guid>();
 

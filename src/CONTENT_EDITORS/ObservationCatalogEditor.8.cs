@@ -71,7 +71,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     result |= 1024;
                 if (!SaveTable<CharExt>(targetDatabase, "CHAR", "VX_", "FindPKCharExtByShortcut", "COID", ignoreTimeStamps))
                     result |= 2048;
-                if (!SaveTable<TORLATIX.WinCan.Business.Param>(targetDatabase, "PARAM", "VX_", "FindPKParamByShortcut", null, ignoreTimeStamps))
+                if (!SaveTable<Param>(targetDatabase, "PARAM", "VX_", "FindPKParamByShortcut", null, ignoreTimeStamps))
                     result |= 4096;
                 if (!SaveTable<ListClass>(targetDatabase, "LIST_CLASS", "VX_", "FindPKListClassByShortcut", null, ignoreTimeStamps))
                     result |= 8192;

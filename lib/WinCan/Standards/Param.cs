@@ -17,6 +17,12 @@ namespace TORLATIX.WinCan.Standards
         {
         }
 
+        /// <summary>An empty parameter (filled by the catalog editor).</summary>
+        public Param()
+            : base(null, new PARAM())
+        {
+        }
+
         public PARAM Data => (PARAM)Record;
 
         private string Text(string column)
