@@ -329,7 +329,7 @@ namespace TORLATIX.App.WinCan.VX
 
                 m_TheNewRecord = newRecord;
 
-                ShowEdit(m_TheNewRecord);
+                ShowEdit(newRecord);
             }
         }
 

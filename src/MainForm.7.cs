@@ -193,7 +193,7 @@ namespace TORLATIX.App.WinCan.VX
       // so the text shown is the name the filter receives.
       combo.ToolValueChanged += (a, b) =>
       {
-        var queryName = combo.SelectedItem.DisplayText;
+        var queryName = ((ComboBoxTool)b.Tool).SelectedItem.DisplayText;
         VXFilter.Instance.Apply(queryName);
       };
       var queries = filter.Queries;

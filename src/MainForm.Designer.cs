@@ -196,7 +196,7 @@ namespace TORLATIX.App.WinCan.VX
                 new ButtonTool("CreateUserFilterColor"), new ButtonTool("CreateUserFilterPeak"),
                 new ButtonTool("ChooseFilter"), new ButtonTool("Filter"));
             AddRibbonGroup(home, "rbLayout", "Layout",
-                new ComboBoxTool("LAYOUTPROFILES"), new ButtonTool("CreateProfile"), new ButtonTool(VXActions.ButtonSaveProfile),
+                new ComboBoxTool("LAYOUTPROFILES") { Value = "" }, new ButtonTool("CreateProfile"), new ButtonTool(VXActions.ButtonSaveProfile),
                 new ButtonTool(VXActions.ButtonActivateProfile), new ButtonTool("DeleteProfile"),
                 new ButtonTool("AddLayout"), new ButtonTool("DeleteLayout"));
             AddRibbonGroup(home, "rbAdministration", "Administration",
@@ -208,6 +208,13 @@ namespace TORLATIX.App.WinCan.VX
                 new ButtonTool("WinCanMap"), new ButtonTool("CreateMap"), new ButtonTool("WinCan3D"), new ButtonTool("ML_Connect"));
             AddRibbonGroup(analysis, "rbCatalogs", "Catalogs",
                 new ButtonTool("CatalogEditor"), new ButtonTool("TemplateEditor"), new ButtonTool("Scoring"));
+
+            // The application menu's designer tools that stay usable while the ribbon is disabled (DISABLE_END_APPLICATION).
+            foreach (string key in new[] { "End", "Options", "Help" })
+            {
+                this.tlbrManager.Tools.Add(new ButtonTool(key) { SharedProps = { Caption = key } });
+                this.tlbrManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools.AddTool(key);
+            }
 
             RibbonTab filter = this.tlbrManager.Ribbon.Tabs.Add("VXFilterTab", "Filter");
             AddRibbonGroup(filter, "VXFilterGroup", "Filter",

@@ -453,7 +453,7 @@ namespace TORLATIX.App.WinCan.VX
             Cursor.Current = Cursors.AppStarting;
 
             // The map pane is closed on load. Step 0 then docks the other panes.
-            this.dockManager.ControlPanes[TORLATIX.WinCan.Common.DockingWindows.Map.ToString()].Close();
+            if (this.dockManager.ControlPanes.Exists(TORLATIX.WinCan.Common.DockingWindows.Map.ToString())) this.dockManager.ControlPanes[TORLATIX.WinCan.Common.DockingWindows.Map.ToString()].Close();
         }
 
         ///<summary>Event handler.</summary>

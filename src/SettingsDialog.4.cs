@@ -86,7 +86,7 @@ namespace TORLATIX.App.WinCan.VX
 			var standardItems = firstItem.ToList();
 			// Only records whose CDIR_Deleted is null are listed. They are sorted by country, then
 			// language, then custom type, so related standards stay next to each other.
-			var standards = from p in SystemDatabase.Entity.CATDIR
+			var standards = from p in SystemDatabase.Entity.CATDIR.AsEnumerable()
 				where (p.CDIR_Deleted == null) && (p.CDIR_ObjectType == EncryptedStrings.Get(7488))
 				orderby p.CDIR_Country, p.CDIR_Language, p.CDIR_CustomType
 				select p;
@@ -119,7 +119,7 @@ namespace TORLATIX.App.WinCan.VX
 			var templateItems = firstItem.ToList();
 			// There is no orderby here, so templates appear in whatever order the database returns
 			// them.
-			var templates = from p in SystemDatabase.Entity.SYSTPL
+			var templates = from p in SystemDatabase.Entity.SYSTPL.AsEnumerable()
 				where (p.TPL_Deleted == null)
 				select new dz<string, System.Guid>(p.TPL_Description, p.TPL_PK);
 
@@ -161,7 +161,7 @@ namespace TORLATIX.App.WinCan.VX
 			var metaDatabaseItems = firstItem.ToList();
 			// Like templates, metadata databases are unordered and listed only when not deleted.
 			// The key is shown and the primary key is stored as the value.
-			var metaDatabases = from p in SystemDatabase.Entity.METADIR
+			var metaDatabases = from p in SystemDatabase.Entity.METADIR.AsEnumerable()
 						where (p.MDIR_Deleted == null)
 						select new dz<string, System.Guid>(p.MDIR_Key, p.MDIR_PK);
 

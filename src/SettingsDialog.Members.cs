@@ -1,4 +1,7 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
+using TORLATIX.Core;
 using TORLATIX.WinCan.Data.EF;
 
 namespace TORLATIX.App.WinCan.VX
@@ -17,11 +20,54 @@ namespace TORLATIX.App.WinCan.VX
     }
 
     /// A list entry of a combo box: the text shown and the value it stands for.
+    // The combos bind it by the member names SettingsDialog.4.cs hands them (EncryptedStrings.Get(50840) and
+    // (50894)), so it shows its two members under those names too.
+    [TypeDescriptionProvider(typeof(dzDescriptionProvider))]
     internal sealed class dz<TDisplay, TValue>
     {
         public dz(TDisplay display, TValue value) { Display = display; Value = value; }
         public TDisplay Display { get; private set; }
         public TValue Value { get; private set; }
         public override string ToString() { return Display == null ? "" : Display.ToString(); }
+    }
+
+    internal sealed class dzDescriptionProvider : TypeDescriptionProvider
+    {
+        public dzDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(object))) { }
+
+        public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
+        {
+            return new Descriptor(base.GetTypeDescriptor(objectType, instance));
+        }
+
+        private sealed class Descriptor : CustomTypeDescriptor
+        {
+            public Descriptor(ICustomTypeDescriptor parent) : base(parent) { }
+
+            public override PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+
+            public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+            {
+                PropertyDescriptorCollection own = base.GetProperties(attributes);
+                var all = own.Cast<PropertyDescriptor>().ToList();
+                all.Add(new Alias(EncryptedStrings.Get(50840), own["Display"]));
+                all.Add(new Alias(EncryptedStrings.Get(50894), own["Value"]));
+                return new PropertyDescriptorCollection(all.ToArray(), true);
+            }
+        }
+
+        private sealed class Alias : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor m_target;
+            public Alias(string name, PropertyDescriptor target) : base(name, null) { m_target = target; }
+            public override Type ComponentType { get { return m_target.ComponentType; } }
+            public override bool IsReadOnly { get { return true; } }
+            public override Type PropertyType { get { return m_target.PropertyType; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override object GetValue(object component) { return m_target.GetValue(component); }
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+        }
     }
 }

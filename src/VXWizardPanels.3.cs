@@ -71,11 +71,11 @@ namespace TORLATIX.App.WinCan.VX
                         l_LastUsername = l_LastUsername.Substring(0, l_LastUsername.IndexOf(" (Server: ")).Trim(); 
                     }
 
-                    m_Settings.Add(new Setting(wizard, "USERNAME", txtLOGIN_LOGIN_Username, l_LastUsername));
-                    m_Settings.Add(new Setting(wizard, "PASSWORD", txtLOGIN_LOGIN_Password, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_PASSWORD, "")));
-                    m_Settings.Add(new Setting(wizard, "AUTOLOGIN", chkLOGIN_LOGIN_AutoLogin, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("AUTOLOGIN", false)));
-                    m_Settings.Add(new Setting(wizard, "SAVEPASSWORD", chkLOGIN_LOGIN_SavePassword, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("SAVEPASSWORD", false)));
-                    m_Settings.Add(new Setting(wizard, "CONNECTION", xcboLOGIN_LOGIN_Connection, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_CONNECTION, "")));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_LOGIN_User", txtLOGIN_LOGIN_Username, l_LastUsername));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_LOGIN_PwdOpen", txtLOGIN_LOGIN_Password, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_PASSWORD, "")));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveLoginInfo", chkLOGIN_LOGIN_AutoLogin, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("AUTOLOGIN", false)));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveAllLoginInfos", chkLOGIN_LOGIN_SavePassword, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("SAVEPASSWORD", false)));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_ConnectionStr", xcboLOGIN_LOGIN_Connection, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_CONNECTION, "")));
 
                     WizardLOGIN_PrepareConnections();
 
@@ -174,7 +174,7 @@ namespace TORLATIX.App.WinCan.VX
             "XDLG_Super_Wizards", "-NEW-- \u00BB");
 
 
-            String l_LastConnection = Convert.ToString(GetFirstSettingItemValue("CONNECTION"));
+            String l_LastConnection = Convert.ToString(GetFirstSettingItemValue("LOGIN_ConnectionStr"));
 
             //add -NEW-
             xcboLOGIN_LOGIN_Connection.Items.Clear();

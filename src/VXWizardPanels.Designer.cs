@@ -1148,7 +1148,7 @@ namespace TORLATIX.App.WinCan.VX
             ultraTab6.Key = "STANDARD";
             ultraTab6.TabPage = this.ultraTabPageControl4;
             ultraTab6.Text = "STANDARD";
-            ultraTab7.Key = "CATALOG";
+            ultraTab7.Key = "BLOCKADJACENTID";
             ultraTab7.TabPage = this.ultraTabPageControl5;
             ultraTab7.Text = "CATALOG";
             this.tabPROJECTNEW.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
@@ -1184,13 +1184,13 @@ namespace TORLATIX.App.WinCan.VX
             ultraTab4.Key = "PRESETS";
             ultraTab4.TabPage = this.tabPagePresetsOBJECTNEW;
             ultraTab4.Text = "PRESETS";
-            ultraTab5.Key = "MANHOLEPARTS";
+            ultraTab5.Key = "PARTS";
             ultraTab5.TabPage = this.tabPageManholePartsOBJECTNEW;
             ultraTab5.Text = "MANHOLEPARTS";
-            ultraTab13.Key = "OUTLETS";
+            ultraTab13.Key = "INOUTLETS";
             ultraTab13.TabPage = this.tabPageInOutletsOBJECTNEW;
             ultraTab13.Text = "OUTLETS";
-            ultraTab14.Key = "CATALOG";
+            ultraTab14.Key = "BLOCKADJACENTID";
             ultraTab14.TabPage = this.panSummary;
             ultraTab14.Text = "CATALOG";
             this.tabMANHOLENEW.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {

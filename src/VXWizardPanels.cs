@@ -279,7 +279,7 @@ namespace TORLATIX.App.WinCan.VX
                     Setting setting = (Setting)combo.Tag;
 
                     // .conn Datei öffnen
-                    if (setting.BoundControl == xcboLOGIN_LOGIN_Connection && (string)((KeyValuePair<string, object>)xcboLOGIN_LOGIN_Connection.SelectedItem).Value == "LOGIN.LOGIN.DB_Connection.NewConn")
+                    if (setting.BoundControl == xcboLOGIN_LOGIN_Connection && (string)((KeyValuePair<string, object>)xcboLOGIN_LOGIN_Connection.SelectedItem).Value == "@@NEW@@")
                     {
 
                         System.String strNewDBConnection = Super.NewDBConnection(true);

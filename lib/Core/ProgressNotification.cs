@@ -166,12 +166,10 @@ namespace TORLATIX.Core
 
         private static void Fire(ProgressEventHandler handler, object sender, ProgressNotificationInfo info)
         {
-            if (handler == null)
-            {
-                if (info.Level == LevelError || info.Exception != null)
-                    Console.Error.WriteLine(info.TextTranslated);
-                return;
-            }
+            // Errors go to the error stream as well, so a run leaves a log of them.
+            if (info.Level == LevelError || info.Exception != null)
+                Console.Error.WriteLine(info.TextTranslated);
+            if (handler == null) return;
             handler(sender, info);
         }
     }

@@ -7,7 +7,7 @@ namespace TORLATIX.WinCan
         Home,
         Client,
         Template,
-        TEMPLATEEDITOR,
+        TEMPLATEEDITOR = Template,
         CASTELLE_WORK,
         CASTELLE_SCAN,
         CASTELLE_INCLINEASY_SCAN

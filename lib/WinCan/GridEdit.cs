@@ -167,7 +167,8 @@ namespace TORLATIX.WinCan
         public EditRecordEventArgs CreateEditRecordEventArgs()
         {
             m_grid.UpdateData();
-            var args = new EditRecordEventArgs { Record = m_record };
+            // With no record in edit, Record is a placeholder of no record type, so a check of the grid finds nothing to object to.
+            var args = new EditRecordEventArgs { Record = m_record ?? new object() };
             if (m_record == null) return args;
             int index = 0;
             foreach (var p in Properties())

@@ -92,6 +92,8 @@ namespace TORLATIX.WinCan
                 if (ReferenceEquals(m_current, value)) return;
                 if (!Change(BeforeRecordChange, value)) return;
                 m_current = value;
+                // A record not yet listed (a new one) gets its row.
+                if (value != null && (m_dataType == null || m_dataType.IsInstanceOfType(value)) && !m_records.Contains(value)) ShowRecords(m_records.Concat(new[] { value }));
                 SelectRow(value);
                 Change(AfterRecordChange, value);
             }
@@ -109,6 +111,17 @@ namespace TORLATIX.WinCan
         {
             m_project = project;
             m_dataType = dataType;
+            TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage;
+            TORLATIX.Core.Messaging.NewMessage += Messaging_NewMessage;
+        }
+
+        /// <summary>A record the project deleted leaves the list.</summary>
+        private void Messaging_NewMessage(object sender, TORLATIX.Core.Messages message, params object[] args)
+        {
+            if (IsDisposed) { TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage; return; }
+            if (message != TORLATIX.Core.Messages.MSG_DB_ObjectDeleted || args == null || args.Length == 0 || !(args[0] is EntityObject gone) || !m_records.Contains(gone)) return;
+            if (ReferenceEquals(m_current, gone)) m_current = null;
+            ShowRecords(m_records.Where(r => !ReferenceEquals(r, gone)));
         }
 
         /// <summary>The columns to show (program view of the template); the others are hidden.</summary>
@@ -130,6 +143,8 @@ namespace TORLATIX.WinCan
             ApplyView();
             if (m_current != null && m_records.Contains(m_current)) SelectRow(m_current);
             FinishedDataLoading = true;
+            // As the bound grid does, the first row becomes the active one when the current record is not shown.
+            if (m_records.Count > 0 && (m_current == null || !m_records.Contains(m_current))) CurrentObject = m_records[0];
         }
 
         /// <summary>
@@ -140,6 +155,16 @@ namespace TORLATIX.WinCan
         {
             if (m_project?.UserDatabase == null || m_dataType == null) return;
             System.Data.Objects.ObjectContext context = m_project.UserDatabase.Entity;
+            // The manhole list passes its ID column ("Nodes.OBJ_PK", then " AND conditions") as filter and " ORDER BY ..." as order.
+            System.Text.RegularExpressions.Match idTerm = System.Text.RegularExpressions.Regex.Match(filter ?? "", @"^\s*\w+\.OBJ_PK\s*(AND\s+|$)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (idTerm.Success) filter = filter.Substring(idTerm.Length).Trim();
+            orderby = System.Text.RegularExpressions.Regex.Replace(orderby ?? "", @"^\s*ORDER\s+BY\s+", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            // Sort terms that name no column of the record (a view's sort name) are left out; bare names get "it.".
+            orderby = string.Join(", ", (orderby ?? "").Split(',').Select(t => t.Trim()).Where(t => t != "")
+                .Select(t => t.StartsWith("it.") ? t : "it." + t).Where(t => m_dataType.GetProperty(t.Substring(3).Split(' ')[0]) != null));
+            // The section list passes its FROM part: the table name, optionally followed by " WHERE conditions".
+            if (filter != null && filter.Trim().Split(' ')[0] == m_dataType.Name)
+                filter = filter.Trim().Length == m_dataType.Name.Length ? "" : filter.Trim().Substring(m_dataType.Name.Length).Trim().Replace("WHERE ", "").Trim();
             string esql = "SELECT VALUE it FROM " + context.DefaultContainerName + "." + m_dataType.Name + " AS it"
                           + (string.IsNullOrEmpty(joins) ? "" : " " + joins)
                           + (string.IsNullOrEmpty(filter) ? "" : " WHERE " + filter)

@@ -84,7 +84,7 @@ namespace TORLATIX.WinCan
         public string Presets_Standard { get; set; } = "";
         public string Presets_Template { get; set; } = "";
         public string Presets_MetaDatabase { get; set; } = "";
-        public bool Presets_NewProjectsPublic { get; set; }
+        public bool Presets_NewProjectsPublic { get; set; } = true; // new projects visible to all users (Super.CreateNewProject)
         public bool CloseModuleNavigationOnProjectOpen { get; set; }
 
         /// <summary>Reads every setting (and the key mapping) from the configuration; absent settings keep their defaults.</summary>

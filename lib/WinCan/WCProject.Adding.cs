@@ -14,19 +14,33 @@ namespace TORLATIX.WinCan
         public void StartAddingNewMainObject()
         {
             CurrentProjectLock = Guid.NewGuid();
+            m_AddedRecords.Clear();
         }
+
+        /// <summary>Records stored by NewObject while adding, so that the grids can query their children; a cancel removes them.</summary>
+        private readonly System.Collections.Generic.List<EntityObject> m_AddedRecords = new System.Collections.Generic.List<EntityObject>();
 
         /// <summary>Saves the new main object and its records and unlocks the project.</summary>
         public void EndAddingNewMainObject_Save()
         {
             UserDatabase?.Commit();
             CurrentProjectLock = null;
+            m_AddedRecords.Clear();
         }
 
         /// <summary>Drops the new main object and everything not saved, and unlocks the project.</summary>
         public void EndAddingNewMainObject_Cancel()
         {
             UserDatabase?.Rollback();
+            if (UserDatabase != null && m_AddedRecords.Count > 0)
+            {
+                for (int i = m_AddedRecords.Count - 1; i >= 0; i--)
+                    if (m_AddedRecords[i].EntityState != System.Data.EntityState.Detached) UserDatabase.Entity.DeleteObject(m_AddedRecords[i]);
+                UserDatabase.Commit();
+                // The grids drop the rows of the removed records.
+                foreach (EntityObject r in m_AddedRecords) TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, r);
+            }
+            m_AddedRecords.Clear();
             CurrentProjectLock = null;
         }
 

@@ -128,9 +128,48 @@ namespace TORLATIX.WinCan
             SetDeletedNull(record);
 
             UserDatabase.InsertRecord(record);
-            if (parentRecord != null && !(record is SECTION)) LinkToParent(record, parentRecord);
+            // A section's or manhole's history starts with its creation (when, by whom).
+            if (record is SECTION || record is NODE)
+                UserDatabase.InsertRecord(new PROJHIST { H_PK = Guid.NewGuid(), H_SortOrder = 1, H_Object_REF = ((RecordBase_PK)record).PrimaryKey,
+                    H_Memo = DateTime.Now.ToString("g", CultureInfo.CurrentCulture) + " " + Common.Application.CurrentUser?.UserName });
+            if (parentRecord != null && !(record is SECTION))
+            {
+                LinkToParent(record, parentRecord);
+                // The object the record belongs to (the inspection grids list by it, SectionForm.2.cs QueryDataForGrid).
+                PropertyInfo owner = record.GetType().GetProperty("V_OBJ_WAKey1");
+                PropertyInfo ownerPk = parentRecord.GetType().GetProperty("OBJ_PK");
+                if (owner != null && ownerPk != null) owner.SetValue(record, (Guid?)(Guid)ownerPk.GetValue(parentRecord, null), null);
+            }
             SetNextSortOrder(record);
+            if (record is SECINSP || record is NODINSP) PresetInspection(record, lateral);
+            if (CurrentProjectLock != null)
+            {
+                UserDatabase.Commit();
+                m_AddedRecords.Add(record);
+                // A new section or manhole added in its editor comes with its first inspection, on the current template.
+                if (record is SECTION || record is NODE)
+                {
+                    NewObject(record is NODE ? typeof(NODINSP) : typeof(SECINSP), record, lateral);
+                    UserDatabase.Commit();
+                }
+            }
             return record;
+        }
+
+        /// <summary>A new inspection starts today, on the current template and its catalog, in the current job.</summary>
+        private void PresetInspection(EntityObject insp, bool lateral)
+        {
+            SYSTPL tpl = insp is NODINSP ? CurrentTemplateNode : lateral ? CurrentTemplateLateral : CurrentTemplateSection;
+            PropertyInfo tplRef = insp.GetType().GetProperty("INS_Template_REF"), catRef = insp.GetType().GetProperty("INS_Catalog_REF"), date = insp.GetType().GetProperty("INS_StartDate");
+            tplRef?.SetValue(insp, tpl?.TPL_PK, null);
+            catRef?.SetValue(insp, tpl?.TPL_Catalog_REF, null);
+            date?.SetValue(insp, (DateTime?)DateTime.Today, null);
+            JOB job = CurrentJob();
+            if (job != null)
+            {
+                insp.GetType().GetProperty("INS_Job_FK")?.SetValue(insp, (Guid?)job.JOB_PK, null);
+                insp.GetType().GetProperty("JOB")?.SetValue(insp, job, null);
+            }
         }
 
         /// <summary>Sets the navigation property of the record that points to a record of the parent's type.</summary>
@@ -186,6 +225,9 @@ namespace TORLATIX.WinCan
             }
             if (commit) UserDatabase.Commit();
             TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, record);
+            // The sections editor updates its grids on this one (SectionForm.2.cs:294).
+            if (record is SECTION || record is SECINSP || record is SECOBS || record is SECOBSMM)
+                TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.SECTION_DeleteSingleFinished, record);
             return true;
         }
 

@@ -157,14 +157,14 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
       V_COL_IsStandalone.DataPropertyName = "V_COL_IsStandalone";
       V_COL_IsStandalone.HeaderText = "";
       V_COL_IsStandalone.Name = "V_COL_IsStandalone";
-      V_COL_IsStandalone.Width = 0;
+      V_COL_IsStandalone.Width = 5;
       V_COL_IsStandalone.Visible = false;
       columnGridEditor.Grid.Columns.Add(V_COL_IsStandalone);
 
       COL_Modified.DataPropertyName = "COL_Modified";
       COL_Modified.HeaderText = "";
       COL_Modified.Name = "COL_Modified";
-      COL_Modified.Width = 0;
+      COL_Modified.Width = 5;
       COL_Modified.Visible = false;
       columnGridEditor.Grid.Columns.Add(COL_Modified);
 

@@ -174,7 +174,8 @@ namespace Infragistics.Win.UltraWinDock
         public DockableControlPane this[int index] { get { return All.ElementAt(index); } }
         public DockableControlPane this[string key]
         {
-            get { var p = All.FirstOrDefault(x => x.Key == key); if (p == null) throw new KeyNotFoundException("Pane not found: " + key); return p; }
+            // A key that names no pane (the program's hidden-string keys come back as numbers) gets a detached pane: closing or showing it changes nothing.
+            get { var p = All.FirstOrDefault(x => x.Key == key); if (p == null) p = new DockableControlPane((Control)null) { Key = key, OwnManager = m_Manager }; return p; }
         }
         public DockableControlPane this[Control control]
         {

@@ -12,8 +12,10 @@ namespace Infragistics.Win.UltraWinEditors
 
     public class AutoRepeatEditorButton { }
 
-    public class UltraTextEditor : TextBox
+    public class UltraTextEditor : TextBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraTextEditor() { TextChanged += (s, e) => ValueChanged?.Invoke(this, EventArgs.Empty); }
         public event EventHandler ValueChanged;
         internal object Value { get { return Text; } set { Text = Convert.ToString(value); } }
@@ -21,8 +23,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A combo editor over ComboBox: items from DataSource or its ValueList; Value is the selected data value.</summary>
-    public class UltraComboEditor : ComboBox
+    public class UltraComboEditor : ComboBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private readonly ValueList m_List = new ValueList();
         private bool m_Filling;
 
@@ -94,8 +98,10 @@ namespace Infragistics.Win.UltraWinEditors
         }
     }
 
-    public class UltraDateTimeEditor : DateTimePicker
+    public class UltraDateTimeEditor : DateTimePicker, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraDateTimeEditor() { ValueChanged += (s, e) => { }; }
         public DateTime DateTime { get { return Value; } set { Value = value < MinDate ? MinDate : value; } }
         public ButtonDisplayStyle DropDownButtonDisplayStyle { get; set; }
@@ -116,8 +122,10 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>A colour swatch with the colour's name; a click opens the colour dialog.</summary>
-    public class UltraColorPicker : Control
+    public class UltraColorPicker : Control, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private Color m_Color = Color.Empty;
         public UltraColorPicker() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true); Size = new Size(200, 21); }
         public Color Color
@@ -165,8 +173,10 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>Drop-down of a bound list's rows: a ComboBox showing the rows, with the grid object model (DisplayLayout, Rows) over the same data.</summary>
-    public class UltraCombo : ComboBox
+    public class UltraCombo : ComboBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private readonly UltraGrid m_Grid = new UltraGrid { Visible = false, BindingContext = new BindingContext() };
 
         public UltraCombo()

@@ -498,7 +498,21 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance Appearance { get { if (m_Appearance == null) m_Appearance = new Appearance(); return m_Appearance; } set { m_Appearance = value; m_Grid.View.InvalidateRow(GridRow.Index); } }
         internal bool HasAppearance { get { return m_Appearance != null; } }
         public bool Selected { get { return GridRow.Selected; } set { GridRow.Selected = value; } }
-        public bool Hidden { get { return !GridRow.Visible; } set { GridRow.Visible = !value; } }
+        public bool Hidden { get { return !GridRow.Visible; } set { SetVisible(!value); } }
+
+        // The row at the binding's position can't be hidden; a sole bound row stays shown.
+        private void SetVisible(bool visible)
+        {
+            DataGridView v = GridRow.DataGridView;
+            CurrencyManager cm = !visible && v?.DataSource != null && v.BindingContext != null ? v.BindingContext[v.DataSource, v.DataMember] as CurrencyManager : null;
+            if (cm == null || cm.Position != GridRow.Index) { GridRow.Visible = visible; return; }
+            // The position moves to another row first (a visible one if there is).
+            DataGridViewRow other = v.Rows.Cast<DataGridViewRow>().Where(r => r.Index != GridRow.Index && !r.IsNewRow).OrderBy(r => r.Visible ? 0 : 1).FirstOrDefault();
+            if (other == null) return;
+            if (v.CurrentRow?.Index == GridRow.Index) v.CurrentCell = null;
+            cm.Position = other.Index;
+            GridRow.Visible = visible;
+        }
         public int Height { get { return GridRow.Height; } set { GridRow.Height = value; } }
         public bool Expanded { get; set; }
         public void ExpandAll() { Expanded = true; }

@@ -56,8 +56,10 @@ namespace Infragistics.Win.Misc
         protected override void OnCreateControl() { base.OnCreateControl(); m_Appearance.ApplyTo(this); }
     }
 
-    public class UltraGroupBox : GroupBox
+    public class UltraGroupBox : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public GroupBoxViewStyle ViewStyle { get; set; }
         internal Appearance Appearance { get; set; } = new Appearance();
         internal Appearance HeaderAppearance { get; set; } = new Appearance();
@@ -83,8 +85,10 @@ namespace Infragistics.Win.Misc
     }
 
     /// <summary>Validation component: keeps the controls given to it; the forms check their values themselves.</summary>
-    public class UltraValidator : Component
+    public class UltraValidator : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         internal UltraValidator() { }
         public UltraValidator(IContainer container) { container?.Add(this); }
     }

@@ -157,6 +157,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
             Groups = new UltraExplorerBarGroupsCollection(this);
             Controls.Add(m_Items); Controls.Add(m_Buttons); Controls.Add(m_Header);
             m_Items.Click += (s, e) => { if (m_Items.SelectedItem is UltraExplorerBarItem i) ItemClick?.Invoke(this, new ItemEventArgs(i)); };
+            // the pane's header button collapses and expands the pane
+            m_Header.Click += (s, e) => NavigationPaneExpandedState = m_State == NavigationPaneExpandedState.Collapsed ? NavigationPaneExpandedState.Expanded : NavigationPaneExpandedState.Collapsed;
         }
 
         public UltraExplorerBarGroupsCollection Groups { get; }
@@ -198,7 +200,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         internal void Rebuild()
         {
             bool collapsed = m_State == NavigationPaneExpandedState.Collapsed;
-            m_Header.Text = collapsed ? "" : m_Active?.Text ?? "";
+            m_Header.Text = collapsed ? "\u00BB" : m_Active?.Text ?? "";
             m_Items.Visible = !collapsed;
             m_Items.BeginUpdate();
             m_Items.Items.Clear();
@@ -254,8 +256,10 @@ namespace Infragistics.Win.UltraWinTree
     }
 
     /// <summary>A tree over TreeView: the settings map onto lines and selection.</summary>
-    public class UltraTree : TreeView
+    public class UltraTree : TreeView, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public UltraTree() { HideSelection = false; }
         private Override m_Override = new Override();
         public Override Override { get { return m_Override; } set { m_Override = value ?? new Override(); } }
@@ -446,8 +450,10 @@ namespace Infragistics.Win.UltraWinDataSource
     }
 
     /// <summary>An in-memory data source (one band) kept in a DataTable; grids bind to it as a list source.</summary>
-    public class UltraDataSource : Component, IListSource
+    public class UltraDataSource : Component, IListSource, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private readonly DataTable m_Table = new DataTable("Band 0");
         internal UltraDataSource() { Band = new UltraDataBand(m_Table); Rows = new UltraDataRowsCollection(m_Table); }
         public UltraDataSource(IContainer container) : this() { container?.Add(this); }

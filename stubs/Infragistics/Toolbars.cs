@@ -192,13 +192,16 @@ namespace Infragistics.Win.UltraWinToolbars
             get { return ValueList.SelectedItem; }
             set { SelectedIndex = value == null ? -1 : ValueList.ValueListItems.IndexOf(value); }
         }
+        // A value that is not in the list is kept as the combo's own (edit text), as the editable combo does.
+        private object m_FreeValue;
         public object Value
         {
-            get { return SelectedItem?.DataValue; }
+            get { return SelectedItem != null ? SelectedItem.DataValue : m_FreeValue; }
             set
             {
                 int idx = -1;
                 for (int i = 0; i < ValueList.ValueListItems.Count; i++) if (Equals(ValueList.ValueListItems[i].DataValue, value)) { idx = i; break; }
+                m_FreeValue = idx < 0 ? value : null;
                 SelectedIndex = idx;
             }
         }

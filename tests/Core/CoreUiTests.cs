@@ -86,7 +86,7 @@ namespace Tests.Core
                 w.Next();
                 Assert.Equal("Summary", w.Current);
                 Assert.True(w.SummaryLoaded);
-                Assert.False(w.NextEnabled);
+                Assert.True(w.NextEnabled);
                 w.Next();
                 Assert.Equal("Summary", w.Current);
                 w.Back();

@@ -75,7 +75,7 @@ namespace Tests.Data
             using (SystemDatabase sys = new SystemDatabase(new DataConnector(sysInfo)))
             {
                 sys.RegisterUserDb(prjInfo, "User project");
-                Assert.Equal(1, sys.Commit());
+                Assert.Equal(2, sys.Commit()); // the directory entry and its description
                 ProjectDir dir = sys.FindProjectDirByPK(pk);
                 Assert.Equal("P1", dir.Data.PDIR_Key);
                 Assert.Equal(Path.Combine(m_folder, "P1"), dir.Data.PDIR_ServerOrPath);
@@ -101,7 +101,7 @@ namespace Tests.Data
                 ProjectUX link = (ProjectUX)sys.Insert(dir.AddUser(guest), CreationMode.KeepAll);
                 dir.SetMandator(mandator);
                 sys.Update(dir);
-                Assert.Equal(3, sys.Commit());
+                Assert.Equal(4, sys.Commit()); // with the project's description row
             }
             using (SystemDatabase sys = new SystemDatabase(new DataConnector(info)))
             {

@@ -193,7 +193,8 @@ namespace TORLATIX.Core.UI
             HideAllPanels();
             ShowPanel();
             btnBack.Enabled = m_step > 0;
-            btnNext.Enabled = m_step < m_steps.Rows.Count - 1;
+            // On the summary, Next runs the job (a subclass acts on m_panSummaryOnLoaded).
+            btnNext.Enabled = m_step < m_steps.Rows.Count - 1 || m_panSummaryOnLoaded;
         }
 
         protected virtual void btnBack_Click(object sender, EventArgs e)

@@ -11,8 +11,14 @@ namespace TORLATIX.ValvaRia.Common
 
         public static class Environment
         {
-            public static string DataRoot { get; set; } =
-                Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "TORLATIX", "Data");
+            private static string s_dataRoot = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), "TORLATIX", "Data");
+
+            /// <summary>The sister program's data folder; its themed-map folder is made on first use (the setup ships it empty).</summary>
+            public static string DataRoot
+            {
+                get { Directory.CreateDirectory(Path.Combine(s_dataRoot, "ThemedMaps")); return s_dataRoot; }
+                set { s_dataRoot = value; }
+            }
         }
 
         public class Settings : BaseConfig

@@ -82,7 +82,9 @@ namespace TORLATIX.WinCan.Business
         internal static PROJHIST[] History(TORLATIX.WinCan.Database.Database db, Guid? owner)
         {
             if (db == null || owner == null) return new PROJHIST[0];
-            return db.Entity.PROJHIST.ToList().Where(h => owner.Value.Equals(h.GetValue("H_Object_REF")) && !IsDeletedRecord(h)).OrderBy(h => h.H_SortOrder ?? 0).ToArray();
+            // Entries not yet saved count as well.
+            var added = db.Entity.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added).Select(e => e.Entity).OfType<PROJHIST>();
+            return db.Entity.PROJHIST.ToList().Union(added).Where(h => owner.Value.Equals(h.GetValue("H_Object_REF")) && !IsDeletedRecord(h)).OrderBy(h => h.H_SortOrder ?? 0).ToArray();
         }
 
         /// <summary>History entries, documents, revisions, structures and segments kept with the section (none are stored with sections).</summary>

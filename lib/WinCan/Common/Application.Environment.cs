@@ -45,7 +45,12 @@ namespace TORLATIX.WinCan
                 public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
 
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
-                public static void SetDataRoot(string path) { s_dataRoot = path; }
+                /// <summary>Sets the data root; it gets the folders an installation ships there (thematic-map tables).</summary>
+                public static void SetDataRoot(string path)
+                {
+                    s_dataRoot = path;
+                    System.IO.Directory.CreateDirectory(Path.Combine(path, "Classification", "ThematicMaps"));
+                }
 
                 public static string ProjectRoot
                 {

@@ -335,12 +335,22 @@ namespace TORLATIX.WinCan.Database
         }
 
         /// <summary>"COL:value;COL2:value" becomes "[COL] = 'value' AND ..."; "WHERE x" becomes "x"; anything else is kept as SQL.</summary>
+        private static readonly System.Text.RegularExpressions.Regex s_bareGuid = new System.Text.RegularExpressions.Regex(@"(?<![\w\[-])[0-9a-fA-F]{8}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{12}(?![\w\]-])");
+
+        /// <summary>Callers write keys into conditions as they print ("TPL_PK = 5b2d..."): outside quoted text they become quoted literals.</summary>
+        private static string QuoteBareGuids(string w)
+        {
+            string[] parts = w.Split('\'');
+            for (int i = 0; i < parts.Length; i += 2) parts[i] = s_bareGuid.Replace(parts[i], m => "'" + m.Value + "'");
+            return string.Join("'", parts);
+        }
+
         protected static string Condition(string where)
         {
             if (string.IsNullOrWhiteSpace(where)) return null;
             string w = where.Trim();
-            if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return w.Substring(6);
-            if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return w;
+            if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
+            if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return QuoteBareGuids(w);
             List<string> parts = new List<string>();
             foreach (string pair in w.Split(';'))
             {

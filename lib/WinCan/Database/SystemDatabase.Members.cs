@@ -206,6 +206,10 @@ namespace TORLATIX.WinCan.Database
             SetConnection(info, v => dir.PDIR_DatabaseType = v, v => dir.PDIR_ServerOrPath = v, v => dir.PDIR_Database = v, v => dir.PDIR_User = v, v => dir.PDIR_Password = v, v => dir.PDIR_Service = v, v => dir.PDIR_DatabaseOption = v);
             dir.PDIR_Authentication = (int)info.Authentication;
             dir.PDIR_Encrypted = info.Encrypted;
+            // the project list shows a project by its description in the current language: a new one is described by its key
+            string locale = TORLATIX.Core.Config.LANGUAGE;
+            if (!dir.PROJDIR_Descriptions.Any(d => d.PDIRD_Locale == locale) && !Entity.PROJDIRD.Any(d => d.PDIRD_ProjectDir_FK == pk && d.PDIRD_Locale == locale))
+                Entity.PROJDIRD.AddObject(new PROJDIRD { PDIRD_PK = Guid.NewGuid(), PDIRD_ProjectDir_FK = pk, PDIRD_Locale = locale, PDIRD_Desc = key });
             SetState("RegisterUserDb", null, 1);
             return new ProjectDir(this, dir);
         }

@@ -228,9 +228,10 @@ namespace TORLATIX.WinCan.Database
 
         public Section Cast(SECTION record) { return Wrap<Section>(record); }
         public Node Cast(NODE record) { return Wrap<Node>(record); }
-        public SecInspection Cast(SECINSP record) { return Wrap<SecInspection>(record); }
-        public NodeInspection Cast(NODINSP record) { return Wrap<NodeInspection>(record); }
-        public LsInspection Cast(LSINSP record) { return Wrap<LsInspection>(record); }
+        // No inspection selected: an empty inspection (Data null), whose answers are "unknown".
+        public SecInspection Cast(SECINSP record) { return record == null ? new SecInspection(this, null) : Wrap<SecInspection>(record); }
+        public NodeInspection Cast(NODINSP record) { return record == null ? new NodeInspection(this, null) : Wrap<NodeInspection>(record); }
+        public LsInspection Cast(LSINSP record) { return record == null ? new LsInspection(this, null) : Wrap<LsInspection>(record); }
         public SecObservation Cast(SECOBS record) { return Wrap<SecObservation>(record); }
         public NodeObservation Cast(NODOBS record) { return Wrap<NodeObservation>(record); }
         public SecObservation Cast(SecInspection inspection, SECOBS record) { return Wrap<SecObservation>(record); }

@@ -158,7 +158,11 @@ namespace TORLATIX.WinCan.Master
             {
                 ConnectionInfo info = connector.Information;
                 if (info != null && info.IsFileDatabase)
+                {
+                    // A connector opened without a database name (the server-level connection) names the new file now.
+                    if (string.IsNullOrEmpty(info.DatabaseName) && !string.IsNullOrEmpty(databaseName)) connector.ChangeDatabase(databaseName);
                     connector.CreateDatabase();
+                }
                 else
                 {
                     Exception ex;

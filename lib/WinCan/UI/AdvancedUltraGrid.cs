@@ -80,6 +80,8 @@ namespace TORLATIX.WinCan.UI
         private void Rebind()
         {
             object source = m_source;
+            // Unbound first: re-sourcing the bound binding makes the view leave a cell whose column is gone.
+            if (base.DataSource != null) base.DataSource = null;
             if (source is DataTable) source = ((DataTable)source).DefaultView;
             if (source is DataView)
             {

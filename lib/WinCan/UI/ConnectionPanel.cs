@@ -80,6 +80,12 @@ namespace TORLATIX.WinCan.UI
                     Password = m_password.Text,
                 };
                 if (!IsFile) info.IntegratedSecurity = m_integrated.Checked;
+                else if (info.ServerOrPath.Length > 0 && System.IO.Path.HasExtension(info.ServerOrPath))
+                {
+                    // a file: its folder and its name, as file connections are kept
+                    info.DatabaseName = System.IO.Path.GetFileName(info.ServerOrPath);
+                    info.ServerOrPath = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(info.ServerOrPath));
+                }
                 return info;
             }
             set
@@ -121,7 +127,11 @@ namespace TORLATIX.WinCan.UI
                 DialogResult r = owner == null ? form.ShowDialog() : form.ShowDialog(owner);
                 if (r != DialogResult.OK) return null;
                 ConnectionInfo info = panel.Info;
-                return ConnectionInfo.IsValid(info) ? info : null;
+                if (!ConnectionInfo.IsValid(info)) return null;
+                // A new connection to a database file that is not there yet gets a new system database (with its admin user) there.
+                if (newConnection && info.IsFileDatabase && !System.IO.File.Exists(info.FilePath))
+                    TORLATIX.WinCan.Database.SystemDatabase.Create(0, info, null);
+                return info;
             }
         }
     }

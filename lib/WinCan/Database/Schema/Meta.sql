@@ -29,3 +29,7 @@ CREATE TABLE [METAVER] (
   [VER_Date] datetime,
   [VER_Type] nvarchar(4000) COLLATE NOCASE
 );
+-- Schema date of the database (opening a project compares it with the shipped schema date, WinCanData.SCHEMAS).
+CREATE TABLE [SCHEMAINFO] (
+  [DATEUPDATE] datetime NOT NULL PRIMARY KEY
+);

@@ -573,3 +573,25 @@ CREATE INDEX [IX_SECMESPNT_MP_Measurement_FK] ON [SECMESPNT] ([MP_Measurement_FK
 CREATE TABLE [WCUSER] (
   [WCU_Schema] nvarchar(50) COLLATE NOCASE NOT NULL PRIMARY KEY
 );
+-- Schema date of the database (opening a project compares it with the shipped schema date, WinCanData.SCHEMAS),
+-- and the observation codes hidden in the project with their sensor extensions (opening a project caches both).
+CREATE TABLE [VERSION] (
+  [VER_EINORDNUNG] nvarchar(4000) COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [VER_DATE] datetime
+);
+CREATE TABLE [ERROR] (
+  [ERR_Code] nvarchar(4000) COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [ERR_Hide] int
+);
+CREATE TABLE [SEXT] (
+  [ERR_Code] nvarchar(4000) COLLATE NOCASE NOT NULL,
+  [SEXT_Value] nvarchar(4000) COLLATE NOCASE NOT NULL,
+  PRIMARY KEY ([ERR_Code], [SEXT_Value])
+);
+-- Catalog and template a section was recorded with, for itself, its nodes and its laterals (opening a project prepares their report templates).
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_SSIM] uniqueidentifier COLLATE NOCASE;
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_TNSA] uniqueidentifier COLLATE NOCASE;
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NSCA] uniqueidentifier COLLATE NOCASE;
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NTNC] uniqueidentifier COLLATE NOCASE;
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LSCA] uniqueidentifier COLLATE NOCASE;
+ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LTLA] uniqueidentifier COLLATE NOCASE;

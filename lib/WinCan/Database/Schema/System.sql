@@ -185,3 +185,23 @@ CREATE TABLE [PROJDIRD] (
 CREATE INDEX [IX_SYSCOL_COL_Template_FK] ON [SYSCOL] ([COL_Template_FK]);
 CREATE INDEX [IX_UGRIGHTS_UGR_UserGroup_FK] ON [UGRIGHTS] ([UGR_UserGroup_FK]);
 CREATE INDEX [IX_PROJDIRD_PDIRD_ProjectDir_FK] ON [PROJDIRD] ([PDIRD_ProjectDir_FK]);
+-- Date of the schema the database was made with (the login compares it with the shipped schema date, WinCanData.SCHEMAS).
+CREATE TABLE [System_Config] (
+  [PRO_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [PRO_SchemaUpdate] datetime
+);
+-- Pipe data formats (standards of pipe data, with their licence key names) and their drain types; the login caches both.
+CREATE TABLE [PDF] (
+  [PDF_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [PDFK_PK] uniqueidentifier COLLATE NOCASE,
+  [PDFK_Key] nvarchar(4000) COLLATE NOCASE,
+  [PDF_Type_Sub] nvarchar(4000) COLLATE NOCASE,
+  [PDF_Version] nvarchar(4000) COLLATE NOCASE,
+  [PDF_Revision] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [DRAINS] (
+  [PDF_PK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [DRAINS_PK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [DRAINS_Key] nvarchar(4000) COLLATE NOCASE,
+  PRIMARY KEY ([PDF_PK], [DRAINS_PK])
+);

@@ -4,9 +4,10 @@ namespace TORLATIX.WinCan.IO.Configuration
     public static class Keys
     {
         public const string CONNECTIONS_Group = "CONNECTIONS";
-        public const string FIRSTLOGIN_CONNECTION = "FIRSTLOGIN_CONNECTION";
-        public const string FIRSTLOGIN_USERNAME = "FIRSTLOGIN_USERNAME";
-        public const string FIRSTLOGIN_PASSWORD = "FIRSTLOGIN_PASSWORD";
+        // The entries the wizard writes after a good login (VXWizardPanels Execute_LOGIN), read back to prefill it.
+        public const string FIRSTLOGIN_CONNECTION = "LOGIN_ConnectionStr";
+        public const string FIRSTLOGIN_USERNAME = "LOGIN_User";
+        public const string FIRSTLOGIN_PASSWORD = "LOGIN_PwdOpen";
         public const string WINDOW_Foto = "WINDOW_Foto";
     }
 }

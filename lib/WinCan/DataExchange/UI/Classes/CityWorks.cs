@@ -9,8 +9,8 @@ namespace TORLATIX.WinCan.DataExchange.UI.Classes
 {
     public static class StrValues
     {
-        /// <summary>Name prefix of the settings controls that hold database connection values.</summary>
-        public const string DBPrefix = "setDatabaseConnection";
+        /// <summary>Name prefix (three letters) of the settings dialog's controls that hold a stored setting; the key is the name without it.</summary>
+        public const string DBPrefix = "set";
     }
 
     /// <summary>The link to the city database server (SQL Server), at the address the user gives.</summary>

@@ -1,0 +1,46 @@
+using System.Linq;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.WinCan.Data.EF;
+using Xunit;
+
+namespace Tests.Grids
+{
+    /// <summary>Editor jobs E2 and E8 on the sections editor of an open project.</summary>
+    public class EditorTests
+    {
+        // E2: the sections editor opens on the project and lists its sections; selecting one fills the inspection grid.
+        [Fact]
+        public void SectionsEditorListsSectionsAndTheirInspections()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                s.Project.StartAddingNewMainObject();
+                SECTION sec = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                sec.OBJ_Key = "S-7";
+                s.Project.EndAddingNewMainObject_Save();
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                Assert.Contains(sections.CurrentListObjects(), o => ((SECTION)o).OBJ_Key == "S-7");
+                sections.SetCurrentRecord(sec.OBJ_PK);
+                Assert.Single(ProjectSession.Grid(form, "GridInspections").CurrentListObjects());
+            }
+        }
+
+        // E8: refreshing the list re-reads the project, so a section stored meanwhile appears.
+        [Fact]
+        public void RefreshShowsSectionsStoredMeanwhile()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                Assert.Empty(sections.CurrentListObjects());
+                SECTION sec = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                sec.OBJ_Key = "S-8";
+                s.Project.UserDatabase.Commit();
+                form.RefreshSECList();
+                Assert.Contains(sections.CurrentListObjects(), o => ((SECTION)o).OBJ_Key == "S-8");
+            }
+        }
+    }
+}

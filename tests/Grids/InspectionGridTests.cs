@@ -1,0 +1,38 @@
+using System.Linq;
+using System.Windows.Forms;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.WinCan.Data.EF;
+using Xunit;
+
+namespace Tests.Grids
+{
+    /// <summary>Job I1: New in the inspection grid opens NewInspectionDialog; OK with "new" adds an inspection to the section.</summary>
+    public class InspectionGridTests
+    {
+        [Fact]
+        public void NewInspectionDialogAddsAnInspection()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                sections.ExecuteNew();
+                SECTION sec = (SECTION)s.Project.GetCurrentObject(typeof(SECTION), false);
+                sec.OBJ_Key = "S-I1";
+                Assert.True(sections.ExecuteSave());
+                GridContainer inspections = ProjectSession.Grid(form, "GridInspections");
+                ProjectSession.OnNextDialog<NewInspectionDialog>(d =>
+                {
+                    ProjectSession.Field<RadioButton>(d, "optNew").Checked = true;
+                    ProjectSession.Field<Button>(d, "cmdOk").PerformClick();
+                    if (d.Visible) d.DialogResult = DialogResult.OK;
+                });
+                // The inspection shown in the edit area asks whether to keep its changes first.
+                ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
+                inspections.ExecuteNew();
+                Assert.True(inspections.ExecuteSave());
+                Assert.Equal(2, s.Project.UserDatabase.Entity.SECINSP.Count(i => i.INS_Section_FK == sec.OBJ_PK));
+            }
+        }
+    }
+}
