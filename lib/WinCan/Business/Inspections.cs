@@ -11,8 +11,8 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The inspection's observations that are not deleted, in sort order.</summary>
         public SECOBS[] SECOBS() => Data == null ? new SECOBS[0] : Data.SECOBS.Where(o => !IsDeletedRecord(o)).OrderBy(o => o.OBS_SortOrder ?? 0).ThenBy(o => o.OBS_Distance ?? 0m).ToArray();
 
-        /// <summary>Documents kept with the inspection (none are stored with inspections).</summary>
-        public EntityObject[] DOCUMENTS() => new EntityObject[0];
+        /// <summary>Documents kept with the inspection.</summary>
+        public EntityObject[] DOCUMENTS() => Data == null ? new EntityObject[0] : DOCUMENTS(null, null, 0, 0);
 
         /// <summary>True when the inspection ran from the start node (INS_InspectionDir 1), false against it (2), null when unknown.</summary>
         public bool? IsFromNodeStart()

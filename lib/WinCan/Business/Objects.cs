@@ -87,9 +87,11 @@ namespace TORLATIX.WinCan.Business
             return db.Entity.PROJHIST.ToList().Union(added).Where(h => owner.Value.Equals(h.GetValue("H_Object_REF")) && !IsDeletedRecord(h)).OrderBy(h => h.H_SortOrder ?? 0).ToArray();
         }
 
-        /// <summary>History entries, documents, revisions, structures and segments kept with the section (none are stored with sections).</summary>
-        public EntityObject[] DOCUMENTS() => new EntityObject[0];
-        public EntityObject[] Documents => new EntityObject[0];
+        /// <summary>Documents kept with the section.</summary>
+        public EntityObject[] DOCUMENTS() => Data == null ? new EntityObject[0] : TORLATIX.WinCan.Database.Database.QueryChildren<DOCU>(Database, "DOC_Record_REF", Data.OBJ_PK, null, null);
+
+        /// <summary>Revisions, structures and segments kept with the section (none are stored with sections).</summary>
+        public EntityObject[] Documents => DOCUMENTS();
         public EntityObject[] Revisions => new EntityObject[0];
         public EntityObject[] Structures => new EntityObject[0];
         public EntityObject[] Segments => new EntityObject[0];
@@ -105,8 +107,8 @@ namespace TORLATIX.WinCan.Business
         /// <summary>Geo objects linked to the node.</summary>
         public GEOOBJ[] GEOOBJS() => Section.Linked(Database, Data?.OBJ_PK, GeoObjDef.UNDEFINED);
 
-        /// <summary>Documents kept with the node (none are stored with nodes).</summary>
-        public EntityObject[] DOCUMENTS() => new EntityObject[0];
+        /// <summary>Documents kept with the node.</summary>
+        public EntityObject[] DOCUMENTS() => Data == null ? new EntityObject[0] : TORLATIX.WinCan.Database.Database.QueryChildren<DOCU>(Database, "DOC_Record_REF", Data.OBJ_PK, null, null);
     }
 
     public partial class GeoObject
