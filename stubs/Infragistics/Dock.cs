@@ -305,6 +305,10 @@ namespace Infragistics.Win.UltraWinDock
                 if (area == fill) panel.BringToFront(); else panel.SendToBack();
                 m_Hosts.Add(panel);
             }
+            // A closed pane's control stays hosted in the form, hidden, as the real control keeps it in its hidden window.
+            var parked = new Panel { Name = "ClosedPanes", Visible = false };
+            foreach (var p in ControlPanes) if (p.Control != null && p.Control.Parent == null) parked.Controls.Add(p.Control);
+            m_Host.Controls.Add(parked); m_Hosts.Add(parked);
             m_Host.ResumeLayout(true);
 
             foreach (var area in DockAreas.List.Where(a => a.DockedLocation == DockedLocation.Floating && a.HasVisibleContent))

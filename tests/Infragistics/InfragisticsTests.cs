@@ -130,7 +130,7 @@ namespace Tests.Infragistics
         }
 
         [Fact]
-        public void ClosedPaneLeavesTheFormAndShowPutsItBack()
+        public void ClosedPaneStaysHiddenInTheFormAndShowPutsItBack()
         {
             using (var form = new Form { ShowInTaskbar = false, Size = new Size(600, 400) })
             {
@@ -145,10 +145,11 @@ namespace Tests.Infragistics
                 Assert.Same(form, tree.FindForm());
                 dock.ControlPanes["Tree"].Close();
                 Application.DoEvents();
-                Assert.Null(tree.FindForm());
+                Assert.Same(form, tree.FindForm());
+                Assert.False(tree.Visible);
                 dock.PaneFromControl(tree).Show();
                 Application.DoEvents();
-                Assert.Same(form, tree.FindForm());
+                Assert.True(tree.Visible);
 
                 var saved = new MemoryStream();
                 dock.ControlPanes["Tree"].Close();
