@@ -23,5 +23,11 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _PV_Table_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? PV_Table_REF { get { return _PV_Table_REF; } set { SetValue(ref _PV_Table_REF, value, "PV_Table_REF"); } }
+        private string _NAME;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string NAME { get { return _NAME; } set { SetValue(ref _NAME, value, "NAME"); } }
+        private string _OBJTYPE;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string OBJTYPE { get { return _OBJTYPE; } set { SetValue(ref _OBJTYPE, value, "OBJTYPE"); } }
     }
 }
