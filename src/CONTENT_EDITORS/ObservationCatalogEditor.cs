@@ -17,7 +17,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {
     public partial class ObservationCatalogEditor : UserControl
     {
-        public ObservationCatalogEditor() { InitializeComponent(); }
+        public ObservationCatalogEditor() { InitializeComponent(); InitializeColumns(); }
 
         /// <summary>
         /// Column definitions, one list per grid. Each list is named after the catalog table its

@@ -1,7 +1,7 @@
 namespace TORLATIX.WinCan.Data.EF
 {
     // Tables of a catalog data set as the catalog editor shows them: the table name, the sort order of its
-    // rows (empty: stored order), its editor columns by position (F) and the key columns of its relations.
+    // rows (empty: stored order), its editor columns by position (F, as ObservationCatalogEditor's column lists hold them) and the key columns of its relations.
 
     public static class PRODUCT
     {
@@ -10,7 +10,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            DATATYPE, UNIT, WARNING, FLAGS,
+            DATATYPE = 4, UNIT = 3, WARNING = 9, FLAGS = 10,
         }
 
         public static class CatalogDirectory
@@ -31,7 +31,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            FLAGANZEIGEN,
+            FLAGANZEIGEN = 3,
         }
     }
 
@@ -42,7 +42,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            FLAG,
+            FLAG = 3,
         }
 
         public static class CatalogDirectory
@@ -62,7 +62,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            MARKER_FLAG,
+            MARKER_FLAG = 4,
         }
 
         public static class PRODUCT
@@ -81,7 +81,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            OPERATOR_NAME, PROPOSETYPE, L_EXPLANATION, HIGHLIGHT_AREA,
+            OPERATOR_NAME = 7, PROPOSETYPE = 8, L_EXPLANATION = 9, HIGHLIGHT_AREA = 17,
         }
 
         public static class TNLISTCLASS
@@ -100,7 +100,7 @@ namespace TORLATIX.WinCan.Data.EF
 
         public enum F
         {
-            DATATYPE, UNIT, JOIN_CLASS_DAT_ID, BMZ_JOIN_CLASS_DAT_BMZ_ID, BMZ_JOIN_CLASS_DAT_LC_ID,
+            DATATYPE = 4, UNIT = 5, JOIN_CLASS_DAT_ID = 3, BMZ_JOIN_CLASS_DAT_BMZ_ID = 26, BMZ_JOIN_CLASS_DAT_LC_ID = 25,
         }
 
         public static class PRODUCT

@@ -74,7 +74,7 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Columns of the catalog editor grid, by position.</summary>
         public enum F
         {
-            CATALOGTYPE, OBJECTTYPE, FBBART_ID, STYLE_TYPEID, MASKSTYLE, PICTUREFNAME, INFORMATION, L_FORMULA, L_PATH, L_PATH2FILE,
+            CATALOGTYPE = 2, OBJECTTYPE = 3, FBBART_ID = 4, STYLE_TYPEID = 5, MASKSTYLE = 8, PICTUREFNAME = 9, INFORMATION = 10, L_FORMULA = 11, L_PATH = 15, L_PATH2FILE = 16,
         }
 
         /// <summary>Names of the product (catalog tree) columns.</summary>
