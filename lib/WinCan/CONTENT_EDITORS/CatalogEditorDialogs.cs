@@ -31,6 +31,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         public string Folder { get; private set; }
 
         protected abstract void Fill();
+
+        /// <summary>The catalog editor reads the choice when the dialog returns, so it waits in every mode.</summary>
+        public override DialogResult ShowDialog(ShowMode showMode, PresetMode presetMode, TORLATIX.Core.BaseConfig config = null)
+        {
+            return base.ShowDialog(showMode == ShowMode.Normal || showMode == ShowMode.Async ? ShowMode.Modal : showMode, presetMode, config);
+        }
     }
 
     /// <summary>Chooses a catalog directory of the system database.</summary>

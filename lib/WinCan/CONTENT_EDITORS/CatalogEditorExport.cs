@@ -21,6 +21,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         private readonly Button m_browse = new Button { Text = "...", Width = 28 };
         private readonly ConnectionPanel m_connection = new ConnectionPanel();
 
+        /// <summary>The catalog editor reads the choice when the dialog returns, so it waits in every mode.</summary>
+        public override DialogResult ShowDialog(ShowMode showMode, PresetMode presetMode, TORLATIX.Core.BaseConfig config = null)
+        {
+            return base.ShowDialog(showMode == ShowMode.Normal || showMode == ShowMode.Async ? ShowMode.Modal : showMode, presetMode, config);
+        }
+
         public CatalogEditorExport(string targetFolder)
             : base(TORLATIX.Core.Translation.Txt("CatalogEditorExport", "Title", "Export catalog"))
         {
