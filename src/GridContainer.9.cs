@@ -755,6 +755,8 @@ namespace TORLATIX.App.WinCan.VX
       // A null source is treated as an empty list. The grid is cleared and the no-records timer
       // starts.
       if (data == null) data = new List< EntityObject>();
+      // A single record (a new one handed on as object) is shown as a list of one.
+      if (data is EntityObject) data = new List<EntityObject> { (EntityObject)data };
       panelNoRecords.Visible = false;
       TimerNoRecords_Stop_Dispose();
 

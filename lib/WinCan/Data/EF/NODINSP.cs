@@ -53,6 +53,9 @@ namespace TORLATIX.WinCan.Data.EF
         private DateTime? _INS_StartDate;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public DateTime? INS_StartDate { get { return _INS_StartDate; } set { SetValue(ref _INS_StartDate, value, "INS_StartDate"); } }
+        private string _INS_KTYP1;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string INS_KTYP1 { get { return _INS_KTYP1; } set { SetValue(ref _INS_KTYP1, value, "INS_KTYP1"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_NODINSP_NODE", "NODE")]
         public global::TORLATIX.WinCan.Data.EF.NODE NODE
