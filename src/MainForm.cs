@@ -271,8 +271,13 @@ namespace TORLATIX.App.WinCan.VX
         private void NamedPipeServer_NewClientMessage(String message)
         {
             String callingProcessGuid = message;
+            // An XML message from another program goes to the queue that NamedPipeMessage works off when idle.
+            if (message.TrimStart().StartsWith("<"))
+            {
+                Task.Factory.StartNew(new MessageScope { message = message }.ProceedMessage);
+            }
             // An empty message carries no caller id and is ignored.
-            if (callingProcessGuid != "")
+            else if (callingProcessGuid != "")
             {
                 Task.Factory.StartNew(() =>
                 {

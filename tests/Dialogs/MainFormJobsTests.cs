@@ -143,14 +143,20 @@ namespace Tests.Dialogs
             }
         }
     
-        // M2: a pipe message is queued and handled when the program is idle; 2801 writes the map's report TXT.
+        // M2: a message written into the main window's pipe is queued and handled when the program is idle;
+        // 2801 writes the map's report TXT.
         [Fact]
         public void PipeMessage2801WritesReportWhenIdle()
         {
             NewMainForm();
             string project = "pipe-test-" + Guid.NewGuid().ToString("N");
-            NamedPipeMessage.ProceedClientMessage("<messages><message><id>2801</id><project>" + project + "</project><message>Line A</message></message></messages>");
-            Modal.RunLoop();
+            using (var c = new System.IO.Pipes.NamedPipeClientStream(".", "WinCanNamedPipe", System.IO.Pipes.PipeDirection.Out))
+            {
+                c.Connect(3000);
+                var b = System.Text.Encoding.UTF8.GetBytes("<messages><message><id>2801</id><project>" + project + "</project><message>Line A</message></message></messages>");
+                c.Write(b, 0, b.Length);
+            }
+            Modal.RunLoop(1500);
             string file = System.IO.Path.Combine(TORLATIX.WinCan.Common.Application.Environment.DataRoot, "Data", "WCReport", project + ".txt");
             Assert.Equal(new[] { project, "", "Line A" }, System.IO.File.ReadAllLines(file));
             System.IO.File.Delete(file);
@@ -166,6 +172,7 @@ namespace Tests.Dialogs
                 var handler = typeof(MainForm).Assembly.GetType("TORLATIX.App.WinCan.VX.MQHandler");
                 var router = Modal.Field<TORLATIX.WinCan.MQ.MQSocket>(handler.GetMethod("GetInstance").Invoke(null, null), "m_replyRouter");
                 using (var viewer = new TORLATIX.WinCan.MQ.MQPeer("tcp://localhost:" + router.LocalEndPoint.Port))
+                for (int n = 0; n < 2; n++) // asked twice: the second reply is read after the first one's polls
                 {
                     string path = session.Project.Id + "/121288";
                     viewer.Send(path);

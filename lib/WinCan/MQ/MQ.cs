@@ -270,12 +270,11 @@ namespace TORLATIX.WinCan.MQ
             m.WriteTo(m_stream);
         }
 
-        /// <summary>The next message, or null when none came within the time.</summary>
+        /// <summary>The next message, or null when none came within the time. It waits by polling: on Mono a read
+        /// that times out still takes the next bytes that arrive, and the stream would lose its framing.</summary>
         public MQMessage Receive(int timeoutMs)
         {
-            m_client.ReceiveTimeout = timeoutMs;
-            try { return MQMessage.ReadFrom(m_stream); }
-            catch (IOException) { return null; }
+            return m_client.Client.Poll(timeoutMs * 1000, SelectMode.SelectRead) ? MQMessage.ReadFrom(m_stream) : null;
         }
 
         public void Dispose() { m_client.Close(); }
