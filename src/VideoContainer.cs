@@ -1303,15 +1303,13 @@ namespace TORLATIX.App.WinCan.VX
             {
                 if (Messaging.RequestExecution(this, ExecutionTopic.Video_PlayStart))
                 {
-                    if (LoadVideofile(videoFile))
+                    if (bSuccess = LoadVideofile(videoFile))
                     {
                         Play();
                     }
                 }
             }
 
-            // On success bSuccess is never set, so this returns false whether or not the file
-            // loaded.
             return bSuccess;
         }
 

@@ -1,5 +1,5 @@
 // Stands in for the video grabber device (capture card/camera): one stand-in camera that shows nothing live,
-// hands out blank still pictures and writes recording files with no video in them.
+// hands out blank still pictures and writes recording files of blank video (zeros, Frames.BytesPerSecond).
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -86,7 +86,8 @@ namespace TORLATIX.Tech.Multimedia
         {
             if ((State & enmGrabberStates.CNCT_STATE_STREAMING) == 0) return clsTech.enmRetCodes.NotInitialized;
             var format = type == enmPictureTypes.BMP ? ImageFormat.Bmp : ImageFormat.Jpeg;
-            fileName = Path.ChangeExtension(fileName, type == enmPictureTypes.BMP ? ".bmp" : ".jpg");
+            string ext = type == enmPictureTypes.BMP ? ".bmp" : ".jpg";
+            if (!fileName.EndsWith(ext, StringComparison.OrdinalIgnoreCase)) fileName += ext;
             try
             {
                 Frames.SaveBlankFrame(fileName, format);
@@ -98,7 +99,7 @@ namespace TORLATIX.Tech.Multimedia
         public clsTech.enmRetCodes StartRecord(ref string fileName)
         {
             if ((State & enmGrabberStates.CNCT_STATE_STREAMING) == 0) return clsTech.enmRetCodes.NotInitialized;
-            try { File.WriteAllBytes(fileName, new byte[0]); }
+            try { Directory.CreateDirectory(Path.GetDirectoryName(fileName)); File.WriteAllBytes(fileName, new byte[0]); }
             catch (Exception) { return clsTech.enmRetCodes.Error; }
             m_recordFile = fileName;
             m_recording.Restart();
@@ -125,6 +126,8 @@ namespace TORLATIX.Tech.Multimedia
         public clsTech.enmRetCodes StopRecord()
         {
             m_recording.Stop();
+            if ((State & enmGrabberStates.IsRecording) != 0)
+                using (var f = File.OpenWrite(m_recordFile)) f.SetLength((long)(RecordingTime.TotalSeconds * Frames.BytesPerSecond));
             State &= ~(enmGrabberStates.IsRecording | enmGrabberStates.IsPaused);
             return clsTech.enmRetCodes.OK;
         }
@@ -143,7 +146,10 @@ namespace TORLATIX.Tech.Multimedia
 
     internal static class Frames
     {
-        /// <summary>A blank PAL-sized frame with the time written in a corner.</summary>
+        /// <summary>The stand-in grabber's recording rate (about that of MPEG-2 video).</summary>
+        internal const int BytesPerSecond = 500000;
+
+        /// <summary>A blank PAL-sized frame with the time written in a corner (the folder made when missing).</summary>
         internal static void SaveBlankFrame(string fileName, ImageFormat format)
         {
             using (var bmp = new Bitmap(720, 576))
@@ -152,6 +158,7 @@ namespace TORLATIX.Tech.Multimedia
             {
                 g.Clear(Color.DimGray);
                 g.DrawString(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), font, Brushes.White, 10, 10);
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 bmp.Save(fileName, format);
             }
         }

@@ -1,5 +1,6 @@
 // Stands in for the video playback engine (decoder and renderer): it opens a file and keeps the player's
-// state, position and speed, but decodes and shows no picture; a grabbed frame is a blank picture.
+// state, position and speed, but decodes and shows no picture; a grabbed frame is a blank picture. A file
+// counts as blank video of its size at the stand-in grabber's recording rate (Frames.BytesPerSecond).
 using System;
 using System.Diagnostics;
 using System.Drawing.Imaging;
@@ -26,9 +27,10 @@ namespace TORLATIX.Tech.Multimedia
         private enmVPGraphState m_state = enmVPGraphState.VPC_STATE_STOPPED;
         private double m_position;      // seconds, at the last state change
         private double m_speed = 1.0;
+        private double m_duration;
         private readonly Stopwatch m_clock = new Stopwatch();
 
-        private double Position => m_position + m_clock.Elapsed.TotalSeconds * m_speed;
+        private double Position => Math.Min(m_duration, Math.Max(0, m_position + m_clock.Elapsed.TotalSeconds * m_speed));
 
         public clsTech.enmRetCodes ExecuteFunction(enmVPFuncID function, object parameter = null)
         {
@@ -47,6 +49,7 @@ namespace TORLATIX.Tech.Multimedia
                     Stop();
                     m_file = file;
                     m_position = 0;
+                    m_duration = Math.Ceiling(new FileInfo(file).Length / (double)Frames.BytesPerSecond);
                     return clsTech.enmRetCodes.OK;
                 case enmVPFuncID.cmd_VS_Uninit:
                     Stop();
@@ -86,9 +89,10 @@ namespace TORLATIX.Tech.Multimedia
         {
             switch (value)
             {
-                case enmVPFuncID.value_VPC_GetDuration: return 0.0;   // not decoded: unknown length
+                case enmVPFuncID.value_VPC_GetDuration: return m_duration;
                 case enmVPFuncID.value_VPC_GetCurrPlayTimeS: return Position;
-                case enmVPFuncID.value_VPC_GetCurrState: return m_state;
+                case enmVPFuncID.value_VPC_GetCurrState:   // running past either end of the video stops it
+                    return m_state == enmVPGraphState.VPC_STATE_RUNNING && (Position >= m_duration || Position <= 0 && m_speed < 0) ? enmVPGraphState.VPC_STATE_STOPPED : m_state;
                 case enmVPFuncID.value_VPC_SetSpeed: return m_speed;
                 default: return null;
             }
