@@ -252,9 +252,8 @@ namespace TORLATIX.App.WinCan.VX
       if (dlgSelect.ShowDialog() == DialogResult.OK)
       {
         string selectedFile = dlgSelect.FileName;
-        // The path is split at the last backslash into the name and directory that BaseConfig
-        // expects.
-        BaseConfig tmpFile = new BaseConfig(null, selectedFile.Substring(selectedFile.LastIndexOf('\\') + 1), selectedFile.Substring(0, selectedFile.LastIndexOf('\\')));
+        // The path is split into the name and directory that BaseConfig expects.
+        BaseConfig tmpFile = new BaseConfig(null, Path.GetFileName(selectedFile), Path.GetDirectoryName(selectedFile));
 
         // Files without the OSDSettings FileType are rejected before copying, because the list
         // would never show them.
@@ -264,7 +263,7 @@ namespace TORLATIX.App.WinCan.VX
         }
         else
         {
-          string newFilename = selectedFile.Substring(selectedFile.LastIndexOf('\\') + 1);
+          string newFilename = Path.GetFileName(selectedFile);
           string overlayPath = Path.Combine(Application.Environment.ConfigPath, "WinCAN.OSDOverlaySettings");
           // Name clashes get the same _N suffix scheme as new files, keeping the imported file's
           // own base name.
@@ -344,21 +343,23 @@ namespace TORLATIX.App.WinCan.VX
 
       foreach (DataRow themMapsReg in m_TableThematicMapsMapping.Rows)
       {
-        // Only the file name of the new mapping path is stored, so the project file refers to the
-        // mapping by name. A path starting with a backslash (index 0) is kept whole.
-        string textMapsNew = themMapsReg["newPath"].ToString();
-        if (textMapsNew.IndexOf("\\") > 0)
-          textMapsNew = textMapsNew.Substring(textMapsNew.LastIndexOf(@"\") + 1);
+        // Only the file name of the chosen colour scheme (Path) is stored as the OutputPath of the
+        // map's .ini (File), which FillUp_ThematicMapsMapping resolves against the .ini folder. A
+        // path starting with a separator (index 0) is kept whole.
+        string textMapsNew = themMapsReg["Path"].ToString();
+        if (textMapsNew.IndexOf(Path.DirectorySeparatorChar) > 0)
+          textMapsNew = textMapsNew.Substring(textMapsNew.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
         XmlDocument xmlConPla = new XmlDocument();
         // With no resolver, external DTDs and entities are not fetched while the project XML
         // loads.
         xmlConPla.XmlResolver = null;
-        xmlConPla.Load(themMapsReg["originalPath"].ToString());
-        ((XmlElement)xmlConPla.DocumentElement.GetElementsByTagName("ThematicMaps")[0]).GetElementsByTagName("MappingFile")[0].InnerText = textMapsNew;
+        xmlConPla.Load(themMapsReg["File"].ToString());
+        XmlElement mapping = (XmlElement)xmlConPla.DocumentElement.GetElementsByTagName("ThematicMapping")[0];
+        (mapping["OutputPath"] ?? mapping.AppendChild(xmlConPla.CreateElement("OutputPath"))).InnerText = textMapsNew;
         // Save errors are swallowed, so one unwritable file does not stop the other mappings or
         // the UI refresh. Load errors are not caught.
-        try { xmlConPla.Save(themMapsReg["originalPath"].ToString()); }
+        try { xmlConPla.Save(themMapsReg["File"].ToString()); }
         catch { }
       }
 

@@ -395,29 +395,24 @@ namespace TORLATIX.App.WinCan.VX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OSDOverlaySettingsSaveCurrent()
         {
-            // The three project-bar grids share one layout, so the same keys are written for each;
-            // the section key comes from each row's Group column.
+            // Each row writes back the keys FillUp_OSDOverlaySettings reads: group Progressbar<status>
+            // with COLOR<idx>_1..5 and COLOR<idx>_PROGRESSBAR_TYPE.
             foreach (UltraGrid grid in new UltraGrid[] { this.grdOSDOverlayProjectbarSEC, this.grdOSDOverlayProjectbarLAT, this.grdOSDOverlayProjectbarNOD })
             {
                 foreach (object obj2 in ((DataTable) grid.DataSource).Rows)
                 {
                     DataRow row = (DataRow) obj2;
-                    string key = "Projectbar" + DataRowExtensions.Field<string>(row, "Group");
+                    string key = "Progressbar" + DataRowExtensions.Field<string>(row, "PICSTATUS");
                     string str2 = "";
                     string str3 = "";
-                    // Every row always writes five line values, Line1 to Line5, so the grid tables
-                    // must have all five columns; a row with ID 3 writes keys ID3Line1 through
-                    // ID3Line5 and ID3FontSize.
                     for (int i = 1; i <= 5; i++)
                     {
-                        str2 = "ID" + DataRowExtensions.Field<int>(row, "ID").ToString() + "Line" + i;
-                        str3 = DataRowExtensions.Field<string>(row, "Line" + i);
+                        str2 = "COLOR" + DataRowExtensions.Field<int>(row, "IDX").ToString() + "_" + i;
+                        str3 = DataRowExtensions.Field<string>(row, "COLOR" + i);
                         this.m_CurrentOSDOverlaySettingFile.Set(key, str2, ConfigControl.Write, new object[] { str3 });
                     }
-                    str2 = "ID" + DataRowExtensions.Field<int>(row, "ID") + "FontSize";
-                    // Field<int> throws on a DBNull font size, so every row needs a value before
-                    // saving.
-                    str3 = DataRowExtensions.Field<int>(row, "FontSize").ToString();
+                    str2 = "COLOR" + DataRowExtensions.Field<int>(row, "IDX") + "_PROGRESSBAR_TYPE";
+                    str3 = DataRowExtensions.Field<int>(row, "PROGRESSBAR_TYPE").ToString();
                     this.m_CurrentOSDOverlaySettingFile.Set(key, str2, ConfigControl.Write, new object[] { str3 });
                 }
             }
@@ -426,18 +421,18 @@ namespace TORLATIX.App.WinCan.VX
                 foreach (object obj3 in ((DataTable) grid2.DataSource).Rows)
                 {
                     DataRow row2 = (DataRow) obj3;
-                    string str4 = "Objectdata" + DataRowExtensions.Field<string>(row2, "Group");
+                    string str4 = "Overlay" + DataRowExtensions.Field<string>(row2, "PICSTATUS");
                     string str5 = "";
                     string str6 = "";
-                    str5 = "ID" + DataRowExtensions.Field<int>(row2, "ID") + "Custom";
-                    str6 = DataRowExtensions.Field<string>(row2, "Custom");
+                    str5 = "LINE" + DataRowExtensions.Field<int>(row2, "IDX") + "_CAPTION";
+                    str6 = DataRowExtensions.Field<string>(row2, "CAPTION");
                     this.m_CurrentOSDOverlaySettingFile.Set(str4, str5, ConfigControl.Write, new object[] { str6 });
-                    str5 = "ID" + DataRowExtensions.Field<int>(row2, "ID") + "Line";
-                    str6 = DataRowExtensions.Field<string>(row2, "Line");
+                    str5 = "LINE" + DataRowExtensions.Field<int>(row2, "IDX") + "_FIELD";
+                    str6 = DataRowExtensions.Field<string>(row2, "FIELD");
                     this.m_CurrentOSDOverlaySettingFile.Set(str4, str5, ConfigControl.Write, new object[] { str6 });
-                    str5 = "ID" + DataRowExtensions.Field<int>(row2, "ID") + "Visible";
-                    // Visibility is saved as the text of the bool, True or False.
-                    str6 = DataRowExtensions.Field<bool>(row2, "Visible").ToString();
+                    str5 = "LINE" + DataRowExtensions.Field<int>(row2, "IDX") + "_MULTILINE";
+                    // MULTILINE is saved as the text of the bool, True or False.
+                    str6 = DataRowExtensions.Field<bool>(row2, "MULTILINE").ToString();
                     this.m_CurrentOSDOverlaySettingFile.Set(str4, str5, ConfigControl.Write, new object[] { str6 });
                 }
             }
