@@ -114,12 +114,10 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The object stands for a record.</summary>
         public bool IsFound() => Record != null;
 
-        /// <summary>The object stands for a record that is not deleted.</summary>
-        public bool IsValid() => Record != null && Deleted != true;
-
         public static bool IsFound(BaseObjects obj) => obj != null && obj.IsFound();
 
-        public static bool IsValid(BaseObjects obj) => obj != null && obj.IsValid();
+        /// <summary>The object stands for a record that is not deleted (false for null).</summary>
+        public static bool IsValid(BaseObjects obj) => obj != null && obj.Record != null && obj.Deleted != true;
 
         private PropertyInfo FindColumn(string column)
         {
@@ -140,5 +138,11 @@ namespace TORLATIX.WinCan.Business
             }
             return null;
         }
+    }
+
+    /// <summary>obj.IsValid() answers for a null object too, as its callers expect.</summary>
+    public static class BaseObjectsExtensions
+    {
+        public static bool IsValid(this BaseObjects obj) => BaseObjects.IsValid(obj);
     }
 }

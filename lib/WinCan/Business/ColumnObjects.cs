@@ -31,8 +31,8 @@ namespace TORLATIX.WinCan.Business
 
         public USRCOL Data => (USRCOL)Record;
 
-        /// <summary>True when the column record exists.</summary>
-        public bool Found => IsFound();
+        /// <summary>True when the column record exists in the database (not a new one, added or not).</summary>
+        public bool Found => IsFound() && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
 
         /// <summary>A new, not yet stored column with the values of this one; template set when given (a Guid).</summary>
         public BaseObjects Copy(object template)
@@ -60,7 +60,8 @@ namespace TORLATIX.WinCan.Business
 
         public SYSCOL Data => (SYSCOL)Record;
 
-        public bool Found => IsFound();
+        /// <summary>True when the column record exists in the database (not a new one, added or not).</summary>
+        public bool Found => IsFound() && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
 
         public BaseObjects Copy(object template)
         {

@@ -35,6 +35,7 @@ namespace TORLATIX.WinCan.Database
             return CreateFile(info, schema,
                 new KeyValuePair<string, object>("@origin", Guid.NewGuid()),
                 new KeyValuePair<string, object>("@now", DateTime.Now),
+                new KeyValuePair<string, object>("@program", TORLATIX.WinCan.Common.Application.ProgramID),
                 new KeyValuePair<string, object>("@folder", dataFolder));
         }
     }

@@ -96,6 +96,7 @@ namespace TORLATIX.WinCan.Master
                 TORLATIX.WinCan.Database.Database.RunScript(connector.Connection, script,
                     new KeyValuePair<string, object>("@origin", Guid.NewGuid()),
                     new KeyValuePair<string, object>("@now", DateTime.Now),
+                    new KeyValuePair<string, object>("@program", TORLATIX.WinCan.Common.Application.ProgramID),
                     new KeyValuePair<string, object>("@folder", folder));
                 Progress("Database initialized", Color.Green);
                 return true;

@@ -319,7 +319,8 @@ namespace TORLATIX.WinCan.UI
             m_grid.DragOver += (s, e) => e.Effect = DragDropEffects.Move;
             m_grid.DragDrop += (s, e) => OnDragDrop(e);
             m_binding.AddingNew += (s, e) => { if (PerformEvents && AddingNew != null) AddingNew(this, e); };
-            m_binding.CurrentChanged += (s, e) => { if (PerformEvents && CurrentChanged != null) CurrentChanged(this, e); };
+            // The sender is the binding source, as the editors' handlers read it (and pass Binding themselves).
+            m_binding.CurrentChanged += (s, e) => { if (PerformEvents && CurrentChanged != null) CurrentChanged(s, e); };
             m_binding.PositionChanged += (s, e) => { if (PerformEvents && PositionChanged != null) PositionChanged(this, e); };
 
             string[] texts = { "Add", "Insert", "Delete", "", "", "", "" };

@@ -23,5 +23,8 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _PV_Table_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? PV_Table_REF { get { return _PV_Table_REF; } set { SetValue(ref _PV_Table_REF, value, "PV_Table_REF"); } }
+        private Guid? _PV_UserProgram_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? PV_UserProgram_REF { get { return _PV_UserProgram_REF; } set { SetValue(ref _PV_UserProgram_REF, value, "PV_UserProgram_REF"); } }
     }
 }

@@ -163,7 +163,8 @@ CREATE TABLE [PROGVIEW] (
   [PV_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PV_Key] nvarchar(4000) COLLATE NOCASE,
   [PV_Type] int NOT NULL,
-  [PV_Table_REF] uniqueidentifier COLLATE NOCASE
+  [PV_Table_REF] uniqueidentifier COLLATE NOCASE,
+  [PV_UserProgram_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [CATUX] (
   [CUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
