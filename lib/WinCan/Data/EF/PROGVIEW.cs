@@ -29,5 +29,8 @@ namespace TORLATIX.WinCan.Data.EF
         private string _OBJTYPE;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string OBJTYPE { get { return _OBJTYPE; } set { SetValue(ref _OBJTYPE, value, "OBJTYPE"); } }
+        private Guid? _PV_UserProgram_REF;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? PV_UserProgram_REF { get { return _PV_UserProgram_REF; } set { SetValue(ref _PV_UserProgram_REF, value, "PV_UserProgram_REF"); } }
     }
 }

@@ -165,7 +165,8 @@ CREATE TABLE [PROGVIEW] (
   [PV_Type] int NOT NULL,
   [PV_Table_REF] uniqueidentifier COLLATE NOCASE,
   [NAME] nvarchar(4000) COLLATE NOCASE,
-  [OBJTYPE] nvarchar(4000) COLLATE NOCASE
+  [OBJTYPE] nvarchar(4000) COLLATE NOCASE,
+  [PV_UserProgram_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [CATUX] (
   [CUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
