@@ -170,6 +170,10 @@ namespace TORLATIX.WinCan.Database
                 connector.Open();
                 RunScript(connector.Connection, ReadScript(schemaName), parameters);
                 RunScript(connector.Connection, ReadScript(schemaName + ".Data"), parameters);
+                // the maintenance handler (CallBackDispatcher) builds the new database to the master: tables, constraints, a project's folders
+                Database_OnDispatcher handler = OnDispatcher;
+                object result = handler == null ? null : handler(null, LogCall.BUILD_VERSION_DATABASE, 0, Master.Generator.SchemaType(schemaName), info, Path.GetDirectoryName(Path.GetFullPath(info.FilePath)));
+                if (result is Exception) throw (Exception)result;
                 return true;
             }
             finally

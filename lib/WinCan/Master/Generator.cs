@@ -57,6 +57,12 @@ namespace TORLATIX.WinCan.Master
             }
         }
 
+        /// <summary>The database kind of a schema script name (System, Project, Meta, Catalog).</summary>
+        public static WCSchemaType SchemaType(string scriptName)
+        {
+            return s_schemas.FirstOrDefault(s => ScriptName(s) == scriptName);
+        }
+
         private static readonly WCSchemaType[] s_schemas = { WCSchemaType.SYS, WCSchemaType.USER, WCSchemaType.META, WCSchemaType.CATALOG };
 
         /// <summary>The schema script of a database kind from the loaded master; null when there is none.</summary>
