@@ -233,15 +233,11 @@ namespace Tests.Dialogs
             }
         }
     
-        // Logs in an administrator of the session's system database, as the login wizard does.
+        // Logs in the administrator shipped in a new system database, as the login wizard does.
         static void LoginAdmin()
         {
             var sys = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
-            var group = new TORLATIX.WinCan.Data.EF.USERGROUP { UG_PK = Guid.NewGuid(), UG_Key = "Admins", UG_Level = (int)TORLATIX.WinCan.URights.ADMIN };
-            sys.Entity.USERGROUP.AddObject(group);
-            sys.Entity.USER.AddObject(new TORLATIX.WinCan.Data.EF.USER { USER_PK = Guid.NewGuid(), USER_Key = "boss", USER_Password = "pw", USER_Group_FK = group.UG_PK });
-            sys.Entity.SaveChanges();
-            Assert.True(TORLATIX.WinCan.Common.Application.Login(sys.FindUserByKey("boss"), "pw"));
+            Assert.True(TORLATIX.WinCan.Common.Application.Login(sys.FindUserByKey("admin"), "admin"));
         }
 
         // Z10: an administrator's "UserManager" opens the user administration.

@@ -2,7 +2,7 @@
 -- the user "admin" (password "admin": the login wizard takes no empty password) to log in with, the catalog of observation codes and a survey template using it.
 INSERT INTO [SYSVER] ([VER_PK], [VER_Version], [VER_Date], [VER_Type]) VALUES (@origin, '1.0', @now, 'WCSYS');
 INSERT INTO [MANDATOR] ([MAN_PK], [MAN_Key]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d01', 'Default');
-INSERT INTO [USERGROUP] ([UG_PK], [UG_Key], [UG_Level], [UG_Description], [UG_Mandator_REF]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d02', 'Administrators', 2, 'Administrators', '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d01');
+INSERT INTO [USERGROUP] ([UG_PK], [UG_Key], [UG_Level], [UG_Description], [UG_Mandator_REF]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d02', 'Administrators', 9, 'Administrators', '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d01');
 INSERT INTO [UGRIGHTS] ([UGR_PK], [UGR_UserGroup_FK], [UGR_Key], [UGR_Description], [UGR_AllowAdd], [UGR_AllowDelete], [UGR_AllowEdit], [UGR_AllowView]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d03', '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d02', 'ALL', 'All data', 1, 1, 1, 1);
 INSERT INTO [USER] ([USER_PK], [USER_Key], [USER_Password], [USER_Level], [USER_Group_FK]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d04', 'admin', 'admin', 9, '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d02');
 INSERT INTO [CATDIR] ([CDIR_PK], [CDIR_Key], [CDIR_DatabaseType], [CDIR_ServerOrPath], [CDIR_Database], [CDIR_BaseType], [CDIR_Description], [CDIR_Authentication], [CDIR_CreationDate]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a01', 'EN13508-2', 'SQLCE', @folder, 'Catalog.sdf', 'SECTION', 'Observation codes of sections', 0, @now);
