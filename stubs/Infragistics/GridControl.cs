@@ -157,7 +157,11 @@ namespace Infragistics.Win.UltraWinGrid
             m_View.AutoGenerateColumns = true;
             m_View.DataMember = m_DataMember;
             m_View.DataSource = m_DataSource;
+            // columns added to a bound data source later (UltraDataSource) reach the grid, as its schema change does
+            if ((m_DataSource as IListSource)?.GetList() is DataView dv) { dv.Table.Columns.CollectionChanged -= OnSchemaChanged; dv.Table.Columns.CollectionChanged += OnSchemaChanged; }
         }
+
+        private void OnSchemaChanged(object sender, CollectionChangeEventArgs e) { if (e.Action == CollectionChangeAction.Add) Rebind(); }
 
         internal DataView BoundView
         {

@@ -24,5 +24,17 @@ namespace Tests.Dialogs
             Assert.True(Modal.Field<ContextMenuStrip>(info, "mnuFunction2").Visible);
             form.Dispose();
         }
+
+        // Z9: the program information popup opened from the application menu (MainForm popup_AfterToolDropdown) fills
+        // its licence section from the key the stand-in refuses, reading the shipped product and feature list.
+        [Fact]
+        public void InformationPopupOpensWithoutALicence()
+        {
+            MainForm main = MainFormJobsTests.NewMainForm();
+            var info = Modal.Field<ProgramInfoControl>(main, "m_ProgramInfoControl");
+            Modal.Call(main, "popup_AfterToolDropdown", main, null);
+            Assert.StartsWith("License ID: ", Modal.Field<Control>(info, "labelLicenseID").Text);
+            Assert.EndsWith(TORLATIX.WinCan.Common.Application.Name, Modal.Field<Control>(info, "lblTitle").Text);
+        }
     }
 }

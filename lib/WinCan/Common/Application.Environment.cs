@@ -45,11 +45,17 @@ namespace TORLATIX.WinCan
                 public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
 
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
-                /// <summary>Sets the data root; it gets the folders an installation ships there (thematic-map tables).</summary>
+                /// <summary>
+                /// Sets the data root; it gets what an installation ships there: the thematic-map tables folder and the list of
+                /// products and features a licence names (KeyRights.cfs, empty: no licence is had here).
+                /// </summary>
                 public static void SetDataRoot(string path)
                 {
                     s_dataRoot = path;
                     System.IO.Directory.CreateDirectory(Path.Combine(path, "Classification", "ThematicMaps"));
+                    string rights = Path.Combine(ConfigPath, "KeyRights.cfs");
+                    System.IO.Directory.CreateDirectory(ConfigPath);
+                    if (!File.Exists(rights)) File.WriteAllText(rights, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<KeyRights />\r\n");
                 }
 
                 public static string ProjectRoot
