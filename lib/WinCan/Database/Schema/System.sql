@@ -205,3 +205,36 @@ CREATE TABLE [DRAINS] (
   [DRAINS_Key] nvarchar(4000) COLLATE NOCASE,
   PRIMARY KEY ([PDF_PK], [DRAINS_PK])
 );
+-- Global tables (assets and map layers) that a templates update carries from its system database into every configured one (MainForm.ProceedUpdates_Templates).
+CREATE TABLE [assets] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [assettypes] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_betroffoptionen] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_flaechenmeldungen] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_linestyle] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_pointstyle] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [standardgroups] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);

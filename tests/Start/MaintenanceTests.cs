@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.Data;
+using TORLATIX.WinCan;
+using TORLATIX.WinCan.Database;
+using Xunit;
+using WApp = TORLATIX.WinCan.Common.Application;
+
+namespace Tests.Start
+{
+    /// <summary>What the program does at start besides the login: maintenance switches and pending updates.</summary>
+    public class MaintenanceTests
+    {
+        // P4: a templates update (a system database the program made) in a folder that update.wcf lists is applied at
+        // start only while HasNew is set: each configured connection's global tables are backed up beside it and
+        // refilled from it, the folder is marked installed and HasNew cleared.
+        [Fact]
+        public void TemplatesUpdateAppliedAtStart()
+        {
+            MainForm main = StartSession.LoggedIn();
+            WinCan.SaveLoginConnectionInfo(StartSession.NewSystemDatabase(), null, false);
+            string folder = "T" + Guid.NewGuid().ToString("N"), dir = Path.Combine(WApp.Environment.UpdatePath, folder);
+            string file = Path.Combine(WApp.Environment.UpdatePath, "update.wcf");
+            SystemDatabase.Create(0, new ConnectionInfo(DatabaseType.SQLCE) { ServerOrPath = dir, DatabaseName = "Templates.Update.wcf" }, null);
+            try
+            {
+                foreach (bool hasNew in new[] { false, true })
+                {
+                    File.WriteAllText(file, "<?xml version=\"1.0\"?><WinCanUpdateFile><Created><FileType>WinCanVXUpdate</FileType></Created><WinCanUpdate><HasNew>"
+                        + hasNew + "</HasNew><Folder>" + folder + "</Folder></WinCanUpdate></WinCanUpdateFile>");
+                    typeof(MainForm).GetMethod("ProceedUpdates", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null);
+                    string text = File.ReadAllText(file);
+                    Assert.Equal(hasNew, text.Contains("is_installed=\"True\""));
+                    Assert.Equal(hasNew, Directory.Exists(Path.Combine(dir, "GlobalTables")) && Directory.GetFiles(Path.Combine(dir, "GlobalTables"), "*.wcgt").Length > 0);
+                    Assert.Contains("<HasNew>False", text);
+                }
+            }
+            finally { File.Delete(file); }
+        }
+    }
+}
