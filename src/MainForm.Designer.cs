@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Net;
@@ -195,6 +196,19 @@ namespace TORLATIX.App.WinCan.VX
                 new ComboBoxTool(VXActions.FilterValues), new ButtonTool(VXActions.EditUserFilter),
                 new ButtonTool("CreateUserFilterColor"), new ButtonTool("CreateUserFilterPeak"),
                 new ButtonTool("ChooseFilter"), new ButtonTool("Filter"));
+            // The predefined filters that "Filter" (ApplyFilter) applies by name once a value is chosen: choosing one lists
+            // the values its options query finds in the open project.
+            var predefined = (ComboBoxTool)this.tlbrManager.Tools[VXActions.AvailableUserDefindedFilters];
+            foreach (var q in TORLATIX.Core.VX.LOGIC.VXFilter.VXFilter.Instance.Queries.Where(IsPredefinedFilter)) predefined.ValueList.ValueListItems.Add(q.Name, q.Name);
+            predefined.ToolValueChanged += (s, e) =>
+            {
+                var values = (ComboBoxTool)this.tlbrManager.Tools[VXActions.FilterValues];
+                values.ValueList.ValueListItems.Clear();
+                var query = TORLATIX.Core.VX.LOGIC.VXFilter.VXFilter.Instance.Queries.FirstOrDefault(q => q.Name == predefined.Value as string);
+                if (query != null && WCProject.CurrentProject != null)
+                    foreach (string v in TORLATIX.Core.VX.LOGIC.VXFilter.VXFilter.Instance.GetOptionsForFilter(query, (int)WCProject.CurrentProject.UserDatabase.GetDatabaseType()).Select(GetPairValue))
+                        values.ValueList.ValueListItems.Add(v, v);
+            };
             AddRibbonGroup(home, "rbLayout", "Layout",
                 new ComboBoxTool("LAYOUTPROFILES") { Value = "" }, new ButtonTool("CreateProfile"), new ButtonTool(VXActions.ButtonSaveProfile),
                 new ButtonTool(VXActions.ButtonActivateProfile), new ButtonTool("DeleteProfile"),

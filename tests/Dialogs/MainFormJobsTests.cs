@@ -18,28 +18,34 @@ namespace Tests.Dialogs
         // The one main window of the test run (its MQ sockets and pipe are per process).
         internal static MainForm NewMainForm() => Tests.Grids.ProjectSession.Main;
 
-        // Z4: the "Filter" button applies the predefined query chosen in the combos; CLEAR_FILTER (M8) unchecks it.
+        // Z4: the shipped predefined filters are offered; choosing one lists the materials of the open project's
+        // sections, "Filter" refuses it without a value and applies it with one; CLEAR_FILTER (M8) unchecks it.
         [Fact]
         public void PredefinedFilterOnAndCleared()
         {
             var form = NewMainForm();
-            VXFilter.Instance.StorageFile = null;
-            var q = new VXFilterQueryDefinition { Name = "Big pipes", Predefined = true };
-            q.Conditions.Add(new VXFilterCondition { Target = VXFilterTarget.Section, Column = "SEC_Width", Operator = ">", Value = "500" });
-            VXFilter.Instance.Queries.Add(q);
-            var names = (ComboBoxTool)Tool(form, VXActions.AvailableUserDefindedFilters);
-            names.ValueList.ValueListItems.Add("Big pipes", "Big pipes");
-            names.SelectedIndex = 0;
-            var values = (ComboBoxTool)Tool(form, VXActions.FilterValues);
-            values.ValueList.ValueListItems.Add("all", "all");
-            values.SelectedIndex = 0;
-            ((StateButtonTool)Tool(form, VXActions.ApplyFilter)).Checked = true;
-            Modal.Call(form, "ApplyFilter", true);
-            Assert.True(VXFilter.Instance.IsFilerActive);
-            Assert.Equal("(it.SEC_Width > 500)", VXFilter.Instance.SectionConditions);
-            Messaging.SpreadMessage(null, Messages.CLEAR_FILTER);
-            Assert.False(((StateButtonTool)Tool(form, VXActions.ApplyFilter)).Checked);
-            VXFilter.Instance.ClearFilter();
+            using (var session = new Tests.Grids.ProjectSession())
+            {
+                var udb = session.Project.UserDatabase;
+                foreach (string m in new[] { "PVC", "Concrete" })
+                    udb.Entity.SECTION.AddObject(new TORLATIX.WinCan.Data.EF.SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = session.Project.ThisProject.PRJ_PK, OBJ_Key = m, OBJ_Material = m });
+                udb.Entity.SaveChanges();
+                var values = (ComboBoxTool)Tool(form, VXActions.FilterValues);
+                var apply = (StateButtonTool)Tool(form, VXActions.ApplyFilter);
+                ((ComboBoxTool)Tool(form, VXActions.AvailableUserDefindedFilters)).Value = "Material";
+                Assert.Equal(new[] { "Concrete", "PVC" }, values.ValueList.ValueListItems.Cast<ValueListItem>().Select(i => i.DisplayText));
+                apply.Checked = true;
+                Modal.Call(form, "ApplyFilter", false);
+                Assert.False(apply.Checked || VXFilter.Instance.IsFilerActive);
+                values.SelectedIndex = 1;
+                apply.Checked = true;
+                Modal.Call(form, "ApplyFilter", true);
+                Assert.True(VXFilter.Instance.IsFilerActive);
+                Assert.Equal("(it.OBJ_Material IS NOT NULL)", VXFilter.Instance.SectionConditions);
+                Messaging.SpreadMessage(null, Messages.CLEAR_FILTER);
+                Assert.False(apply.Checked);
+                VXFilter.Instance.ClearFilter();
+            }
         }
     
         // Z5: edit the user filter in VXFilterDialog (prefilled with the last user query), then "ApplyFilter" applies it.
@@ -93,25 +99,21 @@ namespace Tests.Dialogs
             }
         }
     
-        // Z7: the Tools tab filter combo lists the ShowInQAT queries and applies the one picked by name.
+        // Z7: the Tools tab filter combo lists the shipped query shown there (ShowInQAT) and applies it when picked.
         [Fact]
         public void ToolsTabComboAppliesQueryByName()
         {
             var form = NewMainForm();
-            VXFilter.Instance.StorageFile = null;
-            var q = new VXFilterQueryDefinition { Name = "Concrete", Predefined = true, ShowInQAT = true };
-            q.Conditions.Add(new VXFilterCondition { Target = VXFilterTarget.Node, Column = "OBJ_Material", Operator = "=", Value = "Concrete" });
-            VXFilter.Instance.Queries.Add(q);
             VXFilter.Instance.ClearFilter();
             var manager = Modal.Field<UltraToolbarsManager>(form, "tlbrManager");
             if (!manager.Tools.Exists("160364"))
                 Modal.Call(form, "InitializeMenuTools", manager.Ribbon.Tabs.Add("toolsTest", "Tools"));
             var combo = (ComboBoxTool)manager.Tools["160364"];
-            if (!combo.ValueList.ValueListItems.Cast<ValueListItem>().Any(i => i.DisplayText == "Concrete"))
-                combo.ValueList.ValueListItems.Add(new ValueListItem { DisplayText = "Concrete", DataValue = "Concrete" }); // the menu was built before this query
-            combo.SelectedIndex = combo.ValueList.ValueListItems.Cast<ValueListItem>().ToList().FindIndex(i => i.DisplayText == "Concrete");
+            Assert.Equal(new[] { "Material" }, combo.ValueList.ValueListItems.Cast<ValueListItem>().Select(i => i.DisplayText));
+            combo.SelectedIndex = 0;
             Assert.True(VXFilter.Instance.IsFilerActive);
-            Assert.Equal("(it.OBJ_Material = 'Concrete')", VXFilter.Instance.NodeConditions);
+            Assert.Equal("Material", VXFilter.Instance.CurrentQuery.Name);
+            Assert.Equal("(it.OBJ_Material IS NOT NULL)", VXFilter.Instance.SectionConditions);
             VXFilter.Instance.ClearFilter();
         }
     

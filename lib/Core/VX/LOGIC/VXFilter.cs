@@ -155,7 +155,7 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         public Guid CurrentProject { get; set; }
         public bool MamComboPromptVisible { get; set; }
 
-        /// <summary>The known filters: the predefined ones and the user filters kept in StorageFile.</summary>
+        /// <summary>The known filters: the predefined ones shipped with the library and the user filters kept in StorageFile.</summary>
         public List<VXFilterQueryDefinition> Queries
         {
             get
@@ -179,6 +179,9 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
         {
             if (m_loaded) return;
             m_loaded = true;
+            if (!m_queries.Any(x => x.Predefined))
+                using (Stream shipped = typeof(VXFilter).Assembly.GetManifestResourceStream("TORLATIX.Core.VX.LOGIC.VXFilterQueries.Predefined.xml"))
+                    m_queries.InsertRange(0, ((List<VXFilterQueryDefinition>)new XmlSerializer(typeof(List<VXFilterQueryDefinition>)).Deserialize(shipped)).Where(x => x.Predefined));
             if (string.IsNullOrEmpty(m_storageFile) || !File.Exists(m_storageFile)) return;
             try
             {
