@@ -12,6 +12,26 @@ namespace Tests.Start
     /// <summary>What the program does at start besides the login: maintenance switches and pending updates.</summary>
     public class MaintenanceTests
     {
+        // P2: the /MaintScripts start switch (Shared.Maintenance, run by Program.Main after the command line) has
+        // CallBackDispatcher write the master's schemas and the system database's script; a misspelt switch does nothing.
+        [Fact]
+        public void MaintScriptsWritesSchemasAndScripts()
+        {
+            string schema = Path.Combine(WApp.Environment.SchemaPath, "Project.sql"), script = Path.Combine(WApp.Environment.ScriptPath, "System.sql");
+            File.Delete(schema);
+            File.Delete(script);
+            try
+            {
+                foreach (string sw in new[] { "/MaintScript", "/MaintScripts" })
+                {
+                    TORLATIX.Core.Core.CommandLine.Process(new[] { sw });
+                    TORLATIX.App.WinCan.SHARED.Shared.Maintenance();
+                    Assert.Equal(sw == "/MaintScripts", File.Exists(schema) && File.Exists(script));
+                }
+            }
+            finally { TORLATIX.Core.Core.CommandLine.Process(new string[0]); }
+        }
+
         // P4: a templates update (a system database the program made) in a folder that update.wcf lists is applied at
         // start only while HasNew is set: each configured connection's global tables are backed up beside it and
         // refilled from it, the folder is marked installed and HasNew cleared.

@@ -6,9 +6,10 @@ namespace TORLATIX.WinCan.Database
     /// </summary>
     public static class LogCall
     {
-        public const string CREATE_DATABASE = "CREATE_DATABASE";
-        public const string CREATE_VERSION_DATABASE = CREATE_DATABASE + ".VERSION";
-        public const string CREATE_VERSION_DATABASE_INTERACTIVE = CREATE_DATABASE + ".VERSION_INTERACTIVE";
+        // the program's maintenance start asks for it as "CheckScripts" (Shared.Maintenance): write the master's schemas and scripts
+        public const string CREATE_DATABASE = "CheckScripts";
+        public const string CREATE_VERSION_DATABASE = CREATE_DATABASE;
+        public const string CREATE_VERSION_DATABASE_INTERACTIVE = CREATE_DATABASE + ".INTERACTIVE";
 
         public const string BUILD_DATABASE = "BUILD_DATABASE";
         public const string BUILD_VERSION_DATABASE = BUILD_DATABASE + ".VERSION";
