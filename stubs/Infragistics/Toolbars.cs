@@ -201,8 +201,10 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 int idx = -1;
                 for (int i = 0; i < ValueList.ValueListItems.Count; i++) if (Equals(ValueList.ValueListItems[i].DataValue, value)) { idx = i; break; }
+                object was = Value;
                 m_FreeValue = idx < 0 ? value : null;
-                SelectedIndex = idx;
+                if (SelectedIndex != idx) SelectedIndex = idx;
+                else if (!Equals(was, Value)) OnValueChanged();   // a new value typed into the combo
             }
         }
         internal string Text { get { return SelectedItem?.DisplayText ?? ""; } }

@@ -99,7 +99,8 @@ namespace Tests.Dialogs
             }
         }
     
-        // Z7: the Tools tab filter combo lists the shipped query shown there (ShowInQAT) and applies it when picked.
+        // Z7: the Tools tab filter combo lists the shipped query shown there (ShowInQAT) and applies it when picked; the
+        // prompt option beside it is set.
         [Fact]
         public void ToolsTabComboAppliesQueryByName()
         {
@@ -115,6 +116,8 @@ namespace Tests.Dialogs
             Assert.Equal("Material", VXFilter.Instance.CurrentQuery.Name);
             Assert.Equal("(it.OBJ_Material IS NOT NULL)", VXFilter.Instance.SectionConditions);
             VXFilter.Instance.ClearFilter();
+            ((ComboBoxTool)manager.Tools["160492"]).Value = true;   // the prompt option beside it
+            Assert.True(VXFilter.Instance.MamComboPromptVisible);
         }
     
         // R1 (from behind the ModScoring licence check): the scoring wizard steps job -> options -> summary,
