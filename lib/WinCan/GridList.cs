@@ -93,7 +93,7 @@ namespace TORLATIX.WinCan
                 if (!Change(BeforeRecordChange, value)) return;
                 m_current = value;
                 // A record not yet listed (a new one) gets its row.
-                if (value != null && (m_dataType == null || m_dataType.IsInstanceOfType(value)) && !m_records.Contains(value)) ShowRecords(m_records.Concat(new[] { value }));
+                if (value != null && (m_dataType == null || m_dataType.IsInstanceOfType(value)) && !m_records.Contains(value)) ShowRecords(m_records.Concat(new[] { value }), false);
                 SelectRow(value);
                 Change(AfterRecordChange, value);
             }
@@ -121,7 +121,7 @@ namespace TORLATIX.WinCan
             if (IsDisposed) { TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage; return; }
             if (message != TORLATIX.Core.Messages.MSG_DB_ObjectDeleted || args == null || args.Length == 0 || !(args[0] is EntityObject gone) || !m_records.Contains(gone)) return;
             if (ReferenceEquals(m_current, gone)) m_current = null;
-            ShowRecords(m_records.Where(r => !ReferenceEquals(r, gone)));
+            ShowRecords(m_records.Where(r => !ReferenceEquals(r, gone)), false);
         }
 
         /// <summary>The columns to show (program view of the template); the others are hidden.</summary>
@@ -130,19 +130,23 @@ namespace TORLATIX.WinCan
             m_view = view ?? new USRCOL[0];
             ProgView = progViewName ?? "";
             if (!color.IsEmpty) ThemeColor = color;
-            if (forceReload) ShowRecords(m_records.ToList());
+            if (forceReload) ShowRecords(m_records.ToList(), false);
             else ApplyView();
         }
 
-        /// <summary>Shows the records (the current record stays selected when it is among them).</summary>
-        public void ShowRecords(IEnumerable<EntityObject> records)
+        /// <summary>Shows the records; the current record stays selected when it is among them and is announced again, as the rebound grid activates its row anew.</summary>
+        public void ShowRecords(IEnumerable<EntityObject> records) { ShowRecords(records, true); }
+
+        private void ShowRecords(IEnumerable<EntityObject> records, bool announce)
         {
             FinishedDataLoading = false;
             m_records = records == null ? new List<EntityObject>() : records.ToList();
             m_grid.DataSource = UseNewGridDatasource || m_dataType == null ? (object)new BindingList<EntityObject>(m_records) : CreateTypedList();
             ApplyView();
-            if (m_current != null && m_records.Contains(m_current)) SelectRow(m_current);
+            bool stays = m_current != null && m_records.Contains(m_current);
+            if (stays) SelectRow(m_current);
             FinishedDataLoading = true;
+            if (stays && announce) Change(AfterRecordChange, m_current);
             // As the bound grid does, the first row becomes the active one when the current record is not shown.
             if (m_records.Count > 0 && (m_current == null || !m_records.Contains(m_current))) CurrentObject = m_records[0];
         }
