@@ -17,7 +17,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {
     public partial class ObservationCatalogEditor : UserControl
     {
-        public ObservationCatalogEditor() { InitializeComponent(); InitializeColumns(); }
+        public ObservationCatalogEditor() { InitializeComponent(); InitializeColumns(); InitializeEditors(); }
 
         /// <summary>
         /// Column definitions, one list per grid. Each list is named after the catalog table its

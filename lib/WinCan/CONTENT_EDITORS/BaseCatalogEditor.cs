@@ -87,7 +87,6 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             m_toolStrip.Dock = DockStyle.Top;
             m_toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             m_toolStrip.Items.AddRange(new ToolStripItem[] { toolButtonAdd, toolButtonCopy, toolButtonCopy2, toolButtonDelete, toolButtonSize });
-            m_toolStrip.ItemClicked += ToolStrip_ItemClicked;
 
             m_grid.Dock = DockStyle.Fill;
             m_grid.ReadOnly = true;
@@ -119,9 +118,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             IsDisabled = true;
         }
 
-        private static ToolStripButton NewButton(string name, string text)
+        // Each button handles its own Click (Mono's PerformClick raises no ItemClicked on the strip).
+        private ToolStripButton NewButton(string name, string text)
         {
-            return new ToolStripButton(text) { Name = name, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+            var b = new ToolStripButton(text) { Name = name, DisplayStyle = ToolStripItemDisplayStyle.ImageAndText };
+            b.Click += (s, e) => ToolStrip_ItemClicked(m_toolStrip, new ToolStripItemClickedEventArgs(b));
+            return b;
         }
 
         #region properties

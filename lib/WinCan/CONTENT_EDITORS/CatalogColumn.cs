@@ -36,10 +36,10 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         public bool ReadOnly { get { return (Flags & FLAG_READONLY) != 0; } }
         public bool isEditable { get { return !ReadOnly; } }
 
-        /// <summary>The value of the column: the input's value once the input exists.</summary>
+        /// <summary>The value given to the column (a new catalog's values), else the input's value.</summary>
         public object Value
         {
-            get { return m_input != null ? m_input.Value : m_value; }
+            get { return m_value ?? (m_input != null ? m_input.Value : null); }
             set { m_value = value; if (m_input != null) m_input.Value = value; }
         }
         private object m_value;

@@ -86,7 +86,22 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
     /// <summary>Chooses the catalog directory of a new catalog; the columns of catalog and profile are passed through.</summary>
     public class CatalogEditorNew : CatalogEditorOpen
     {
-        public CatalogEditorNew(string folder) : base(TORLATIX.Core.Translation.Txt("CatalogEditorNew", "Title", "New catalog"), folder) { }
+        /// <summary>On OK the new catalog takes the chosen directory's values under new keys; its first profile points at it.</summary>
+        public CatalogEditorNew(string folder) : base(TORLATIX.Core.Translation.Txt("CatalogEditorNew", "Title", "New catalog"), folder)
+        {
+            FormClosing += (s, e) =>
+            {
+                if (DialogResult != DialogResult.OK || CatalogDirectory == null) return;
+                Guid key = Guid.NewGuid();
+                foreach (var c in NewCatalog ?? new List<CatalogColumn>())
+                {
+                    var p = typeof(CATDIR).GetProperty(c.Name);
+                    c.Value = c.Name == "CDIR_PK" ? key : p == null ? null : p.GetValue(CatalogDirectory, null);
+                }
+                foreach (var c in NewProfile ?? new List<CatalogColumn>())
+                    c.Value = c.Name == "PRO_PK" ? Guid.NewGuid() : c.Name == "PRO_Catalog_REF" ? (object)key.ToString() : c.Name == "PRO_Key" ? CatalogDirectory.CDIR_Key : null;
+            };
+        }
         public List<CatalogColumn> NewCatalog { get; set; }
         public List<CatalogColumn> NewProfile { get; set; }
     }

@@ -67,7 +67,7 @@ namespace TORLATIX.WinCan
                 public static string ScriptPath => Program(s_script);
                 public static string ImportPath => Data(s_import);
                 public static string UpdatePath => Program(s_update);
-                public static string ProtocolPath => Data(s_protocol);
+                public static string ProtocolPath => System.IO.Directory.CreateDirectory(Data(s_protocol)).FullName;
 
                 /// <summary>Folder offered first by file dialogs that read input.</summary>
                 public static string DefaultInputPath => ImportPath;

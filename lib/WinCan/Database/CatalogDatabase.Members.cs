@@ -13,14 +13,14 @@ namespace TORLATIX.WinCan.Database
     {
         #region names of catalog data set tables and columns
 
-        public const string TABLE_NAME_CAT_DIR = "CAT_DIR";
+        public const string TABLE_NAME_CAT_DIR = "Catalog";
         public const string TABLE_NAME_CAT_LOG = "CAT_LOG";
         public const string TABLE_NAME_CAT_TRASH = "CAT_TRASH";
         public const string TABLE_NAME_CAT_COLUMN = "CAT_COLUMN";
         public const string TABLE_NAME_CAT_COLUMN_TYPE = "CAT_COLUMN_TYPE";
         public const string TABLE_NAME_CAT_COLUMN_PARAMETER_TYPE = "CAT_COLUMN_PARAMETER_TYPE";
 
-        public const string COLUMN_NAME_CAT_DIR_GUID = "CAT_DIR_GUID";
+        public const string COLUMN_NAME_CAT_DIR_GUID = "CDIR_PK";
         public const string COLUMN_NAME_CAT_DIR_DATE = "CAT_DIR_DATE";
         public const string COLUMN_NAME_CAT_DIR_DESC = "CAT_DIR_DESC";
         public const string COLUMN_NAME_CAT_DIR_FILENAME = "CAT_DIR_FILENAME";

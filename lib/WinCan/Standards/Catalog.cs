@@ -29,7 +29,7 @@ namespace TORLATIX.WinCan.Standards
     public static class CONST
     {
         public const string STR_SQLITE = "SQLITE";
-        public const string CAT_PK_CatalogID = "CAT_PK_CatalogID";
+        public const string CAT_PK_CatalogID = "CDIR_PK";
         public const string CAT_CAT_BaseType = "CAT_CAT_BaseType";
         public const string CAT_CAT_SpecType = "CAT_CAT_SpecType";
         public const string CAT_CAT_Country = "CAT_CAT_Country";

@@ -61,7 +61,7 @@ namespace TORLATIX.WinCan.Data.EF
     public partial class CATDIR
     {
         /// <summary>Name of the catalog directory table in catalog data sets.</summary>
-        public const string TABLENAME = "CATDIR";
+        public const string TABLENAME = "Catalog";
 
         public string BaseType { get { return CDIR_BaseType; } }
         public string CustomType { get { return CDIR_CustomType; } }

@@ -14,8 +14,8 @@ namespace TORLATIX.WinCan.Database.StandardDatabase
     {
         public static class COLUMNNAME
         {
-            public const string CATALOGSTYLE = "CATALOGSTYLE";
-            public const string CLIENTPATH = "CLIENTPATH";
+            public const string CATALOGSTYLE = "CDIR_MaskStyle";
+            public const string CLIENTPATH = "CDIR_Path";
         }
     }
 
@@ -24,7 +24,7 @@ namespace TORLATIX.WinCan.Database.StandardDatabase
     {
         public static class COLUMNNAME
         {
-            public const string OBSERVATIONDATE = "OBSERVATIONDATE";
+            public const string OBSERVATIONDATE = "PRO_Date";
         }
     }
 }
