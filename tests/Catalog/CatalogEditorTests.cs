@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.App.WinCan.VX.CONTENT_EDITORS;
+using TORLATIX.WinCan.CONTENT_EDITORS;
+using Tests.Dialogs;
+using Tests.Settings;
+using Xunit;
+
+namespace Tests.CatalogEditor
+{
+    // The catalog editor as RunFunction_CatalogEditor opens it from just behind its licence check, driven by its own buttons;
+    // its choice dialogs are answered with the shipped catalog directory and its notices are closed.
+    public class CatalogEditorTests
+    {
+        static NewCatalogEditor Open()
+        {
+            SettingsSession.Open();
+            // the program's folder, where its SCHEMAS ship (the test runner starts elsewhere)
+            TORLATIX.WinCan.Common.Application.Environment.SetProgramRoot(System.IO.Path.GetDirectoryName(typeof(NewCatalogEditor).Assembly.Location));
+            var form = new NewCatalogEditor();
+            form.Show();
+            SettingsSession.Pump();
+            return form;
+        }
+
+        // Answers the next choice dialog (OK on its last entry, or the given result) and closes the notice that follows.
+        static void Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!f.Visible || f == form || !f.Modal) continue;
+                    var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
+                    if (list != null && list.Items.Count == 0) continue;
+                    if (list != null) list.SelectedIndex = list.Items.Count - 1;
+                    f.DialogResult = f is CatalogEditorOpen ? answer : DialogResult.OK;
+                    f.Close();
+                }
+            };
+            timer.Start();
+            Modal.Call(form, button, form, EventArgs.Empty);
+            timer.Dispose();
+            SettingsSession.Pump();
+        }
+
+        static ObservationCatalogEditor Editor(NewCatalogEditor form) => Modal.Field<ObservationCatalogEditor>(form, "catalogEditor");
+        static DataTable Catalogs(NewCatalogEditor form) => Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog").Table;
+
+        [Fact]
+        public void NewCatalogTakesTheChosenDirectoryUnderANewKeyAndCloses()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonNewCatalog_Click");
+                var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).OrderBy(d => d.CDIR_Key).Last();
+                Assert.True(Editor(form).CatalogLoaded);
+                DataRow row = Catalogs(form).Rows.Cast<DataRow>().Single();
+                Assert.Equal(dir.CDIR_Key, row["CDIR_Key"]);
+                Assert.NotEqual(dir.CDIR_PK, (Guid)row["CDIR_PK"]);
+                Assert.Equal(row["CDIR_PK"], Editor(form).CatalogBase.Tables["BaseCode"].Rows[0]["CDIR_PK"]);
+
+                Click(form, "buttonCloseCatalog_Click");
+                Assert.False(Editor(form).CatalogLoaded);
+                Assert.Empty(Editor(form).CatalogBase.Tables["Catalog"].Rows);
+            }
+        }
+
+        [Fact]
+        public void OpenLoadsTheDirectorysCatalogAndCancelLoadsNothing()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonOpenCatalog_Click", DialogResult.Cancel);
+                Assert.False(Editor(form).CatalogLoaded);
+
+                Click(form, "buttonOpenCatalog_Click");
+                Assert.True(Editor(form).CatalogLoaded);
+                int codes = Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count;
+                Assert.True(codes > 0);
+                Assert.Equal(codes.ToString(), Modal.Field<TextBox>(Editor(form), "textNoOfBaseCodes").Text);
+            }
+        }
+
+        [Fact]
+        public void CatalogGridAddsCopiesAndDeletesRows()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonNewCatalog_Click");
+                var grid = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                grid.toolButtonAdd.PerformClick();
+                Assert.Equal(2, grid.Table.Rows.Count);
+                grid.CurrentRow = grid.Table.Rows[0];
+                grid.toolButtonCopy.PerformClick();
+                Assert.Equal(3, grid.Table.Rows.Count);
+                Assert.Equal(grid.Table.Rows[0]["CDIR_Key"], grid.Table.Rows[2]["CDIR_Key"]);
+                grid.toolButtonDelete.PerformClick();
+                Assert.Equal(2, grid.Table.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Deleted));
+            }
+        }
+    }
+}
