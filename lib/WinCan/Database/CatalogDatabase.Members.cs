@@ -14,8 +14,8 @@ namespace TORLATIX.WinCan.Database
         #region names of catalog data set tables and columns
 
         public const string TABLE_NAME_CAT_DIR = "Catalog";
-        public const string TABLE_NAME_CAT_LOG = "CAT_LOG";
-        public const string TABLE_NAME_CAT_TRASH = "CAT_TRASH";
+        public const string TABLE_NAME_CAT_LOG = "CatalogLog";
+        public const string TABLE_NAME_CAT_TRASH = "CatalogTrash";
         public const string TABLE_NAME_CAT_COLUMN = "CAT_COLUMN";
         public const string TABLE_NAME_CAT_COLUMN_TYPE = "CAT_COLUMN_TYPE";
         public const string TABLE_NAME_CAT_COLUMN_PARAMETER_TYPE = "CAT_COLUMN_PARAMETER_TYPE";
