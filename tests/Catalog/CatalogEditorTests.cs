@@ -27,9 +27,11 @@ namespace Tests.CatalogEditor
             return form;
         }
 
-        // Answers the next choice dialog (OK on its last entry, or the given result) and closes the notice that follows.
-        static void Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK)
+        // Answers the choice dialogs and questions that show (OK on a list's last entry, or the given result) and
+        // closes the notices that follow; gives back the texts of the message boxes.
+        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK)
         {
+            var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -39,7 +41,9 @@ namespace Tests.CatalogEditor
                     var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
                     if (list != null && list.Items.Count == 0) continue;
                     if (list != null) list.SelectedIndex = list.Items.Count - 1;
-                    f.DialogResult = f is CatalogEditorOpen ? answer : DialogResult.OK;
+                    var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null) texts.Add((string)text.GetValue(f));
+                    f.DialogResult = answer;
                     f.Close();
                 }
             };
@@ -47,6 +51,7 @@ namespace Tests.CatalogEditor
             Modal.Call(form, button, form, EventArgs.Empty);
             timer.Dispose();
             SettingsSession.Pump();
+            return texts;
         }
 
         static ObservationCatalogEditor Editor(NewCatalogEditor form) => Modal.Field<ObservationCatalogEditor>(form, "catalogEditor");
@@ -84,6 +89,21 @@ namespace Tests.CatalogEditor
                 int codes = Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count;
                 Assert.True(codes > 0);
                 Assert.Equal(codes.ToString(), Modal.Field<TextBox>(Editor(form), "textNoOfBaseCodes").Text);
+            }
+        }
+
+        [Fact]
+        public void DeleteLogAndTrashAskFirstAndClearTheOpenedCatalogsLines()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonOpenCatalog_Click");
+                Assert.Single(Click(form, "menuItemEditDeleteLog_Click", DialogResult.No));
+                var log = Click(form, "menuItemEditDeleteLog_Click", DialogResult.Yes);
+                var trash = Click(form, "menuItemEditDeleteTrash_Click", DialogResult.Yes);
+                Assert.Equal(new[] { "All log lines will be deleted.", "Die Loglinien wurden gelöscht." }, log);
+                Assert.Equal(new[] { "All trash lines will be deleted.", "Die Papierkorblinien wurden gelöscht." }, trash);
+                Assert.Empty(Editor(form).CatalogBase.Tables["CatalogLog"].Rows);
             }
         }
 
