@@ -700,19 +700,18 @@ namespace TORLATIX.App.WinCan.VX
 				}
 				Definition definition = new Definition(definitionFile);
 				DatasetResult datasetResult = null;
-				// The form's Name decides which part of the database is read. For any other name,
-				// datasetResult stays null and is passed on as it is.
-				if (this.Name == "ExplorerChannel")
+				// The form's Name (or the editor it is) decides which part of the database is read.
+				if (this.Name == "ExplorerChannel" || this is SectionForm)
 				{
 					datasetResult = definition.DataFromDbConnection(this.m_WCProject.UserDatabase.Connector.Connector.Connection,
 						split: true, mainOnly: false, lateralOnly: false);
 				}
-				else if (this.Name == "ExplorerLateral")
+				else if (this.Name == "ExplorerLateral" || this is LSForm)
 				{
 					datasetResult = definition.DataFromDbConnection(this.m_WCProject.UserDatabase.Connector.Connector.Connection,
 						split: false, mainOnly: true, lateralOnly: false);
 				}
-				else if (this.Name == "ExplorerNode")
+				else if (this.Name == "ExplorerNode" || this is NodeForm)
 				{
 					datasetResult = definition.DataFromDbConnection(this.m_WCProject.UserDatabase.Connector.Connector.Connection,
 						split: false, mainOnly: false, lateralOnly: true);

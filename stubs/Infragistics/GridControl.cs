@@ -155,8 +155,9 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (var own in m_View.Columns.Cast<DataGridViewColumn>().Where(c => c.Tag is UltraGridColumn).ToList()) m_View.Columns.Remove(own);
             if (m_DataSource == null) { m_View.Columns.Clear(); return; }
             m_View.AutoGenerateColumns = true;
-            m_View.DataMember = m_DataMember;
+            // Mono's DataGridView clears its DataMember when the source is set, so the member comes after it.
             m_View.DataSource = m_DataSource;
+            m_View.DataMember = m_DataMember;
         }
 
         internal DataView BoundView

@@ -41,8 +41,17 @@ namespace TORLATIX.WinCan
 
                 public static string ProgramRoot => s_programRoot ?? Application.Directory;
 
-                /// <summary>Root of all data written at run time; defaults to a folder under the user's application data.</summary>
-                public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
+                /// <summary>Root of all data written at run time; defaults to a folder under the user's application data. Its first use puts there what the program ships (the default validation definition).</summary>
+                public static string DataRoot
+                {
+                    get
+                    {
+                        string root = s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
+                        if (root != s_shipped) { s_shipped = root; DataValidator.WCBased.Definition.ShipDefault(root); }
+                        return root;
+                    }
+                }
+                private static string s_shipped;
 
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
                 /// <summary>Sets the data root; it gets the folders an installation ships there (thematic-map tables).</summary>

@@ -62,7 +62,22 @@ namespace TORLATIX.WinCan.DataValidator.WCBased
             Tables.Add(rules); Tables.Add(main); Tables.Add(sub); Tables.Add(fail);
             rules.PrimaryKey = new[] { rules.Columns["Id"] };
             main.PrimaryKey = new[] { main.Columns["Id"] };
+            sub.PrimaryKey = new[] { sub.Columns["Id"] };
+            // The result panel's bands: the failures under each rule, object and sub-object, with the columns it shows.
+            Relations.Add("Rules_Failures", rules.Columns["Id"], fail.Columns["RuleId"]);
+            Relations.Add("MainObjects_SubObjects", main.Columns["Id"], sub.Columns["MainObjectId"]);
+            Relations.Add("MainObjects_Failures", main.Columns["Id"], fail.Columns["MainObjectId"]);
+            Relations.Add("SubObjects_Failures", sub.Columns["Id"], fail.Columns["SubObjectId"]);
+            rules.Columns.Add("Description", typeof(string)); rules.Columns.Add("LkpFailureText", typeof(string), "FailureText");
+            main.Columns.Add("Type", typeof(string)); main.Columns.Add("FailureText", typeof(int), "Count(Child(MainObjects_Failures).RuleId)"); main.Columns.Add("LkpFailureText", typeof(string), "Text");
+            sub.Columns.Add("TextPos", typeof(string)); sub.Columns.Add("FailureText", typeof(int), "Count(Child(SubObjects_Failures).RuleId)"); sub.Columns.Add("LkpFailureText", typeof(string), "Text");
+            fail.Columns.Add("TextPos", typeof(Guid), "MainObjectId");
         }
+
+        public DataTable Rules => Tables["Rules"];
+        public DataTable MainObjects => Tables["MainObjects"];
+        public DataTable SubObjects => Tables["SubObjects"];
+        public DataTable Failures => Tables["Failures"];
     }
 
     /// <summary>
@@ -76,6 +91,16 @@ namespace TORLATIX.WinCan.DataValidator.WCBased
         public const string DefaultExtension = "vdef";
 
         private readonly XElement m_root;
+
+        /// <summary>Puts the shipped default definition (.vdef) into the data root's definition folder, unless one is there.</summary>
+        public static void ShipDefault(string dataRoot)
+        {
+            string file = System.IO.Path.Combine(dataRoot, "DataExchange", "Definitions", "." + DefaultExtension);
+            if (System.IO.File.Exists(file)) return;
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            using (var s = typeof(Definition).Assembly.GetManifestResourceStream("TORLATIX.WinCan.DataValidator.WCBased.Default.vdef"))
+            using (var f = System.IO.File.Create(file)) s.CopyTo(f);
+        }
 
         public Definition(string definitionFile)
         {
