@@ -595,3 +595,12 @@ ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NSCA] uniqueidentifier COLLATE NOCASE;
 ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NTNC] uniqueidentifier COLLATE NOCASE;
 ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LSCA] uniqueidentifier COLLATE NOCASE;
 ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LTLA] uniqueidentifier COLLATE NOCASE;
+-- Video folders and the videos shown in them (the map reads which folder holds an inspection's video).
+CREATE TABLE [VIDEOFOLDER] (
+  [VFO_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [VFO_REF] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [VIDEO_VIEWS] (
+  [VVI_VFO_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [VIDEOFOLDER_VIDEO_FK] uniqueidentifier COLLATE NOCASE NOT NULL
+);
