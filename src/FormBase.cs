@@ -889,6 +889,12 @@ namespace TORLATIX.App.WinCan.VX
 					if (m_OSDContainer != null)
 						m_OSDContainer.Enabled = false;
 					break;
+				// A record selected through the project (WCProject.CallSelectObjectForAny) is
+				// selected in this form's grids when they hold its type.
+				case Core.Messages.SetCurrentRecord:
+					if (sender == m_WCProject && args.Length > 0 && args[0] != null && m_GridContainers.ContainsKey(args[0].GetType()))
+						SelectObject(args[0]);
+					break;
 			}
 		}
 
