@@ -678,11 +678,11 @@ namespace TORLATIX.App.WinCan.VX
             // Send MQ-message
             MQHandler.GetInstance().NodeChanged(m_WCProject.ThisProject.PRJ_PK.ToString(), nod.OBJ_PK);
 
-            JOB job = (GridInspections.CurrentObject as NODINSP).JOB;
+            JOB job = (GridInspections.CurrentObject as NODINSP)?.JOB;
             // The zero points of entries and observations come from the JOB of the current
-            // inspection and decide which way the drawing is flipped.
-            bool invertZeroEntry = (ManholeDraw.ZeroPointBottom_Default(job.JOB_NodeEntryZeroPoint));
-            bool invertZeroObs = (ManholeDraw.ZeroPointBottom_Default(job.JOB_NodeObsZeroPoint));
+            // inspection and decide which way the drawing is flipped (the default without one).
+            bool invertZeroEntry = (ManholeDraw.ZeroPointBottom_Default(job?.JOB_NodeEntryZeroPoint));
+            bool invertZeroObs = (ManholeDraw.ZeroPointBottom_Default(job?.JOB_NodeObsZeroPoint));
 
             this.manhole2DControl.AddSingleManhole(nod, invertZeroEntry, invertZeroObs);
             this.manhole3DControl.AddSingleManhole(nod, invertZeroEntry, invertZeroObs);

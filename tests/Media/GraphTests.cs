@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.App.WinCan.VX;
 using TORLATIX.App.WinCan.VX.PIPEGRAPH;
@@ -30,6 +31,33 @@ namespace Tests.Media
                 ProjectSession.Pump(300);
                 Assert.Equal(s2, ((SECTION)grid.CurrentObject).OBJ_PK);
                 Assert.Equal(s2, ProjectSession.Field<Guid?>(vp, "m_CurrentSectionKey"));
+            }
+        }
+
+        // D4: manholes picked in the manholes editor (the second one without an inspection) are drawn in its 2D manhole control.
+        [Fact]
+        public void PickedManholeIsDrawnIn2D()
+        {
+            using (var s = new ProjectSession(true))
+            {
+                var ctx = s.Project.UserDatabase.Entity;
+                Guid n1 = Guid.NewGuid(), n2 = Guid.NewGuid();
+                ctx.NODE.AddObject(new NODE { OBJ_PK = n1, OBJ_Project_FK = s.Project.Id, OBJ_Key = "MH-1", OBJ_Size1 = 1000, OBJ_DepthToInvert = 2.5m });
+                ctx.NODE.AddObject(new NODE { OBJ_PK = n2, OBJ_Project_FK = s.Project.Id, OBJ_Key = "MH-2" });
+                ctx.SaveChanges();
+                s.Project.StartAddingNewMainObject();
+                s.Project.NewObject(typeof(NODINSP), ctx.NODE.First(n => n.OBJ_PK == n2), false);
+                s.Project.EndAddingNewMainObject_Save();
+                var form = s.NewNodeForm();
+                foreach (var pk in new[] { n2, n1 }) { ProjectSession.Grid(form, "GridNodes").SetCurrentRecord(pk); ProjectSession.Pump(200); }
+                var mc = ProjectSession.Field<ManholeControl>(form, "manhole2DControl");
+                Assert.Equal(n1, ProjectSession.Field<Guid?>(mc, "m_CurrentManholeKey"));
+                mc.Size = new System.Drawing.Size(300, 200);
+                var bmp = new System.Drawing.Bitmap(300, 200);
+                mc.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 300, 200));
+                int dark = 0;
+                for (int x = 0; x < 300; x += 2) for (int y = 0; y < 200; y += 2) if (bmp.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+                Assert.True(dark > 0);
             }
         }
     }
