@@ -163,7 +163,10 @@ CREATE TABLE [PROGVIEW] (
   [PV_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PV_Key] nvarchar(4000) COLLATE NOCASE,
   [PV_Type] int NOT NULL,
-  [PV_Table_REF] uniqueidentifier COLLATE NOCASE
+  [PV_Table_REF] uniqueidentifier COLLATE NOCASE,
+  [NAME] nvarchar(4000) COLLATE NOCASE,
+  [OBJTYPE] nvarchar(4000) COLLATE NOCASE,
+  [PV_UserProgram_REF] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [CATUX] (
   [CUX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
@@ -204,4 +207,37 @@ CREATE TABLE [DRAINS] (
   [DRAINS_PK] uniqueidentifier COLLATE NOCASE NOT NULL,
   [DRAINS_Key] nvarchar(4000) COLLATE NOCASE,
   PRIMARY KEY ([PDF_PK], [DRAINS_PK])
+);
+-- Global tables (assets and map layers) that a templates update carries from its system database into every configured one (MainForm.ProceedUpdates_Templates).
+CREATE TABLE [assets] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [assettypes] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_betroffoptionen] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_flaechenmeldungen] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_linestyle] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [layers_pointstyle] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
+);
+CREATE TABLE [standardgroups] (
+  [ID] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
+  [Name] nvarchar(4000) COLLATE NOCASE
 );
