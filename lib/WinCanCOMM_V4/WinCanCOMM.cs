@@ -78,14 +78,14 @@ namespace TORLATIX.WinCanCOMM_V4
             return ReturnCodes.Ok;
         }
 
-        /// <summary>The last value the device has for this; valid is false when it has none. Its counter starts at 0,
-        /// its inclinometer reads a level pipe (0) and its cable length (ExCut) follows the counter unless set.</summary>
+        /// <summary>The last value the device has for this; valid is false when it has none. Its inclinometer reads
+        /// a level pipe (0) and its cable length (ExCut) is the distance counter unless set.</summary>
         public double GetValue(Values value, ref bool valid)
         {
-            double d;
+            double d = 0.0;
             if (value == Values.ExCut && !m_values.ContainsKey((int)value)) value = Values.Distance;
-            valid = IsInitialized && (m_values.TryGetValue((int)value, out d) || value == Values.Distance || value == Values.Inclination);
-            return valid && m_values.TryGetValue((int)value, out d) ? d : 0.0;
+            valid = IsInitialized && (m_values.TryGetValue((int)value, out d) || value == Values.Inclination);
+            return valid ? d : 0.0;
         }
 
         public ReturnCodes ExecuteFunction(Functions function, int p1 = 0, int p2 = 0, int p3 = 0, object data = null)

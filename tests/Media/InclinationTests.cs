@@ -12,7 +12,7 @@ namespace Tests.Media
 {
     public class InclinationTests
     {
-        // I9: with the OSD device started and an inspection picked, the OSD panel's forward inclination button
+        // I9: with the OSD device started (its counter set) and an inspection picked, the OSD panel's forward inclination button
         // measures until Stop and stores an inclinometer measurement with its point for the inspection.
         [Fact]
         public void OsdInclinationStoresAMeasurement()
@@ -32,6 +32,7 @@ namespace Tests.Media
                 Super.StartWinCanCOMM(null, false);
                 try
                 {
+                    Super.WinCanCOMM.SetValue(WinCanCOMM.Values.dDistanceSet, 12.5);   // the device's counter set
                     form.ActivateOSDPanel();
                     var panel = (ctlOSDPanel)Super.CurrentOSDPanel;
                     panel.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<Button>().First(b => b.Text == "ForwardInclination").PerformClick();
