@@ -41,8 +41,17 @@ namespace TORLATIX.WinCan
 
                 public static string ProgramRoot => s_programRoot ?? Application.Directory;
 
-                /// <summary>Root of all data written at run time; defaults to a folder under the user's application data.</summary>
-                public static string DataRoot => s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
+                /// <summary>Root of all data written at run time; defaults to a folder under the user's application data. Its first use puts there what the program ships (the default validation definition).</summary>
+                public static string DataRoot
+                {
+                    get
+                    {
+                        string root = s_dataRoot ?? Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), Application.Name ?? "VX");
+                        if (root != s_shipped) { s_shipped = root; DataValidator.WCBased.Definition.ShipDefault(root); }
+                        return root;
+                    }
+                }
+                private static string s_shipped;
 
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
                 /// <summary>
@@ -73,7 +82,7 @@ namespace TORLATIX.WinCan
                 public static string ScriptPath => Program(s_script);
                 public static string ImportPath => Data(s_import);
                 public static string UpdatePath => Program(s_update);
-                public static string ProtocolPath => Data(s_protocol);
+                public static string ProtocolPath => System.IO.Directory.CreateDirectory(Data(s_protocol)).FullName;
 
                 /// <summary>Folder offered first by file dialogs that read input.</summary>
                 public static string DefaultInputPath => ImportPath;
