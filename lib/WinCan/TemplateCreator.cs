@@ -60,16 +60,19 @@ namespace TORLATIX.WinCan
 
         /// <summary>
         /// Copies the columns of a system template into the project database as the project's
-        /// template columns (same keys; columns already there are kept). commit saves at once.
+        /// template columns of the view (same keys; columns already there are kept). commit saves at once.
         /// </summary>
         public bool CopyTemplateToUser(TORLATIX.WinCan.Business.SysTemplate template, TORLATIX.WinCan.Business.ProgView view, UserDatabase target, bool commit)
         {
             if (template?.Data == null || target == null) return false;
             HashSet<Guid> present = new HashSet<Guid>(target.Entity.USRCOL.Select(c => c.COL_PK));
+            Guid? pv = view?.Data?.PV_PK;
             foreach (SYSCOL sys in template.Data.SYSCOL.ToList())
             {
-                if (present.Contains(sys.COL_PK)) continue;
-                USRCOL col = new USRCOL { COL_PK = sys.COL_PK, COL_Bound_Column = sys.COL_Bound_Column };
+                // only the columns of the view (when one is given), based on their system column and not yet derived
+                if (present.Contains(sys.COL_PK) || (pv.HasValue && sys.COL_ProgView_FK.HasValue && sys.COL_ProgView_FK != pv)) continue;
+                USRCOL col = new USRCOL { COL_PK = sys.COL_PK, COL_Bound_Column = sys.COL_Bound_Column, COL_Bound_TableDir_REF = sys.COL_Bound_TableDir_REF, COL_Caption = sys.COL_Caption,
+                    COL_SortOrder = sys.COL_SortOrder, COL_ProgView_FK = pv ?? sys.COL_ProgView_FK ?? Guid.Empty, COL_BasedOn_REF = sys.COL_PK, COL_Modified = false };
                 col.SetValue("COL_Template_FK", template.Data.TPL_PK);
                 target.InsertRecord(col);
             }

@@ -109,12 +109,10 @@ namespace TORLATIX.WinCan.Business
         public bool Insertable => Record != null && Record.EntityState == System.Data.EntityState.Detached;
 
         /// <summary>The object stands for a record.</summary>
-        public bool Found => IsFound();
+        public bool Found => IsFound(this);
 
-        /// <summary>The object stands for a record.</summary>
-        public bool IsFound() => Record != null;
-
-        public static bool IsFound(BaseObjects obj) => obj != null && obj.IsFound();
+        /// <summary>The object stands for a record (false for null).</summary>
+        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null;
 
         /// <summary>The object stands for a record that is not deleted (false for null).</summary>
         public static bool IsValid(BaseObjects obj) => obj != null && obj.Record != null && obj.Deleted != true;
@@ -140,9 +138,11 @@ namespace TORLATIX.WinCan.Business
         }
     }
 
-    /// <summary>obj.IsValid() answers for a null object too, as its callers expect.</summary>
+    /// <summary>obj.IsValid() and obj.IsFound() answer for a null object too, as their callers expect.</summary>
     public static class BaseObjectsExtensions
     {
+        public static bool IsFound(this BaseObjects obj) => BaseObjects.IsFound(obj);
+
         public static bool IsValid(this BaseObjects obj) => BaseObjects.IsValid(obj);
     }
 }

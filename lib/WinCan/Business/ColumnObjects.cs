@@ -32,7 +32,7 @@ namespace TORLATIX.WinCan.Business
         public USRCOL Data => (USRCOL)Record;
 
         /// <summary>True when the column record exists in the database (not a new one, added or not).</summary>
-        public bool Found => IsFound() && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
+        public bool Found => IsFound(this) && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
 
         /// <summary>A new, not yet stored column with the values of this one; template set when given (a Guid).</summary>
         public BaseObjects Copy(object template)
@@ -61,7 +61,7 @@ namespace TORLATIX.WinCan.Business
         public SYSCOL Data => (SYSCOL)Record;
 
         /// <summary>True when the column record exists in the database (not a new one, added or not).</summary>
-        public bool Found => IsFound() && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
+        public bool Found => IsFound(this) && Record.EntityState != System.Data.EntityState.Detached && Record.EntityState != System.Data.EntityState.Added;
 
         public BaseObjects Copy(object template)
         {

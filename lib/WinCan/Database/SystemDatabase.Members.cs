@@ -53,7 +53,10 @@ namespace TORLATIX.WinCan.Database
         /// </summary>
         public IEnumerable<USRCOL> GetWorkingTemplate(Guid template, Guid progView, UserDatabase userDatabase, bool insert)
         {
-            List<USRCOL> cols = userDatabase.Entity.USRCOL.Where(c => c.COL_Template_FK == template && c.COL_ProgView_FK == progView).OrderBy(c => c.COL_SortOrder).ToList();
+            // the project's columns, stored or added and not yet saved (CopyTemplateToUser without commit)
+            List<USRCOL> cols = userDatabase.Entity.USRCOL.Where(c => c.COL_Template_FK == template && c.COL_ProgView_FK == progView).ToList()
+                .Union(userDatabase.Entity.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added).Select(e => e.Entity).OfType<USRCOL>()
+                    .Where(c => c.COL_Template_FK == template && c.COL_ProgView_FK == progView)).OrderBy(c => c.COL_SortOrder).ToList();
             if (cols.Count > 0) return cols;
             foreach (SYSCOL sc in Entity.SYSCOL.Where(c => c.COL_Template_FK == template).OrderBy(c => c.COL_SortOrder).ToList())
             {
@@ -61,7 +64,7 @@ namespace TORLATIX.WinCan.Database
                 USRCOL uc = new USRCOL
                 {
                     COL_PK = Guid.NewGuid(), COL_Template_FK = template, COL_ProgView_FK = progView, COL_BasedOn_REF = sc.COL_PK,
-                    COL_Bound_TableDir_REF = sc.COL_Bound_TableDir_REF, COL_Bound_Column = sc.COL_Bound_Column, COL_Caption = sc.COL_Caption, COL_SortOrder = sc.COL_SortOrder,
+                    COL_Bound_TableDir_REF = sc.COL_Bound_TableDir_REF, COL_Bound_Column = sc.COL_Bound_Column, COL_Caption = sc.COL_Caption, COL_SortOrder = sc.COL_SortOrder, COL_Modified = false,
                 };
                 if (insert) userDatabase.InsertRecord(uc);
                 cols.Add(uc);

@@ -311,6 +311,8 @@ namespace TORLATIX.WinCan.UI
             m_grid.MultiSelect = false;
             m_grid.AllowDrop = true;
             m_grid.DataSource = m_binding;
+            // Mono's grid maps its columns to the list's properties only when bound: bind anew when the list changes.
+            m_binding.DataSourceChanged += (s, e) => { m_grid.DataSource = null; m_grid.DataSource = m_binding; };
             m_grid.ContextMenuStrip = m_menu;
             m_grid.DataError += (s, e) => { e.ThrowException = false; if (PerformEvents && DataError != null) DataError(this, e); };
             m_grid.RowsAdded += (s, e) => { if (PerformEvents && RowsAdded != null) RowsAdded(this, e); };

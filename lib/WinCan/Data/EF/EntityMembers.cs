@@ -84,6 +84,12 @@ namespace TORLATIX.WinCan.Data.EF
         }
     }
 
+    public partial class USRCOL
+    {
+        /// <summary>A column of the project alone, based on no column of the system template.</summary>
+        public bool V_COL_IsStandalone { get { return !COL_BasedOn_REF.HasValue; } }
+    }
+
     public partial class PROGVIEW
     {
         /// <summary>Text that names the view in lists.</summary>
