@@ -76,8 +76,13 @@ namespace Tests.Settings
             }
         }
 
+        private static System.Data.DataTable Grid(SettingsDialog dialog, string name)
+        {
+            return (System.Data.DataTable)Field<global::Infragistics.Win.UltraWinGrid.UltraGrid>(dialog, name).DataSource;
+        }
+
         [Fact]
-        public void NewOverlayLayoutIsListedAndSelected()
+        public void NewOverlayLayoutIsListedSavedAndReadAgain()
         {
             using (SettingsDialog dialog = ShowSettings())
             {
@@ -88,16 +93,31 @@ namespace Tests.Settings
                 Assert.Equal(name, list.GetItemText(list.SelectedItem));
                 string file = Path.Combine(WApp.Environment.ConfigPath, "WinCAN.OSDOverlaySettings", name + ".xml");
                 Assert.True(File.Exists(file));
+                // a caption typed into the first overlay line and a progress bar colour, saved and read back by the page
+                var lines = Grid(dialog, "grdOSDOverlayObjectdataSEC");
+                lines.Rows[0]["CAPTION"] = "Pipe";
+                var bars = Grid(dialog, "grdOSDOverlayProjectbarLAT");
+                bars.Rows[1]["COLOR2"] = "Red";
+                Call(dialog, "cmdOSDOverlaySettingsSave_Click", null, EventArgs.Empty);
+                Call(dialog, "FillUp_OSDOverlaySettings");
+                lines = Grid(dialog, "grdOSDOverlayObjectdataSEC");
+                bars = Grid(dialog, "grdOSDOverlayProjectbarLAT");
+                Assert.Equal("Pipe", lines.Rows[0]["CAPTION"]);
+                Assert.Equal("Red", bars.Rows[1]["COLOR2"]);
                 File.Delete(file);
             }
         }
 
         [Fact]
-        public void ThematicMapTablesAreListed()
+        public void ThematicMapColourSchemeIsKeptByOk()
         {
-            string file = Path.Combine(WApp.Environment.DataRoot, "Classification", "ThematicMaps", "Test" + Guid.NewGuid().ToString("N") + ".ini");
+            string folder = Path.Combine(WApp.Environment.DataRoot, "Classification", "ThematicMaps");
+            string id = Guid.NewGuid().ToString("N"), file = Path.Combine(folder, "Test" + id + ".ini"), other = Path.Combine(folder, "Other" + id + ".ini");
+            string scheme = Path.Combine(folder, "Scheme" + id + ".txt");
             Open();
             File.WriteAllText(file, "<Root><ThematicMapping><Title>Damage classes</Title><OutputPath>out</OutputPath></ThematicMapping></Root>");
+            File.WriteAllText(other, "<Root><ThematicMapping><Title>Materials</Title></ThematicMapping></Root>");
+            File.WriteAllText(scheme, "Red to green\ninfo\n");
             try
             {
                 using (SettingsDialog dialog = ShowSettings())
@@ -105,10 +125,19 @@ namespace Tests.Settings
                     var table = Field<System.Data.DataTable>(dialog, "m_TableThematicMapsMapping");
                     System.Data.DataRow row = table.Rows.Cast<System.Data.DataRow>().Single(r => (string)r["File"] == file);
                     Assert.Equal("Damage classes", row["Title"]);
-                    Assert.Equal(Path.Combine(Path.GetDirectoryName(file), "out"), row["Path"]);
+                    Assert.Equal(Path.Combine(folder, "out"), row["Path"]);
+                    // the colour scheme picked for the map, kept in its .ini by OK (the map without one stays without)
+                    row["Path"] = scheme;
+                    Ok(dialog);
+                }
+                using (SettingsDialog dialog = ShowSettings())
+                {
+                    var rows = Field<System.Data.DataTable>(dialog, "m_TableThematicMapsMapping").Rows.Cast<System.Data.DataRow>();
+                    Assert.Equal(scheme, rows.Single(r => (string)r["File"] == file)["Path"]);
+                    Assert.Equal(DBNull.Value, rows.Single(r => (string)r["File"] == other)["Path"]);
                 }
             }
-            finally { File.Delete(file); }
+            finally { File.Delete(file); File.Delete(other); File.Delete(scheme); }
         }
     }
 }
