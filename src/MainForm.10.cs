@@ -361,15 +361,14 @@ namespace TORLATIX.App.WinCan.VX
 
                     ofd.CheckFileExists = true;
                     ofd.Multiselect = false;
-                    // The filter offers only *.sqlite. The branches below open only names ending
-                    // in .SQLCE or .MDB, so a .sqlite pick shows and closes the loading box
-                    // without opening anything.
-                    ofd.Filter = "Bentley Datenbankdatei|*.sqlite";
+                    // The filter offers the project files the branches below open: SQL CE project
+                    // databases (.sdf, as the program writes them, or .sqlce) and old .mdb projects.
+                    ofd.Filter = "Projektdatenbank|*.sdf;*.sqlce;*.mdb";
                     if (ofd.ShowDialog(this) == DialogResult.OK)
                     {
                         LoadingBoxGateway.Show(this, null);
 
-                        if (ofd.FileName.ToUpper().EndsWith(".SQLCE".ToUpper()))
+                        if (ofd.FileName.ToUpper().EndsWith(".SQLCE".ToUpper()) || ofd.FileName.ToUpper().EndsWith(".SDF"))
                         {
                             RunFunction_OpenProjectSQLCEVX(ofd.FileName);
                         }

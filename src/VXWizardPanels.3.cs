@@ -73,8 +73,8 @@ namespace TORLATIX.App.WinCan.VX
 
                     m_Settings.Add(new Setting(wizard, "LOGIN_LOGIN_User", txtLOGIN_LOGIN_Username, l_LastUsername));
                     m_Settings.Add(new Setting(wizard, "LOGIN_LOGIN_PwdOpen", txtLOGIN_LOGIN_Password, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_PASSWORD, "")));
-                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveLoginInfo", chkLOGIN_LOGIN_AutoLogin, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("AUTOLOGIN", false)));
-                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveAllLoginInfos", chkLOGIN_LOGIN_SavePassword, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("SAVEPASSWORD", false)));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveLoginInfo", chkLOGIN_LOGIN_AutoLogin, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("LOGIN_SaveLoginInfo", false)));
+                    m_Settings.Add(new Setting(wizard, "LOGIN_SaveAllLoginInfos", chkLOGIN_LOGIN_SavePassword, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginBool("LOGIN_SaveAllLoginInfos", false)));
                     m_Settings.Add(new Setting(wizard, "LOGIN_ConnectionStr", xcboLOGIN_LOGIN_Connection, TORLATIX.WinCan.Common.Application.Configuration.GetFirstLoginString(Configuration.Keys.FIRSTLOGIN_CONNECTION, "")));
 
                     WizardLOGIN_PrepareConnections();

@@ -60,9 +60,10 @@ namespace TORLATIX.App.WinCan.VX
                 m_Name = project.ThisProject.PRJ_Key;
                 m_Id = project.ThisProject.PRJ_PK;
 
-                // Both connection strings share this layout, with the password encoded separately
-                // before the whole string is written as plain text.
-                c1 = string.Format("DatabaseType={0};DataSource={1:s};Database={2:s};UserId={3:s};Password={4:s};IntegratedSecurity={5:s};Encrypted={6:s};Options={7:s}",
+                // Both connection strings share this layout, the one MainForm.ShellOpen splits on '?'
+                // (type?source?database?user?password?integrated?encrypted?options), with the
+                // password encoded separately before the whole string is written as plain text.
+                c1 = string.Format("{0}?{1:s}?{2:s}?{3:s}?{4:s}?{5:s}?{6:s}?{7:s}",
                                  project.SystemDatabase.Connector.InformationEx.DatabaseType,
                                  project.SystemDatabase.Connector.InformationEx.DataSource,
                                  project.SystemDatabase.Connector.InformationEx.DatabaseName,
@@ -72,7 +73,7 @@ namespace TORLATIX.App.WinCan.VX
                                  project.SystemDatabase.Connector.InformationEx.Encrypted,
                                  project.SystemDatabase.Connector.InformationEx.Options);
 
-                c2 = string.Format("DatabaseType={0};DataSource={1:s};Database={2:s};UserId={3:s};Password={4:s};IntegratedSecurity={5:s};Encrypted={6:s};Options={7:s}",
+                c2 = string.Format("{0}?{1:s}?{2:s}?{3:s}?{4:s}?{5:s}?{6:s}?{7:s}",
                            project.UserDatabase.Connector.InformationEx.DatabaseType,
                            project.UserDatabase.Connector.InformationEx.DataSource,
                            project.UserDatabase.Connector.InformationEx.DatabaseName,
