@@ -34,5 +34,40 @@ namespace Tests.Grids
                 Assert.Equal(2, s.Project.UserDatabase.Entity.SECINSP.Count(i => i.INS_Section_FK == sec.OBJ_PK));
             }
         }
+
+        // I10 from just behind its licence (MainForm.10.cs "Inclination"): the analysis is handed the current
+        // inspection of the project, the one picked in the inspection grid; with none picked it is not opened.
+        [Fact]
+        public void InspectionPickedInTheGridIsTheCurrentOne()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                sections.ExecuteNew();
+                SECTION sec = (SECTION)s.Project.GetCurrentObject(typeof(SECTION), false);
+                sec.OBJ_Key = "S-I10";
+                Assert.True(sections.ExecuteSave());
+                s.Project.ResetCurrentObject(typeof(SECINSP), false);
+                Assert.Null(s.Project.GetCurrentObject(typeof(SECINSP), false));
+                GridContainer inspections = ProjectSession.Grid(form, "GridInspections");
+                ProjectSession.OnNextDialog<NewInspectionDialog>(d =>
+                {
+                    ProjectSession.Field<RadioButton>(d, "optNew").Checked = true;
+                    ProjectSession.Field<Button>(d, "cmdOk").PerformClick();
+                    if (d.Visible) d.DialogResult = DialogResult.OK;
+                });
+                ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
+                inspections.ExecuteNew();
+                Assert.True(inspections.ExecuteSave());
+                SECINSP[] both = s.Project.UserDatabase.Entity.SECINSP.Where(i => i.INS_Section_FK == sec.OBJ_PK).ToArray();
+                Assert.Equal(2, both.Length);
+                foreach (SECINSP insp in both)
+                {
+                    inspections.GridList.ActiveRow = inspections.GridList.Rows.Cast<global::Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => r.ListObject == insp);
+                    Assert.Same(insp, s.Project.GetCurrentObject(typeof(SECINSP), false));
+                }
+            }
+        }
     }
 }
