@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Tests.Start
 {
-    /// <summary>The login wizard as the user meets it again (P5), and projects opened from their files: the "OpenProject" file dialog (P9) and a Project.wcf handed to the program (P3).</summary>
-    public class ProjectFileTests
+    /// <summary>The login wizard as the user meets it again (P5), on a main window no one is logged in to yet.</summary>
+    public class LoginWizardTests
     {
         private static T Ctl<T>(Control parent, string name) where T : Control
         {
@@ -56,7 +56,11 @@ namespace Tests.Start
             Assert.True(save);
             Assert.True(auto);
         }
+    }
 
+    /// <summary>Projects opened from their files: the "OpenProject" file dialog (P9) and a Project.wcf handed to the program (P3).</summary>
+    public class ProjectFileTests
+    {
         // P9: a project database file (.sdf, as the program writes it) picked in the dialog of the "OpenProject" tool is opened.
         [Fact]
         public void ProjectDatabaseFilePickedInTheDialogIsOpened()
