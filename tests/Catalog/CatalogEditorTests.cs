@@ -33,14 +33,15 @@ namespace Tests.CatalogEditor
         {
             var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
+            int ticks = 0;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (!f.Visible || f == form || !f.Modal) continue;
-                    var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
-                    if (list != null && list.Items.Count == 0) continue;
-                    if (list != null) list.SelectedIndex = list.Items.Count - 1;
+                    var list = f is CatalogEditorListDialog ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
+                    if (list != null && list.Items.Count == 0 && ++ticks < 20) continue;
+                    if (list != null && list.Items.Count > 0) list.SelectedIndex = list.Items.Count - 1;
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (text != null) texts.Add((string)text.GetValue(f));
                     f.DialogResult = answer;
@@ -104,6 +105,31 @@ namespace Tests.CatalogEditor
                 Assert.Equal(new[] { "All log lines will be deleted.", "Die Loglinien wurden gelöscht." }, log);
                 Assert.Equal(new[] { "All trash lines will be deleted.", "Die Papierkorblinien wurden gelöscht." }, trash);
                 Assert.Empty(Editor(form).CatalogBase.Tables["CatalogLog"].Rows);
+            }
+        }
+
+        [Fact]
+        public void AddProfileCopiesAProfileOfTheDefaultCatalogOnceOneIsSet()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonNewCatalog_Click");
+                DataTable profiles = Editor(form).CatalogBase.Tables["Profile"];
+                Click(form, "buttonAddProfile_Click");
+                Assert.Single(profiles.Rows);
+
+                // the default catalog connection set, as the editor's properties take it
+                var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
+                var config = TORLATIX.WinCan.Common.Application.Configuration;
+                config.Set("DefaultCatalogConnection", "DatabaseType", TORLATIX.Core.ConfigControl.None, dir.CDIR_DatabaseType);
+                config.Set("DefaultCatalogConnection", "ServerOrPath", TORLATIX.Core.ConfigControl.None, dir.CDIR_ServerOrPath);
+                config.Set("DefaultCatalogConnection", "DatabaseName", TORLATIX.Core.ConfigControl.None, dir.CDIR_Database);
+                Click(form, "menuItemFileProperties_Click");
+                Click(form, "buttonAddProfile_Click");
+                Assert.Equal(2, profiles.Rows.Count);
+                Assert.Equal("Standard", profiles.Rows[1]["PRO_Key"]);
+                Assert.Equal(2, Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count);
+                Assert.Equal("2", Modal.Field<TextBox>(Editor(form), "textNoOfProfiles").Text);
             }
         }
 

@@ -99,7 +99,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
                     c.Value = c.Name == "CDIR_PK" ? key : p == null ? null : p.GetValue(CatalogDirectory, null);
                 }
                 foreach (var c in NewProfile ?? new List<CatalogColumn>())
-                    c.Value = c.Name == "PRO_PK" ? Guid.NewGuid() : c.Name == "PRO_Catalog_REF" ? (object)key.ToString() : c.Name == "PRO_Key" ? CatalogDirectory.CDIR_Key : null;
+                    c.Value = c.Name == "PRO_PK" ? Guid.NewGuid() : c.Name == "PRO_Catalog_REF" ? (object)key : c.Name == "PRO_Key" ? CatalogDirectory.CDIR_Key : null;
             };
         }
         public List<CatalogColumn> NewCatalog { get; set; }

@@ -349,6 +349,8 @@ namespace TORLATIX.WinCan.Database
         {
             if (string.IsNullOrWhiteSpace(where)) return null;
             string w = where.Trim();
+            // callers append to a condition of their own: "AND X = 'y'"
+            if (w.StartsWith("AND ", StringComparison.OrdinalIgnoreCase)) w = w.Substring(4).Trim();
             if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
             if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return QuoteBareGuids(w);
             List<string> parts = new List<string>();
