@@ -29,7 +29,8 @@ namespace Tests.CatalogEditor
 
         // Answers the choice dialogs and questions that show (OK on a list's last entry, or the given result) and
         // closes the notices that follow; gives back the texts of the message boxes.
-        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK)
+        // A file dialog gets the given file typed in and its Save/Open button pressed.
+        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null)
         {
             var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
@@ -39,6 +40,16 @@ namespace Tests.CatalogEditor
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (!f.Visible || f == form || !f.Modal) continue;
+                    if (file != null && f.GetType().Name == "DialogForm")
+                    {
+                        var all = new System.Collections.Generic.List<Control>();
+                        Action<Control> walk = null;
+                        walk = c => { all.Add(c); foreach (Control k in c.Controls) walk(k); };
+                        walk(f);
+                        all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        all.OfType<Button>().First(c => c.Text == "Save" || c.Text == "Open").PerformClick();
+                        continue;
+                    }
                     var list = f is CatalogEditorListDialog ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
                     if (list != null && list.Items.Count == 0 && ++ticks < 20) continue;
                     if (list != null && list.Items.Count > 0) list.SelectedIndex = list.Items.Count - 1;
@@ -130,6 +141,24 @@ namespace Tests.CatalogEditor
                 Assert.Equal("Standard", profiles.Rows[1]["PRO_Key"]);
                 Assert.Equal(2, Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count);
                 Assert.Equal("2", Modal.Field<TextBox>(Editor(form), "textNoOfProfiles").Text);
+            }
+        }
+
+        [Fact]
+        public void ExcelExportWritesTheCatalogsTablesAsWorksheetsOnceOneIsLoaded()
+        {
+            string file = System.IO.Path.Combine(SettingsSession.Folder, "catalog.xls");
+            System.IO.Directory.CreateDirectory(SettingsSession.Folder);
+            using (var form = Open())
+            {
+                Click(form, "buttonExcelExport_Click", file: file);
+                Assert.False(System.IO.File.Exists(file));
+
+                Click(form, "buttonNewCatalog_Click");
+                Assert.Equal(new[] { "Katalog wurde erfolgreich gespeichert." }, Click(form, "buttonExcelExport_Click", file: file));
+                DataTable sheet = new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Catalog");
+                Assert.Equal("EN13508-2", sheet.Rows.Cast<DataRow>().Single()["CDIR_Key"]);
+                Assert.Single(new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Profile").Rows);
             }
         }
 
