@@ -1,4 +1,4 @@
--- Start data of a new catalog database: its version row, one section catalog with its start profile with a few observation codes
+-- Start data of a new catalog database: its version row, one section catalog with its start profile and a few observation codes
 -- (main codes of EN 13508-2 with one characterisation each).
 INSERT INTO [CATVER] ([VER_PK], [VER_Version], [VER_Date], [VER_Type]) VALUES (@origin, '1.0', @now, 'WCCAT');
 INSERT INTO [CATPRO] ([PRO_PK], [PRO_Key], [PRO_Format], [PRO_Description], [PRO_Catalog_REF], [PRO_IsStart]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4c01', 'Standard', 'EN13508-2', 'Start profile', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a01', 1);
