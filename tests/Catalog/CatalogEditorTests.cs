@@ -29,8 +29,8 @@ namespace Tests.CatalogEditor
 
         // Answers the choice dialogs and questions that show (OK on a list's last entry, or the given result) and
         // closes the notices that follow; gives back the texts of the message boxes.
-        // A file dialog gets the given file typed in and its Save/Open button pressed.
-        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null)
+        // A file dialog gets the given file typed in and its Save/Open button pressed; an input box the given input.
+        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null, string input = null)
         {
             var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
@@ -53,6 +53,7 @@ namespace Tests.CatalogEditor
                     var list = f is CatalogEditorListDialog ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
                     if (list != null && list.Items.Count == 0 && ++ticks < 20) continue;
                     if (list != null && list.Items.Count > 0) list.SelectedIndex = list.Items.Count - 1;
+                    if (input != null && f is TORLATIX.Core.UI.BaseInputBox) Modal.Field<TextBox>(f, "m_input").Text = input;
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (text != null) texts.Add((string)text.GetValue(f));
                     f.DialogResult = answer;
@@ -130,11 +131,7 @@ namespace Tests.CatalogEditor
                 Assert.Single(profiles.Rows);
 
                 // the default catalog connection set, as the editor's properties take it
-                var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
-                var config = TORLATIX.WinCan.Common.Application.Configuration;
-                config.Set("DefaultCatalogConnection", "DatabaseType", TORLATIX.Core.ConfigControl.None, dir.CDIR_DatabaseType);
-                config.Set("DefaultCatalogConnection", "ServerOrPath", TORLATIX.Core.ConfigControl.None, dir.CDIR_ServerOrPath);
-                config.Set("DefaultCatalogConnection", "DatabaseName", TORLATIX.Core.ConfigControl.None, dir.CDIR_Database);
+                SetConnection("DefaultCatalogConnection");
                 Click(form, "menuItemFileProperties_Click");
                 Click(form, "buttonAddProfile_Click");
                 Assert.Equal(2, profiles.Rows.Count);
@@ -159,6 +156,37 @@ namespace Tests.CatalogEditor
                 DataTable sheet = new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Catalog");
                 Assert.Equal("EN13508-2", sheet.Rows.Cast<DataRow>().Single()["CDIR_Key"]);
                 Assert.Single(new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Profile").Rows);
+            }
+        }
+
+        static void SetConnection(string section)
+        {
+            var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
+            var config = TORLATIX.WinCan.Common.Application.Configuration;
+            config.Set(section, "DatabaseType", TORLATIX.Core.ConfigControl.None, dir.CDIR_DatabaseType);
+            config.Set(section, "ServerOrPath", TORLATIX.Core.ConfigControl.None, dir.CDIR_ServerOrPath);
+            config.Set(section, "DatabaseName", TORLATIX.Core.ConfigControl.None, dir.CDIR_Database);
+        }
+
+        [Fact]
+        public void FinalDeleteRemovesTheCodesMarkedDeletedOnlyWithThePassword()
+        {
+            using (var form = Open())
+            {
+                // the user's login connection (the catalog database) in the configuration, as the tools read it
+                string user = TORLATIX.WinCan.Common.Application.CurrentUser.UserName;
+                SetConnection(user);
+                var info = TORLATIX.Data.LoginProperties.LoadFromConfig(TORLATIX.WinCan.Common.Application.Configuration, user);
+                Func<int> mark = () =>
+                {
+                    using (var c = new TORLATIX.Data.DataConnector(info))
+                        return c.ExecuteCommand("UPDATE [BASECODE] SET [BC_Deleted] = '2020-01-01 00:00:00' WHERE [BC_Code] = 'BAF'", out Exception ex);
+                };
+                Assert.Equal(1, mark());
+                Assert.Empty(Click(form, "menuItemToolsDeleteFinal_Click", input: "catalog"));
+                Assert.Equal(1, mark());
+                Assert.Equal(new[] { "Lines mit dem Status 'deleted' wurden endgültig gelöscht!" }, Click(form, "menuItemToolsDeleteFinal_Click", input: "Katalog"));
+                Assert.Equal(0, mark());
             }
         }
 
