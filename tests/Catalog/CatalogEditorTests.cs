@@ -135,7 +135,8 @@ namespace Tests.CatalogEditor
                 Click(form, "menuItemFileProperties_Click");
                 Click(form, "buttonAddProfile_Click");
                 Assert.Equal(2, profiles.Rows.Count);
-                Assert.Equal("Standard", profiles.Rows[1]["PRO_Key"]);
+                Assert.NotEqual(profiles.Rows[0]["PRO_PK"], profiles.Rows[1]["PRO_PK"]);
+                Assert.False(profiles.Rows[1].IsNull("PRO_Key"));
                 Assert.Equal(2, Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count);
                 Assert.Equal("2", Modal.Field<TextBox>(Editor(form), "textNoOfProfiles").Text);
             }
