@@ -29,18 +29,31 @@ namespace Tests.CatalogEditor
 
         // Answers the choice dialogs and questions that show (OK on a list's last entry, or the given result) and
         // closes the notices that follow; gives back the texts of the message boxes.
-        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK)
+        // A file dialog gets the given file typed in and its Save/Open button pressed; an input box the given input.
+        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null, string input = null)
         {
             var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
+            int ticks = 0;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (!f.Visible || f == form || !f.Modal) continue;
-                    var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
-                    if (list != null && list.Items.Count == 0) continue;
-                    if (list != null) list.SelectedIndex = list.Items.Count - 1;
+                    if (file != null && f.GetType().Name == "DialogForm")
+                    {
+                        var all = new System.Collections.Generic.List<Control>();
+                        Action<Control> walk = null;
+                        walk = c => { all.Add(c); foreach (Control k in c.Controls) walk(k); };
+                        walk(f);
+                        all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        all.OfType<Button>().First(c => c.Text == "Save" || c.Text == "Open").PerformClick();
+                        continue;
+                    }
+                    var list = f is CatalogEditorListDialog ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
+                    if (list != null && list.Items.Count == 0 && ++ticks < 20) continue;
+                    if (list != null && list.Items.Count > 0) list.SelectedIndex = list.Items.Count - 1;
+                    if (input != null && f is TORLATIX.Core.UI.BaseInputBox) Modal.Field<TextBox>(f, "m_input").Text = input;
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (text != null) texts.Add((string)text.GetValue(f));
                     f.DialogResult = answer;
@@ -104,6 +117,77 @@ namespace Tests.CatalogEditor
                 Assert.Equal(new[] { "All log lines will be deleted.", "Die Loglinien wurden gelöscht." }, log);
                 Assert.Equal(new[] { "All trash lines will be deleted.", "Die Papierkorblinien wurden gelöscht." }, trash);
                 Assert.Empty(Editor(form).CatalogBase.Tables["CatalogLog"].Rows);
+            }
+        }
+
+        [Fact]
+        public void AddProfileCopiesAProfileOfTheDefaultCatalogOnceOneIsSet()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonNewCatalog_Click");
+                DataTable profiles = Editor(form).CatalogBase.Tables["Profile"];
+                Click(form, "buttonAddProfile_Click");
+                Assert.Single(profiles.Rows);
+
+                // the default catalog connection set, as the editor's properties take it
+                SetConnection("DefaultCatalogConnection");
+                Click(form, "menuItemFileProperties_Click");
+                Click(form, "buttonAddProfile_Click");
+                Assert.Equal(2, profiles.Rows.Count);
+                Assert.NotEqual(profiles.Rows[0]["PRO_PK"], profiles.Rows[1]["PRO_PK"]);
+                Assert.False(profiles.Rows[1].IsNull("PRO_Key"));
+                Assert.Equal(2, Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count);
+                Assert.Equal("2", Modal.Field<TextBox>(Editor(form), "textNoOfProfiles").Text);
+            }
+        }
+
+        [Fact]
+        public void ExcelExportWritesTheCatalogsTablesAsWorksheetsOnceOneIsLoaded()
+        {
+            string file = System.IO.Path.Combine(SettingsSession.Folder, "catalog.xls");
+            System.IO.Directory.CreateDirectory(SettingsSession.Folder);
+            using (var form = Open())
+            {
+                Click(form, "buttonExcelExport_Click", file: file);
+                Assert.False(System.IO.File.Exists(file));
+
+                Click(form, "buttonNewCatalog_Click");
+                Assert.Equal(new[] { "Katalog wurde erfolgreich gespeichert." }, Click(form, "buttonExcelExport_Click", file: file));
+                DataTable sheet = new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Catalog");
+                Assert.Equal("EN13508-2", sheet.Rows.Cast<DataRow>().Single()["CDIR_Key"]);
+                Assert.Single(new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Profile").Rows);
+            }
+        }
+
+        static void SetConnection(string section)
+        {
+            var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
+            var config = TORLATIX.WinCan.Common.Application.Configuration;
+            config.Set(section, "DatabaseType", TORLATIX.Core.ConfigControl.None, dir.CDIR_DatabaseType);
+            config.Set(section, "ServerOrPath", TORLATIX.Core.ConfigControl.None, dir.CDIR_ServerOrPath);
+            config.Set(section, "DatabaseName", TORLATIX.Core.ConfigControl.None, dir.CDIR_Database);
+        }
+
+        [Fact]
+        public void FinalDeleteRemovesTheCodesMarkedDeletedOnlyWithThePassword()
+        {
+            using (var form = Open())
+            {
+                // the user's login connection (the catalog database) in the configuration, as the tools read it
+                string user = TORLATIX.WinCan.Common.Application.CurrentUser.UserName;
+                SetConnection(user);
+                var info = TORLATIX.Data.LoginProperties.LoadFromConfig(TORLATIX.WinCan.Common.Application.Configuration, user);
+                Func<int> mark = () =>
+                {
+                    using (var c = new TORLATIX.Data.DataConnector(info))
+                        return c.ExecuteCommand("UPDATE [BASECODE] SET [BC_Deleted] = '2020-01-01 00:00:00' WHERE [BC_Code] = 'BAF'", out Exception ex);
+                };
+                Assert.Equal(1, mark());
+                Assert.Empty(Click(form, "menuItemToolsDeleteFinal_Click", input: "catalog"));
+                Assert.Equal(1, mark());
+                Assert.Equal(new[] { "Lines mit dem Status 'deleted' wurden endgültig gelöscht!" }, Click(form, "menuItemToolsDeleteFinal_Click", input: "Katalog"));
+                Assert.Equal(0, mark());
             }
         }
 
