@@ -32,16 +32,17 @@ namespace TORLATIX.WinCan
         public void EndAddingNewMainObject_Cancel()
         {
             UserDatabase?.Rollback();
-            if (UserDatabase != null && m_AddedRecords.Count > 0)
-            {
-                for (int i = m_AddedRecords.Count - 1; i >= 0; i--)
-                    if (m_AddedRecords[i].EntityState != System.Data.EntityState.Detached) UserDatabase.Entity.DeleteObject(m_AddedRecords[i]);
-                UserDatabase.Commit();
-                // The grids drop the rows of the removed records.
-                foreach (EntityObject r in m_AddedRecords) TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, r);
-            }
+            var added = m_AddedRecords.ToList();
             m_AddedRecords.Clear();
             CurrentProjectLock = null;
+            if (UserDatabase != null && added.Count > 0)
+            {
+                for (int i = added.Count - 1; i >= 0; i--)
+                    if (added[i].EntityState != System.Data.EntityState.Detached) UserDatabase.Entity.DeleteObject(added[i]);
+                UserDatabase.Commit();
+                // The grids drop the rows of the removed records (their handlers may start adding anew).
+                foreach (EntityObject r in added) TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, r);
+            }
         }
 
         /// <summary>Key of the program view of that name (system database), null when there is none.</summary>
