@@ -140,7 +140,8 @@ namespace TORLATIX.WinCan
         private void ShowRecords(IEnumerable<EntityObject> records, bool announce)
         {
             FinishedDataLoading = false;
-            m_records = records == null ? new List<EntityObject>() : records.ToList();
+            // A list made of a null record (SetDataSource((EntityObject)null) empties a grid) has no rows.
+            m_records = records == null ? new List<EntityObject>() : records.Where(r => r != null).ToList();
             m_grid.DataSource = UseNewGridDatasource || m_dataType == null ? (object)new BindingList<EntityObject>(m_records) : CreateTypedList();
             ApplyView();
             bool stays = m_current != null && m_records.Contains(m_current);
@@ -267,12 +268,15 @@ namespace TORLATIX.WinCan
             DoubleClickCell?.Invoke(this, e);
         }
 
-        /// <summary>Files dropped on the list are handed to the current record.</summary>
+        /// <summary>Files dropped on a cell are handed to the record of its row with the property of its column.</summary>
         private void Grid_DragDrop(object sender, DragEventArgs e)
         {
             string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
-            if (files == null || m_current == null) return;
-            foreach (string file in files) InsertFile?.Invoke(m_current, null, file);
+            UltraGridCell cell = m_grid.DisplayLayout.UIElement.ElementFromPoint(m_grid.PointToClient(new Point(e.X, e.Y)))?.GetContext(typeof(UltraGridCell), true) as UltraGridCell;
+            EntityObject record = cell?.Row?.ListObject as EntityObject;
+            PropertyInfo property = record?.GetType().GetProperty(cell.Column.Key);
+            if (files == null || property == null) return;
+            foreach (string file in files) InsertFile?.Invoke(record, property, file);
         }
 
         private void Grid_AfterRowActivate(object sender, EventArgs e)
