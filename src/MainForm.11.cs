@@ -451,6 +451,8 @@ namespace TORLATIX.App.WinCan.VX
                 barStatus.Panels[Txt.VX(104174)].ToolTipText = string.Format(Txt.VX(168938), Application.Environment.SystemConnector.InformationEx.ServerOrPath, Application.Environment.SystemConnector.InformationEx.Service);
                 barStatus.Panels[Txt.VX(104174)].Text = string.Format(Txt.VX(76524), Application.Environment.SystemConnector.InformationEx.DatabaseName);
                 Messaging.SpreadMessage(this, Messages.UserLogin, Application.CurrentUser);
+                // The logged-in user's catalogs: the first catalog directory's database is attached.
+                ConnectCatalogCallback();
             }
             return ok;
         }

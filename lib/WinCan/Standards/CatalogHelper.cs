@@ -133,6 +133,11 @@ namespace TORLATIX.WinCan.Standards
             public string Code { get; }
             public string Text { get; }
 
+            /// <summary>The columns of the code search list: the code's key, the code and its text.</summary>
+            public Guid IdOpCode => Pk;
+            public string Element => Code;
+            public string Description => Text;
+
             /// <summary>Parameters of the code.</summary>
             public List<Param> Parameters { get; } = new List<Param>();
 

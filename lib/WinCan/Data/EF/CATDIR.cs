@@ -110,5 +110,8 @@ namespace TORLATIX.WinCan.Data.EF
         private string _CDIR_CustomType;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string CDIR_CustomType { get { return _CDIR_CustomType; } set { SetValue(ref _CDIR_CustomType, value, "CDIR_CustomType"); } }
+        private string _CAT_Key;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CAT_Key { get { return _CAT_Key; } set { SetValue(ref _CAT_Key, value, "CAT_Key"); } }
     }
 }

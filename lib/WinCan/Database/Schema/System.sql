@@ -58,7 +58,8 @@ CREATE TABLE [CATDIR] (
   [CDIR_Installed] bit,
   [CDIR_GUID_REF] uniqueidentifier COLLATE NOCASE,
   [CDIR_Deleted] datetime,
-  [CDIR_CustomType] nvarchar(4000) COLLATE NOCASE
+  [CDIR_CustomType] nvarchar(4000) COLLATE NOCASE,
+  [CAT_Key] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PROJDIR] (
   [PDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,

@@ -109,6 +109,8 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
         void dataGridList_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             var dgv = (sender as DataGridView);
+            // Mono's grid also formats cells while it drops its bound columns on rebinding.
+            if (!dgv.Columns.Contains("Element")) return;
             if ((dgv.Rows[e.RowIndex].Cells["Element"].Value as string).Contains("\\"))
             {
                     e.CellStyle.BackColor = Color.Ivory;
