@@ -144,9 +144,9 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
             }
             set
             {
-                // Throws on null. CatalogParam supplies "" when it has no parameter, so that path
-                // is covered.
-                m_catalogColumnID = value.ToUpper();
+                // Kept as the catalog writes it: the observation save matches the catalog's
+                // column names ("Quantity1", "ClockPos1", ...) as they are written.
+                m_catalogColumnID = value;
                 DatabaseColumnID = TranslateColumnID(m_catalogColumnID);
             }
         }

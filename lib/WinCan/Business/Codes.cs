@@ -93,7 +93,7 @@ namespace TORLATIX.WinCan.Business
         {
             if (Database == null) return new CHAREXT[0];
             Guid key = PrimaryKey;
-            return Database.Entity.CHAREXT.ToList().Where(c => key.Equals(c.GetValue("CE_BaseCode_FK"))).ToArray();
+            return Database.Entity.CHAREXT.ToList().Where(c => key.Equals(c.GetValue("CE_BaseCode_REF"))).ToArray();
         }
 
         public CharExt Cast(CHAREXT record) => record == null ? null : new CharExt(Database, record);
@@ -103,7 +103,7 @@ namespace TORLATIX.WinCan.Business
         {
             if (Database == null) return new PARAM[0];
             Guid key = PrimaryKey;
-            return Database.Entity.PARAM.ToList().Where(p => key.Equals(p.GetValue("PARAM_BaseCode_FK"))).ToArray();
+            return Database.Entity.PARAM.ToList().Where(p => key.Equals(p.GetValue("PARAM_BaseCode_REF"))).ToArray();
         }
 
         /// <summary>A new characterisation of the code (added to the database).</summary>
@@ -111,7 +111,7 @@ namespace TORLATIX.WinCan.Business
         {
             CHAREXT ce = new CHAREXT { CE_PK = Guid.NewGuid() };
             ce.SetValue("CE_Code", code);
-            ce.SetValue("CE_BaseCode_FK", PrimaryKey);
+            ce.SetValue("CE_BaseCode_REF", PrimaryKey);
             Database.InsertRecord(ce);
             if (commit) Database.Commit();
             return new CharExt(Database, ce);
@@ -184,7 +184,7 @@ namespace TORLATIX.WinCan.Business
         {
             if (Database == null) return new BASECODE[0];
             Guid key = PrimaryKey;
-            return Database.Entity.BASECODE.ToList().Where(b => key.Equals(b.GetValue("BC_Class_FK"))).ToArray();
+            return Database.Entity.BASECODE.ToList().Where(b => key.Equals(b.GetValue("BC_Class_REF"))).ToArray();
         }
 
         public BaseCode Cast(BASECODE record) => record == null ? null : new BaseCode(Database, record);
@@ -202,7 +202,7 @@ namespace TORLATIX.WinCan.Business
         {
             BASECODE bc = new BASECODE { BC_PK = Guid.NewGuid() };
             bc.SetValue("BC_Code", code);
-            bc.SetValue("BC_Class_FK", PrimaryKey);
+            bc.SetValue("BC_Class_REF", PrimaryKey);
             Database.InsertRecord(bc);
             if (commit) Database.Commit();
             return new BaseCode(Database, bc);
