@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX;
+using TORLATIX.WinCan.Data.EF;
+using Xunit;
+
+namespace Tests.Grids
+{
+    /// <summary>
+    /// Jobs I2-I4, I6 and Z3: the observation dialog, opened from the sections editor's observation grid on the shipped
+    /// catalog (its codes BAC and BDC have parameters), with the distance asked by the distance dialog.
+    /// </summary>
+    public class ObservationDialogTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+        /// <summary>A section with its inspection shown in the editor; the catalog database attached as the login does.</summary>
+        static GridContainer Observations(ProjectSession s)
+        {
+            // This session's catalog database (the program keeps the one of its login, and its loaded catalogs).
+            TORLATIX.WinCan.Common.Application.Environment.CatalogDatabase = null;
+            TORLATIX.WinCan.Standards.CatalogHelper.LoadedCatalogs.Clear();
+            Call(ProjectSession.Main, "ConnectCatalogCallback");
+            SectionForm form = s.NewSectionForm();
+            s.Project.StartAddingNewMainObject();
+            SECTION section = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+            section.OBJ_Key = "S-1";
+            SECINSP insp = (SECINSP)s.Project.NewObject(typeof(SECINSP), section, false);
+            insp.INS_Catalog_REF = s.Project.SystemDatabase.Entity.CATDIR.First().CDIR_PK;
+            s.Project.EndAddingNewMainObject_Save();
+            form.RefreshSECList();
+            ProjectSession.Grid(form, "GridSections").SetCurrentRecord(section.OBJ_PK);
+            ProjectSession.Grid(form, "GridInspections").SetCurrentRecord(insp.INS_PK);
+            ProjectSession.Pump();
+            return ProjectSession.Grid(form, "GridObservations");
+        }
+
+        /// <summary>Runs the action in the next observation dialog; a distance asked meanwhile is answered (when given).</summary>
+        static void InDialog(string distance, Action<ObservationEntryDialog> action)
+        {
+            if (distance != null) ProjectSession.OnNextDialog<DistanceDialog>(d => d.BeginInvoke((Action)(() =>
+            {
+                ProjectSession.Field<Control>(d, "txtDistance").Text = distance;
+                ProjectSession.Field<Button>(d, "buttonOK1").PerformClick();
+            })));
+            ProjectSession.OnNextDialog<ObservationEntryDialog>(d => d.BeginInvoke((Action)(() =>
+            {
+                try { action(d); }
+                finally { if (d.Visible) d.Close(); }
+            })));
+        }
+
+        static TextBox[] Params(ObservationEntryDialog d) => ProjectSession.Field<Panel>(d, "panelParameter").Controls.OfType<TextBox>().ToArray();
+
+        static void SaveCode(ObservationEntryDialog d, string code, params string[] values)
+        {
+            d.OpenCode(code);
+            TextBox[] boxes = Params(d);
+            for (int i = 0; i < values.Length; i++) boxes[i].Text = values[i];
+            Call(d, "buttonOK1_Click", d, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void NewObservationIsSavedWithCodeAndParameters()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = Observations(s);
+                InDialog("2.5", d => SaveCode(d, "BAC", "30", "roots"));
+                grid.ExecuteNew();
+                SECOBS obs = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                Assert.Equal("BAC", obs.OBS_OpCode);
+                Assert.Equal(2.5m, obs.OBS_Distance);
+                Assert.Equal("30", obs.OBS_Q1_Value);
+                Assert.Equal("roots", obs.OBS_U1_Value);
+            }
+        }
+
+        [Fact]
+        public void EditedObservationKeepsItsCodeAndTakesNewValues()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = Observations(s);
+                InDialog("2.5", d => SaveCode(d, "BDC", "end"));
+                grid.ExecuteNew();
+                SECOBS obs = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                grid.SetCurrentRecord(obs.OBS_PK);
+                InDialog("7.0", d => SaveCode(d, "BDC", "blocked"));
+                grid.ExecuteEdit();
+                SECOBS edited = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                Assert.Equal(7.0m, edited.OBS_Distance);
+                Assert.Equal("blocked", edited.OBS_U1_Value);
+            }
+        }
+
+        [Fact]
+        public void ObservationTextGoesToTheOsd()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = Observations(s);
+                Super.StartWinCanCOMM(null);
+                InDialog(null, d => { d.OpenCode("BAC"); Call(d, "cmdDisplayObsTextOnOSD_Click", d, EventArgs.Empty); });
+                grid.ExecuteNew();
+                var texts = (System.Collections.IDictionary)Super.WinCanCOMM.GetType().GetField("m_texts", Any).GetValue(Super.WinCanCOMM);
+                Assert.Contains("Break/collapse", texts.Values.Cast<string>());
+                Assert.Empty(s.Project.UserDatabase.Entity.SECOBS.ToList());
+            }
+        }
+
+        [Fact]
+        public void ShortcutsAreAddedOrderedAndRemoved()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = Observations(s);
+                string[] shown = null;
+                InDialog(null, d =>
+                {
+                    object search = ProjectSession.Field<object>(d, "m_SearchControl");
+                    Call(search, "AddNewShortcut", "BAC");
+                    Call(search, "AddNewShortcut", "BDC");
+                    Call(search, "ShortcutMoveUp", "BDC");
+                    Call(search, "RemoveShortcut", "BAC");
+                    shown = ProjectSession.Field<DataGridView>(search, "dataGridList").Rows.Cast<DataGridViewRow>()
+                        .Select(r => (string)r.Cells["Element"].Value).Where(v => v.Contains("\\")).ToArray();
+                });
+                grid.ExecuteNew();
+                Assert.Equal(new[] { "01\\BDC" }, shown);
+            }
+        }
+
+        [Fact]
+        public void DialogLayoutIsSavedUnderTheProfile()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = Observations(s);
+                LayoutProfile.FileName = Path.Combine(s.Folder, "LayoutProfiles.xml");
+                InDialog(null, d => Call(d, "buttonSaveLayout_Click", d, EventArgs.Empty));
+                grid.ExecuteNew();
+                Assert.Contains("<Dock Form=", File.ReadAllText(LayoutProfile.FileName));
+            }
+        }
+    }
+}
