@@ -92,6 +92,10 @@ namespace Tests.Settings
                 Assert.Equal(2, views.Items.Count);
                 Call(editor, "contextMenuDelete_Click", null, EventArgs.Empty);
                 Assert.Equal(1, views.Items.Count);
+                // the template itself deleted, its columns with it
+                editor.Delete();
+                Assert.Empty(sys.SYSTPLS("", "", 0, 0));
+                Assert.Empty(sys.SYSCOLS("COL_Template_FK = '" + tpl.TPL_PK + "'", "", 0, 0));
             }
             finally
             {

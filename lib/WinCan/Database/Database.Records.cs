@@ -126,6 +126,9 @@ namespace TORLATIX.WinCan.Database
                 else
                 {
                     if (record.EntityState == EntityState.Detached) Entity.AttachTo(SetName(record), record);
+                    // the records that hang on it (a template's columns) go with it, as their key can't be emptied
+                    foreach (IRelatedEnd end in ((IEntityWithRelationships)record).RelationshipManager.GetAllRelatedEnds().Where(e => e is System.Collections.IEnumerable).ToList())
+                        foreach (EntityObject child in ((System.Collections.IEnumerable)end).Cast<EntityObject>().ToList()) Entity.DeleteObject(child);
                     Entity.DeleteObject(record);
                 }
                 SetState("Delete", null, 1);
