@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinTabControl
     public class UltraTabControl : Panel, ISupportInitialize
     {
         private readonly TabControl m_Header;
-        private UltraTab m_Selected;
+        private UltraTab m_Selected, m_Active;
         private bool m_Syncing;
         private UltraTabSharedControlsPage m_Shared;
         private readonly List<Control> m_SharedList = new List<Control>();
@@ -155,11 +155,24 @@ namespace Infragistics.Win.UltraWinTabControl
                 m_Selected = value;
                 ShowSelected();
                 SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(prev, value));
-                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(prev, value));
+                if (value != null) ActiveTab = value;
             }
         }
 
-        public UltraTab ActiveTab { get { return SelectedTab; } set { SelectedTab = value; } }
+        /// <summary>The tab with the focus (a selected tab becomes active too): activating a tab reports it, then selects it; clearing it reports nothing.</summary>
+        public UltraTab ActiveTab
+        {
+            get { return m_Active; }
+            set
+            {
+                if (value == m_Active || value != null && value.Owner != this) return;
+                var prev = m_Active;
+                m_Active = value;
+                if (value == null) return;
+                ActiveTabChanged?.Invoke(this, new ActiveTabChangedEventArgs(prev, value));
+                SelectedTab = value;
+            }
+        }
 
         public bool PerformAction(UltraTabControlAction action)
         {

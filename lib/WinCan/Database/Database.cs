@@ -348,7 +348,8 @@ namespace TORLATIX.WinCan.Database
         protected static string Condition(string where)
         {
             if (string.IsNullOrWhiteSpace(where)) return null;
-            string w = where.Trim();
+            // A key compared as an expression ("TPL_PK.Equals(Guid.Parse(\"...\"))") is the column equal to the key.
+            string w = System.Text.RegularExpressions.Regex.Replace(where.Trim(), @"(\w+)\.Equals\(Guid\.Parse\(""([0-9a-fA-F-]{36})""\)\)", "[$1] = '$2'");
             if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
             if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return QuoteBareGuids(w);
             List<string> parts = new List<string>();
