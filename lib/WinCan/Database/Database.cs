@@ -352,7 +352,8 @@ namespace TORLATIX.WinCan.Database
         protected static string Condition(string where)
         {
             if (string.IsNullOrWhiteSpace(where)) return null;
-            string w = where.Trim();
+            // A key compared as an expression ("TPL_PK.Equals(Guid.Parse(\"...\"))") is the column equal to the key.
+            string w = System.Text.RegularExpressions.Regex.Replace(where.Trim(), @"(\w+)\.Equals\(Guid\.Parse\(""([0-9a-fA-F-]{36})""\)\)", "[$1] = '$2'");
             // callers append to a condition of their own: "AND X = 'y'"
             if (w.StartsWith("AND ", StringComparison.OrdinalIgnoreCase)) w = w.Substring(4).Trim();
             if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
