@@ -90,7 +90,7 @@ namespace TORLATIX.WinCan
             set
             {
                 if (ReferenceEquals(m_current, value)) return;
-                if (value != null && !Change(BeforeRecordChange, value)) return;
+                if (!Change(BeforeRecordChange, value)) return;
                 m_current = value;
                 // A record not yet listed (a new one) gets its row.
                 if (value != null && (m_dataType == null || m_dataType.IsInstanceOfType(value)) && !m_records.Contains(value)) ShowRecords(m_records.Concat(new[] { value }), false);
