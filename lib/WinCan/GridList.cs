@@ -265,7 +265,8 @@ namespace TORLATIX.WinCan
                 else if (key.EndsWith("_TimeCtr", StringComparison.OrdinalIgnoreCase)) RequestSetTime?.Invoke(record, p, value);
                 else if (key.IndexOf("Picture", StringComparison.OrdinalIgnoreCase) >= 0 || key.IndexOf("Clip", StringComparison.OrdinalIgnoreCase) >= 0) RequestMediaFile?.Invoke(record, p, value);
             }
-            DoubleClickCell?.Invoke(this, e);
+            // Handed on with the grid that was clicked as sender (the sections editor reads its active cell).
+            DoubleClickCell?.Invoke(sender, e);
         }
 
         /// <summary>Files dropped on a cell are handed to the record of its row with the property of its column.</summary>

@@ -170,6 +170,9 @@ namespace TORLATIX.WinCan.Data.EF
         private decimal? _OBS_Meter_1;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public decimal? OBS_Meter_1 { get { return _OBS_Meter_1; } set { SetValue(ref _OBS_Meter_1, value, "OBS_Meter_1"); } }
+        private string _AZKI;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string AZKI { get { return _AZKI; } set { SetValue(ref _AZKI, value, "AZKI"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_SECOBS_SECINSP", "SECINSP")]
         public global::TORLATIX.WinCan.Data.EF.SECINSP SECINSP

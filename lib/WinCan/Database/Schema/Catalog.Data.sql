@@ -15,3 +15,5 @@ INSERT INTO [CLASS] ([CLASS_PK], [CLASS_Key], [CLASS_Catalog_REF]) VALUES ('3f6c
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e01', 'Quantity1', 'Cross-section loss', '%', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b02');
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e02', 'UField1', 'Remark', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b02');
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e03', 'UField1', 'Reason', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b05');
+-- A Turkish section catalog (country TUR: its observations carry the joint counter AZKI, which the sections editor steps by a double click).
+INSERT INTO [CATALOG] ([CTL_PK], [CTL_Key], [CTL_Scope], [CTL_Description], [CTL_Country]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a02', 'TR-Kanal', 'SECTION', 'Observation codes of sections (Turkey)', 'TUR');

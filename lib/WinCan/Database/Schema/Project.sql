@@ -176,7 +176,8 @@ CREATE TABLE [SECOBS] (
   [OBS_Class_REF] uniqueidentifier COLLATE NOCASE,
   [V_OBJ_WAKey1] uniqueidentifier COLLATE NOCASE,
   [OBS_DIS] numeric(18,4),
-  [OBS_Meter_1] numeric(18,4)
+  [OBS_Meter_1] numeric(18,4),
+  [AZKI] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [NODOBS] (
   [OBS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
