@@ -56,6 +56,9 @@ namespace TORLATIX.WinCan.Data.EF
         private string _INS_KTYP1;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string INS_KTYP1 { get { return _INS_KTYP1; } set { SetValue(ref _INS_KTYP1, value, "INS_KTYP1"); } }
+        private string _INS_Type;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string INS_Type { get { return _INS_Type; } set { SetValue(ref _INS_Type, value, "INS_Type"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_NODINSP_NODE", "NODE")]
         public global::TORLATIX.WinCan.Data.EF.NODE NODE

@@ -17,3 +17,5 @@ INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e03', 'UField1', 'Reason', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b05');
 -- A Turkish section catalog (country TUR: its observations carry the joint counter AZKI, which the sections editor steps by a double click).
 INSERT INTO [CATALOG] ([CTL_PK], [CTL_Key], [CTL_Scope], [CTL_Description], [CTL_Country]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a02', 'TR-Kanal', 'SECTION', 'Observation codes of sections (Turkey)', 'TUR');
+-- A manhole catalog: its survey template follows EN 124, for which new manholes are entered in the manhole entry dialog.
+INSERT INTO [CATALOG] ([CTL_PK], [CTL_Key], [CTL_Scope], [CTL_Description]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a03', 'EN13508-2 manholes', 'NODE', 'Observation codes of manholes');

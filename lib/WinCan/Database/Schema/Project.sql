@@ -115,7 +115,8 @@ CREATE TABLE [NODINSP] (
   [INS_StatWaterCoeff] numeric(18,4),
   [INS_StatHydraulicCoeff] numeric(18,4),
   [INS_StartDate] datetime,
-  [INS_KTYP1] nvarchar(4000) COLLATE NOCASE
+  [INS_KTYP1] nvarchar(4000) COLLATE NOCASE,
+  [INS_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [LSINSP] (
   [INS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,

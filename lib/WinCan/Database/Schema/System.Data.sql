@@ -10,8 +10,12 @@ INSERT INTO [CATUX] ([CUX_PK], [CUX_CatalogDir_FK], [CUX_User_FK]) VALUES ('7a0e
 -- The Turkish catalog (same catalog database) for the joint counter.
 INSERT INTO [CATDIR] ([CDIR_PK], [CDIR_Key], [CDIR_DatabaseType], [CDIR_ServerOrPath], [CDIR_Database], [CDIR_BaseType], [CDIR_Description], [CDIR_Authentication], [CDIR_CreationDate], [CDIR_Country]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a02', 'TR-Kanal', 'SQLCE', @folder, 'Catalog.sdf', 'SECTION', 'Observation codes of sections (Turkey)', 0, @now, 'TUR');
 INSERT INTO [CATUX] ([CUX_PK], [CUX_CatalogDir_FK], [CUX_User_FK]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d06', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a02', '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d04');
+-- The manhole catalog (same catalog database) and its EN 124 survey template.
+INSERT INTO [CATDIR] ([CDIR_PK], [CDIR_Key], [CDIR_DatabaseType], [CDIR_ServerOrPath], [CDIR_Database], [CDIR_BaseType], [CDIR_Description], [CDIR_Authentication], [CDIR_CreationDate]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a03', 'EN13508-2 manholes', 'SQLCE', @folder, 'Catalog.sdf', 'NODE', 'Observation codes of manholes', 0, @now);
+INSERT INTO [CATUX] ([CUX_PK], [CUX_CatalogDir_FK], [CUX_User_FK]) VALUES ('7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d07', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a03', '7a0e5c10-2b4f-4d61-8e93-1f2a3b4c5d04');
 INSERT INTO [SYSTPL] ([TPL_PK], [TPL_Key], [TPL_Catalog_REF], [TPL_Unit], [TPL_Description]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'Survey', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a01', 'm', 'Section survey');
 INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Caption], [COL_SortOrder]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6b01', '5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'OBJ_Key', 'Section', 1);
 INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Caption], [COL_SortOrder]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6b02', '5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'OBJ_Length', 'Length', 2);
 INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Caption], [COL_SortOrder]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6b03', '5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'OBS_Distance', 'Distance', 3);
+INSERT INTO [SYSTPL] ([TPL_PK], [TPL_Key], [TPL_Catalog_REF], [TPL_Unit], [TPL_Description]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a02', 'EN124', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a03', 'm', 'Manhole survey (EN 124)');
 INSERT INTO [System_Config] ([PRO_PK], [PRO_SchemaUpdate]) VALUES (@origin, '2026-12-01 00:00:00.000');
