@@ -73,6 +73,9 @@ namespace Tests.Settings
                 string[] texts = templates.Items.Cast<object>().Select(i => templates.GetItemText(i)).ToArray();
                 Assert.Equal(WApp.Environment.SystemDatabase.SYSTPLS("", "", 0, 0).Length + 1, texts.Length);
                 Assert.Contains(WApp.Environment.SystemDatabase.SYSTPLS("", "", 0, 0)[0].TPL_Description, texts);
+                // A new system database offers countries and languages besides "select".
+                Assert.True(Field<ComboBox>(dialog, "setPresets_Country").Items.Count > 1);
+                Assert.True(Field<ComboBox>(dialog, "setPresets_Language").Items.Count > 1);
             }
         }
 

@@ -18,4 +18,14 @@ INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Capt
 INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Caption], [COL_SortOrder]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6b02', '5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'OBJ_Length', 'Length', 2);
 INSERT INTO [SYSCOL] ([COL_PK], [COL_Template_FK], [COL_Bound_Column], [COL_Caption], [COL_SortOrder]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6b03', '5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a01', 'OBS_Distance', 'Distance', 3);
 INSERT INTO [SYSTPL] ([TPL_PK], [TPL_Key], [TPL_Catalog_REF], [TPL_Unit], [TPL_Description]) VALUES ('5b2d9e44-6c7a-4f18-a0b3-2c3d4e5f6a02', 'EN124', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a03', 'm', 'Manhole survey (EN 124)');
+-- Countries and languages offered for new projects: under the groups the project wizard names (countries, LANGUAGE)
+-- and under the keys the presets page names its country and language groups by (its group names are hidden texts).
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b01', 'de-DE', 'Germany', 'Germany', 'countries');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b02', 'en-GB', 'United Kingdom', 'United Kingdom', 'countries');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b03', 'de-DE', 'Germany', 'Germany', '93726');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b04', 'en-GB', 'United Kingdom', 'United Kingdom', '93726');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b05', 'de', 'German', 'Deutsch', 'LANGUAGE');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b06', 'en', 'English', 'English', 'LANGUAGE');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b07', 'de', 'German', 'Deutsch', '93818');
+INSERT INTO [TYPE] ([TYP_PK], [TYP_Code], [TYP_Text], [TYP_Description], [TYP_Group]) VALUES ('6c3e8f55-7d8b-4a29-b1c4-3d4e5f6a7b08', 'en', 'English', 'English', '93818');
 INSERT INTO [System_Config] ([PRO_PK], [PRO_SchemaUpdate]) VALUES (@origin, '2026-12-01 00:00:00.000');
