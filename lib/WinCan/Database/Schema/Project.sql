@@ -115,7 +115,8 @@ CREATE TABLE [NODINSP] (
   [INS_StatWaterCoeff] numeric(18,4),
   [INS_StatHydraulicCoeff] numeric(18,4),
   [INS_StartDate] datetime,
-  [INS_KTYP1] nvarchar(4000) COLLATE NOCASE
+  [INS_KTYP1] nvarchar(4000) COLLATE NOCASE,
+  [INS_Type] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [LSINSP] (
   [INS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
@@ -176,7 +177,8 @@ CREATE TABLE [SECOBS] (
   [OBS_Class_REF] uniqueidentifier COLLATE NOCASE,
   [V_OBJ_WAKey1] uniqueidentifier COLLATE NOCASE,
   [OBS_DIS] numeric(18,4),
-  [OBS_Meter_1] numeric(18,4)
+  [OBS_Meter_1] numeric(18,4),
+  [AZKI] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [NODOBS] (
   [OBS_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
