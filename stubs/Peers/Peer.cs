@@ -10,6 +10,8 @@ using System.Net.Sockets;
 using System.Security;
 using System.Text;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 static class Peer
 {
@@ -18,6 +20,7 @@ static class Peer
         string name = Path.GetFileNameWithoutExtension(typeof(Peer).Assembly.Location).ToLowerInvariant();
         string parent = ParentDir();
         new Thread(() => { while (parent == null || Directory.Exists(parent)) Thread.Sleep(500); Environment.Exit(0); }) { IsBackground = true }.Start();
+        new Thread(() => { UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGTERM), new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGHUP) }); Environment.Exit(1); }) { IsBackground = true }.Start();
         Console.WriteLine(name + " started: " + string.Join(" ", args));
         try
         {
@@ -52,7 +55,8 @@ static class Peer
 
     /// <summary>The map: listens on the first free pipe WinCanMap0..32, which it also makes visible where the main
     /// window looks for it (File.Exists on \\.\pipe\name, mapped to a path of this machine), and answers every
-    /// message it gets with a report (message 2801) on the main window's pipe naming what it got.</summary>
+    /// message it gets with a report (message 2801, project "WinCanMap0-n" for its n-th message) on the main window's
+    /// pipe naming what it got.</summary>
     static void Map()
     {
         string pipe = null, entry = null;
@@ -60,15 +64,16 @@ static class Peer
         for (int i = 0; i < 33 && server == null; i++)
         {
             entry = Path.GetFullPath(@"\\.\pipe\WinCanMap" + i);
-            if (File.Exists(entry)) continue;
+            if (File.Exists(entry) && Answers("WinCanMap" + i)) continue;
             try { server = new NamedPipeServerStream(pipe = "WinCanMap" + i, PipeDirection.In, 1); }
             catch (IOException) { }
         }
         if (server == null) throw new IOException("no free map pipe");
         server.Dispose();
-        string socket = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipe);
+        string socket = Path.GetFullPath(Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipe));
         AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(entry);
         bool published = false;
+        int count = 0;
         while (true)
             using (server = new NamedPipeServerStream(pipe, PipeDirection.In, 1))
             {
@@ -78,9 +83,16 @@ static class Peer
                 if (message.Length == 0) continue;
                 var head = new StringBuilder(message.Length > 4000 ? message.Substring(0, 4000) : message);
                 for (int i = 0; i < head.Length; i++) if (head[i] < ' ') head[i] = ' ';
-                Send("WinCanNamedPipe", "<messages><message><id>2801</id><project>" + pipe + "</project><message>"
+                Send("WinCanNamedPipe", "<messages><message><id>2801</id><project>" + pipe + "-" + ++count + "</project><message>"
                     + SecurityElement.Escape(head.ToString()) + "</message></message></messages>");
             }
+    }
+
+    /// <summary>Whether a map listens on the pipe (a map that was killed leaves its entry behind).</summary>
+    static bool Answers(string pipe)
+    {
+        try { using (var c = new NamedPipeClientStream(".", pipe, PipeDirection.Out)) c.Connect(200); return true; }
+        catch (Exception) { return false; }
     }
 
     /// <summary>Makes the pipe's socket show at the path File.Exists(\\.\pipe\name) looks at (a link to it).</summary>

@@ -18,6 +18,8 @@ namespace Tests.Dialogs
         {
             var form = MainFormJobsTests.NewMainForm();
             WApp.Environment.SetProgramRoot(Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+            string reports = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport");
+            if (Directory.Exists(reports)) foreach (var f in Directory.GetFiles(reports, "WinCanMap0-*.txt")) File.Delete(f);
             if (!form.Visible)
             {
                 foreach (var h in new[] { "MainForm_Load", "MainForm_Shown" })
@@ -30,17 +32,20 @@ namespace Tests.Dialogs
 
         static void Click(MainForm form, string key) => Modal.Field<UltraToolbarsManager>(form, "tlbrManager").Tools[key].PerformClick();
 
-        /// <summary>What the map last reported back (message 2801 on the main window's pipe), once it came.</summary>
+        /// <summary>The reports the map sent back (message 2801 on the main window's pipe, one file a message), once
+        /// one of them satisfies the condition.</summary>
         static string MapReport(Func<string, bool> until)
         {
-            string file = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport", "WinCanMap0.txt");
-            for (int i = 0; i < 20; i++)
+            string dir = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport"), text = "";
+            for (int i = 0; i < 20 && !until(text); i++)
             {
-                Modal.RunLoop(300);
-                string text = File.Exists(file) ? File.ReadAllText(file) : "";
-                if (until(text)) return text;
+                Tests.Grids.ProjectSession.Pump(300);
+                // the queue of pipe messages is worked off when the program is idle
+                typeof(NamedPipeMessage).GetMethod("ApplicationIdleEventMessageHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { null, EventArgs.Empty });
+                text = Directory.Exists(dir) ? string.Join("\n", Directory.GetFiles(dir, "WinCanMap0-*.txt").Select(File.ReadAllText)) : "";
             }
-            return File.Exists(file) ? File.ReadAllText(file) : "";
+            return text;
         }
 
         /// <summary>The section editor opened as the program opens it, listing two sections, S-1 current.</summary>
@@ -77,6 +82,38 @@ namespace Tests.Dialogs
                 var s2 = session.Project.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-2");
                 Tests.Grids.ProjectSession.Grid(sections, "GridSections").SetCurrentRecord(s2.OBJ_PK);
                 Assert.Contains("TEXT=Section=S-2", MapReport(t => t.Contains("TEXT=Section=S-2")));
+            }
+        }
+        // D8: a query file naming a theme file starts the map if needed and sends it the file's themes.
+        [Fact]
+        public void ThemedMapGetsTheThemes()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                File.WriteAllText(Path.Combine(session.Folder, "theme.txt"), "head\nline2\nTheme A\nTheme B\n");
+                string query = Path.Combine(session.Folder, "theme.xml");
+                File.WriteAllText(query, "<queries><query><title>T</title><File>theme.txt</File><function>ProjectREHAB</function></query></queries>");
+                form.RunFunction_ExecuteThemedMap(query);
+                string report = MapReport(t => t.Contains("Theme B"));
+                Assert.Contains("Theme A", report);
+                Assert.Contains("Theme B", report);
+            }
+        }
+
+        // D5: "WinCan3D" with the section editor active starts the 3D view, which links to the program's pipe.
+        [Fact]
+        public void Win3DStartsAndLinksToThePipe()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                Sections(form, session);
+                Click(form, "WinCan3D");
+                var pipe = (TORLATIX.AsyncPipes.NamedPipeStreamServer)typeof(WinCan3DInteraction)
+                    .GetField("m_pipe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                for (int i = 0; i < 50 && !pipe.IsConnected; i++) System.Threading.Thread.Sleep(100);
+                Assert.True(pipe.IsConnected);
             }
         }
     }
