@@ -87,7 +87,7 @@ namespace TORLATIX.App.WinCan.VX
             this.tlbrModules.Name = "tlbrModules";
             this.tlbrModules.Style = UltraExplorerBarStyle.OutlookNavigationPane;
             this.tlbrModules.Width = 220;
-            this.tlbrModules.Groups.Add("EXPLORER", "Explorer");
+            this.tlbrModules.Groups.Add("EXPLORER", "Explorer").Items.Add("VXViewer", "VX Viewer");
             this.tlbrModules.Groups.Add("ProjectGroup", "Projects");
             this.tlbrModules.Groups.Add("MapExplorerGroup", "Map Explorer");
             this.tlbrModules.Groups.Add("WINCANANALYST", "Analyst");

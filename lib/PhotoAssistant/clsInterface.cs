@@ -1,6 +1,7 @@
-// The link to the photo-measuring program. Its peer is that other program, reached over the named pipe
-// "TORLATIX.PhotoAssistant"; when it doesn't answer, a stand-in peer answers in its place: it closes at once
-// ("UB04"), as the program does when its dialog is closed.
+// The link to the photo-measuring program. Its peer is that other program (PhotoAssistant/TORLATIX.PhotoAssistant.exe
+// in the program folder, started when it doesn't answer yet), reached over the named pipe "TORLATIX.PhotoAssistant";
+// when it can't be reached, the dialog counts as closed at once ("UB04"), as the program reports when its dialog is
+// closed.
 using System;
 using System.IO.Pipes;
 using System.Text;
@@ -28,7 +29,12 @@ namespace TORLATIX.PhotoAssistant
                 {
                     m_pipe?.Dispose();
                     m_pipe = new NamedPipeClientStream(".", PipeName, PipeDirection.InOut);
-                    m_pipe.Connect(500);
+                    try { m_pipe.Connect(500); }
+                    catch (TimeoutException)
+                    {
+                        System.Diagnostics.Process.Start(System.IO.Path.Combine(TORLATIX.WinCan.Common.Application.Environment.ProgramRoot, "PhotoAssistant", "TORLATIX.PhotoAssistant.exe"));
+                        m_pipe.Connect(10000);
+                    }
                     var reader = new Thread(Listen) { IsBackground = true };
                     reader.Start(m_pipe);
                 }
@@ -38,7 +44,7 @@ namespace TORLATIX.PhotoAssistant
             {
                 m_pipe?.Dispose();
                 m_pipe = null;
-                // Stand-in peer: no program answered, so the measuring dialog counts as closed.
+                // No program answered, so the measuring dialog counts as closed.
                 MsgFromPhotoAssistant?.Invoke(MsgClosed, string.Empty);
             }
         }

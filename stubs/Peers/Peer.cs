@@ -25,13 +25,14 @@ static class Peer
         try
         {
             if (name == "wincanmap") Map();
-            else if (name.StartsWith("scanex")) ScanEx();
+            else if (name == "scanex") ScanEx();
             else if (name == "torlatix.photoassistant") PhotoAssistant();
             else if (name == "vxviewer") Viewer();
             else if (name == "win3d") { using (var p = Client("Project")) while (Frames.Read(p) != null) { } }
-            else Thread.Sleep(Timeout.Infinite);
         }
-        catch (Exception e) { Console.WriteLine(name + ": " + e.Message); return 1; }
+        catch (Exception e) { Console.WriteLine(name + ": " + e.Message); }
+        // a program whose peer is gone stays open, as a window would, until the program that started it ends
+        Thread.Sleep(Timeout.Infinite);
         return 0;
     }
 
@@ -133,19 +134,18 @@ static class Peer
                     Frames.Write(p, "LOAD_SUCCES_MESSAGE_FROM_EXP\u001f");
             Frames.Write(p, "CLOSE_MESSAGE_FROM_EXP\u001f");
         }
+        Environment.Exit(0);
     }
 
-    /// <summary>The photo assistant: takes the main window's link on its pipe; the measuring dialog it is asked to show
-    /// (UA06) counts as closed at once (UB04).</summary>
+    /// <summary>The photo assistant: takes the main window's link on its pipe and the photos it is asked to measure
+    /// (UA06); it shows no dialog, so none is reported closed (UB04) while the link lasts.</summary>
     static void PhotoAssistant()
     {
         while (true)
             using (var s = new NamedPipeServerStream("TORLATIX.PhotoAssistant", PipeDirection.InOut, 1))
             {
                 s.WaitForConnection();
-                string m;
-                while ((m = Frames.Read(s)) != null)
-                    if (m.StartsWith("UA06")) Frames.Write(s, "UB04\u001f");
+                while (Frames.Read(s) != null) { }
             }
     }
 
@@ -163,7 +163,6 @@ static class Peer
             w.Write(1); w.Write(path.Length); w.Write(path); w.Flush();
             var r = new BinaryReader(s);
             for (int n = r.ReadInt32(); n > 0; n--) Console.WriteLine("viewer got: " + Encoding.UTF8.GetString(r.ReadBytes(r.ReadInt32())));
-            Thread.Sleep(Timeout.Infinite);
         }
     }
 

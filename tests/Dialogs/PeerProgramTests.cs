@@ -58,9 +58,8 @@ namespace Tests.Dialogs
             foreach (var key in new[] { "S-1", "S-2" })
                 ctx.SECTION.AddObject(new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = session.Project.Id, OBJ_Key = key, OBJ_FromNode_REF = n1, OBJ_ToNode_REF = n2 });
             ctx.SaveChanges();
-            var sections = new SectionForm(session.Project) { MdiParent = form };
-            session.Project.SectionForm = sections;
-            sections.Show();
+            form.RunFunction_SectionEditor();
+            var sections = (SectionForm)session.Project.SectionForm;
             DateTime end = DateTime.Now.AddSeconds(20);
             while (sections.IsLoading && DateTime.Now < end) Tests.Grids.ProjectSession.Pump(50);
             return sections;
@@ -114,6 +113,54 @@ namespace Tests.Dialogs
                     .GetField("m_pipe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 for (int i = 0; i < 50 && !pipe.IsConnected; i++) System.Threading.Thread.Sleep(100);
                 Assert.True(pipe.IsConnected);
+            }
+        }
+        /// <summary>Whether a program of this machine runs from the file (the stand-ins end with the test run).</summary>
+        static bool Runs(string exe)
+        {
+            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+                foreach (var d in Directory.GetDirectories("/proc"))
+                    try { if (File.ReadAllText(Path.Combine(d, "cmdline")).Contains(exe)) return true; } catch (Exception) { }
+            return false;
+        }
+
+        // P17: the viewer item of the explorer group starts the viewer program.
+        [Fact]
+        public void ExplorerItemStartsTheViewer()
+        {
+            var form = Main();
+            var bar = Modal.Field<global::Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(form, "tlbrModules");
+            bar.ActiveGroup = bar.Groups[TORLATIX.App.WinCan.ExplorerBarActions.GoToVX];
+            var list = bar.Controls.OfType<System.Windows.Forms.ListBox>().First();
+            list.SelectedIndex = 0;
+            typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "VXViewer.exe")));
+        }
+
+        // M5: "LaserScan" on a laser-scanned observation with a video picture starts the laser scan program.
+        [Fact]
+        public void LaserScanStartsForAScannedObservation()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                var sections = Sections(form, session);
+                var p = session.Project;
+                var s1 = p.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-1");
+                s1.OBJ_Size1 = 300;
+                p.StartAddingNewMainObject();
+                var ins = (SECINSP)p.NewObject(typeof(SECINSP), s1, false);
+                var obs = (SECOBS)p.NewObject(typeof(SECOBS), ins, false);
+                obs.OBS_Distance = 5m; obs.V_OBS_LaserScan = true;
+                obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = TORLATIX.WinCan.UI.ConstantsMM.Image, OMM_FileName = "scan_01.jpg" });
+                p.EndAddingNewMainObject_Save();
+                var grid = (Func<string, TORLATIX.App.WinCan.VX.GridContainer>)(n => Tests.Grids.ProjectSession.Grid(sections, n));
+                grid("GridSections").SetCurrentRecord(s1.OBJ_PK); Tests.Grids.ProjectSession.Pump(200);
+                grid("GridInspections").SetCurrentRecord(ins.INS_PK); Tests.Grids.ProjectSession.Pump(200);
+                grid("GridObservations").SetCurrentRecord(obs.OBS_PK); Tests.Grids.ProjectSession.Pump(200);
+                Assert.Equal(obs, FormBase.ActiveForm.CurrentObservation);
+                Click(form, "LaserScan");
+                Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "ScanEx", "ScanEx_VX.exe")));
             }
         }
     }
