@@ -10,6 +10,8 @@ using System.Net.Sockets;
 using System.Security;
 using System.Text;
 using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 static class Peer
 {
@@ -18,17 +20,19 @@ static class Peer
         string name = Path.GetFileNameWithoutExtension(typeof(Peer).Assembly.Location).ToLowerInvariant();
         string parent = ParentDir();
         new Thread(() => { while (parent == null || Directory.Exists(parent)) Thread.Sleep(500); Environment.Exit(0); }) { IsBackground = true }.Start();
+        new Thread(() => { UnixSignal.WaitAny(new[] { new UnixSignal(Signum.SIGTERM), new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGHUP) }); Environment.Exit(1); }) { IsBackground = true }.Start();
         Console.WriteLine(name + " started: " + string.Join(" ", args));
         try
         {
             if (name == "wincanmap") Map();
-            else if (name.StartsWith("scanex")) ScanEx();
+            else if (name == "scanex") ScanEx();
             else if (name == "torlatix.photoassistant") PhotoAssistant();
             else if (name == "vxviewer") Viewer();
             else if (name == "win3d") { using (var p = Client("Project")) while (Frames.Read(p) != null) { } }
-            else Thread.Sleep(Timeout.Infinite);
         }
-        catch (Exception e) { Console.WriteLine(name + ": " + e.Message); return 1; }
+        catch (Exception e) { Console.WriteLine(name + ": " + e.Message); }
+        // a program whose peer is gone stays open, as a window would, until the program that started it ends
+        Thread.Sleep(Timeout.Infinite);
         return 0;
     }
 
@@ -52,7 +56,8 @@ static class Peer
 
     /// <summary>The map: listens on the first free pipe WinCanMap0..32, which it also makes visible where the main
     /// window looks for it (File.Exists on \\.\pipe\name, mapped to a path of this machine), and answers every
-    /// message it gets with a report (message 2801) on the main window's pipe naming what it got.</summary>
+    /// message it gets with a report (message 2801, project "WinCanMap0-n" for its n-th message) on the main window's
+    /// pipe naming what it got.</summary>
     static void Map()
     {
         string pipe = null, entry = null;
@@ -60,15 +65,16 @@ static class Peer
         for (int i = 0; i < 33 && server == null; i++)
         {
             entry = Path.GetFullPath(@"\\.\pipe\WinCanMap" + i);
-            if (File.Exists(entry)) continue;
+            if (File.Exists(entry) && Answers("WinCanMap" + i)) continue;
             try { server = new NamedPipeServerStream(pipe = "WinCanMap" + i, PipeDirection.In, 1); }
             catch (IOException) { }
         }
         if (server == null) throw new IOException("no free map pipe");
         server.Dispose();
-        string socket = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipe);
+        string socket = Path.GetFullPath(Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipe));
         AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(entry);
         bool published = false;
+        int count = 0;
         while (true)
             using (server = new NamedPipeServerStream(pipe, PipeDirection.In, 1))
             {
@@ -78,9 +84,16 @@ static class Peer
                 if (message.Length == 0) continue;
                 var head = new StringBuilder(message.Length > 4000 ? message.Substring(0, 4000) : message);
                 for (int i = 0; i < head.Length; i++) if (head[i] < ' ') head[i] = ' ';
-                Send("WinCanNamedPipe", "<messages><message><id>2801</id><project>" + pipe + "</project><message>"
+                Send("WinCanNamedPipe", "<messages><message><id>2801</id><project>" + pipe + "-" + ++count + "</project><message>"
                     + SecurityElement.Escape(head.ToString()) + "</message></message></messages>");
             }
+    }
+
+    /// <summary>Whether a map listens on the pipe (a map that was killed leaves its entry behind).</summary>
+    static bool Answers(string pipe)
+    {
+        try { using (var c = new NamedPipeClientStream(".", pipe, PipeDirection.Out)) c.Connect(200); return true; }
+        catch (Exception) { return false; }
     }
 
     /// <summary>Makes the pipe's socket show at the path File.Exists(\\.\pipe\name) looks at (a link to it).</summary>
@@ -121,19 +134,18 @@ static class Peer
                     Frames.Write(p, "LOAD_SUCCES_MESSAGE_FROM_EXP\u001f");
             Frames.Write(p, "CLOSE_MESSAGE_FROM_EXP\u001f");
         }
+        Environment.Exit(0);
     }
 
-    /// <summary>The photo assistant: takes the main window's link on its pipe; the measuring dialog it is asked to show
-    /// (UA06) counts as closed at once (UB04).</summary>
+    /// <summary>The photo assistant: takes the main window's link on its pipe and the photos it is asked to measure
+    /// (UA06); it shows no dialog, so none is reported closed (UB04) while the link lasts.</summary>
     static void PhotoAssistant()
     {
         while (true)
             using (var s = new NamedPipeServerStream("TORLATIX.PhotoAssistant", PipeDirection.InOut, 1))
             {
                 s.WaitForConnection();
-                string m;
-                while ((m = Frames.Read(s)) != null)
-                    if (m.StartsWith("UA06")) Frames.Write(s, "UB04\u001f");
+                while (Frames.Read(s) != null) { }
             }
     }
 
@@ -151,7 +163,6 @@ static class Peer
             w.Write(1); w.Write(path.Length); w.Write(path); w.Flush();
             var r = new BinaryReader(s);
             for (int n = r.ReadInt32(); n > 0; n--) Console.WriteLine("viewer got: " + Encoding.UTF8.GetString(r.ReadBytes(r.ReadInt32())));
-            Thread.Sleep(Timeout.Infinite);
         }
     }
 
