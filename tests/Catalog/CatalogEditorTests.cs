@@ -160,13 +160,14 @@ namespace Tests.CatalogEditor
             }
         }
 
-        static void SetConnection(string section)
+        // the shipped catalog's connection in a section of the configuration (none: taken out again)
+        static void SetConnection(string section, bool none = false)
         {
             var dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
             var config = TORLATIX.WinCan.Common.Application.Configuration;
-            config.Set(section, "DatabaseType", TORLATIX.Core.ConfigControl.None, dir.CDIR_DatabaseType);
-            config.Set(section, "ServerOrPath", TORLATIX.Core.ConfigControl.None, dir.CDIR_ServerOrPath);
-            config.Set(section, "DatabaseName", TORLATIX.Core.ConfigControl.None, dir.CDIR_Database);
+            config.Set(section, "DatabaseType", TORLATIX.Core.ConfigControl.None, none ? "" : dir.CDIR_DatabaseType);
+            config.Set(section, "ServerOrPath", TORLATIX.Core.ConfigControl.None, none ? "" : dir.CDIR_ServerOrPath);
+            config.Set(section, "DatabaseName", TORLATIX.Core.ConfigControl.None, none ? "" : dir.CDIR_Database);
         }
 
         [Fact]
@@ -206,6 +207,58 @@ namespace Tests.CatalogEditor
                 Assert.Equal(grid.Table.Rows[0]["CDIR_Key"], grid.Table.Rows[2]["CDIR_Key"]);
                 grid.toolButtonDelete.PerformClick();
                 Assert.Equal(2, grid.Table.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Deleted));
+            }
+        }
+
+        [Fact]
+        public void DeleteCatalogMarksTheChosenDirectoryDeletedAndCancelKeepsIt()
+        {
+            var sys = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
+            using (var form = Open())
+            {
+                var dirs = new[] { "ZZ-1", "ZZ-2" }.Select(key => sys.NewCatalogDir(null, null, null, null, null, key, true)).ToArray();
+                sys.Commit();
+                Func<string, bool> deleted = key => sys.CATDIRS("", "", 0, 0).Single(d => d.CDIR_Key == key).CDIR_Deleted.HasValue;
+                Click(form, "buttonDeleteCatalog_Click", DialogResult.Cancel);
+                Assert.False(deleted("ZZ-2"));
+                Click(form, "buttonDeleteCatalog_Click");
+                Assert.True(deleted("ZZ-2"));
+                Assert.False(deleted("ZZ-1"));
+                Click(form, "buttonDeleteCatalog_Click");
+                Assert.True(deleted("ZZ-1"));
+                Assert.False(deleted("EN13508-2"));
+                // the other tests choose among the shipped directories
+                foreach (var d in dirs) sys.Delete(sys.FindCatalogDirByPK(d.Data.CDIR_PK), 1);
+                sys.Commit();
+            }
+        }
+
+        [Fact]
+        public void DeleteProfileMarksTheChosenProfileOfTheDefaultCatalogDeleted()
+        {
+            using (var form = Open())
+            {
+                SetConnection("DefaultCatalogConnection");
+                Click(form, "menuItemFileProperties_Click");
+                var info = Editor(form).DefaultCatalogInfo;
+                using (var db = new TORLATIX.WinCan.Database.CatalogDatabase(new TORLATIX.Data.DataConnector(info), false))
+                {
+                    db.NewCatPro("ZZ-1", true);
+                    db.NewCatPro("ZZ-2", true);
+                    db.Commit();
+                }
+                Func<string, bool> deleted = key =>
+                {
+                    using (var db = new TORLATIX.WinCan.Database.CatalogDatabase(new TORLATIX.Data.DataConnector(info), false))
+                        return db.PROFILES("", "", 0, 0).Single(p => p.PRO_Key == key).PRO_Deleted.HasValue;
+                };
+                Click(form, "buttonDeleteProfile_Click", DialogResult.Cancel);
+                Assert.False(deleted("ZZ-2"));
+                Click(form, "buttonDeleteProfile_Click");
+                Click(form, "buttonDeleteProfile_Click");
+                Assert.True(deleted("ZZ-2"));
+                Assert.True(deleted("ZZ-1"));
+                SetConnection("DefaultCatalogConnection", true);
             }
         }
     }

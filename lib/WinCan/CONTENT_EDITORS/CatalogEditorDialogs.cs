@@ -25,7 +25,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             m_list.DoubleClick += (s, e) => { if (m_list.SelectedItem != null) { DialogResult = DialogResult.OK; Close(); } };
             midPanel.Controls.Add(m_list);
             Shown += (s, e) => Fill();
+            // shown to delete (catalog, profile), the dialog deletes the entry chosen with OK
+            FormClosing += (s, e) => { if (m_showMode == ShowMode.Delete && DialogResult == DialogResult.OK && m_list.SelectedItem != null) DeleteChoice(); };
         }
+
+        /// <summary>Marks the chosen entry deleted in its database.</summary>
+        protected virtual void DeleteChoice() { }
 
         /// <summary>The folder the dialog starts in (import folder or settings folder).</summary>
         public string Folder { get; private set; }
@@ -61,13 +66,19 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             if (db == null) return;
             try
             {
-                foreach (CATDIR d in db.Entity.CATDIR.ToList().OrderBy(d => d.CDIR_Key))
+                foreach (CATDIR d in db.Entity.CATDIR.ToList().Where(d => !d.CDIR_Deleted.HasValue).OrderBy(d => d.CDIR_Key))
                     m_list.Items.Add(new Item { Dir = d });
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        protected override void DeleteChoice()
+        {
+            var db = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
+            if (db.Delete(db.FindCatalogDirByPK(CatalogDirectory.CDIR_PK))) db.Commit();
         }
     }
 
@@ -137,6 +148,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        protected override void DeleteChoice()
+        {
+            using (var db = new TORLATIX.WinCan.Database.CatalogDatabase(new DataConnector(DefaultCatalogInfo), false))
+                if (db.Delete(db.FindCatProByPK(Profile.PRO_PK))) db.Commit();
         }
     }
 
