@@ -261,5 +261,23 @@ namespace Tests.CatalogEditor
                 SetConnection("DefaultCatalogConnection", true);
             }
         }
+
+        [Fact]
+        public void UndoDeleteTakesBackTheDeletionMarksOfTheCatalogData()
+        {
+            using (var form = Open())
+            {
+                string user = TORLATIX.WinCan.Common.Application.CurrentUser.UserName;
+                SetConnection(user);
+                var info = TORLATIX.Data.LoginProperties.LoadFromConfig(TORLATIX.WinCan.Common.Application.Configuration, user);
+                Func<string, int> run = sql => { using (var c = new TORLATIX.Data.DataConnector(info)) return c.ExecuteCommand(sql, out Exception ex); };
+                string marked = "UPDATE [BASECODE] SET [BC_Deleted] = '2020-01-01 00:00:00' WHERE [BC_Code] IN ('BAB', 'BAC') AND [BC_Deleted] IS NULL";
+                Assert.Equal(2, run(marked));
+                Click(form, "menuItemToolsUndoDelete_Click", DialogResult.Cancel);
+                Assert.Equal(0, run(marked));
+                Assert.Equal(new[] { "Status 'deleted' wurde von den Katalogdaten wieder entfernt." }, Click(form, "menuItemToolsUndoDelete_Click", input: "x"));
+                Assert.Equal(0, run("UPDATE [BASECODE] SET [BC_Code] = [BC_Code] WHERE [BC_Deleted] IS NOT NULL"));
+            }
+        }
     }
 }

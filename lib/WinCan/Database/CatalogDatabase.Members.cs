@@ -136,7 +136,7 @@ namespace TORLATIX.WinCan.Database
         }
 
         /// <summary>
-        /// Cleans a catalog database: mode 0 removes the records marked deleted, mode 1 empties the trash.
+        /// Cleans a catalog database: mode 0 removes the records marked deleted, mode 1 takes their deletion marks back.
         /// Answers null when done, else the error text.
         /// </summary>
         public static object CleanDatabase(int mode, ConnectionInfo info)
@@ -146,17 +146,11 @@ namespace TORLATIX.WinCan.Database
                 using (DataConnector c = new DataConnector(info))
                 {
                     c.Open();
-                    if (mode == 1)
+                    foreach (Match m in Regex.Matches(ReadScript("Catalog") ?? "", @"CREATE TABLE \[(\w+)\] \(([^;]*)\);"))
                     {
-                        Exec(c, "DELETE FROM [CATTRASH]");
-                    }
-                    else
-                    {
-                        foreach (Match m in Regex.Matches(ReadScript("Catalog") ?? "", @"CREATE TABLE \[(\w+)\] \(([^;]*)\);"))
-                        {
-                            Match del = Regex.Match(m.Groups[2].Value, @"\[(\w+_Deleted)\]");
-                            if (del.Success) Exec(c, "DELETE FROM [" + m.Groups[1].Value + "] WHERE [" + del.Groups[1].Value + "] IS NOT NULL");
-                        }
+                        Match del = Regex.Match(m.Groups[2].Value, @"\[(\w+_Deleted)\]");
+                        if (del.Success) Exec(c, (mode == 1 ? "UPDATE [" + m.Groups[1].Value + "] SET [" + del.Groups[1].Value + "] = NULL" : "DELETE FROM [" + m.Groups[1].Value + "]")
+                            + " WHERE [" + del.Groups[1].Value + "] IS NOT NULL");
                     }
                     c.Close();
                 }
