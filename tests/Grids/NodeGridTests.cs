@@ -11,7 +11,7 @@ namespace Tests.Grids
         [Fact]
         public void NewManholeIsSavedWithItsInspection()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = ProjectSession.Grid(s.NewNodeForm(), "GridNodes");
                 grid.ExecuteNew();

@@ -19,42 +19,7 @@ namespace Tests.Settings
 
         public static MainForm Open()
         {
-            if (WApp.Configuration == null)
-            {
-                TORLATIX.App.WinCan.SHARED.Shared.Init();
-                TORLATIX.App.WinCan.SHARED.Shared.Start();
-            }
-            if (Super.TheMainForm == null)
-            {
-                // the program's message sockets on free ports, so tests don't need the fixed ones
-                MQContext.Ports["119636"] = 0;
-                MQContext.Ports["119680"] = 0;
-                MainForm main = new MainForm();
-                // the main window as the program shows it; its start wizard and notices are closed
-                Timer closer = new Timer { Interval = 100 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                        if (f.Visible && (f is WizardDialog || f.GetType().Name == "MessageBoxForm")) { f.Close(); break; }
-                };
-                closer.Start();
-                main.Show();
-                Pump();
-                closer.Dispose();
-            }
-            if (WApp.Environment.SystemDatabase == null)
-            {
-                string folder = Path.Combine(Folder, Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(folder);
-                ConnectionInfo sysInfo = new ConnectionInfo(DatabaseType.SQLCE) { DatabaseName = "WinCan" };
-                SystemDatabase.Create(4096, sysInfo, folder);
-                // as MainForm.11.cs logs in: the system connector and the system database on it
-                DataConnector dataCon = new DataConnector(sysInfo);
-                WApp.Environment.SystemConnector = dataCon;
-                WApp.Environment.SystemDatabase = new SystemDatabase(new DataConnector(dataCon, "WCSYS", true), false);
-                WApp.GlobalConfig = WApp.Environment.SystemDatabase;
-                WApp.Login(WApp.Environment.SystemDatabase.FindUserByKey("admin"), "admin");
-            }
+            Tests.Start.StartSession.LoggedIn();
             if (UISettings.Current == null) Call(Super.TheMainForm, "InitializeUISettings");
             return Super.TheMainForm;
         }
