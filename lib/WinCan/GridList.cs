@@ -282,7 +282,8 @@ namespace TORLATIX.WinCan
         private void Grid_AfterRowActivate(object sender, EventArgs e)
         {
             EntityObject record = m_grid.ActiveRow?.ListObject as EntityObject;
-            if (record == null || ReferenceEquals(record, m_current)) return;
+            // Rows activated while ShowRecords binds the grid are no choice of the user: ShowRecords picks the current record itself.
+            if (record == null || ReferenceEquals(record, m_current) || !FinishedDataLoading) return;
             if (!Change(BeforeRecordChange, record))
             {
                 SelectRow(m_current);

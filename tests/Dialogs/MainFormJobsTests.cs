@@ -123,9 +123,7 @@ namespace Tests.Dialogs
             NewMainForm();
             using (var session = new Tests.Grids.ProjectSession())
             {
-                var ctx = session.Project.UserDatabase.Entity;
-                ctx.JOB.AddObject(new TORLATIX.WinCan.Data.EF.JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Number = "77" });
-                ctx.SaveChanges();
+                var job = session.Project.UserDatabase.Entity.JOB.First(); // the project wizard's default job
                 string log = null, summary = null;
                 Modal.When<TORLATIX.App.WinCan.VX.DIALOGS.RatingDialog>(d =>
                 {
@@ -138,8 +136,8 @@ namespace Tests.Dialogs
                     d.Close();
                 });
                 new TORLATIX.App.WinCan.VX.DIALOGS.RatingDialog().ShowDialog();
-                Assert.StartsWith("77|J1|", summary);
-                Assert.Contains("Job 'J1'", System.IO.File.ReadAllText(log));
+                Assert.StartsWith(job.JOB_Number + "|" + job.JOB_Key + "|", summary);
+                Assert.Contains("Job '" + job.JOB_Key + "'", System.IO.File.ReadAllText(log));
             }
         }
     

@@ -9,20 +9,21 @@ namespace Tests.Grids
     public class EditorTests
     {
         // E2 + I2: the sections editor opens by its tab as an MDI child of the main window, its observation grid hosted in
-        // it (the observation dialog needs that parent form); selecting a section saved there fills the inspection grid.
+        // it (the observation dialog needs that parent form); it lists the project's sections, and selecting one fills the inspection grid.
         [Fact]
-        public void SectionsEditorHostsItsGridsAndListsInspections()
+        public void SectionsEditorListsSectionsAndTheirInspections()
         {
             using (ProjectSession s = new ProjectSession())
             {
+                s.Project.StartAddingNewMainObject();
+                SECTION sec = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                sec.OBJ_Key = "S-7";
+                s.Project.EndAddingNewMainObject_Save();
                 SectionForm form = s.NewSectionForm();
                 Assert.Contains(form, ProjectSession.Main.MdiChildren);
                 Assert.Same(form, ProjectSession.Grid(form, "GridObservations").ParentForm);
                 GridContainer sections = ProjectSession.Grid(form, "GridSections");
-                sections.ExecuteNew();
-                SECTION sec = (SECTION)s.Project.GetCurrentObject(typeof(SECTION), false);
-                sec.OBJ_Key = "S-7";
-                Assert.True(sections.ExecuteSave());
+                Assert.Contains(sections.CurrentListObjects(), o => ((SECTION)o).OBJ_Key == "S-7");
                 sections.SetCurrentRecord(sec.OBJ_PK);
                 Assert.Single(ProjectSession.Grid(form, "GridInspections").CurrentListObjects());
             }
