@@ -29,6 +29,27 @@ namespace Tests.Grids
             }
         }
 
+        // E1: the project editor saves an edited project and a new job; its grids look up their edit views by name and
+        // object type (PROGVIEW NAME, OBJTYPE) without a database error.
+        [Fact]
+        public void ProjectEditorSavesProjectAndNewJob()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                ProjectForm form = Tests.Start.StartSession.Editor<ProjectForm>(ProjectSession.Main.RunFunction_ProjectEditor, p => p.ProjectForm);
+                GridContainer project = ProjectSession.Grid(form, "GridPROJECT");
+                project.ExecuteEdit();
+                s.Project.ThisProject.PRJ_Key = "Renamed";
+                Assert.True(project.ExecuteSave());
+                GridContainer jobs = ProjectSession.Grid(form, "GridJOB");
+                jobs.ExecuteNew();
+                ((JOB)s.Project.GetCurrentObject(typeof(JOB), false)).JOB_Key = "Job2";
+                Assert.True(jobs.ExecuteSave());
+                Assert.Equal("Renamed", s.Project.UserDatabase.Entity.PROJECT.Select(p => p.PRJ_Key).First());
+                Assert.Equal(2, s.Project.UserDatabase.Entity.JOB.Count());
+            }
+        }
+
         // E8: refreshing the list re-reads the project, so a section stored meanwhile appears.
         [Fact]
         public void RefreshShowsSectionsStoredMeanwhile()

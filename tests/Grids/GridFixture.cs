@@ -72,8 +72,7 @@ namespace Tests.Grids
 
         public void Dispose()
         {
-            if (Project.SectionForm is SectionForm f) f.Dispose();
-            if (Project.NodeForm is NodeForm n) n.Dispose();
+            foreach (Form f in Main.MdiChildren) f.Dispose();
             Project.Close();
             try { Directory.Delete(Folder, true); } catch (Exception) { }
             StartSession.AssertNoDatabaseError();

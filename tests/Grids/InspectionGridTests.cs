@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Job I1: New in the inspection grid opens NewInspectionDialog; OK with "new" adds an inspection to the section.</summary>
+    /// <summary>Inspection jobs I1 and I8 on the sections editor.</summary>
     public class InspectionGridTests
     {
         [Fact]
@@ -32,6 +32,24 @@ namespace Tests.Grids
                 inspections.ExecuteNew();
                 Assert.True(inspections.ExecuteSave());
                 Assert.Equal(2, s.Project.UserDatabase.Entity.SECINSP.Count(i => i.INS_Section_FK == sec.OBJ_PK));
+            }
+        }
+
+        // I8: saving an inspection validates it against its catalog and template; the observation grid shows the result.
+        [Fact]
+        public void SavedInspectionIsValidated()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                sections.ExecuteNew();
+                ((SECTION)s.Project.GetCurrentObject(typeof(SECTION), false)).OBJ_Key = "S-I8";
+                Assert.True(sections.ExecuteSave());
+                GridContainer inspections = ProjectSession.Grid(form, "GridInspections");
+                inspections.ExecuteEdit();
+                Assert.True(inspections.ExecuteSave());
+                Assert.NotNull(ProjectSession.Field<object>(ProjectSession.Grid(form, "GridObservations"), "m_LastValidationResult"));
             }
         }
     }
