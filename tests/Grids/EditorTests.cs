@@ -8,7 +8,8 @@ namespace Tests.Grids
     /// <summary>Editor jobs E2 and E8 on the sections editor of an open project.</summary>
     public class EditorTests
     {
-        // E2: the sections editor opens on the project and lists its sections; selecting one fills the inspection grid.
+        // E2 + I2: the sections editor opens by its tab as an MDI child of the main window, its observation grid hosted in
+        // it (the observation dialog needs that parent form); it lists the project's sections, and selecting one fills the inspection grid.
         [Fact]
         public void SectionsEditorListsSectionsAndTheirInspections()
         {
@@ -19,10 +20,33 @@ namespace Tests.Grids
                 sec.OBJ_Key = "S-7";
                 s.Project.EndAddingNewMainObject_Save();
                 SectionForm form = s.NewSectionForm();
+                Assert.Contains(form, ProjectSession.Main.MdiChildren);
+                Assert.Same(form, ProjectSession.Grid(form, "GridObservations").ParentForm);
                 GridContainer sections = ProjectSession.Grid(form, "GridSections");
                 Assert.Contains(sections.CurrentListObjects(), o => ((SECTION)o).OBJ_Key == "S-7");
                 sections.SetCurrentRecord(sec.OBJ_PK);
                 Assert.Single(ProjectSession.Grid(form, "GridInspections").CurrentListObjects());
+            }
+        }
+
+        // E1: the project editor saves an edited project and a new job; its grids look up their edit views by name and
+        // object type (PROGVIEW NAME, OBJTYPE) without a database error.
+        [Fact]
+        public void ProjectEditorSavesProjectAndNewJob()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                ProjectForm form = Tests.Start.StartSession.Editor<ProjectForm>(ProjectSession.Main.RunFunction_ProjectEditor, p => p.ProjectForm);
+                GridContainer project = ProjectSession.Grid(form, "GridPROJECT");
+                project.ExecuteEdit();
+                s.Project.ThisProject.PRJ_Key = "Renamed";
+                Assert.True(project.ExecuteSave());
+                GridContainer jobs = ProjectSession.Grid(form, "GridJOB");
+                jobs.ExecuteNew();
+                ((JOB)s.Project.GetCurrentObject(typeof(JOB), false)).JOB_Key = "Job2";
+                Assert.True(jobs.ExecuteSave());
+                Assert.Equal("Renamed", s.Project.UserDatabase.Entity.PROJECT.Select(p => p.PRJ_Key).First());
+                Assert.Equal(2, s.Project.UserDatabase.Entity.JOB.Count());
             }
         }
 

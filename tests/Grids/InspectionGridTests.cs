@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Job I1: New in the inspection grid opens NewInspectionDialog; OK with "new" adds an inspection to the section.</summary>
+    /// <summary>Inspection jobs I1, I8 and I10 on the sections editor.</summary>
     public class InspectionGridTests
     {
         [Fact]
@@ -67,6 +67,24 @@ namespace Tests.Grids
                     inspections.GridList.ActiveRow = inspections.GridList.Rows.Cast<global::Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => r.ListObject == insp);
                     Assert.Same(insp, s.Project.GetCurrentObject(typeof(SECINSP), false));
                 }
+            }
+        }
+
+        // I8: saving an inspection validates it against its catalog and template; the observation grid shows the result.
+        [Fact]
+        public void SavedInspectionIsValidated()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                GridContainer sections = ProjectSession.Grid(form, "GridSections");
+                sections.ExecuteNew();
+                ((SECTION)s.Project.GetCurrentObject(typeof(SECTION), false)).OBJ_Key = "S-I8";
+                Assert.True(sections.ExecuteSave());
+                GridContainer inspections = ProjectSession.Grid(form, "GridInspections");
+                inspections.ExecuteEdit();
+                Assert.True(inspections.ExecuteSave());
+                Assert.NotNull(ProjectSession.Field<object>(ProjectSession.Grid(form, "GridObservations"), "m_LastValidationResult"));
             }
         }
     }
