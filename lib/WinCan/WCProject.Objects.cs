@@ -22,12 +22,6 @@ namespace TORLATIX.WinCan
             { "THUMBNAIL", "FOTO_THUMBNAIL" }, { "FULLSIZE", "FOTO_FULLSIZE" }, { "JPGPIPE", "FOTO_PIPE" },
         };
 
-        /// <summary>Codes of observations that mark a lateral connection (EN 13508-2 BCA, PACP taps).</summary>
-        private static readonly HashSet<string> s_lateralCodes = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-        {
-            "BCA", "TF", "TFA", "TFB", "TFC", "TFD", "TS", "TSA", "TSB", "TSC", "TSD", "TB", "TBA", "TBB", "TBC", "TBD", "TR", "TRA", "TRB", "TRC", "TRD",
-        };
-
         private SYSTPL m_templateSection, m_templateNode, m_templateLateral;
 
         /// <summary>Template the section window shows: the one chosen, else the project's (PRJ_DefTemplate_REF in the system database).</summary>
@@ -118,7 +112,10 @@ namespace TORLATIX.WinCan
             if (record is SECTION section)
             {
                 section.V_OBJ_IsLateral = lateral;
-                if (lateral && parentRecord is SECTION main) section.OBJ_Section_REF = main.OBJ_PK;
+                // The plain type name marks a section (LSForm.cs:1388); the node guard of GridContainer.8.cs:31 compares it.
+                section.OBJ_Type = type.FullName;
+                // A lateral belongs to the given main section, else to the current one (the laterals list shows those with one).
+                if (lateral && (parentRecord ?? GetCurrentObject(typeof(SECTION))) is SECTION main) section.OBJ_Section_REF = main.OBJ_PK;
                 if (ThisProject != null) section.OBJ_Project_FK = ThisProject.PRJ_PK;
             }
             else if (record is NODE node && ThisProject != null)
@@ -224,10 +221,11 @@ namespace TORLATIX.WinCan
                 }
             }
             if (commit) UserDatabase.Commit();
-            TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, record);
-            // The sections editor updates its grids on this one (SectionForm.2.cs:294).
+            // The sections editor updates its grids on this one (SectionForm.2.cs:294), before the lists drop
+            // the record and select the next one.
             if (record is SECTION || record is SECINSP || record is SECOBS || record is SECOBSMM)
                 TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.SECTION_DeleteSingleFinished, record);
+            TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MSG_DB_ObjectDeleted, record);
             return true;
         }
 
@@ -339,7 +337,8 @@ namespace TORLATIX.WinCan
             int created = 0;
             foreach (SECOBS obs in inspection.SECOBS.Where(o => !Business.BaseObjects.IsDeletedRecord(o) && o.OBS_LateralSection_REF == null).OrderBy(o => o.OBS_SortOrder).ToList())
             {
-                if (string.IsNullOrEmpty(obs.OBS_OpCode) || !s_lateralCodes.Contains(obs.OBS_OpCode.Trim())) continue;
+                // Codes of lateral connections carry type flag 8 or 16, as FormBase.InspectionHasMissingLaterals asks.
+                if (((obs.OBS_CodeTypeFlags ?? 0) & 24) == 0) continue;
                 SECTION lateral = (SECTION)NewObject(typeof(SECTION), main, true);
                 created++;
                 lateral.OBJ_Key = (main?.OBJ_Key ?? "") + "-" + (obs.OBS_Distance ?? 0m).ToString("0.00", CultureInfo.InvariantCulture);
