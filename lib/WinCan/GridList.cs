@@ -35,6 +35,7 @@ namespace TORLATIX.WinCan
         private List<EntityObject> m_records = new List<EntityObject>();
         private USRCOL[] m_view = new USRCOL[0];
         private EntityObject m_current;
+        private bool m_binding;
         private WCProject m_project;
         private Type m_dataType;
 
@@ -115,10 +116,20 @@ namespace TORLATIX.WinCan
             TORLATIX.Core.Messaging.NewMessage += Messaging_NewMessage;
         }
 
-        /// <summary>A record the project deleted leaves the list.</summary>
+        /// <summary>A record the project deleted leaves the list; one pasted in this list's form joins it.</summary>
         private void Messaging_NewMessage(object sender, TORLATIX.Core.Messages message, params object[] args)
         {
             if (IsDisposed) { TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage; return; }
+            // The forms announce a pasted record with these (SectionForm.4.cs PasteSection, LSForm.cs PasteSection).
+            if ((message == TORLATIX.Core.Messages.OBJECTS_UPDATE || message == TORLATIX.Core.Messages.MSG_DB_ObjectPasted) && args != null && args.Length > 0 && args[0] is EntityObject pasted
+                && sender != null && ReferenceEquals(sender, FindForm()) && m_dataType != null && m_dataType.IsInstanceOfType(pasted) && !m_records.Contains(pasted))
+            {
+                // Added to the bound list (a BindingList of EntityObject holds m_records itself), the grid adds its row.
+                System.Collections.IList bound = m_grid.DataSource as System.Collections.IList;
+                if (!(bound is BindingList<EntityObject>)) m_records.Add(pasted);
+                bound?.Add(pasted);
+                return;
+            }
             if (message != TORLATIX.Core.Messages.MSG_DB_ObjectDeleted || args == null || args.Length == 0 || !(args[0] is EntityObject gone) || !m_records.Contains(gone)) return;
             if (ReferenceEquals(m_current, gone)) m_current = null;
             ShowRecords(m_records.Where(r => !ReferenceEquals(r, gone)));
@@ -139,7 +150,10 @@ namespace TORLATIX.WinCan
         {
             FinishedDataLoading = false;
             m_records = records == null ? new List<EntityObject>() : records.ToList();
-            m_grid.DataSource = UseNewGridDatasource || m_dataType == null ? (object)new BindingList<EntityObject>(m_records) : CreateTypedList();
+            // The row the binding activates is no choice of the user: the current record is settled below.
+            m_binding = true;
+            try { m_grid.DataSource = UseNewGridDatasource || m_dataType == null ? (object)new BindingList<EntityObject>(m_records) : CreateTypedList(); }
+            finally { m_binding = false; }
             ApplyView();
             if (m_current != null && m_records.Contains(m_current)) SelectRow(m_current);
             FinishedDataLoading = true;
@@ -274,7 +288,7 @@ namespace TORLATIX.WinCan
         private void Grid_AfterRowActivate(object sender, EventArgs e)
         {
             EntityObject record = m_grid.ActiveRow?.ListObject as EntityObject;
-            if (record == null || ReferenceEquals(record, m_current)) return;
+            if (m_binding || record == null || ReferenceEquals(record, m_current)) return;
             if (!Change(BeforeRecordChange, record))
             {
                 SelectRow(m_current);

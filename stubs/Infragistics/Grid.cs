@@ -521,7 +521,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (GridRow.Index < 0) return false;
             var col = m_Grid.View.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
-            if (col != null) m_Grid.View.CurrentCell = GridRow.Cells[col.Index];
+            // Mono's DataGridView fails scrolling to a row when it is too low to show one whole row.
+            try { if (col != null) m_Grid.View.CurrentCell = GridRow.Cells[col.Index]; }
+            catch (ArgumentOutOfRangeException) when (m_Grid.View.DisplayedRowCount(false) == 0) { }
             return true;
         }
         public bool Delete() { return Delete(true); }
