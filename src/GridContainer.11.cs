@@ -99,7 +99,7 @@ namespace TORLATIX.App.WinCan.VX
                     var list2 = this.m_WCProject.UserDatabase.Entity.SECOBS.Where(item1 => item1.OBS_Inspection_FK.Equals(((SECOBS)record).OBS_Inspection_FK) && (item1.OBS_Deleted == null)).OrderBy(item1 => item1.OBS_SortOrder).ToList();
                     // Rebind the grid in the new sort order so the rows match the renumbered
                     // sequence.
-                    SetDataSource(list2.OrderBy(item => item.OBS_SortOrder).ToList());
+                    SetDataSource(list2.OrderBy(item => item.OBS_SortOrder).Cast<EntityObject>().ToList());
                 }
                 else if(record.GetType().Equals(typeof(NODOBS)))
                 {
@@ -125,7 +125,7 @@ namespace TORLATIX.App.WinCan.VX
                     m_WCProject.UserDatabase.Commit(true);
 
                     var list2 = this.m_WCProject.UserDatabase.Entity.NODOBS.Where(item1 => item1.OBS_Inspection_FK.Equals(((NODOBS)record).OBS_Inspection_FK) && (item1.OBS_Deleted == null)).OrderBy(item1 => item1.OBS_SortOrder).ToList();
-                    SetDataSource(list2.OrderBy(item => item.OBS_SortOrder).ToList());
+                    SetDataSource(list2.OrderBy(item => item.OBS_SortOrder).Cast<EntityObject>().ToList());
                 }
 
                 // Reselect the edited record after the rebind, so the cursor stays on the moved

@@ -326,6 +326,7 @@ namespace TORLATIX.App.WinCan.VX
                         ommType = "NODOBSMM";
                         break;
                     case "LATERALSECTION":
+                    case "OBS_LATERALSECTION_REF":
                         // A lateral link has no attachment record. ommType stays empty, so the
                         // attachment deletion below is skipped.
                         ommType = "";
