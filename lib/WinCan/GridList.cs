@@ -115,10 +115,20 @@ namespace TORLATIX.WinCan
             TORLATIX.Core.Messaging.NewMessage += Messaging_NewMessage;
         }
 
-        /// <summary>A record the project deleted leaves the list.</summary>
+        /// <summary>A record the project deleted leaves the list; one pasted in this list's form joins it.</summary>
         private void Messaging_NewMessage(object sender, TORLATIX.Core.Messages message, params object[] args)
         {
             if (IsDisposed) { TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage; return; }
+            // The forms announce a pasted record with these (SectionForm.4.cs PasteSection, LSForm.cs PasteSection).
+            if ((message == TORLATIX.Core.Messages.OBJECTS_UPDATE || message == TORLATIX.Core.Messages.MSG_DB_ObjectPasted) && args != null && args.Length > 0 && args[0] is EntityObject pasted
+                && sender != null && ReferenceEquals(sender, FindForm()) && m_dataType != null && m_dataType.IsInstanceOfType(pasted) && !m_records.Contains(pasted))
+            {
+                // Added to the bound list (a BindingList of EntityObject holds m_records itself), the grid adds its row.
+                System.Collections.IList bound = m_grid.DataSource as System.Collections.IList;
+                if (!(bound is BindingList<EntityObject>)) m_records.Add(pasted);
+                bound?.Add(pasted);
+                return;
+            }
             if (message != TORLATIX.Core.Messages.MSG_DB_ObjectDeleted || args == null || args.Length == 0 || !(args[0] is EntityObject gone) || !m_records.Contains(gone)) return;
             if (ReferenceEquals(m_current, gone)) m_current = null;
             ShowRecords(m_records.Where(r => !ReferenceEquals(r, gone)), false);
