@@ -34,7 +34,7 @@ namespace Tests.Data
                 User admin = sys.FindUserByKey("ADMIN");
                 Assert.True(BaseObjects.IsFound(admin));
                 Assert.Null(sys.FindUserByKey("nobody"));
-                SYSTPL tpl = sys.SYSTPLS("", "", 0, 0).Single();
+                SYSTPL tpl = sys.SYSTPLS("", "", 0, 0).Single(t => t.TPL_Key == "Survey");
                 CatalogDir cat = sys.FindCatalogDirByPK(tpl.TPL_Catalog_REF.Value);
                 Assert.Equal("Catalog.sdf", cat.GetConnection().DatabaseName);
                 using (CatalogDatabase codes = new CatalogDatabase(new DataConnector(cat.GetConnection())))
