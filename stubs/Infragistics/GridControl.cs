@@ -158,7 +158,11 @@ namespace Infragistics.Win.UltraWinGrid
             // Mono's DataGridView clears its DataMember when the source is set, so the member comes after it.
             m_View.DataSource = m_DataSource;
             m_View.DataMember = m_DataMember;
+            // columns added to a bound data source later (UltraDataSource) reach the grid, as its schema change does
+            if ((m_DataSource as IListSource)?.GetList() is DataView dv) { dv.Table.Columns.CollectionChanged -= OnSchemaChanged; dv.Table.Columns.CollectionChanged += OnSchemaChanged; }
         }
+
+        private void OnSchemaChanged(object sender, CollectionChangeEventArgs e) { if (e.Action == CollectionChangeAction.Add) Rebind(); }
 
         internal DataView BoundView
         {

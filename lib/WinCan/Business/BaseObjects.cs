@@ -109,17 +109,13 @@ namespace TORLATIX.WinCan.Business
         public bool Insertable => Record != null && Record.EntityState == System.Data.EntityState.Detached;
 
         /// <summary>The object stands for a record.</summary>
-        public bool Found => IsFound();
+        public bool Found => IsFound(this);
 
-        /// <summary>The object stands for a record.</summary>
-        public bool IsFound() => Record != null;
+        /// <summary>The object stands for a record (false for null).</summary>
+        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null;
 
-        /// <summary>The object stands for a record that is not deleted.</summary>
-        public bool IsValid() => Record != null && Deleted != true;
-
-        public static bool IsFound(BaseObjects obj) => obj != null && obj.IsFound();
-
-        public static bool IsValid(BaseObjects obj) => obj != null && obj.IsValid();
+        /// <summary>The object stands for a record that is not deleted (false for null).</summary>
+        public static bool IsValid(BaseObjects obj) => obj != null && obj.Record != null && obj.Deleted != true;
 
         private PropertyInfo FindColumn(string column)
         {
@@ -140,5 +136,13 @@ namespace TORLATIX.WinCan.Business
             }
             return null;
         }
+    }
+
+    /// <summary>obj.IsValid() and obj.IsFound() answer for a null object too, as their callers expect.</summary>
+    public static class BaseObjectsExtensions
+    {
+        public static bool IsFound(this BaseObjects obj) => BaseObjects.IsFound(obj);
+
+        public static bool IsValid(this BaseObjects obj) => BaseObjects.IsValid(obj);
     }
 }

@@ -25,12 +25,23 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             m_list.DoubleClick += (s, e) => { if (m_list.SelectedItem != null) { DialogResult = DialogResult.OK; Close(); } };
             midPanel.Controls.Add(m_list);
             Shown += (s, e) => Fill();
+            // shown to delete (catalog, profile), the dialog deletes the entry chosen with OK
+            FormClosing += (s, e) => { if (m_showMode == ShowMode.Delete && DialogResult == DialogResult.OK && m_list.SelectedItem != null) DeleteChoice(); };
         }
+
+        /// <summary>Marks the chosen entry deleted in its database.</summary>
+        protected virtual void DeleteChoice() { }
 
         /// <summary>The folder the dialog starts in (import folder or settings folder).</summary>
         public string Folder { get; private set; }
 
         protected abstract void Fill();
+
+        /// <summary>The catalog editor reads the choice when the dialog returns, so it waits in every mode.</summary>
+        public override DialogResult ShowDialog(ShowMode showMode, PresetMode presetMode, TORLATIX.Core.BaseConfig config = null)
+        {
+            return base.ShowDialog(showMode == ShowMode.Normal || showMode == ShowMode.Async ? ShowMode.Modal : showMode, presetMode, config);
+        }
     }
 
     /// <summary>Chooses a catalog directory of the system database.</summary>
@@ -55,13 +66,19 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             if (db == null) return;
             try
             {
-                foreach (CATDIR d in db.Entity.CATDIR.ToList().OrderBy(d => d.CDIR_Key))
+                foreach (CATDIR d in db.Entity.CATDIR.ToList().Where(d => !d.CDIR_Deleted.HasValue).OrderBy(d => d.CDIR_Key))
                     m_list.Items.Add(new Item { Dir = d });
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        protected override void DeleteChoice()
+        {
+            var db = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
+            if (db.Delete(db.FindCatalogDirByPK(CatalogDirectory.CDIR_PK))) db.Commit();
         }
     }
 
@@ -80,7 +97,22 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
     /// <summary>Chooses the catalog directory of a new catalog; the columns of catalog and profile are passed through.</summary>
     public class CatalogEditorNew : CatalogEditorOpen
     {
-        public CatalogEditorNew(string folder) : base(TORLATIX.Core.Translation.Txt("CatalogEditorNew", "Title", "New catalog"), folder) { }
+        /// <summary>On OK the new catalog takes the chosen directory's values under new keys; its first profile points at it.</summary>
+        public CatalogEditorNew(string folder) : base(TORLATIX.Core.Translation.Txt("CatalogEditorNew", "Title", "New catalog"), folder)
+        {
+            FormClosing += (s, e) =>
+            {
+                if (DialogResult != DialogResult.OK || CatalogDirectory == null) return;
+                Guid key = Guid.NewGuid();
+                foreach (var c in NewCatalog ?? new List<CatalogColumn>())
+                {
+                    var p = typeof(CATDIR).GetProperty(c.Name);
+                    c.Value = c.Name == "CDIR_PK" ? key : p == null ? null : p.GetValue(CatalogDirectory, null);
+                }
+                foreach (var c in NewProfile ?? new List<CatalogColumn>())
+                    c.Value = c.Name == "PRO_PK" ? Guid.NewGuid() : c.Name == "PRO_Catalog_REF" ? (object)key : c.Name == "PRO_Key" ? CatalogDirectory.CDIR_Key : null;
+            };
+        }
         public List<CatalogColumn> NewCatalog { get; set; }
         public List<CatalogColumn> NewProfile { get; set; }
     }
@@ -116,6 +148,12 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             {
                 MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+        }
+
+        protected override void DeleteChoice()
+        {
+            using (var db = new TORLATIX.WinCan.Database.CatalogDatabase(new DataConnector(DefaultCatalogInfo), false))
+                if (db.Delete(db.FindCatProByPK(Profile.PRO_PK))) db.Commit();
         }
     }
 

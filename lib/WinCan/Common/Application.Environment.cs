@@ -54,11 +54,17 @@ namespace TORLATIX.WinCan
                 private static string s_shipped;
 
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
-                /// <summary>Sets the data root; it gets the folders an installation ships there (thematic-map tables).</summary>
+                /// <summary>
+                /// Sets the data root; it gets what an installation ships there: the thematic-map tables folder and the list of
+                /// products and features a licence names (KeyRights.cfs, empty: no licence is had here).
+                /// </summary>
                 public static void SetDataRoot(string path)
                 {
                     s_dataRoot = path;
                     System.IO.Directory.CreateDirectory(Path.Combine(path, "Classification", "ThematicMaps"));
+                    string rights = Path.Combine(ConfigPath, "KeyRights.cfs");
+                    System.IO.Directory.CreateDirectory(ConfigPath);
+                    if (!File.Exists(rights)) File.WriteAllText(rights, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<KeyRights />\r\n");
                 }
 
                 public static string ProjectRoot
@@ -76,7 +82,7 @@ namespace TORLATIX.WinCan
                 public static string ScriptPath => Program(s_script);
                 public static string ImportPath => Data(s_import);
                 public static string UpdatePath => Program(s_update);
-                public static string ProtocolPath => Data(s_protocol);
+                public static string ProtocolPath => System.IO.Directory.CreateDirectory(Data(s_protocol)).FullName;
 
                 /// <summary>Folder offered first by file dialogs that read input.</summary>
                 public static string DefaultInputPath => ImportPath;

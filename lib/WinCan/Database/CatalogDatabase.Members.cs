@@ -13,14 +13,14 @@ namespace TORLATIX.WinCan.Database
     {
         #region names of catalog data set tables and columns
 
-        public const string TABLE_NAME_CAT_DIR = "CAT_DIR";
-        public const string TABLE_NAME_CAT_LOG = "CAT_LOG";
-        public const string TABLE_NAME_CAT_TRASH = "CAT_TRASH";
+        public const string TABLE_NAME_CAT_DIR = "Catalog";
+        public const string TABLE_NAME_CAT_LOG = "CatalogLog";
+        public const string TABLE_NAME_CAT_TRASH = "CatalogTrash";
         public const string TABLE_NAME_CAT_COLUMN = "CAT_COLUMN";
         public const string TABLE_NAME_CAT_COLUMN_TYPE = "CAT_COLUMN_TYPE";
         public const string TABLE_NAME_CAT_COLUMN_PARAMETER_TYPE = "CAT_COLUMN_PARAMETER_TYPE";
 
-        public const string COLUMN_NAME_CAT_DIR_GUID = "CAT_DIR_GUID";
+        public const string COLUMN_NAME_CAT_DIR_GUID = "CDIR_PK";
         public const string COLUMN_NAME_CAT_DIR_DATE = "CAT_DIR_DATE";
         public const string COLUMN_NAME_CAT_DIR_DESC = "CAT_DIR_DESC";
         public const string COLUMN_NAME_CAT_DIR_FILENAME = "CAT_DIR_FILENAME";
@@ -136,7 +136,7 @@ namespace TORLATIX.WinCan.Database
         }
 
         /// <summary>
-        /// Cleans a catalog database: mode 0 removes the records marked deleted, mode 1 empties the trash.
+        /// Cleans a catalog database: mode 0 removes the records marked deleted, mode 1 takes their deletion marks back.
         /// Answers null when done, else the error text.
         /// </summary>
         public static object CleanDatabase(int mode, ConnectionInfo info)
@@ -146,17 +146,11 @@ namespace TORLATIX.WinCan.Database
                 using (DataConnector c = new DataConnector(info))
                 {
                     c.Open();
-                    if (mode == 1)
+                    foreach (Match m in Regex.Matches(ReadScript("Catalog") ?? "", @"CREATE TABLE \[(\w+)\] \(([^;]*)\);"))
                     {
-                        Exec(c, "DELETE FROM [CATTRASH]");
-                    }
-                    else
-                    {
-                        foreach (Match m in Regex.Matches(ReadScript("Catalog") ?? "", @"CREATE TABLE \[(\w+)\] \(([^;]*)\);"))
-                        {
-                            Match del = Regex.Match(m.Groups[2].Value, @"\[(\w+_Deleted)\]");
-                            if (del.Success) Exec(c, "DELETE FROM [" + m.Groups[1].Value + "] WHERE [" + del.Groups[1].Value + "] IS NOT NULL");
-                        }
+                        Match del = Regex.Match(m.Groups[2].Value, @"\[(\w+_Deleted)\]");
+                        if (del.Success) Exec(c, (mode == 1 ? "UPDATE [" + m.Groups[1].Value + "] SET [" + del.Groups[1].Value + "] = NULL" : "DELETE FROM [" + m.Groups[1].Value + "]")
+                            + " WHERE [" + del.Groups[1].Value + "] IS NOT NULL");
                     }
                     c.Close();
                 }

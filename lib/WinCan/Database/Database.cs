@@ -170,6 +170,10 @@ namespace TORLATIX.WinCan.Database
                 connector.Open();
                 RunScript(connector.Connection, ReadScript(schemaName), parameters);
                 RunScript(connector.Connection, ReadScript(schemaName + ".Data"), parameters);
+                // the maintenance handler (CallBackDispatcher) builds the new database to the master: tables, constraints, a project's folders
+                Database_OnDispatcher handler = OnDispatcher;
+                object result = handler == null ? null : handler(null, LogCall.BUILD_VERSION_DATABASE, 0, Master.Generator.SchemaType(schemaName), info, Path.GetDirectoryName(Path.GetFullPath(info.FilePath)));
+                if (result is Exception) throw (Exception)result;
                 return true;
             }
             finally
@@ -348,7 +352,10 @@ namespace TORLATIX.WinCan.Database
         protected static string Condition(string where)
         {
             if (string.IsNullOrWhiteSpace(where)) return null;
-            string w = where.Trim();
+            // A key compared as an expression ("TPL_PK.Equals(Guid.Parse(\"...\"))") is the column equal to the key.
+            string w = System.Text.RegularExpressions.Regex.Replace(where.Trim(), @"(\w+)\.Equals\(Guid\.Parse\(""([0-9a-fA-F-]{36})""\)\)", "[$1] = '$2'");
+            // callers append to a condition of their own: "AND X = 'y'"
+            if (w.StartsWith("AND ", StringComparison.OrdinalIgnoreCase)) w = w.Substring(4).Trim();
             if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
             if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return QuoteBareGuids(w);
             List<string> parts = new List<string>();

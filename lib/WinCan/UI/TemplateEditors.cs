@@ -311,6 +311,8 @@ namespace TORLATIX.WinCan.UI
             m_grid.MultiSelect = false;
             m_grid.AllowDrop = true;
             m_grid.DataSource = m_binding;
+            // Mono's grid maps its columns to the list's properties only when bound: bind anew when the list changes.
+            m_binding.DataSourceChanged += (s, e) => { m_grid.DataSource = null; m_grid.DataSource = m_binding; };
             m_grid.ContextMenuStrip = m_menu;
             m_grid.DataError += (s, e) => { e.ThrowException = false; if (PerformEvents && DataError != null) DataError(this, e); };
             m_grid.RowsAdded += (s, e) => { if (PerformEvents && RowsAdded != null) RowsAdded(this, e); };
@@ -319,7 +321,8 @@ namespace TORLATIX.WinCan.UI
             m_grid.DragOver += (s, e) => e.Effect = DragDropEffects.Move;
             m_grid.DragDrop += (s, e) => OnDragDrop(e);
             m_binding.AddingNew += (s, e) => { if (PerformEvents && AddingNew != null) AddingNew(this, e); };
-            m_binding.CurrentChanged += (s, e) => { if (PerformEvents && CurrentChanged != null) CurrentChanged(this, e); };
+            // The sender is the binding source, as the editors' handlers read it (and pass Binding themselves).
+            m_binding.CurrentChanged += (s, e) => { if (PerformEvents && CurrentChanged != null) CurrentChanged(s, e); };
             m_binding.PositionChanged += (s, e) => { if (PerformEvents && PositionChanged != null) PositionChanged(this, e); };
 
             string[] texts = { "Add", "Insert", "Delete", "", "", "", "" };

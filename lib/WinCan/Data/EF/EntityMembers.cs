@@ -61,7 +61,7 @@ namespace TORLATIX.WinCan.Data.EF
     public partial class CATDIR
     {
         /// <summary>Name of the catalog directory table in catalog data sets.</summary>
-        public const string TABLENAME = "CATDIR";
+        public const string TABLENAME = "Catalog";
 
         public string BaseType { get { return CDIR_BaseType; } }
         public string CustomType { get { return CDIR_CustomType; } }
@@ -74,7 +74,7 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Columns of the catalog editor grid, by position.</summary>
         public enum F
         {
-            CATALOGTYPE, OBJECTTYPE, FBBART_ID, STYLE_TYPEID, MASKSTYLE, PICTUREFNAME, INFORMATION, L_FORMULA, L_PATH, L_PATH2FILE,
+            CATALOGTYPE = 2, OBJECTTYPE = 3, FBBART_ID = 4, STYLE_TYPEID = 5, MASKSTYLE = 8, PICTUREFNAME = 9, INFORMATION = 10, L_FORMULA = 11, L_PATH = 15, L_PATH2FILE = 16,
         }
 
         /// <summary>Names of the product (catalog tree) columns.</summary>
@@ -82,6 +82,12 @@ namespace TORLATIX.WinCan.Data.EF
         {
             public const string _NODEID = "CDIR_PK";
         }
+    }
+
+    public partial class USRCOL
+    {
+        /// <summary>A column of the project alone, based on no column of the system template.</summary>
+        public bool V_COL_IsStandalone { get { return !COL_BasedOn_REF.HasValue; } }
     }
 
     public partial class PROGVIEW

@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using Infragistics.Win.UltraWinToolbars;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.WinCan.Data.EF;
+using Xunit;
+using WApp = TORLATIX.WinCan.Common.Application;
+
+namespace Tests.Dialogs
+{
+    /// <summary>The peer programs the main window starts (their stand-in, built beside the program) and what goes
+    /// over the pipes to them and back.</summary>
+    public class PeerProgramTests
+    {
+        /// <summary>The main window shown (its editors are MDI children), its load and login already behind it.</summary>
+        static MainForm Main()
+        {
+            var form = MainFormJobsTests.NewMainForm();
+            WApp.Environment.SetProgramRoot(Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+            string reports = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport");
+            if (Directory.Exists(reports)) foreach (var f in Directory.GetFiles(reports, "WinCanMap0-*.txt")) File.Delete(f);
+            if (!form.Visible)
+            {
+                foreach (var h in new[] { "MainForm_Load", "MainForm_Shown" })
+                    typeof(System.Windows.Forms.Form).GetEvent(h.Substring(9)).RemoveEventHandler(form, Delegate.CreateDelegate(typeof(EventHandler), form,
+                        typeof(MainForm).GetMethod(h, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+                form.Show();
+            }
+            return form;
+        }
+
+        static void Click(MainForm form, string key) => Modal.Field<UltraToolbarsManager>(form, "tlbrManager").Tools[key].PerformClick();
+
+        /// <summary>The reports the map sent back (message 2801 on the main window's pipe, one file a message), once
+        /// one of them satisfies the condition.</summary>
+        static string MapReport(Func<string, bool> until)
+        {
+            string dir = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport"), text = "";
+            for (int i = 0; i < 20 && !until(text); i++)
+            {
+                Tests.Grids.ProjectSession.Pump(300);
+                // the queue of pipe messages is worked off when the program is idle
+                typeof(NamedPipeMessage).GetMethod("ApplicationIdleEventMessageHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { null, EventArgs.Empty });
+                text = Directory.Exists(dir) ? string.Join("\n", Directory.GetFiles(dir, "WinCanMap0-*.txt").Select(File.ReadAllText)) : "";
+            }
+            return text;
+        }
+
+        /// <summary>The section editor opened as the program opens it, listing two sections, S-1 current.</summary>
+        static SectionForm Sections(MainForm form, Tests.Grids.ProjectSession session)
+        {
+            var ctx = session.Project.UserDatabase.Entity;
+            Guid n1 = Guid.NewGuid(), n2 = Guid.NewGuid();
+            ctx.NODE.AddObject(new NODE { OBJ_PK = n1, OBJ_Project_FK = session.Project.Id, OBJ_Key = "MH-1" });
+            ctx.NODE.AddObject(new NODE { OBJ_PK = n2, OBJ_Project_FK = session.Project.Id, OBJ_Key = "MH-2" });
+            foreach (var key in new[] { "S-1", "S-2" })
+                ctx.SECTION.AddObject(new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = session.Project.Id, OBJ_Key = key, OBJ_FromNode_REF = n1, OBJ_ToNode_REF = n2 });
+            ctx.SaveChanges();
+            form.RunFunction_SectionEditor();
+            var sections = (SectionForm)session.Project.SectionForm;
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (sections.IsLoading && DateTime.Now < end) Tests.Grids.ProjectSession.Pump(50);
+            return sections;
+        }
+
+        // D6: "WinCanMap" starts the map, finds its pipe (Super.GetWinCanMapPipes) and sends it the project network (1301).
+        // D9: a section picked in the editor's grid is selected on the map.
+        [Fact]
+        public void MapStartsGetsTheNetworkAndFollowsThePickedSection()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                var sections = Sections(form, session);
+                Click(form, "WinCanMap");
+                Assert.Equal(new[] { "WinCanMap0" }, Super.GetWinCanMapPipes().Cast<string>().ToArray());
+                Assert.Contains("<UpdateDataSet>", MapReport(t => t.Contains("<UpdateDataSet>")));
+
+                var s2 = session.Project.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-2");
+                Tests.Grids.ProjectSession.Grid(sections, "GridSections").SetCurrentRecord(s2.OBJ_PK);
+                Assert.Contains("TEXT=Section=S-2", MapReport(t => t.Contains("TEXT=Section=S-2")));
+            }
+        }
+        // D8: a query file naming a theme file starts the map if needed and sends it the file's themes.
+        [Fact]
+        public void ThemedMapGetsTheThemes()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                File.WriteAllText(Path.Combine(session.Folder, "theme.txt"), "head\nline2\nTheme A\nTheme B\n");
+                string query = Path.Combine(session.Folder, "theme.xml");
+                File.WriteAllText(query, "<queries><query><title>T</title><File>theme.txt</File><function>ProjectREHAB</function></query></queries>");
+                form.RunFunction_ExecuteThemedMap(query);
+                string report = MapReport(t => t.Contains("Theme B"));
+                Assert.Contains("Theme A", report);
+                Assert.Contains("Theme B", report);
+            }
+        }
+
+        // D5: "WinCan3D" with the section editor active starts the 3D view, which links to the program's pipe.
+        [Fact]
+        public void Win3DStartsAndLinksToThePipe()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                Sections(form, session);
+                Click(form, "WinCan3D");
+                var pipe = (TORLATIX.AsyncPipes.NamedPipeStreamServer)typeof(WinCan3DInteraction)
+                    .GetField("m_pipe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+                for (int i = 0; i < 50 && !pipe.IsConnected; i++) System.Threading.Thread.Sleep(100);
+                Assert.True(pipe.IsConnected);
+            }
+        }
+        /// <summary>Whether a program of this machine runs from the file (the stand-ins end with the test run).</summary>
+        static bool Runs(string exe)
+        {
+            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+                foreach (var d in Directory.GetDirectories("/proc"))
+                    try { if (File.ReadAllText(Path.Combine(d, "cmdline")).Contains(exe)) return true; } catch (Exception) { }
+            return false;
+        }
+
+        // P17: the viewer item of the explorer group starts the viewer program.
+        [Fact]
+        public void ExplorerItemStartsTheViewer()
+        {
+            var form = Main();
+            var bar = Modal.Field<global::Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(form, "tlbrModules");
+            bar.ActiveGroup = bar.Groups[TORLATIX.App.WinCan.ExplorerBarActions.GoToVX];
+            var list = bar.Controls.OfType<System.Windows.Forms.ListBox>().First();
+            list.SelectedIndex = 0;
+            typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "VXViewer.exe")));
+        }
+
+        // M5: "LaserScan" on a laser-scanned observation with a video picture starts the laser scan program.
+        [Fact]
+        public void LaserScanStartsForAScannedObservation()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                var sections = Sections(form, session);
+                var p = session.Project;
+                var s1 = p.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-1");
+                s1.OBJ_Size1 = 300;
+                p.StartAddingNewMainObject();
+                var ins = (SECINSP)p.NewObject(typeof(SECINSP), s1, false);
+                var obs = (SECOBS)p.NewObject(typeof(SECOBS), ins, false);
+                obs.OBS_Distance = 5m; obs.V_OBS_LaserScan = true;
+                obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = TORLATIX.WinCan.UI.ConstantsMM.Image, OMM_FileName = "scan_01.jpg" });
+                p.EndAddingNewMainObject_Save();
+                var grid = (Func<string, TORLATIX.App.WinCan.VX.GridContainer>)(n => Tests.Grids.ProjectSession.Grid(sections, n));
+                grid("GridSections").SetCurrentRecord(s1.OBJ_PK); Tests.Grids.ProjectSession.Pump(200);
+                grid("GridInspections").SetCurrentRecord(ins.INS_PK); Tests.Grids.ProjectSession.Pump(200);
+                grid("GridObservations").SetCurrentRecord(obs.OBS_PK); Tests.Grids.ProjectSession.Pump(200);
+                Assert.Equal(obs, FormBase.ActiveForm.CurrentObservation);
+                Click(form, "LaserScan");
+                Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "ScanEx", "ScanEx_VX.exe")));
+            }
+        }
+    }
+}
