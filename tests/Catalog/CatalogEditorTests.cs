@@ -155,7 +155,7 @@ namespace Tests.CatalogEditor
                 Click(form, "buttonNewCatalog_Click");
                 Assert.Equal(new[] { "Katalog wurde erfolgreich gespeichert." }, Click(form, "buttonExcelExport_Click", file: file));
                 DataTable sheet = new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Catalog");
-                Assert.Equal("EN13508-2", sheet.Rows.Cast<DataRow>().Single()["CDIR_Key"]);
+                Assert.Equal(TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0).OrderBy(d => d.CDIR_Key).Last().CDIR_Key, sheet.Rows.Cast<DataRow>().Single()["CDIR_Key"]);
                 Assert.Single(new TORLATIX.Office.OfficeLib().ImportFromExcel(file, "Profile").Rows);
             }
         }
