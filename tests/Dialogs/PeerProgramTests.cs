@@ -137,6 +137,27 @@ namespace Tests.Dialogs
             Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "VXViewer.exe")));
         }
 
+        /// <summary>S-1 with an inspection and an observation with one media file, picked in the editor's grids.</summary>
+        static SECOBS PickObservation(SectionForm sections, Tests.Grids.ProjectSession session, string type, string file)
+        {
+            var p = session.Project;
+            var s1 = p.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-1");
+            s1.OBJ_Size1 = 300;
+            p.StartAddingNewMainObject();
+            var ins = (SECINSP)p.NewObject(typeof(SECINSP), s1, false);
+            var obs = (SECOBS)p.NewObject(typeof(SECOBS), ins, false);
+            obs.OBS_Distance = 5m;
+            obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = type, OMM_FilePath = "Scan", OMM_FileName = file });
+            p.EndAddingNewMainObject_Save();
+            var grid = (Func<string, TORLATIX.App.WinCan.VX.GridContainer>)(n => Tests.Grids.ProjectSession.Grid(sections, n));
+            grid("GridSections").SetCurrentRecord(s1.OBJ_PK); Tests.Grids.ProjectSession.Pump(200);
+            grid("GridInspections").SetCurrentRecord(ins.INS_PK); Tests.Grids.ProjectSession.Pump(200);
+            grid("GridObservations").SetCurrentRecord(obs.OBS_PK);
+            for (int i = 0; i < 20 && FormBase.ActiveForm.CurrentObservation != obs; i++) Tests.Grids.ProjectSession.Pump(100);
+            Assert.Equal(obs, FormBase.ActiveForm.CurrentObservation);
+            return obs;
+        }
+
         // M5: "LaserScan" on a laser-scanned observation with a video picture starts the laser scan program.
         [Fact]
         public void LaserScanStartsForAScannedObservation()
@@ -145,22 +166,33 @@ namespace Tests.Dialogs
             using (var session = new Tests.Grids.ProjectSession(true))
             {
                 var sections = Sections(form, session);
-                var p = session.Project;
-                var s1 = p.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-1");
-                s1.OBJ_Size1 = 300;
-                p.StartAddingNewMainObject();
-                var ins = (SECINSP)p.NewObject(typeof(SECINSP), s1, false);
-                var obs = (SECOBS)p.NewObject(typeof(SECOBS), ins, false);
-                obs.OBS_Distance = 5m; obs.V_OBS_LaserScan = true;
-                obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = TORLATIX.WinCan.UI.ConstantsMM.Image, OMM_FileName = "scan_01.jpg" });
-                p.EndAddingNewMainObject_Save();
-                var grid = (Func<string, TORLATIX.App.WinCan.VX.GridContainer>)(n => Tests.Grids.ProjectSession.Grid(sections, n));
-                grid("GridSections").SetCurrentRecord(s1.OBJ_PK); Tests.Grids.ProjectSession.Pump(200);
-                grid("GridInspections").SetCurrentRecord(ins.INS_PK); Tests.Grids.ProjectSession.Pump(200);
-                grid("GridObservations").SetCurrentRecord(obs.OBS_PK); Tests.Grids.ProjectSession.Pump(200);
-                Assert.Equal(obs, FormBase.ActiveForm.CurrentObservation);
+                var obs = PickObservation(sections, session, TORLATIX.WinCan.UI.ConstantsMM.Image, "scan_01.jpg");
+                obs.V_OBS_LaserScan = true;
                 Click(form, "LaserScan");
                 Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "ScanEx", "ScanEx_VX.exe")));
+            }
+        }
+
+        // M4: "ScanEx" on an observation with a scan, its inspection's pictures in the project's ScanEx folder, starts
+        // the scan viewer, which reports its start on the program's scan pipe.
+        [Fact]
+        public void ScanViewerStartsAndReportsOnThePipe()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                var sections = Sections(form, session);
+                Directory.CreateDirectory(Path.Combine(session.Project.ProjectPath, "Scan"));
+                File.WriteAllText(Path.Combine(session.Project.ProjectPath, "Scan", "s1.scan"), "");
+                var obs = PickObservation(sections, session, "SCAN", "s1.scan");
+                obs.V_OBS_Scan = true;
+                Directory.CreateDirectory(Path.Combine(session.Project.Directory.ModuleScanExPath, "Bilder_" + obs.SECINSP.INS_PK));
+                Click(form, "ScanEx");
+                var field = (Func<string, object>)(n => typeof(ScanExInteraction).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+                Assert.True((bool)field("m_isOpenFromVX"));
+                for (int i = 0; i < 100 && (bool)field("m_isScanExLoading"); i++) System.Threading.Thread.Sleep(100);
+                Assert.False((bool)field("m_isScanExLoading"));
+                Assert.True(((TORLATIX.AsyncPipes.NamedPipeStreamServer)field("m_pipe")).IsConnected);
             }
         }
     }

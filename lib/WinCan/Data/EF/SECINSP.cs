@@ -94,6 +94,9 @@ namespace TORLATIX.WinCan.Data.EF
         public decimal? INS_StatHydraulicCoeff { get { return _INS_StatHydraulicCoeff; } set { SetValue(ref _INS_StatHydraulicCoeff, value, "INS_StatHydraulicCoeff"); } }
 
         /// <summary>Other name of INS_PK (not a column of its own).</summary>
+        public Guid SINP_Key { get { return INS_PK; } set { INS_PK = value; } }
+
+        /// <summary>Other name of INS_PK (not a column of its own).</summary>
         public Guid OBJ_PK { get { return INS_PK; } set { INS_PK = value; } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_SECINSP_SECTION", "SECTION")]

@@ -101,6 +101,9 @@ namespace TORLATIX.WinCan.Data.EF
         private string _OBJ_Drainage;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string OBJ_Drainage { get { return _OBJ_Drainage; } set { SetValue(ref _OBJ_Drainage, value, "OBJ_Drainage"); } }
+        private decimal? _Distance;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public decimal? Distance { get { return _Distance; } set { SetValue(ref _Distance, value, "Distance"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_SECTION_PROJECT", "PROJECT")]
         public global::TORLATIX.WinCan.Data.EF.PROJECT PROJECT

@@ -46,7 +46,8 @@ CREATE TABLE [SECTION] (
   [OBJ_ProtectionArea] nvarchar(4000) COLLATE NOCASE,
   [OBJ_PipeLength] numeric(18,4),
   [OBJ_GroundWater] nvarchar(4000) COLLATE NOCASE,
-  [OBJ_Drainage] nvarchar(4000) COLLATE NOCASE
+  [OBJ_Drainage] nvarchar(4000) COLLATE NOCASE,
+  [Distance] numeric(18,4)
 );
 CREATE TABLE [NODE] (
   [OBJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
