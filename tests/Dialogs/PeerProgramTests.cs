@@ -195,5 +195,18 @@ namespace Tests.Dialogs
                 Assert.True(((TORLATIX.AsyncPipes.NamedPipeStreamServer)field("m_pipe")).IsConnected);
             }
         }
+        // V5 (the program's side): a photo sent to the photo assistant starts it when it doesn't answer yet.
+        [Fact]
+        public void PhotoAssistantStartsForAPhoto()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession(true))
+            {
+                var sections = Sections(form, session);
+                PickObservation(sections, session, TORLATIX.WinCan.UI.ConstantsMM.Image, "photo_01.jpg");
+                form.RunFunction_PhotoAssistant(Path.Combine(session.Folder, "photo_01.jpg"));
+                Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "PhotoAssistant", "TORLATIX.PhotoAssistant.exe")));
+            }
+        }
     }
 }
