@@ -143,8 +143,8 @@ namespace Tests.Dialogs
             }
         }
     
-        // M2: a message written into the main window's pipe is queued and handled when the program is idle;
-        // 2801 writes the map's report TXT.
+        // M2: messages written into the main window's pipe are queued and handled when the program is idle (two of
+        // them under a progress box); 2801 writes the map's report TXT.
         [Fact]
         public void PipeMessage2801WritesReportWhenIdle()
         {
@@ -153,7 +153,7 @@ namespace Tests.Dialogs
             using (var c = new System.IO.Pipes.NamedPipeClientStream(".", "WinCanNamedPipe", System.IO.Pipes.PipeDirection.Out))
             {
                 c.Connect(3000);
-                var b = System.Text.Encoding.UTF8.GetBytes("<messages><message><id>2801</id><project>" + project + "</project><message>Line A</message></message></messages>");
+                var b = System.Text.Encoding.UTF8.GetBytes("<messages><message><id>2403</id></message><message><id>2801</id><project>" + project + "</project><message>Line A</message></message></messages>");
                 c.Write(b, 0, b.Length);
             }
             Modal.RunLoop(1500);

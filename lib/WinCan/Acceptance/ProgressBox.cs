@@ -53,5 +53,12 @@ namespace TORLATIX.WinCan.Acceptance
         }
 
         public bool ShowCancelButton { get { return m_cancel.Visible; } set { m_cancel.Visible = value; } }
+
+        /// <summary>Hiding the box while it is shown modal ends its ShowDialog, as on .NET (Mono would keep waiting).</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Modal) DialogResult = DialogResult.Cancel;
+        }
     }
 }
