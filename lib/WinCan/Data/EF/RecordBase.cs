@@ -20,6 +20,7 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Value of a column by name (null when the record has no such column).</summary>
         public object GetValue(string column)
         {
+            // the exact name first: a record can carry a column and an other name differing only in case (OMM_Type, OMM_TYPE)
             PropertyInfo p = GetType().GetProperty(column) ?? GetType().GetProperty(column, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
             return p == null ? null : p.GetValue(this, null);
         }

@@ -96,6 +96,9 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Other name of INS_PK (not a column of its own).</summary>
         public Guid OBJ_PK { get { return INS_PK; } set { INS_PK = value; } }
 
+        /// <summary>Other name of INS_PK (not a column of its own).</summary>
+        public Guid SINP_Key { get { return INS_PK; } set { INS_PK = value; } }
+
         [EdmRelationshipNavigationProperty("WCModel", "FK_SECINSP_SECTION", "SECTION")]
         public global::TORLATIX.WinCan.Data.EF.SECTION SECTION
         {
