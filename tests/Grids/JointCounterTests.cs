@@ -17,7 +17,7 @@ namespace Tests.Grids
         [Fact]
         public void DoubleClickOnJointCellStoresTheSteppedCounter()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 SectionForm form = s.NewSectionForm();
                 CATDIR turkish = s.Project.SystemDatabase.Entity.CATDIR.ToList().Single(c => c.CDIR_Country == "TUR");

@@ -68,7 +68,7 @@ namespace Tests.Grids
         [Fact]
         public void NewObservationIsSavedWithCodeAndParameters()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 InDialog("2.5", d => SaveCode(d, "BAC", "30", "roots"));
@@ -84,7 +84,7 @@ namespace Tests.Grids
         [Fact]
         public void EditedObservationKeepsItsCodeAndTakesNewValues()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 InDialog("2.5", d => SaveCode(d, "BDC", "end"));
@@ -102,7 +102,7 @@ namespace Tests.Grids
         [Fact]
         public void ObservationTextGoesToTheOsd()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 Super.StartWinCanCOMM(null);
@@ -117,7 +117,7 @@ namespace Tests.Grids
         [Fact]
         public void ShortcutsAreAddedOrderedAndRemoved()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 string[] shown = null;
@@ -139,7 +139,7 @@ namespace Tests.Grids
         [Fact]
         public void DialogLayoutIsSavedUnderTheProfile()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 LayoutProfile.FileName = Path.Combine(s.Folder, "LayoutProfiles.xml");
