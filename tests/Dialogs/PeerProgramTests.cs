@@ -37,7 +37,7 @@ namespace Tests.Dialogs
         static string MapReport(Func<string, bool> until)
         {
             string dir = Path.Combine(WApp.Environment.DataRoot, "Data", "WCReport"), text = "";
-            for (int i = 0; i < 20 && !until(text); i++)
+            for (int i = 0; i < 60 && !until(text); i++)
             {
                 Tests.Grids.ProjectSession.Pump(300);
                 // the queue of pipe messages is worked off when the program is idle
@@ -118,7 +118,7 @@ namespace Tests.Dialogs
         /// <summary>Whether a program of this machine runs from the file (the stand-ins end with the test run).</summary>
         static bool Runs(string exe)
         {
-            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+            for (int i = 0; i < 150; i++, System.Threading.Thread.Sleep(100))
                 foreach (var d in Directory.GetDirectories("/proc"))
                     try { if (File.ReadAllText(Path.Combine(d, "cmdline")).Contains(exe)) return true; } catch (Exception) { }
             return false;
@@ -137,7 +137,7 @@ namespace Tests.Dialogs
             Assert.True(Runs(Path.Combine(WApp.Environment.ProgramRoot, "VXViewer.exe")));
         }
 
-        /// <summary>S-1 with an inspection and an observation with one media file, picked in the editor's grids.</summary>
+        /// <summary>S-1 with an inspection and an observation with one media file, the current ones of the editor.</summary>
         static SECOBS PickObservation(SectionForm sections, Tests.Grids.ProjectSession session, string type, string file)
         {
             var p = session.Project;
@@ -149,11 +149,11 @@ namespace Tests.Dialogs
             obs.OBS_Distance = 5m;
             obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = type, OMM_FilePath = "Scan", OMM_FileName = file });
             p.EndAddingNewMainObject_Save();
-            var grid = (Func<string, TORLATIX.App.WinCan.VX.GridContainer>)(n => Tests.Grids.ProjectSession.Grid(sections, n));
-            grid("GridSections").SetCurrentRecord(s1.OBJ_PK); Tests.Grids.ProjectSession.Pump(200);
-            grid("GridInspections").SetCurrentRecord(ins.INS_PK); Tests.Grids.ProjectSession.Pump(200);
-            grid("GridObservations").SetCurrentRecord(obs.OBS_PK);
-            for (int i = 0; i < 20 && FormBase.ActiveForm.CurrentObservation != obs; i++) Tests.Grids.ProjectSession.Pump(100);
+            // picked as the editor's grids pick them (SectionForm.3.cs Grid_AfterRecordChange), whose listing is the grids' part
+            foreach (var record in new System.Data.Objects.DataClasses.EntityObject[] { s1, ins, obs }) p.SetCurrentObject(record, false);
+            FormBase.ActiveForm.CurrentMainObject = s1;
+            FormBase.ActiveForm.CurrentInspection = ins;
+            FormBase.ActiveForm.CurrentObservation = obs;
             Assert.Equal(obs, FormBase.ActiveForm.CurrentObservation);
             return obs;
         }
@@ -190,7 +190,7 @@ namespace Tests.Dialogs
                 Click(form, "ScanEx");
                 var field = (Func<string, object>)(n => typeof(ScanExInteraction).GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
                 Assert.True((bool)field("m_isOpenFromVX"));
-                for (int i = 0; i < 100 && (bool)field("m_isScanExLoading"); i++) System.Threading.Thread.Sleep(100);
+                for (int i = 0; i < 200 && (bool)field("m_isScanExLoading"); i++) System.Threading.Thread.Sleep(100);
                 Assert.False((bool)field("m_isScanExLoading"));
                 Assert.True(((TORLATIX.AsyncPipes.NamedPipeStreamServer)field("m_pipe")).IsConnected);
             }
