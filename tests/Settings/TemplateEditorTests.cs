@@ -59,7 +59,7 @@ namespace Tests.Settings
             {
                 var editor = (TemplateContentEditor)doc.DocumentEditor;
                 // the template picked in the navigator tree, then the program view
-                SYSTPL tpl = sys.SYSTPLS("", "", 0, 0)[0];
+                SYSTPL tpl = sys.SYSTPLS("", "", 0, 0).First(t => t.TPL_Key == "Survey");
                 editor.NavigatorSource = new List<NavigatorObjects> { new NavigatorObjects(tpl.TPL_PK) };
                 ComboBox views = Field<ComboBox>(editor, "comboProgramView");
                 views.SelectedIndex = 0;
@@ -94,7 +94,7 @@ namespace Tests.Settings
                 Assert.Equal(1, views.Items.Count);
                 // the template itself deleted, its columns with it
                 editor.Delete();
-                Assert.Empty(sys.SYSTPLS("", "", 0, 0));
+                Assert.DoesNotContain(sys.SYSTPLS("", "", 0, 0), t => t.TPL_PK == tpl.TPL_PK);
                 Assert.Empty(sys.SYSCOLS("COL_Template_FK = '" + tpl.TPL_PK + "'", "", 0, 0));
             }
             finally
