@@ -71,7 +71,7 @@ namespace Tests.Dialogs
         public void MapStartsGetsTheNetworkAndFollowsThePickedSection()
         {
             var form = Main();
-            using (var session = new Tests.Grids.ProjectSession(true))
+            using (var session = new Tests.Grids.ProjectSession())
             {
                 var sections = Sections(form, session);
                 Click(form, "WinCanMap");
@@ -88,7 +88,7 @@ namespace Tests.Dialogs
         public void ThemedMapGetsTheThemes()
         {
             var form = Main();
-            using (var session = new Tests.Grids.ProjectSession(true))
+            using (var session = new Tests.Grids.ProjectSession())
             {
                 File.WriteAllText(Path.Combine(session.Folder, "theme.txt"), "head\nline2\nTheme A\nTheme B\n");
                 string query = Path.Combine(session.Folder, "theme.xml");
@@ -105,7 +105,7 @@ namespace Tests.Dialogs
         public void Win3DStartsAndLinksToThePipe()
         {
             var form = Main();
-            using (var session = new Tests.Grids.ProjectSession(true))
+            using (var session = new Tests.Grids.ProjectSession())
             {
                 Sections(form, session);
                 Click(form, "WinCan3D");
@@ -142,7 +142,7 @@ namespace Tests.Dialogs
         public void LaserScanStartsForAScannedObservation()
         {
             var form = Main();
-            using (var session = new Tests.Grids.ProjectSession(true))
+            using (var session = new Tests.Grids.ProjectSession())
             {
                 var sections = Sections(form, session);
                 var p = session.Project;

@@ -17,13 +17,10 @@ namespace Tests.Grids
         [Fact]
         public void DoubleClickOnJointCellStoresTheSteppedCounter()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 SectionForm form = s.NewSectionForm();
                 CATDIR turkish = s.Project.SystemDatabase.Entity.CATDIR.ToList().Single(c => c.CDIR_Country == "TUR");
-                TORLATIX.WinCan.Common.Application.Environment.CatalogDatabase = null;
-                CatalogHelper.LoadedCatalogs.Clear();
-                ProjectSession.Main.GetType().GetMethod("ConnectCatalogCallback", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ProjectSession.Main, null);
                 // The catalog is loaded as the observation dialog loads it.
                 Assert.NotNull(CatalogHelper.GetCatalogHelper(turkish.CDIR_PK));
 

@@ -13,7 +13,7 @@ namespace Tests.Grids
         [Fact]
         public void NewManholeOfEn124TemplateIsSavedFromTheEntryDialog()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 // A manhole surveyed with the shipped EN124 template is selected: the manholes editor takes its template.
                 SYSTPL en124 = s.Project.SystemDatabase.Entity.SYSTPL.ToList().Single(t => t.TPL_Key == "EN124");

@@ -15,7 +15,7 @@ namespace Tests.Grids
         [Fact]
         public void NewManholeFromWizardHasItsPartsAndConnections()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = ProjectSession.Grid(s.NewNodeForm(), "GridNodes");
                 // A presets file the user already has (the program writes its markup from hidden texts, whose keys are the element names).

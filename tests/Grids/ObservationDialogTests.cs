@@ -16,16 +16,12 @@ namespace Tests.Grids
     /// </summary>
     public class ObservationDialogTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+        internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        internal static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
 
-        /// <summary>A section with its inspection shown in the editor; the catalog database attached as the login does.</summary>
-        static GridContainer Observations(ProjectSession s)
+        /// <summary>A section with its inspection (of the shipped catalog) shown in the editor.</summary>
+        internal static GridContainer Observations(ProjectSession s)
         {
-            // This session's catalog database (the program keeps the one of its login, and its loaded catalogs).
-            TORLATIX.WinCan.Common.Application.Environment.CatalogDatabase = null;
-            TORLATIX.WinCan.Standards.CatalogHelper.LoadedCatalogs.Clear();
-            Call(ProjectSession.Main, "ConnectCatalogCallback");
             SectionForm form = s.NewSectionForm();
             s.Project.StartAddingNewMainObject();
             SECTION section = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
@@ -41,7 +37,7 @@ namespace Tests.Grids
         }
 
         /// <summary>Runs the action in the next observation dialog; a distance asked meanwhile is answered (when given).</summary>
-        static void InDialog(string distance, Action<ObservationEntryDialog> action)
+        internal static void InDialog(string distance, Action<ObservationEntryDialog> action)
         {
             if (distance != null) ProjectSession.OnNextDialog<DistanceDialog>(d => d.BeginInvoke((Action)(() =>
             {
@@ -68,7 +64,7 @@ namespace Tests.Grids
         [Fact]
         public void NewObservationIsSavedWithCodeAndParameters()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 InDialog("2.5", d => SaveCode(d, "BAC", "30", "roots"));
@@ -84,7 +80,7 @@ namespace Tests.Grids
         [Fact]
         public void EditedObservationKeepsItsCodeAndTakesNewValues()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 InDialog("2.5", d => SaveCode(d, "BDC", "end"));
@@ -100,24 +96,9 @@ namespace Tests.Grids
         }
 
         [Fact]
-        public void ObservationTextGoesToTheOsd()
-        {
-            using (ProjectSession s = new ProjectSession(true))
-            {
-                GridContainer grid = Observations(s);
-                Super.StartWinCanCOMM(null);
-                InDialog(null, d => { d.OpenCode("BAC"); Call(d, "cmdDisplayObsTextOnOSD_Click", d, EventArgs.Empty); });
-                grid.ExecuteNew();
-                var texts = (System.Collections.IDictionary)Super.WinCanCOMM.GetType().GetField("m_texts", Any).GetValue(Super.WinCanCOMM);
-                Assert.Contains("Break/collapse", texts.Values.Cast<string>());
-                Assert.Empty(s.Project.UserDatabase.Entity.SECOBS.ToList());
-            }
-        }
-
-        [Fact]
         public void ShortcutsAreAddedOrderedAndRemoved()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 string[] shown = null;
@@ -139,13 +120,32 @@ namespace Tests.Grids
         [Fact]
         public void DialogLayoutIsSavedUnderTheProfile()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = Observations(s);
                 LayoutProfile.FileName = Path.Combine(s.Folder, "LayoutProfiles.xml");
                 InDialog(null, d => Call(d, "buttonSaveLayout_Click", d, EventArgs.Empty));
                 grid.ExecuteNew();
                 Assert.Contains("<Dock Form=", File.ReadAllText(LayoutProfile.FileName));
+            }
+        }
+    }
+
+    /// <summary>Job I4, in a process of its own: the started OSD device stays, and with it OK first writes the text to the OSD.</summary>
+    public class ObservationOsdTests
+    {
+        [Fact]
+        public void ObservationTextGoesToTheOsd()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                GridContainer grid = ObservationDialogTests.Observations(s);
+                Super.StartWinCanCOMM(null);
+                ObservationDialogTests.InDialog(null, d => { d.OpenCode("BAC"); ObservationDialogTests.Call(d, "cmdDisplayObsTextOnOSD_Click", d, EventArgs.Empty); });
+                grid.ExecuteNew();
+                var texts = (System.Collections.IDictionary)Super.WinCanCOMM.GetType().GetField("m_texts", ObservationDialogTests.Any).GetValue(Super.WinCanCOMM);
+                Assert.Contains("Break/collapse", texts.Values.Cast<string>());
+                Assert.Empty(s.Project.UserDatabase.Entity.SECOBS.ToList());
             }
         }
     }

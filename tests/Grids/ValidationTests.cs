@@ -13,7 +13,7 @@ namespace Tests.Grids
         [Fact]
         public void FailingSectionIsListedAndDoubleClickSelectsIt()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 SectionForm form = s.NewSectionForm();
                 s.Project.StartAddingNewMainObject();

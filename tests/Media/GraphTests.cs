@@ -38,7 +38,7 @@ namespace Tests.Media
         [Fact]
         public void PickedManholeIsDrawnIn2D()
         {
-            using (var s = new ProjectSession(true))
+            using (var s = new ProjectSession())
             {
                 var ctx = s.Project.UserDatabase.Entity;
                 Guid n1 = Guid.NewGuid(), n2 = Guid.NewGuid();
