@@ -114,8 +114,7 @@ namespace TORLATIX.WinCan
                 section.V_OBJ_IsLateral = lateral;
                 // The plain type name marks a section (LSForm.cs:1388); the node guard of GridContainer.8.cs:31 compares it.
                 section.OBJ_Type = type.FullName;
-                // A lateral belongs to the given main section, else to the current one (the laterals list shows those with one).
-                if (lateral && (parentRecord ?? GetCurrentObject(typeof(SECTION))) is SECTION main) section.OBJ_Section_REF = main.OBJ_PK;
+                if (lateral && parentRecord is SECTION main) section.OBJ_Section_REF = main.OBJ_PK;
                 if (ThisProject != null) section.OBJ_Project_FK = ThisProject.PRJ_PK;
             }
             else if (record is NODE node && ThisProject != null)

@@ -1,0 +1,141 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.App.WinCan.VX;
+using TORLATIX.WinCan.Data.EF;
+using Xunit;
+
+namespace Tests.Grids
+{
+    /// <summary>Grid jobs G4-G6, G9 and editor jobs E4, E6: paste and delete, laterals, distance, manhole guard.</summary>
+    public class GridEditJobsTests
+    {
+        private static SECTION NewSection(ProjectSession s, GridContainer grid, string key)
+        {
+            grid.ExecuteNew();
+            SECTION sec = (SECTION)s.Project.GetCurrentObject(typeof(SECTION), false);
+            sec.OBJ_Key = key;
+            Assert.True(grid.ExecuteSave());
+            return sec;
+        }
+
+        private static void Invoke(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        // G5 + G4: the pasted section is listed, so it can be selected and deleted.
+        [Fact]
+        public void PastedSectionIsListedAndDeletable()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                GridContainer grid = ProjectSession.Grid(s.NewSectionForm(), "GridSections");
+                SECTION sec = NewSection(s, grid, "S-1");
+                ClipboardLikeObject.Objects.Clear();
+                grid.ExecuteCopy();
+                grid.ExecutePaste();
+                // The pasted section is saved with the next commit.
+                s.Project.UserDatabase.Commit();
+                SECTION pasted = grid.CurrentListObjects().Cast<SECTION>().Single(x => !ReferenceEquals(x, sec));
+                // Leaving S-1 asks whether to keep its changes, then the delete is confirmed: both answered Yes.
+                Timer t = new Timer { Interval = 100 };
+                t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.Yes; };
+                t.Start();
+                grid.SetCurrentRecord(pasted.OBJ_PK);
+                grid.ExecuteDelete();
+                t.Dispose();
+                Assert.NotNull(pasted.OBJ_Deleted);
+                Assert.DoesNotContain(grid.CurrentListObjects(), o => ReferenceEquals(o, pasted));
+            }
+        }
+
+        // E4: a manhole that a section starts at is not deleted (GridContainer.8.cs guard).
+        [Fact]
+        public void ManholeInUseIsKept()
+        {
+            using (ProjectSession s = new ProjectSession(true))
+            {
+                GridContainer grid = ProjectSession.Grid(s.NewNodeForm(), "GridNodes");
+                grid.ExecuteNew();
+                NODE node = (NODE)s.Project.GetCurrentObject(typeof(NODE), false);
+                node.OBJ_Key = "M-1";
+                Assert.True(grid.ExecuteSave());
+                SECTION sec = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                sec.OBJ_Key = "S-1";
+                sec.OBJ_FromNode_REF = node.OBJ_PK;
+                s.Project.UserDatabase.Commit();
+                // Yes would also confirm the plain delete question, had the guard let it through.
+                ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
+                grid.ExecuteDelete();
+                Assert.Null(node.OBJ_Deleted);
+            }
+        }
+
+        // E6 + G6: laterals are made for observations with a lateral type flag only; the delete-context
+        // item, tagged with the lateral reference column by a right click, unlinks it again.
+        [Fact]
+        public void AutoLateralsFollowTheTypeFlagsAndCanBeUnlinked()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                SECTION main = NewSection(s, ProjectSession.Grid(form, "GridSections"), "S-1");
+                SECINSP ins = s.Project.UserDatabase.Entity.SECINSP.First(i => i.INS_Section_FK == main.OBJ_PK);
+                s.Project.StartAddingNewMainObject();
+                SECOBS crack = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
+                crack.OBS_OpCode = "BAB";
+                SECOBS connection = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
+                connection.OBS_OpCode = "BCA";
+                connection.OBS_CodeTypeFlags = 8;
+                s.Project.EndAddingNewMainObject_Save();
+                form.AutoLaterals(ins, false, true);
+                Assert.Null(crack.OBS_LateralSection_REF);
+                SECTION lateral = s.Project.UserDatabase.Entity.SECTION.ToList().Single(x => x.OBJ_PK == connection.OBS_LateralSection_REF);
+                Assert.True(lateral.V_OBJ_IsLateral);
+                Assert.Equal(main.OBJ_PK, lateral.OBJ_Section_REF);
+
+                GridContainer obs = ProjectSession.Grid(form, "GridObservations");
+                obs.SetCurrentRecord(connection.OBS_PK);
+                ProjectSession.Field<ToolStripItem>(obs, "contextMenuList_DeleteContext").Tag = "OBS_LateralSection_REF";
+                ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
+                Invoke(obs, "contextMenuList_DeleteContext_Click", obs, EventArgs.Empty);
+                Assert.Null(connection.OBS_LateralSection_REF);
+                Assert.Null(lateral.OBJ_Section_REF);
+            }
+        }
+
+        // G9: a distance typed for an observation is stored and the observations are renumbered by distance.
+        [Fact]
+        public void TypedDistanceRenumbersTheObservations()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                SECTION main = NewSection(s, ProjectSession.Grid(form, "GridSections"), "S-1");
+                SECINSP ins = s.Project.UserDatabase.Entity.SECINSP.First(i => i.INS_Section_FK == main.OBJ_PK);
+                s.Project.StartAddingNewMainObject();
+                SECOBS first = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
+                first.OBS_Distance = 1.5m;
+                SECOBS second = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
+                second.OBS_Distance = 7m;
+                s.Project.EndAddingNewMainObject_Save();
+                ProjectSession.Grid(form, "GridInspections").SetCurrentRecord(ins.INS_PK);
+                // The distance dialog (a plain form) is answered with 0.5.
+                Timer t = new Timer { Interval = 100 };
+                t.Tick += (o, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.GetType() == typeof(Form) && f.Visible) { t.Stop(); f.Controls.OfType<NumericUpDown>().First().Value = 0.5m; f.DialogResult = DialogResult.OK; }
+                };
+                t.Start();
+                GridContainer obs = ProjectSession.Grid(form, "GridObservations");
+                Invoke(obs, "GridList_RequestSetDistance", second, typeof(SECOBS).GetProperty("OBS_Distance"), (decimal?)7m);
+                t.Dispose();
+                Assert.Equal(0.5m, second.OBS_Distance);
+                Assert.Equal(new int?[] { 1, 2 }, new[] { second.OBS_SortOrder, first.OBS_SortOrder });
+            }
+        }
+    }
+}
