@@ -55,7 +55,7 @@ namespace Tests.Grids
         [Fact]
         public void ManholeInUseIsKept()
         {
-            using (ProjectSession s = new ProjectSession(true))
+            using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = ProjectSession.Grid(s.NewNodeForm(), "GridNodes");
                 grid.ExecuteNew();
