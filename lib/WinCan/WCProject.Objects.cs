@@ -82,7 +82,7 @@ namespace TORLATIX.WinCan
             USRCOL col = columns?.FirstOrDefault(c => string.Equals(c.COL_Bound_Column, key, StringComparison.OrdinalIgnoreCase))
                          ?? columns?.FirstOrDefault(c => string.Equals(c.COL_Caption, key, StringComparison.OrdinalIgnoreCase));
             string column = col?.COL_Bound_Column ?? key;
-            PropertyInfo p = record.GetType().GetProperty(column, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            PropertyInfo p = TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(record.GetType(), column);
             object value = p?.GetValue(record, null);
             if (value == null) return defaultValue;
             string text;

@@ -120,8 +120,7 @@ namespace TORLATIX.WinCan.Business
         private PropertyInfo FindColumn(string column)
         {
             if (Record == null || string.IsNullOrEmpty(column)) return null;
-            const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
-            return Record.GetType().GetProperty(column, flags) ?? Column(column);
+            return TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(Record.GetType(), column) ?? Column(column);
         }
 
         /// <summary>The record's column named &lt;PFX&gt;_suffix, whatever its prefix.</summary>

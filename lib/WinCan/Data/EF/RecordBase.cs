@@ -20,15 +20,21 @@ namespace TORLATIX.WinCan.Data.EF
         /// <summary>Value of a column by name (null when the record has no such column).</summary>
         public object GetValue(string column)
         {
-            // the exact name first: a record can carry a column and an other name differing only in case (OMM_Type, OMM_TYPE)
-            PropertyInfo p = GetType().GetProperty(column) ?? GetType().GetProperty(column, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            PropertyInfo p = ColumnOf(GetType(), column);
             return p == null ? null : p.GetValue(this, null);
+        }
+
+        /// <summary>The column of a record type by name: the exact name first, since a record can carry a column and
+        /// another name differing only in case (OMM_Type, OMM_TYPE), then regardless of case.</summary>
+        public static PropertyInfo ColumnOf(Type type, string column)
+        {
+            return type.GetProperty(column) ?? type.GetProperty(column, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
         }
 
         /// <summary>Sets a column by name, converting the value to the column's type. False when there is no such column.</summary>
         public bool SetValue(string column, object value)
         {
-            PropertyInfo p = GetType().GetProperty(column) ?? GetType().GetProperty(column, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            PropertyInfo p = ColumnOf(GetType(), column);
             if (p == null || !p.CanWrite) return false;
             p.SetValue(this, ConvertTo(value, p.PropertyType), null);
             return true;
