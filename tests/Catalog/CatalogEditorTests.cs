@@ -279,5 +279,26 @@ namespace Tests.CatalogEditor
                 Assert.Equal(0, run("UPDATE [BASECODE] SET [BC_Code] = [BC_Code] WHERE [BC_Deleted] IS NOT NULL"));
             }
         }
+
+        [Fact]
+        public void ProfileTabsDataArrayTypesGridTakesNewRowsOnceACatalogIsOpen()
+        {
+            using (var form = Open())
+            {
+                var dat = Modal.Field<BaseCatalogEditor>(Editor(form), "editorDAT");
+                Modal.Field<TabControl>(Editor(form), "tabMain").SelectedIndex = 1;
+                Modal.Field<TabControl>(Editor(form), "tabProfile2").SelectedIndex = 1;
+                Assert.False(dat.IsInitialized);
+
+                Click(form, "buttonOpenCatalog_Click");
+                Modal.Field<TabControl>(Editor(form), "tabProfile2").SelectedIndex = 0;
+                Modal.Field<TabControl>(Editor(form), "tabProfile2").SelectedIndex = 1;
+                Assert.True(dat.IsInitialized);
+                dat.toolButtonAdd.PerformClick();
+                dat.toolButtonAdd.PerformClick();
+                Assert.Equal(2, dat.Table.Rows.Count);
+                Assert.NotEqual(dat.Table.Rows[0]["DAT_PK"], dat.Table.Rows[1]["DAT_PK"]);
+            }
+        }
     }
 }

@@ -111,10 +111,10 @@ namespace TORLATIX.WinCan.Data.EF
         public const string TABLENAME = "DAT";
         public const string SORT = "DAT_PK";
 
-        /// <summary>The view of data array types below a catalog directory.</summary>
+        /// <summary>The view of data array types below a catalog directory (a row filter): a catalog set holds one directory's types, so all its rows.</summary>
         public static class CatalogDirectory
         {
-            public const string ViewName = "DAT_CatalogDirectory";
+            public const string ViewName = "";
         }
     }
 }
