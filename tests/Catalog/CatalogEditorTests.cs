@@ -300,5 +300,33 @@ namespace Tests.CatalogEditor
                 Assert.NotEqual(dat.Table.Rows[0]["DAT_PK"], dat.Table.Rows[1]["DAT_PK"]);
             }
         }
+
+        [Fact]
+        public void ExcelImportReadsBackTheCatalogTheExcelExportWrote()
+        {
+            string file = System.IO.Path.Combine(SettingsSession.Folder, "catalog-in.xls"), text = file + ".txt";
+            System.IO.Directory.CreateDirectory(SettingsSession.Folder);
+            System.IO.File.WriteAllText(text, "no workbook");
+            using (var form = Open())
+            {
+                Click(form, "buttonNewCatalog_Click");
+                var grid = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                grid.CurrentRow = grid.Table.Rows[0];
+                grid.toolButtonCopy.PerformClick();
+                object key = grid.Table.Rows[0]["CDIR_Key"];
+                DataTable catalogs = Editor(form).CatalogBase.Tables["Catalog"];
+                Click(form, "buttonExcelExport_Click", file: file);
+                Click(form, "buttonCloseCatalog_Click");
+                Assert.Empty(catalogs.Rows);
+
+                Assert.Equal(new[] { "StrImportCatalogSuccess" }, Click(form, "buttonExcelImport_Click", file: file));
+                Assert.True(Editor(form).CatalogLoaded);
+                Assert.Equal(new[] { key, key }, catalogs.Rows.Cast<DataRow>().Select(r => r["CDIR_Key"]));
+                Assert.Equal(catalogs.Rows[0]["CDIR_PK"], Editor(form).CatalogBase.Tables["BaseCode"].Rows.Cast<DataRow>().Single()["CDIR_PK"]);
+
+                // a file that is no workbook: each table reports its error, and the import its failure
+                Assert.Equal("StrImportCatalogFailed", Click(form, "buttonExcelImport_Click", file: text).Last());
+            }
+        }
     }
 }
