@@ -167,16 +167,14 @@ namespace TORLATIX.AsyncPipes
             {
                 try
                 {
+                    // one server for all clients: one that connects while the last message is handled waits for it
                     using (var stream = new NamedPipeServerStream(m_name, PipeDirection.In, 1, PipeTransmissionMode.Byte))
-                    {
-                        stream.WaitForConnection();
-                        if (!m_running) break;
-                        using (var reader = new StreamReader(stream, Encoding.UTF8))
+                        for (; m_running; stream.Disconnect())
                         {
-                            var text = reader.ReadToEnd();
-                            NewClientMessage?.Invoke(text);
+                            stream.WaitForConnection();
+                            if (!m_running) break;
+                            NewClientMessage?.Invoke(new StreamReader(stream, Encoding.UTF8).ReadToEnd());
                         }
-                    }
                 }
                 catch (Exception)
                 {

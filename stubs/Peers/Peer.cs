@@ -75,8 +75,9 @@ static class Peer
         AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(entry);
         bool published = false;
         int count = 0;
-        while (true)
-            using (server = new NamedPipeServerStream(pipe, PipeDirection.In, 1))
+        // one server for all messages: one that comes while the last is answered waits for it, as on Windows
+        using (server = new NamedPipeServerStream(pipe, PipeDirection.In, 1))
+            for (; true; server.Disconnect())
             {
                 if (!published) published = Publish(socket, entry);
                 server.WaitForConnection();

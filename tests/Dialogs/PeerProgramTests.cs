@@ -83,6 +83,21 @@ namespace Tests.Dialogs
                 Assert.Contains("TEXT=Section=S-2", MapReport(t => t.Contains("TEXT=Section=S-2")));
             }
         }
+        // D7: "ShowSelection" with the section editor active sends the map every section the editor's grid lists.
+        [Fact]
+        public void MapShowsTheSectionsTheEditorLists()
+        {
+            var form = Main();
+            using (var session = new Tests.Grids.ProjectSession())
+            {
+                Sections(form, session);
+                Click(form, "WinCanMap");
+                Click(form, "ShowSelection");
+                string report = MapReport(t => t.Contains("PIP_SELECT_ELEMENT_ENC"));
+                foreach (var s in session.Project.UserDatabase.Entity.SECTION.ToList())
+                    Assert.Contains("GUID=" + s.OBJ_PK, report);
+            }
+        }
         // D8: a query file naming a theme file starts the map if needed and sends it the file's themes.
         [Fact]
         public void ThemedMapGetsTheThemes()
