@@ -11,21 +11,6 @@ namespace Tests.Settings
     /// <summary>Layout profiles of the ribbon (MainForm.10.cs CreateProfile/DeleteProfile, the profile combo).</summary>
     public class LayoutProfileTests
     {
-        static System.Collections.Generic.IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        // answers the next message box with the button of that text
-        static void AnswerBox(string button)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
-                if (f == null) return;
-                timer.Dispose();
-                All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
-            };
-            timer.Start();
-        }
-
         // Z1: a new profile joins the list; deleting it answered No keeps it, answered Yes takes it out of the list.
         [Fact]
         public void CreatedProfileIsDeletedOnlyOnYes()

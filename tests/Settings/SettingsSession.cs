@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
@@ -64,6 +66,26 @@ namespace Tests.Settings
                         answer((T)f);
                         return;
                     }
+            };
+            timer.Start();
+        }
+
+        public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        /// <summary>Answers the next message boxes in turn, each with the button of that text.</summary>
+        public static void AnswerBox(params string[] buttons)
+        {
+            var queue = new Queue<string>(buttons);
+            Form last = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
+                if (f == null || f == last) return;
+                last = f;
+                string button = queue.Dequeue();
+                if (queue.Count == 0) timer.Dispose();
+                All(f).OfType<Button>().First(b => b.Text == button).PerformClick();
             };
             timer.Start();
         }

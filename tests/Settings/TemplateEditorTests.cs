@@ -90,6 +90,15 @@ namespace Tests.Settings
                 Answer<ProgramViewProperties>(f => f.DialogResult = DialogResult.OK);
                 Call(editor, "contextMenuNew_Click", null, EventArgs.Empty);
                 Assert.Equal(2, views.Items.Count);
+                // the first view's columns copied and pasted into the new one; the editor's template stays deletable
+                AnswerBox("OK", "Yes", "OK");
+                Field<TabControl>(editor, "tabColumns").SelectedIndex = 0;
+                int fresh = views.SelectedIndex;
+                views.SelectedIndex = 1 - fresh;
+                Call(editor, "contextMenuCopy_Click", null, EventArgs.Empty);
+                views.SelectedIndex = fresh;
+                Call(editor, "contextMenuPaste_Click", null, EventArgs.Empty);
+                Assert.Equal(4, rows.Count);
                 Call(editor, "contextMenuDelete_Click", null, EventArgs.Empty);
                 Assert.Equal(1, views.Items.Count);
                 // the template itself deleted, its columns with it

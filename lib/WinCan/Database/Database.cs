@@ -410,14 +410,11 @@ namespace TORLATIX.WinCan.Database
 
         #endregion
 
-        /// <summary>Forgets every record loaded so far (the next access reads anew).</summary>
+        /// <summary>Reads every saved record loaded so far anew; the records that callers hold stay theirs.</summary>
         public void Clear()
         {
             if (m_entity != null)
-            {
-                m_entity.Dispose();
-                m_entity = null;
-            }
+                m_entity.Refresh(RefreshMode.StoreWins, m_entity.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged).Where(e => !e.IsRelationship).Select(e => e.Entity).ToList());
         }
 
         public virtual void Dispose()
