@@ -152,14 +152,14 @@ namespace TORLATIX.WinCan
             foreach (var p in Properties()) m_original[p.Name] = p.GetValue(m_record, null);
         }
 
-        /// <summary>True when a value of the record differs from the one it was shown with.</summary>
+        /// <summary>True when a value of the record differs from the one it was shown with, or the record is new and not yet stored.</summary>
         public bool DataModified
         {
             get
             {
                 if (m_record == null) return false;
                 m_grid.UpdateData();
-                return m_isNew || Properties().Any(p => { object o; return m_original.TryGetValue(p.Name, out o) && !Equals(o, p.GetValue(m_record, null)); });
+                return (m_isNew && (m_record as System.Data.Objects.DataClasses.EntityObject)?.EntityState != System.Data.EntityState.Unchanged) || Properties().Any(p => { object o; return m_original.TryGetValue(p.Name, out o) && !Equals(o, p.GetValue(m_record, null)); });
             }
         }
 

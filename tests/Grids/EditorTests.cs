@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Windows.Forms;
 using TORLATIX.App.WinCan.VX;
 using TORLATIX.WinCan.Data.EF;
 using Xunit;
@@ -66,5 +67,36 @@ namespace Tests.Grids
                 Assert.Contains(sections.CurrentListObjects(), o => ((SECTION)o).OBJ_Key == "S-8");
             }
         }
-    }
+    
+        // E3: laterals made one after the other in the laterals editor, on the main section the user gives, are stored
+        // and listed there; the stored lateral's inspection asks nothing when the next one is made.
+        [Fact]
+        public void LateralsEditorStoresAndListsLaterals()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SECTION main = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                main.OBJ_Key = "S-1";
+                s.Project.UserDatabase.Commit();
+                LSForm form = Tests.Start.StartSession.Editor<LSForm>(ProjectSession.Main.RunFunction_LSEditor, p => p.LSForm);
+                GridContainer grid = ProjectSession.Grid(form, "GridSections");
+                int asked = 0;
+                Timer t = new Timer { Interval = 100 };
+                t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.Contains("MessageBox")) { asked++; f.DialogResult = DialogResult.Cancel; } };
+                t.Start();
+                foreach (string key in new[] { "L-1", "L-2" })
+                {
+                    grid.ExecuteNew();
+                    SECTION lateral = (SECTION)s.Project.GetCurrentObject(typeof(SECTION), true);
+                    lateral.OBJ_Key = key;
+                    lateral.OBJ_Section_REF = main.OBJ_PK;
+                    Assert.True(grid.ExecuteSave());
+                }
+                t.Dispose();
+                Assert.Equal(0, asked);
+                Assert.Equal(2, s.Project.UserDatabase.Entity.SECTION.Where(x => x.OBJ_Section_REF == main.OBJ_PK).ToList().Count(x => x.V_OBJ_IsLateral));
+                Assert.Equal(new[] { "L-1", "L-2" }, grid.CurrentListObjects().Cast<SECTION>().Select(x => x.OBJ_Key).OrderBy(k => k));
+            }
+        }
+}
 }
