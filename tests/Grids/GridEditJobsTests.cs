@@ -73,22 +73,24 @@ namespace Tests.Grids
             }
         }
 
-        // E6 + G6: laterals are made for observations with a lateral type flag only; the delete-context
-        // item, tagged with the lateral reference column by a right click, unlinks it again.
+        // E6 + G6: laterals are made for observations of a code with a lateral type flag only (the shipped connection
+        // code, entered in the observation dialog); the delete-context item, tagged with the lateral reference column by
+        // a right click, unlinks it again.
         [Fact]
         public void AutoLateralsFollowTheTypeFlagsAndCanBeUnlinked()
         {
             using (ProjectSession s = new ProjectSession())
             {
-                SectionForm form = s.NewSectionForm();
-                SECTION main = NewSection(s, ProjectSession.Grid(form, "GridSections"), "S-1");
-                SECINSP ins = s.Project.UserDatabase.Entity.SECINSP.First(i => i.INS_Section_FK == main.OBJ_PK);
+                GridContainer obs = ObservationDialogTests.Observations(s);
+                SectionForm form = (SectionForm)obs.ParentForm;
+                ObservationDialogTests.InDialog("3.0", d => ObservationDialogTests.SaveCode(d, "BCA"));
+                obs.ExecuteNew();
+                SECOBS connection = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                SECINSP ins = connection.SECINSP;
+                SECTION main = ins.SECTION;
                 s.Project.StartAddingNewMainObject();
                 SECOBS crack = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
                 crack.OBS_OpCode = "BAB";
-                SECOBS connection = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
-                connection.OBS_OpCode = "BCA";
-                connection.OBS_CodeTypeFlags = 8;
                 s.Project.EndAddingNewMainObject_Save();
                 form.AutoLaterals(ins, false, true);
                 Assert.Null(crack.OBS_LateralSection_REF);
@@ -96,7 +98,6 @@ namespace Tests.Grids
                 Assert.True(lateral.V_OBJ_IsLateral);
                 Assert.Equal(main.OBJ_PK, lateral.OBJ_Section_REF);
 
-                GridContainer obs = ProjectSession.Grid(form, "GridObservations");
                 obs.SetCurrentRecord(connection.OBS_PK);
                 ProjectSession.Field<ToolStripItem>(obs, "contextMenuList_DeleteContext").Tag = "OBS_LateralSection_REF";
                 ProjectSession.AnswerNextMessageBox(DialogResult.Yes);

@@ -53,7 +53,7 @@ namespace Tests.Grids
 
         static TextBox[] Params(ObservationEntryDialog d) => ProjectSession.Field<Panel>(d, "panelParameter").Controls.OfType<TextBox>().ToArray();
 
-        static void SaveCode(ObservationEntryDialog d, string code, params string[] values)
+        internal static void SaveCode(ObservationEntryDialog d, string code, params string[] values)
         {
             d.OpenCode(code);
             TextBox[] boxes = Params(d);

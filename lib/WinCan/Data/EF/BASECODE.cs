@@ -35,5 +35,8 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _BC_Class_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? BC_Class_REF { get { return _BC_Class_REF; } set { SetValue(ref _BC_Class_REF, value, "BC_Class_REF"); } }
+        private int? _BC_TypeFlags;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? BC_TypeFlags { get { return _BC_TypeFlags; } set { SetValue(ref _BC_TypeFlags, value, "BC_TypeFlags"); } }
     }
 }

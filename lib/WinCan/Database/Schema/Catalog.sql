@@ -49,7 +49,8 @@ CREATE TABLE [BASECODE] (
   [BC_ObsText] nvarchar(4000) COLLATE NOCASE,
   [BC_Deleted] datetime,
   [BC_Text] nvarchar(4000) COLLATE NOCASE,
-  [BC_Class_REF] uniqueidentifier COLLATE NOCASE
+  [BC_Class_REF] uniqueidentifier COLLATE NOCASE,
+  [BC_TypeFlags] int
 );
 CREATE TABLE [CHAREXT] (
   [CE_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
