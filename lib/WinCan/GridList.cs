@@ -123,7 +123,9 @@ namespace TORLATIX.WinCan
             if ((message == TORLATIX.Core.Messages.OBJECTS_UPDATE || message == TORLATIX.Core.Messages.MSG_DB_ObjectPasted) && args != null && args.Length > 0 && args[0] is EntityObject pasted
                 && sender != null && ReferenceEquals(sender, FindForm()) && m_dataType != null && m_dataType.IsInstanceOfType(pasted) && !m_records.Contains(pasted))
             {
-                // Added to the bound list (a BindingList of EntityObject holds m_records itself), the grid adds its row.
+                // The pasted record is stored (its editor then reads its inspections from the database), and added to the
+                // bound list (a BindingList of EntityObject holds m_records itself), where the grid adds its row.
+                m_project?.UserDatabase?.Commit();
                 System.Collections.IList bound = m_grid.DataSource as System.Collections.IList;
                 if (!(bound is BindingList<EntityObject>)) m_records.Add(pasted);
                 bound?.Add(pasted);

@@ -25,7 +25,7 @@ namespace Tests.Grids
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        // G5 + G4: the pasted section is listed, so it can be selected and deleted.
+        // G5 + G4: the pasted section is stored and listed, so it can be selected and deleted.
         [Fact]
         public void PastedSectionIsListedAndDeletable()
         {
@@ -36,10 +36,8 @@ namespace Tests.Grids
                 ClipboardLikeObject.Objects.Clear();
                 grid.ExecuteCopy();
                 grid.ExecutePaste();
-                // The pasted section is saved with the next commit.
-                s.Project.UserDatabase.Commit();
                 SECTION pasted = grid.CurrentListObjects().Cast<SECTION>().Single(x => !ReferenceEquals(x, sec));
-                // Leaving S-1 asks whether to keep its changes, then the delete is confirmed: both answered Yes.
+                // The delete is confirmed: answered Yes.
                 Timer t = new Timer { Interval = 100 };
                 t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.Yes; };
                 t.Start();
