@@ -25,7 +25,7 @@ namespace Tests.Grids
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        // G5 + G4: the pasted section is listed, so it can be selected and deleted.
+        // G5 + G4: the pasted section is stored and listed, so it can be selected and deleted.
         [Fact]
         public void PastedSectionIsListedAndDeletable()
         {
@@ -36,10 +36,8 @@ namespace Tests.Grids
                 ClipboardLikeObject.Objects.Clear();
                 grid.ExecuteCopy();
                 grid.ExecutePaste();
-                // The pasted section is saved with the next commit.
-                s.Project.UserDatabase.Commit();
                 SECTION pasted = grid.CurrentListObjects().Cast<SECTION>().Single(x => !ReferenceEquals(x, sec));
-                // Leaving S-1 asks whether to keep its changes, then the delete is confirmed: both answered Yes.
+                // The delete is confirmed: answered Yes.
                 Timer t = new Timer { Interval = 100 };
                 t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.Yes; };
                 t.Start();
@@ -73,22 +71,24 @@ namespace Tests.Grids
             }
         }
 
-        // E6 + G6: laterals are made for observations with a lateral type flag only; the delete-context
-        // item, tagged with the lateral reference column by a right click, unlinks it again.
+        // E6 + G6: laterals are made for observations of a code with a lateral type flag only (the shipped connection
+        // code, entered in the observation dialog); the delete-context item, tagged with the lateral reference column by
+        // a right click, unlinks it again.
         [Fact]
         public void AutoLateralsFollowTheTypeFlagsAndCanBeUnlinked()
         {
             using (ProjectSession s = new ProjectSession())
             {
-                SectionForm form = s.NewSectionForm();
-                SECTION main = NewSection(s, ProjectSession.Grid(form, "GridSections"), "S-1");
-                SECINSP ins = s.Project.UserDatabase.Entity.SECINSP.First(i => i.INS_Section_FK == main.OBJ_PK);
+                GridContainer obs = ObservationDialogTests.Observations(s);
+                SectionForm form = (SectionForm)obs.ParentForm;
+                ObservationDialogTests.InDialog("3.0", d => ObservationDialogTests.SaveCode(d, "BCA"));
+                obs.ExecuteNew();
+                SECOBS connection = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                SECINSP ins = connection.SECINSP;
+                SECTION main = ins.SECTION;
                 s.Project.StartAddingNewMainObject();
                 SECOBS crack = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
                 crack.OBS_OpCode = "BAB";
-                SECOBS connection = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
-                connection.OBS_OpCode = "BCA";
-                connection.OBS_CodeTypeFlags = 8;
                 s.Project.EndAddingNewMainObject_Save();
                 form.AutoLaterals(ins, false, true);
                 Assert.Null(crack.OBS_LateralSection_REF);
@@ -96,7 +96,6 @@ namespace Tests.Grids
                 Assert.True(lateral.V_OBJ_IsLateral);
                 Assert.Equal(main.OBJ_PK, lateral.OBJ_Section_REF);
 
-                GridContainer obs = ProjectSession.Grid(form, "GridObservations");
                 obs.SetCurrentRecord(connection.OBS_PK);
                 ProjectSession.Field<ToolStripItem>(obs, "contextMenuList_DeleteContext").Tag = "OBS_LateralSection_REF";
                 ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
