@@ -121,6 +121,29 @@ namespace Tests.CatalogEditor
         }
 
         [Fact]
+        public void SaveWritesTheEditedCatalogIntoItsDatabaseWhereOpenReadsItBack()
+        {
+            using (var form = Open())
+            {
+                // nothing open: the save writes and says nothing
+                Assert.Empty(Click(form, "menuItemFileSave_Click"));
+                foreach (string text in new[] { "First description", "Second description" })
+                {
+                    Click(form, "buttonOpenCatalog_Click");
+                    var grid = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                    Guid key = (Guid)grid.CurrentRow["CDIR_PK"];
+                    // the description typed into its box (CATDIR.F: 6); the save asks about a new version (answered No)
+                    Modal.Field<System.Collections.Generic.List<CatalogColumn>>(Editor(form), "m_catalogCols")[6].Input.Value = text;
+                    Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", DialogResult.No).Last());
+                    Click(form, "buttonCloseCatalog_Click");
+                    Click(form, "buttonOpenCatalog_Click");
+                    Assert.Equal(text, Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key))["CDIR_Description"]);
+                    Click(form, "buttonCloseCatalog_Click");
+                }
+            }
+        }
+
+        [Fact]
         public void AddProfileCopiesAProfileOfTheDefaultCatalogOnceOneIsSet()
         {
             using (var form = Open())

@@ -89,7 +89,7 @@ namespace TORLATIX.WinCan.Business
             return false;
         }
 
-        /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance).</summary>
+        /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance, VX_Distance).</summary>
         public object this[string column]
         {
             get
@@ -120,7 +120,8 @@ namespace TORLATIX.WinCan.Business
         private PropertyInfo FindColumn(string column)
         {
             if (Record == null || string.IsNullOrEmpty(column)) return null;
-            return TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(Record.GetType(), column) ?? Column(column);
+            // VX_<name> stands for the record's own prefix (the catalog save reads VX_CHANGENAME of every table)
+            return TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(Record.GetType(), column) ?? Column(column.StartsWith("VX_", StringComparison.Ordinal) ? column.Substring(3) : column);
         }
 
         /// <summary>The record's column named &lt;PFX&gt;_suffix, whatever its prefix.</summary>

@@ -321,6 +321,8 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             }
             if (changed)
             {
+                // the change stamp by which a save decides whether the row is newer than the stored record
+                if (row.Table.Columns.Contains("VX_CHANGENAME")) row["VX_CHANGENAME"] = DateTime.Now;
                 var h = OnUpdate;
                 if (h != null) h(this, row, 0);
             }

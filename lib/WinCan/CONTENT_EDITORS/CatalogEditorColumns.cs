@@ -48,6 +48,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
     /// <summary>Column names of the catalog rows the editor works on.</summary>
     public static class CatColumns
     {
-        public const string ColName_ID = "ID";
+        /// <summary>The Guid key of a catalog row (read as a Guid by the save).</summary>
+        public const string ColName_ID = "CDIR_PK";
     }
 }

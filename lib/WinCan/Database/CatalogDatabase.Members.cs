@@ -21,15 +21,15 @@ namespace TORLATIX.WinCan.Database
         public const string TABLE_NAME_CAT_COLUMN_PARAMETER_TYPE = "CAT_COLUMN_PARAMETER_TYPE";
 
         public const string COLUMN_NAME_CAT_DIR_GUID = "CDIR_PK";
-        public const string COLUMN_NAME_CAT_DIR_DATE = "CAT_DIR_DATE";
-        public const string COLUMN_NAME_CAT_DIR_DESC = "CAT_DIR_DESC";
-        public const string COLUMN_NAME_CAT_DIR_FILENAME = "CAT_DIR_FILENAME";
-        public const string COLUMN_NAME_CAT_DIR_INSTALLED = "CAT_DIR_INSTALLED";
-        public const string COLUMN_NAME_CAT_DIR_LANG = "CAT_DIR_LANG";
-        public const string COLUMN_NAME_CAT_DIR_ORIGIN = "CAT_DIR_ORIGIN";
-        public const string COLUMN_NAME_CAT_DIR_USED = "CAT_DIR_USED";
-        public const string COLUMN_NAME_CAT_DIR_VERS = "CAT_DIR_VERS";
-        public const string COLUMN_NAME_CAT_DIR_VERSION = "CAT_DIR_VERSION";
+        public const string COLUMN_NAME_CAT_DIR_DATE = "CDIR_CreationDate";
+        public const string COLUMN_NAME_CAT_DIR_DESC = "CDIR_Description";
+        public const string COLUMN_NAME_CAT_DIR_FILENAME = "CODE_FILE";
+        public const string COLUMN_NAME_CAT_DIR_INSTALLED = "CDIR_Installed";
+        public const string COLUMN_NAME_CAT_DIR_LANG = "CDIR_Language";
+        public const string COLUMN_NAME_CAT_DIR_ORIGIN = "CDIR_Country";
+        public const string COLUMN_NAME_CAT_DIR_USED = "CDIR_LastUsed";
+        public const string COLUMN_NAME_CAT_DIR_VERS = "CDIR_Version";
+        public const string COLUMN_NAME_CAT_DIR_VERSION = "CDIR_Version";
         public const string COLUMN_NAME_CAT_LOG_GUID_REF = "CAT_LOG_GUID_REF";
         public const string COLUMN_NAME_CAT_COLUMN_CODE = "CAT_COLUMN_CODE";
         public const string COLUMN_NAME_CAT_COLUMN_CONTENT_VALUE = "CAT_COLUMN_CONTENT_VALUE";
@@ -93,6 +93,48 @@ namespace TORLATIX.WinCan.Database
             CATVER v = Query<CATVER>(null, "VER_Date", 0, 1).FirstOrDefault();
             return v == null ? Guid.Empty : v.VER_PK;
         }
+
+        #region records by key, as the catalog editor's save finds them (null: not there, or a table the model does not carry)
+
+        public CatVers FindPKCatVersByDataset(Guid pk) { return FindPK<CatVers>(pk); }
+        public CatTrash FindPKCatTrashByDescr(Guid pk) { return FindPK<CatTrash>(pk); }
+        public TORLATIX.WinCan.Standards.Catalog FindPKCatalogByName(Guid pk) { return FindPK<TORLATIX.WinCan.Standards.Catalog>(pk); }
+        public ParamType FindPKParamTypeByDescr(Guid pk) { return FindPK<ParamType>(pk); }
+        public CodeType FindPKCodeTypeByName(Guid pk) { return FindPK<CodeType>(pk); }
+        public CatPro FindPKCatProByName(Guid pk) { return FindPK<CatPro>(pk); }
+        public CpX FindPKCpXByXKeyused(Guid pk) { return FindPK<CpX>(pk); }
+        public ColumnType FindPKColumnTypeByDescrEng(Guid pk) { return FindPK<ColumnType>(pk); }
+        public DataArrayType FindPKDataArrayTypeByDa_Name(Guid pk) { return FindPK<DataArrayType>(pk); }
+        public Class FindPKClassByGlobalNr(Guid pk) { return FindPK<Class>(pk); }
+        public BaseCode FindPKCodeByCode(Guid pk) { return FindPK<BaseCode>(pk); }
+        public CharExt FindPKCharExtByShortcut(Guid pk) { return FindPK<CharExt>(pk); }
+        public TORLATIX.WinCan.Standards.Param FindPKParamByShortcut(Guid pk) { return FindPK<TORLATIX.WinCan.Standards.Param>(pk); }
+        public ListClass FindPKListClassByShortcut(Guid pk) { return FindPK<ListClass>(pk); }
+        public TORLATIX.WinCan.Standards.ListItem FindPKListItemByListShort(Guid pk) { return FindPK<TORLATIX.WinCan.Standards.ListItem>(pk); }
+        public ParamX FindPKParamXByXKeyused(Guid pk) { return FindPK<ParamX>(pk); }
+        public Column FindPKColumnByShortcut(Guid pk) { return FindPK<Column>(pk); }
+        public ClX FindPKClXByXKeyused(Guid pk) { return FindPK<ClX>(pk); }
+        public Rating FindPKRatingByShortcut(Guid pk) { return FindPK<Rating>(pk); }
+        public RatingObject FindPKRatingObjectByObjectDescription(Guid pk) { return FindPK<RatingObject>(pk); }
+        public RatingOverall FindPKRatingOverallByDescription(Guid pk) { return FindPK<RatingOverall>(pk); }
+        public RatingParam FindPKRatingParamByShortcut(Guid pk) { return FindPK<RatingParam>(pk); }
+        public CatLog FindPKCatLogByGuid(Guid pk) { return FindPK<CatLog>(pk); }
+
+        /// <summary>The record of a business type (its constructor names the entity) by the key column of its table.</summary>
+        private T FindPK<T>(Guid pk) where T : BaseObjects
+        {
+            System.Reflection.ConstructorInfo ctor = typeof(T).GetConstructors().FirstOrDefault(c => c.GetParameters().Length == 2
+                && typeof(System.Data.Objects.DataClasses.EntityObject).IsAssignableFrom(c.GetParameters()[1].ParameterType));
+            if (ctor == null) return null;
+            Type entity = ctor.GetParameters()[1].ParameterType;
+            System.Reflection.PropertyInfo key = entity.GetProperties().FirstOrDefault(p => p.GetCustomAttributes(typeof(System.Data.Objects.DataClasses.EdmScalarPropertyAttribute), false)
+                .Cast<System.Data.Objects.DataClasses.EdmScalarPropertyAttribute>().Any(a => a.EntityKeyProperty));
+            object record = GetType().BaseType.GetMethod("FindBy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .MakeGenericMethod(entity).Invoke(this, new object[] { key.Name, pk });
+            return record == null ? null : (T)ctor.Invoke(new[] { this, record });
+        }
+
+        #endregion
 
         public TORLATIX.WinCan.Standards.Catalog FindCatalogByPK(Guid pk) { return Wrap<TORLATIX.WinCan.Standards.Catalog>(FindBy<CATALOG>("CTL_PK", pk)); }
         public CatPro FindCatProByPK(Guid pk) { return Wrap<CatPro>(FindBy<CATPRO>("PRO_PK", pk)); }

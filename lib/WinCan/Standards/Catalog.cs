@@ -51,7 +51,7 @@ namespace TORLATIX.WinCan.Standards
 
         /// <summary>An empty catalog (filled by the catalog editor).</summary>
         public Catalog()
-            : base(null, null)
+            : base(null, new CATALOG())
         {
         }
 

@@ -68,5 +68,62 @@ namespace TORLATIX.WinCan.Data.EF
         private string _CTL_Format;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string CTL_Format { get { return _CTL_Format; } set { SetValue(ref _CTL_Format, value, "CTL_Format"); } }
+        private DateTime? _CTL_ChangeName;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public DateTime? CTL_ChangeName { get { return _CTL_ChangeName; } set { SetValue(ref _CTL_ChangeName, value, "CTL_ChangeName"); } }
+        private Guid? _CDIR_PK;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? CDIR_PK { get { return _CDIR_PK; } set { SetValue(ref _CDIR_PK, value, "CDIR_PK"); } }
+        private string _CDIR_Key;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Key { get { return _CDIR_Key; } set { SetValue(ref _CDIR_Key, value, "CDIR_Key"); } }
+        private string _CDIR_BaseType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_BaseType { get { return _CDIR_BaseType; } set { SetValue(ref _CDIR_BaseType, value, "CDIR_BaseType"); } }
+        private string _CDIR_ObjectType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_ObjectType { get { return _CDIR_ObjectType; } set { SetValue(ref _CDIR_ObjectType, value, "CDIR_ObjectType"); } }
+        private string _CDIR_FrmBild;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_FrmBild { get { return _CDIR_FrmBild; } set { SetValue(ref _CDIR_FrmBild, value, "CDIR_FrmBild"); } }
+        private string _CDIR_StyleType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_StyleType { get { return _CDIR_StyleType; } set { SetValue(ref _CDIR_StyleType, value, "CDIR_StyleType"); } }
+        private string _CDIR_Description;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Description { get { return _CDIR_Description; } set { SetValue(ref _CDIR_Description, value, "CDIR_Description"); } }
+        private string _CDIR_Country;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Country { get { return _CDIR_Country; } set { SetValue(ref _CDIR_Country, value, "CDIR_Country"); } }
+        private string _CDIR_MaskStyle;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_MaskStyle { get { return _CDIR_MaskStyle; } set { SetValue(ref _CDIR_MaskStyle, value, "CDIR_MaskStyle"); } }
+        private string _CODE_FILE;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CODE_FILE { get { return _CODE_FILE; } set { SetValue(ref _CODE_FILE, value, "CODE_FILE"); } }
+        private string _CDIR_Information;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Information { get { return _CDIR_Information; } set { SetValue(ref _CDIR_Information, value, "CDIR_Information"); } }
+        private string _CDIR_Formula;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Formula { get { return _CDIR_Formula; } set { SetValue(ref _CDIR_Formula, value, "CDIR_Formula"); } }
+        private string _CDIR_Language;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Language { get { return _CDIR_Language; } set { SetValue(ref _CDIR_Language, value, "CDIR_Language"); } }
+        private DateTime? _CDIR_CreationDate;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public DateTime? CDIR_CreationDate { get { return _CDIR_CreationDate; } set { SetValue(ref _CDIR_CreationDate, value, "CDIR_CreationDate"); } }
+        private string _CDIR_Version;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Version { get { return _CDIR_Version; } set { SetValue(ref _CDIR_Version, value, "CDIR_Version"); } }
+        private string _CDIR_Path;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Path { get { return _CDIR_Path; } set { SetValue(ref _CDIR_Path, value, "CDIR_Path"); } }
+        private string _CDIR_Path2File;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_Path2File { get { return _CDIR_Path2File; } set { SetValue(ref _CDIR_Path2File, value, "CDIR_Path2File"); } }
+        private string _CDIR_CustomType;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string CDIR_CustomType { get { return _CDIR_CustomType; } set { SetValue(ref _CDIR_CustomType, value, "CDIR_CustomType"); } }
     }
 }

@@ -23,5 +23,11 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _VX_Table_FK;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? VX_Table_FK { get { return _VX_Table_FK; } set { SetValue(ref _VX_Table_FK, value, "VX_Table_FK"); } }
+        private Guid? _VX_Table;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? VX_Table { get { return _VX_Table; } set { SetValue(ref _VX_Table, value, "VX_Table"); } }
+        private int? _VX_Order;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public int? VX_Order { get { return _VX_Order; } set { SetValue(ref _VX_Order, value, "VX_Order"); } }
     }
 }

@@ -468,7 +468,26 @@ CREATE TABLE [CATALOG] (
   [CTL_CustomType] nvarchar(4000) COLLATE NOCASE,
   [CTL_ObjectType] nvarchar(4000) COLLATE NOCASE,
   [CTL_Style] int,
-  [CTL_Format] nvarchar(4000) COLLATE NOCASE
+  [CTL_Format] nvarchar(4000) COLLATE NOCASE,
+  [CTL_ChangeName] datetime,
+  [CDIR_PK] uniqueidentifier COLLATE NOCASE,
+  [CDIR_Key] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_BaseType] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_ObjectType] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_FrmBild] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_StyleType] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Description] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Country] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_MaskStyle] nvarchar(4000) COLLATE NOCASE,
+  [CODE_FILE] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Information] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Formula] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Language] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_CreationDate] datetime,
+  [CDIR_Version] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Path] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_Path2File] nvarchar(4000) COLLATE NOCASE,
+  [CDIR_CustomType] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [COLUMNS] (
   [COL_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,

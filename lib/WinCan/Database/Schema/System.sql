@@ -92,7 +92,9 @@ CREATE TABLE [VXCOLUMN] (
   [VX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [VX_Column] nvarchar(4000) COLLATE NOCASE,
   [VX_IsPrimaryKey] bit,
-  [VX_Table_FK] uniqueidentifier COLLATE NOCASE
+  [VX_Table_FK] uniqueidentifier COLLATE NOCASE,
+  [VX_Table] uniqueidentifier COLLATE NOCASE,
+  [VX_Order] int
 );
 CREATE TABLE [TABLEDIR] (
   [TDIR_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
