@@ -29,8 +29,8 @@ namespace Tests.CatalogEditor
 
         // Answers the choice dialogs and questions that show (OK on a list's last entry, or the given result) and
         // closes the notices that follow; gives back the texts of the message boxes.
-        // A file dialog gets the given file typed in and its Save/Open button pressed; an input box the given input.
-        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null, string input = null)
+        // A file dialog gets the given file typed in and its Save/Open button pressed; an input box the given input; set fills in any dialog before it closes.
+        static System.Collections.Generic.List<string> Click(NewCatalogEditor form, string button, DialogResult answer = DialogResult.OK, string file = null, string input = null, Action<Form> set = null)
         {
             var texts = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 50 };
@@ -54,6 +54,7 @@ namespace Tests.CatalogEditor
                     if (list != null && list.Items.Count == 0 && ++ticks < 20) continue;
                     if (list != null && list.Items.Count > 0) list.SelectedIndex = list.Items.Count - 1;
                     if (input != null && f is TORLATIX.Core.UI.BaseInputBox) Modal.Field<TextBox>(f, "m_input").Text = input;
+                    set?.Invoke(f);
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (text != null) texts.Add((string)text.GetValue(f));
                     f.DialogResult = answer;
@@ -140,6 +141,31 @@ namespace Tests.CatalogEditor
                     Assert.Equal(text, Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key))["CDIR_Description"]);
                     Click(form, "buttonCloseCatalog_Click");
                 }
+            }
+        }
+
+        [Fact]
+        public void ANewCatalogIsSavedIntoTheChosenDatabaseAndListedToOpen()
+        {
+            using (var form = Open())
+            {
+                var sys = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
+                var dir = sys.CATDIRS("", "", 0, 0).First(d => d.CDIR_Key == "EN13508-2");
+                var target = new TORLATIX.Data.ConnectionInfo { DatabaseTypeText = dir.CDIR_DatabaseType, ServerOrPath = dir.CDIR_ServerOrPath, DatabaseName = dir.CDIR_Database };
+                Click(form, "buttonNewCatalog_Click");
+                Guid key = (Guid)Catalogs(form).Rows[0]["CDIR_PK"];
+                // key, description, country, language and file typed in (CATDIR.F); the save asks for the target database (the shipped one)
+                var cols = Modal.Field<System.Collections.Generic.List<CatalogColumn>>(Editor(form), "m_catalogCols");
+                foreach (var v in new[] { (1, "ZZ-New"), (6, "A new catalog"), (7, "CH"), (12, "en"), (16, "Catalog.sdf") }) cols[v.Item1].Input.Value = v.Item2;
+                Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", set: f => { if (f is CatalogEditorExport x) x.ExportCatalogInfo = target; }).Last());
+                Click(form, "buttonCloseCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click");
+                DataRow row = Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key));
+                Assert.Equal("A new catalog", row["CDIR_Description"]);
+                Assert.Equal(dir.CDIR_Database, sys.FindCatalogDirByPK(key).Data.CDIR_Database);
+                // the other tests choose among the shipped directories
+                sys.Delete(sys.FindCatalogDirByPK(key), 1);
+                sys.Commit();
             }
         }
 

@@ -111,8 +111,8 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The object stands for a record.</summary>
         public bool Found => IsFound(this);
 
-        /// <summary>The object stands for a record (false for null).</summary>
-        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null;
+        /// <summary>The object stands for a record (false for null); one of a database only once the database holds it (a new one is not found until inserted).</summary>
+        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null && (obj.Database == null || obj.Record.EntityState != System.Data.EntityState.Detached);
 
         /// <summary>The object stands for a record that is not deleted (false for null).</summary>
         public static bool IsValid(BaseObjects obj) => obj != null && obj.Record != null && obj.Deleted != true;

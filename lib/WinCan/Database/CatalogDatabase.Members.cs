@@ -23,7 +23,7 @@ namespace TORLATIX.WinCan.Database
         public const string COLUMN_NAME_CAT_DIR_GUID = "CDIR_PK";
         public const string COLUMN_NAME_CAT_DIR_DATE = "CDIR_CreationDate";
         public const string COLUMN_NAME_CAT_DIR_DESC = "CDIR_Description";
-        public const string COLUMN_NAME_CAT_DIR_FILENAME = "CODE_FILE";
+        public const string COLUMN_NAME_CAT_DIR_FILENAME = "CDIR_Path2File";
         public const string COLUMN_NAME_CAT_DIR_INSTALLED = "CDIR_Installed";
         public const string COLUMN_NAME_CAT_DIR_LANG = "CDIR_Language";
         public const string COLUMN_NAME_CAT_DIR_ORIGIN = "CDIR_Country";
