@@ -89,7 +89,7 @@ namespace TORLATIX.WinCan.Business
             return false;
         }
 
-        /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance).</summary>
+        /// <summary>A column of the record by its full name (OBS_Distance) or by the part after the prefix (Distance, VX_Distance).</summary>
         public object this[string column]
         {
             get
@@ -111,8 +111,8 @@ namespace TORLATIX.WinCan.Business
         /// <summary>The object stands for a record.</summary>
         public bool Found => IsFound(this);
 
-        /// <summary>The object stands for a record (false for null).</summary>
-        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null;
+        /// <summary>The object stands for a record (false for null); one of a database only once the database holds it (a new one is not found until inserted).</summary>
+        public static bool IsFound(BaseObjects obj) => obj != null && obj.Record != null && (obj.Database == null || obj.Record.EntityState != System.Data.EntityState.Detached);
 
         /// <summary>The object stands for a record that is not deleted (false for null).</summary>
         public static bool IsValid(BaseObjects obj) => obj != null && obj.Record != null && obj.Deleted != true;
@@ -120,7 +120,8 @@ namespace TORLATIX.WinCan.Business
         private PropertyInfo FindColumn(string column)
         {
             if (Record == null || string.IsNullOrEmpty(column)) return null;
-            return TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(Record.GetType(), column) ?? Column(column);
+            // VX_<name> stands for the record's own prefix (the catalog save reads VX_CHANGENAME of every table)
+            return TORLATIX.WinCan.Data.EF.RecordBase.ColumnOf(Record.GetType(), column) ?? Column(column.StartsWith("VX_", StringComparison.Ordinal) ? column.Substring(3) : column);
         }
 
         /// <summary>The record's column named &lt;PFX&gt;_suffix, whatever its prefix.</summary>
