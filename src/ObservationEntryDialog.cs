@@ -1010,7 +1010,7 @@ namespace TORLATIX.App.WinCan.VX
                                     else if (newObservation.Data.OBS_CD_Code2 == "M")
                                     {
                                         // closing of previous start code defect symbol
-                                        var startObjIntern = m_SecInspection.Data.SECOBS.Find(itemXX => itemXX.OBS_Deleted == false && !string.IsNullOrWhiteSpace(itemXX.OBS_CD_Code1) && itemXX.OBS_CD_Code1.Length > 1 && 
+                                        var startObjIntern = m_SecInspection.Data.SECOBS.Find(itemXX => itemXX.OBS_Deleted == null && !string.IsNullOrWhiteSpace(itemXX.OBS_CD_Code1) && itemXX.OBS_CD_Code1.Length > 1 && 
                                                                                                                                 itemXX.OBS_CD_Code1.Substring(1).Equals(m_ObsControl.StartCDNumberForClose) && (itemXX.OBS_CD_Code2 == null || itemXX.OBS_CD_Code2 == "C0"));
                                         if (startObjIntern != null)
                                             startObjIntern.V_OBS_OpenContDefect = false;
@@ -1345,7 +1345,7 @@ namespace TORLATIX.App.WinCan.VX
                                     else if (newObservation.Data.OBS_CD_Code2 == "M")
                                     {
                                         // closing of previous start code defect symbol
-                                        var startObjIntern = m_NodeInspection.Data.NODOBS.Find(itemXX => itemXX.OBS_Deleted == false && !string.IsNullOrWhiteSpace(itemXX.OBS_CD_Code1) && itemXX.OBS_CD_Code1.Length > 1 && itemXX.OBS_CD_Code1.Substring(1).Equals(m_ObsControl.StartCDNumberForClose) && (itemXX.OBS_CD_Code2 == null || itemXX.OBS_CD_Code2 == "C0"));
+                                        var startObjIntern = m_NodeInspection.Data.NODOBS.Find(itemXX => itemXX.OBS_Deleted == null && !string.IsNullOrWhiteSpace(itemXX.OBS_CD_Code1) && itemXX.OBS_CD_Code1.Length > 1 && itemXX.OBS_CD_Code1.Substring(1).Equals(m_ObsControl.StartCDNumberForClose) && (itemXX.OBS_CD_Code2 == null || itemXX.OBS_CD_Code2 == "C0"));
                                         if (startObjIntern != null)
                                             startObjIntern.V_OBS_OpenContDefect = false;
                                     }

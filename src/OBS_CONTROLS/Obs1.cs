@@ -1212,7 +1212,7 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
         }
 
         /// <summary>
-        /// Returns OBS_Param_Chr1 of the start observation without its first character, trimmed;
+        /// Returns OBS_CD_Code1 (the number SetCD stored) of the start observation without its first character, trimmed;
         /// values of length 0 or 1 are returned unchanged, and the result is empty when no
         /// continuous defect is being closed.
         /// </summary>
@@ -1225,7 +1225,7 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                 {
                     strObsParam1 =
                         Convert.ToString(
-                            m_StartContDefectObservation.GetType().GetProperty("OBS_Param_Chr1").GetValue(
+                            m_StartContDefectObservation.GetType().GetProperty("OBS_CD_Code1").GetValue(
                                 m_StartContDefectObservation, null));
                     if (strObsParam1.Length > 1)
                         strObsParam1 = strObsParam1.Substring(1).Trim();

@@ -39,17 +39,19 @@ namespace Tests.Grids
         /// <summary>Runs the action in the next observation dialog; a distance asked meanwhile is answered (when given).</summary>
         internal static void InDialog(string distance, Action<ObservationEntryDialog> action)
         {
-            if (distance != null) ProjectSession.OnNextDialog<DistanceDialog>(d => d.BeginInvoke((Action)(() =>
-            {
-                ProjectSession.Field<Control>(d, "txtDistance").Text = distance;
-                ProjectSession.Field<Button>(d, "buttonOK1").PerformClick();
-            })));
+            if (distance != null) AnswerDistance(distance);
             ProjectSession.OnNextDialog<ObservationEntryDialog>(d => d.BeginInvoke((Action)(() =>
             {
                 try { action(d); }
                 finally { if (d.Visible) d.Close(); }
             })));
         }
+
+        static void AnswerDistance(string distance) => ProjectSession.OnNextDialog<DistanceDialog>(d => d.BeginInvoke((Action)(() =>
+        {
+            ProjectSession.Field<Control>(d, "txtDistance").Text = distance;
+            ProjectSession.Field<Button>(d, "buttonOK1").PerformClick();
+        })));
 
         static TextBox[] Params(ObservationEntryDialog d) => ProjectSession.Field<Panel>(d, "panelParameter").Controls.OfType<TextBox>().ToArray();
 
@@ -92,6 +94,49 @@ namespace Tests.Grids
                 SECOBS edited = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
                 Assert.Equal(7.0m, edited.OBS_Distance);
                 Assert.Equal("blocked", edited.OBS_U1_Value);
+            }
+        }
+
+        /// <summary>BAC's continuous-defect list: A opens a defect (A01, A02), B closes the one picked from the open defects.</summary>
+        static void SaveDefect(ObservationEntryDialog d, string item)
+        {
+            ComboBox cd = ProjectSession.Field<Panel>(d, "panelParameter").Controls.OfType<ComboBox>().Single();
+            cd.SelectedItem = cd.Items.Cast<TORLATIX.WinCan.Standards.ListItem>().Single(i => i.ItemEx == item);
+            Call(d, "buttonOK1_Click", d, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ContinuousDefectPickedFromTheOpenOnesIsClosed()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                GridContainer grid = Observations(s);
+                InDialog("2.5", d => { d.OpenCode("BAC"); SaveDefect(d, "A"); });
+                grid.ExecuteNew();
+                InDialog("4.0", d => { d.OpenCode("BAC"); SaveDefect(d, "A"); });
+                grid.ExecuteNew();
+                int afterRefused = -1;
+                InDialog(null, d =>
+                {
+                    object search = ProjectSession.Field<object>(d, "m_SearchControl");
+                    DataGridView open = ProjectSession.Field<DataGridView>(search, "gridContDefects");
+                    open.Rows.Cast<DataGridViewRow>().Single(r => ((SECOBS)r.DataBoundItem).OBS_CD_Code1 == "A02").Selected = true;
+                    Call(search, "CloseContDefect");
+                    // an end before its start is refused with a message, and nothing is saved
+                    AnswerDistance("3.0");
+                    ProjectSession.AnswerNextMessageBox(DialogResult.OK);
+                    SaveDefect(d, "B");
+                    afterRefused = s.Project.UserDatabase.Entity.SECOBS.ToList().Count;
+                    AnswerDistance("6.0");
+                    SaveDefect(d, "B");
+                });
+                grid.ExecuteNew();
+                Assert.Equal(2, afterRefused);
+                var obs = s.Project.UserDatabase.Entity.SECOBS.ToList().ToDictionary(o => o.OBS_CD_Code1);
+                Assert.Equal(new[] { "A01", "A02", "B02" }, obs.Keys.OrderBy(k => k));
+                Assert.True(obs["A01"].V_OBS_OpenContDefect);
+                Assert.False(obs["A02"].V_OBS_OpenContDefect);
+                Assert.Equal("M", obs["B02"].OBS_CD_Code2);
             }
         }
 

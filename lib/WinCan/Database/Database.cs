@@ -338,7 +338,7 @@ namespace TORLATIX.WinCan.Database
             }
         }
 
-        /// <summary>"COL:value;COL2:value" becomes "[COL] = 'value' AND ..."; "WHERE x" becomes "x"; anything else is kept as SQL.</summary>
+        /// <summary>"COL:value;COL2:value" becomes "[COL] = 'value' AND ..."; "WHERE x" becomes "x"; other text with an operator or a space is kept as SQL.</summary>
         private static readonly System.Text.RegularExpressions.Regex s_bareGuid = new System.Text.RegularExpressions.Regex(@"(?<![\w\[-])[0-9a-fA-F]{8}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{12}(?![\w\]-])");
 
         /// <summary>Callers write keys into conditions as they print ("TPL_PK = 5b2d..."): outside quoted text they become quoted literals.</summary>
@@ -357,7 +357,8 @@ namespace TORLATIX.WinCan.Database
             // callers append to a condition of their own: "AND X = 'y'"
             if (w.StartsWith("AND ", StringComparison.OrdinalIgnoreCase)) w = w.Substring(4).Trim();
             if (w.StartsWith("WHERE ", StringComparison.OrdinalIgnoreCase)) return QuoteBareGuids(w.Substring(6));
-            if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0 || w.IndexOf(':') < 0) return QuoteBareGuids(w);
+            // a bare word without a pair or an operator ("testtetst") filters nothing
+            if (w.IndexOfAny(new[] { '=', '<', '>', ' ' }) >= 0) return QuoteBareGuids(w);
             List<string> parts = new List<string>();
             foreach (string pair in w.Split(';'))
             {

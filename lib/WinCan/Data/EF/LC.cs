@@ -17,5 +17,8 @@ namespace TORLATIX.WinCan.Data.EF
         private string _LC_FileName;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public string LC_FileName { get { return _LC_FileName; } set { SetValue(ref _LC_FileName, value, "LC_FileName"); } }
+        private string _LC_Class_ID;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string LC_Class_ID { get { return _LC_Class_ID; } set { SetValue(ref _LC_Class_ID, value, "LC_Class_ID"); } }
     }
 }

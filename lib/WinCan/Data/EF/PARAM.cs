@@ -26,5 +26,8 @@ namespace TORLATIX.WinCan.Data.EF
         private Guid? _PARAM_BaseCode_REF;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public Guid? PARAM_BaseCode_REF { get { return _PARAM_BaseCode_REF; } set { SetValue(ref _PARAM_BaseCode_REF, value, "PARAM_BaseCode_REF"); } }
+        private string _PARAM_ListClass_ID;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public string PARAM_ListClass_ID { get { return _PARAM_ListClass_ID; } set { SetValue(ref _PARAM_ListClass_ID, value, "PARAM_ListClass_ID"); } }
     }
 }

@@ -16,6 +16,11 @@ INSERT INTO [CLASS] ([CLASS_PK], [CLASS_Key], [CLASS_Catalog_REF]) VALUES ('3f6c
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e01', 'Quantity1', 'Cross-section loss', '%', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b02');
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e02', 'UField1', 'Remark', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b02');
 INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e03', 'UField1', 'Reason', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b05');
+-- A continuous defect on BAC: its CDCode list opens one (internal C0, stored as A01, A02, ...) or closes the one picked (M, as B with the start's number).
+INSERT INTO [PARAM] ([PARAM_PK], [PARAM_Column_ID], [PARAM_Caption], [PARAM_Unit], [PARAM_BaseCode_REF], [PARAM_ListClass_ID]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4e04', 'CDCode', 'Continuous defect', '', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4b02', 'CD');
+INSERT INTO [LC] ([LC_PK], [LC_Class_ID]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4f01', 'CD');
+INSERT INTO [LIST] ([LIST_PK], [LIST_ListClass_FK], [LIST_Item_ID], [LIST_Caption], [LIST_Internal], [LIST_ItemEx]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4f02', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4f01', 'A', 'Start', 'C0', 'A');
+INSERT INTO [LIST] ([LIST_PK], [LIST_ListClass_FK], [LIST_Item_ID], [LIST_Caption], [LIST_Internal], [LIST_ItemEx]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4f03', '3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4f01', 'B', 'End', 'M', 'B');
 -- A Turkish section catalog (country TUR: its observations carry the joint counter AZKI, which the sections editor steps by a double click).
 INSERT INTO [CATALOG] ([CTL_PK], [CTL_Key], [CTL_Scope], [CTL_Description], [CTL_Country]) VALUES ('3f6c1a52-8d1e-4c3b-9a57-0c1d2e3f4a02', 'TR-Kanal', 'SECTION', 'Observation codes of sections (Turkey)', 'TUR');
 -- A manhole catalog: its survey template follows EN 124, for which new manholes are entered in the manhole entry dialog.

@@ -28,14 +28,19 @@ CREATE TABLE [COLUMNS] (
 );
 CREATE TABLE [LIST] (
   [LIST_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
-  [LIST_Caption] nvarchar(4000) COLLATE NOCASE
+  [LIST_Caption] nvarchar(4000) COLLATE NOCASE,
+  [LIST_ListClass_FK] uniqueidentifier COLLATE NOCASE NOT NULL,
+  [LIST_Item_ID] nvarchar(4000) COLLATE NOCASE,
+  [LIST_Internal] nvarchar(4000) COLLATE NOCASE,
+  [LIST_ItemEx] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PARAM] (
   [PARAM_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
   [PARAM_Column_ID] nvarchar(4000) COLLATE NOCASE,
   [PARAM_Caption] nvarchar(4000) COLLATE NOCASE,
   [PARAM_Unit] nvarchar(4000) COLLATE NOCASE,
-  [PARAM_BaseCode_REF] uniqueidentifier COLLATE NOCASE
+  [PARAM_BaseCode_REF] uniqueidentifier COLLATE NOCASE,
+  [PARAM_ListClass_ID] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PARAMX] (
   [PARAMX_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
@@ -75,7 +80,8 @@ CREATE TABLE [COL] (
 );
 CREATE TABLE [LC] (
   [LC_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
-  [LC_FileName] nvarchar(4000) COLLATE NOCASE
+  [LC_FileName] nvarchar(4000) COLLATE NOCASE,
+  [LC_Class_ID] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE [PT] (
   [PT_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY
