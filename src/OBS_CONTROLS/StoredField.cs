@@ -227,6 +227,36 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                     Type = FieldType.t_string;
                     return "ALPHA_CODE_SELECTION";
 
+                // The observation columns the dialog saves these catalog columns to, which an edit reads back.
+                case "Quantity1": case "Quantity2": case "Quantity3":
+                    Type = FieldType.t_string;
+                    return "OBS_Q" + catalogColumnID.Substring(8) + "_Value";
+
+                case "Option1": case "Option2": case "Option3":
+                case "UField1": case "UField2": case "UField3":
+                    Type = FieldType.t_string;
+                    return "OBS_" + catalogColumnID.Substring(0, 1) + catalogColumnID.Substring(6) + "_Value";
+
+                case "ClockPos1": case "ClockPos2": case "Char1": case "Char2": case "JointAngle": case "Memo":
+                    Type = FieldType.t_string;
+                    return "OBS_" + catalogColumnID;
+
+                case "General":
+                    Type = FieldType.t_string;
+                    return "OBS_Memo";
+
+                case "CDCode":
+                    Type = FieldType.t_string;
+                    return "OBS_CD_Code2";
+
+                case "BendCH":
+                    Type = FieldType.t_string;
+                    return "OBS_BendClkH";
+
+                case "PointJoint":
+                    Type = FieldType.t_string;
+                    return "OBS_AtJoint";
+
                 default:
                     // Unknown IDs pass through unchanged and are treated as text.
                     Type = FieldType.t_string;

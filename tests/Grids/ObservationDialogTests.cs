@@ -89,9 +89,11 @@ namespace Tests.Grids
                 grid.ExecuteNew();
                 SECOBS obs = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
                 grid.SetCurrentRecord(obs.OBS_PK);
-                InDialog("7.0", d => SaveCode(d, "BDC", "blocked"));
+                string shown = null;
+                InDialog("7.0", d => { shown = Params(d)[0].Text; SaveCode(d, "BDC", "blocked"); });
                 grid.ExecuteEdit();
                 SECOBS edited = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
+                Assert.Equal("end", shown);
                 Assert.Equal(7.0m, edited.OBS_Distance);
                 Assert.Equal("blocked", edited.OBS_U1_Value);
             }
