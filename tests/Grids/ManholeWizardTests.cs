@@ -18,10 +18,9 @@ namespace Tests.Grids
             using (ProjectSession s = new ProjectSession())
             {
                 GridContainer grid = ProjectSession.Grid(s.NewNodeForm(), "GridNodes");
-                // A presets file the user already has (the program writes its markup from hidden texts, whose keys are the element names).
-                string dir = Path.Combine(TORLATIX.WinCan.Common.Application.Environment.ConfigPath, "_cpCfOgR1yBUqopjd7");
-                Directory.CreateDirectory(dir);
-                File.WriteAllText(Path.Combine(dir, "_cSfmoePDz3nb2pHz"), "<p><_cB4mrfvCYNC><_cpuidcawPEe>P</_cpuidcawPEe><_cmedyIl9cYS>2</_cmedyIl9cYS><_cNlMjJa1RP1>1</_cNlMjJa1RP1></_cB4mrfvCYNC></p>");
+                // Started from the program's folder, the data root gets the presets file the program ships (one preset, one inlet and one outlet).
+                TORLATIX.WinCan.Common.Application.Environment.SetProgramRoot(Path.GetDirectoryName(typeof(MainForm).Assembly.Location));
+                TORLATIX.WinCan.Common.Application.Environment.SetDataRoot(TORLATIX.WinCan.Common.Application.Environment.DataRoot);
                 ProjectSession.OnNextDialog<WizardEntryDialog>(d => d.BeginInvoke((Action)(() => ProjectSession.Field<Button>(d, "buttonOK").PerformClick())));
                 ProjectSession.OnNextDialog<WizardDialog>(d => d.BeginInvoke((Action)(() =>
                 {
@@ -40,7 +39,7 @@ namespace Tests.Grids
                 })));
                 grid.ExecuteWizard();
                 NODE node = s.Project.UserDatabase.Entity.NODE.ToList().Single(n => n.OBJ_Key == "MW-1");
-                Assert.Equal(3, s.Project.UserDatabase.Entity.NODENTRY.Count(e => e.NOE_Node_FK == node.OBJ_PK));
+                Assert.Equal(2, s.Project.UserDatabase.Entity.NODENTRY.Count(e => e.NOE_Node_FK == node.OBJ_PK));
                 Assert.Equal(1, s.Project.UserDatabase.Entity.NODPART.Count(p => p.NOP_Node_FK == node.OBJ_PK));
             }
         }

@@ -56,7 +56,7 @@ namespace TORLATIX.WinCan
                 public static void SetProgramRoot(string path) { s_programRoot = path; }
                 /// <summary>
                 /// Sets the data root; it gets what an installation ships there: the thematic-map tables folder and the list of
-                /// products and features a licence names (KeyRights.cfs, empty: no licence is had here).
+                /// products and features a licence names (KeyRights.cfs, empty: no licence is had here), and the program's CONFIG files it lacks.
                 /// </summary>
                 public static void SetDataRoot(string path)
                 {
@@ -65,6 +65,16 @@ namespace TORLATIX.WinCan
                     string rights = Path.Combine(ConfigPath, "KeyRights.cfs");
                     System.IO.Directory.CreateDirectory(ConfigPath);
                     if (!File.Exists(rights)) File.WriteAllText(rights, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<KeyRights />\r\n");
+                    // and what the program ships in its own CONFIG folder (the manhole presets), where it is missing or
+                    // empty (as the presets reader takes an empty file)
+                    string shipped = Program(s_config);
+                    if (System.IO.Directory.Exists(shipped))
+                        foreach (string file in System.IO.Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+                        {
+                            string to = Path.Combine(ConfigPath, file.Substring(shipped.Length + 1));
+                            System.IO.Directory.CreateDirectory(Path.GetDirectoryName(to));
+                            if (!File.Exists(to) || new FileInfo(to).Length == 0) File.Copy(file, to, true);
+                        }
                 }
 
                 public static string ProjectRoot
