@@ -39,7 +39,7 @@ namespace Tests.Data
                 Assert.Equal("Catalog.sdf", cat.GetConnection().DatabaseName);
                 using (CatalogDatabase codes = new CatalogDatabase(new DataConnector(cat.GetConnection())))
                     Assert.Equal(6, codes.BASECODES("[BC_Catalog_REF] = '" + cat.PrimaryKey + "'", "BC_Code", 0, 0).Length);
-                Assert.Equal(3, sys.Entity.SYSCOL.Count(c => c.COL_Template_FK == tpl.TPL_PK));
+                Assert.Equal(4, sys.Entity.SYSCOL.Count(c => c.COL_Template_FK == tpl.TPL_PK));
                 Assert.NotEqual(Guid.Empty, sys.OriginGUID());
             }
         }

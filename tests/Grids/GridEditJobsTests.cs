@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Grid jobs G4-G6, G9 and editor jobs E4, E6: paste and delete, laterals, distance, manhole guard.</summary>
+    /// <summary>Grid jobs G4-G6, G8, G9 and editor jobs E4, E6: paste and delete, laterals, distance, manhole guard.</summary>
     public class GridEditJobsTests
     {
         private static SECTION NewSection(ProjectSession s, GridContainer grid, string key)
@@ -134,6 +134,43 @@ namespace Tests.Grids
                 t.Dispose();
                 Assert.Equal(0.5m, second.OBS_Distance);
                 Assert.Equal(new int?[] { 1, 2 }, new[] { second.OBS_SortOrder, first.OBS_SortOrder });
+            }
+        }
+
+        // G8: a file dropped on the photo cell of an observation row is stored as that observation's photo; one dropped
+        // on another cell is ignored (GridContainer.12.cs).
+        [Fact]
+        public void FileDroppedOnPhotoCellIsStoredWithItsObservation()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                SectionForm form = s.NewSectionForm();
+                s.Project.StartAddingNewMainObject();
+                SECTION main = (SECTION)s.Project.NewObject(typeof(SECTION), null, false);
+                SECINSP ins = (SECINSP)s.Project.NewObject(typeof(SECINSP), main, false);
+                ins.INS_Template_REF = s.Project.SystemDatabase.Entity.SYSTPL.First().TPL_PK;
+                SECOBS[] obs = { (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false), (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false) };
+                s.Project.EndAddingNewMainObject_Save();
+                form.RefreshSECList();
+                ProjectSession.Grid(form, "GridSections").SetCurrentRecord(main.OBJ_PK);
+                ProjectSession.Grid(form, "GridInspections").SetCurrentRecord(ins.INS_PK);
+                ProjectSession.Pump();
+                TORLATIX.WinCan.GridList list = ProjectSession.Field<TORLATIX.WinCan.GridList>(ProjectSession.Grid(form, "GridObservations"), "grdList");
+                DataGridView view = list.UltraGrid.Controls.OfType<DataGridView>().Single();
+                Action<SECOBS, string, string> drop = (o, column, file) =>
+                {
+                    System.IO.File.WriteAllBytes(file, new byte[] { 1 });
+                    int row = view.Rows.Cast<DataGridViewRow>().Single(r => ReferenceEquals(r.DataBoundItem, o)).Index;
+                    view.CurrentCell = view.Rows[row].Cells[column];
+                    System.Drawing.Rectangle cell = view.GetCellDisplayRectangle(view.Columns[column].Index, row, false);
+                    System.Drawing.Point at = view.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
+                    Invoke(list, "Grid_DragDrop", list.UltraGrid, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                };
+                drop(obs[0], "FILE_PHOTO", System.IO.Path.Combine(s.Folder, "a.jpg"));
+                drop(obs[1], "FILE_PHOTO", System.IO.Path.Combine(s.Folder, "b.jpg"));
+                drop(obs[1], "OBS_Distance", System.IO.Path.Combine(s.Folder, "c.jpg"));
+                Assert.Equal(new[] { "a.jpg", "b.jpg" }, obs.Select(o => o.FILE_PHOTO));
+                Assert.Single(s.Project.UserDatabase.Entity.SECOBSMM.ToList(), m => m.OMM_Observation_FK == obs[1].OBS_PK);
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace TORLATIX.WinCan.Data.EF
 {
@@ -82,6 +83,17 @@ namespace TORLATIX.WinCan.Data.EF
         {
             public const string _NODEID = "CDIR_PK";
         }
+    }
+
+    public partial class SECOBS
+    {
+        /// <summary>The observation's photo (file name of its last stored one): the grid column a file is dropped on (GridContainer.12.cs).</summary>
+        public string FILE_PHOTO { get { return SECOBSMM.Where(m => m.OMM_Deleted == null && m.OMM_Type == "FOTO").Select(m => m.OMM_FileName).LastOrDefault(); } }
+    }
+
+    public partial class NODOBS
+    {
+        public string FILE_PHOTO { get { return NODOBSMM.Where(m => m.OMM_Deleted == null && m.OMM_Type == "FOTO").Select(m => m.OMM_FileName).LastOrDefault(); } }
     }
 
     public partial class USRCOL
