@@ -264,6 +264,9 @@ namespace TORLATIX.WinCan
             }
         }
 
+        /// <summary>The media columns the container's RequestMediaFile acts on (ValvaRia GridContainer.cs).</summary>
+        private static readonly string[] s_mediaColumns = { "NODINSP_PHOTO", "NODINSP_JPGPIPE", "NODINSP_VIDEO", "NODINSP_SCANNERSCAN", "NODINSP_LASERSCAN" };
+
         /// <summary>A double click on a media, distance or time cell asks for that value; every double click is passed on.</summary>
         private void Grid_DoubleClickCell(object sender, DoubleClickCellEventArgs e)
         {
@@ -275,7 +278,7 @@ namespace TORLATIX.WinCan
                 object value = p?.GetValue(record, null);
                 if (key.EndsWith("_Distance", StringComparison.OrdinalIgnoreCase) || key.EndsWith("_Depth", StringComparison.OrdinalIgnoreCase)) RequestSetDistance?.Invoke(record, p, value);
                 else if (key.EndsWith("_TimeCtr", StringComparison.OrdinalIgnoreCase)) RequestSetTime?.Invoke(record, p, value);
-                else if (key.IndexOf("Picture", StringComparison.OrdinalIgnoreCase) >= 0 || key.IndexOf("Clip", StringComparison.OrdinalIgnoreCase) >= 0) RequestMediaFile?.Invoke(record, p, value);
+                else if (s_mediaColumns.Contains(key.ToUpperInvariant())) RequestMediaFile?.Invoke(record, p, value);
             }
             // Handed on with the grid that was clicked as sender (the sections editor reads its active cell).
             DoubleClickCell?.Invoke(sender, e);
