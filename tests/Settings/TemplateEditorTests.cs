@@ -66,18 +66,18 @@ namespace Tests.Settings
                 Pump();
                 BaseGridEditor grid = Field<BaseGridEditor>(editor, "columnGridEditor");
                 BindingSource rows = grid.Binding;
-                Assert.Equal(3, rows.Count);
+                Assert.Equal(4, rows.Count);
                 editor.AddNewColumn();
                 rows.Position = 0;
                 editor.InsertColumn();
                 rows.Position = rows.Count - 1;
                 editor.DeleteColumn();
-                Assert.Equal(new[] { "", "OBJ_Key", "OBJ_Length", "OBS_Distance" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
-                Assert.Equal(4, sys.SYSCOLS("COL_Template_FK = '" + tpl.TPL_PK + "'", "", 0, 0).Length);
+                Assert.Equal(new[] { "", "OBJ_Key", "OBJ_Length", "OBS_Distance", "FILE_PHOTO" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
+                Assert.Equal(5, sys.SYSCOLS("COL_Template_FK = '" + tpl.TPL_PK + "'", "", 0, 0).Length);
                 // the reorder arrow moves the first named column one down
                 rows.Position = 1;
                 Call(grid, "Move", 2);
-                Assert.Equal(new[] { "", "OBJ_Length", "OBJ_Key", "OBS_Distance" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
+                Assert.Equal(new[] { "", "OBJ_Length", "OBJ_Key", "OBS_Distance", "FILE_PHOTO" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
                 // the Project tab: the Length column becomes a derivative of the project, kept by Save
                 Field<TabControl>(editor, "tabColumns").SelectedIndex = 1;
                 Pump();
@@ -98,7 +98,7 @@ namespace Tests.Settings
                 Call(editor, "contextMenuCopy_Click", null, EventArgs.Empty);
                 views.SelectedIndex = fresh;
                 Call(editor, "contextMenuPaste_Click", null, EventArgs.Empty);
-                Assert.Equal(4, rows.Count);
+                Assert.Equal(5, rows.Count);
                 Call(editor, "contextMenuDelete_Click", null, EventArgs.Empty);
                 Assert.Equal(1, views.Items.Count);
                 // the template itself deleted, its columns with it
