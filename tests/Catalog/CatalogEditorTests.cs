@@ -141,6 +141,16 @@ namespace Tests.CatalogEditor
                     Assert.Equal(text, Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key))["CDIR_Description"]);
                     Click(form, "buttonCloseCatalog_Click");
                 }
+                // a catalog deleted in the grid: the save marks its stored record deleted (the mark taken back for the other tests)
+                Click(form, "buttonOpenCatalog_Click");
+                var catalogs = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                Guid gone = (Guid)catalogs.CurrentRow["CDIR_PK"];
+                catalogs.toolButtonDelete.PerformClick();
+                Click(form, "menuItemFileSave_Click", DialogResult.No);
+                Click(form, "buttonCloseCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click");
+                Assert.False(Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(gone)).IsNull("CTL_Deleted"));
+                Editor(form).CatalogBase.CatalogDatabase.Connector.ExecuteCommand("UPDATE [CATALOG] SET [CTL_Deleted] = NULL", out Exception ex);
             }
         }
 
@@ -255,7 +265,9 @@ namespace Tests.CatalogEditor
                 Assert.Equal(3, grid.Table.Rows.Count);
                 Assert.Equal(grid.Table.Rows[0]["CDIR_Key"], grid.Table.Rows[2]["CDIR_Key"]);
                 grid.toolButtonDelete.PerformClick();
-                Assert.Equal(2, grid.Table.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Deleted));
+                // the deleted row is marked, and the grid no longer shows it
+                Assert.Single(grid.Table.Rows.Cast<DataRow>(), r => !r.IsNull("VX_DELETED"));
+                Assert.Equal(2, ((DataView)typeof(BaseCatalogEditor).GetField("m_view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid)).Count);
             }
         }
 

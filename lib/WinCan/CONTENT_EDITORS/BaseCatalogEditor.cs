@@ -57,7 +57,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         private List<AppendixRating> m_appendix;
         private bool m_loading;
         private bool m_isDirty;
-        private bool m_deleteDisabled, m_deleteImmediately, m_loggingDisabled, m_autoAppendPlaceholder;
+        private bool m_deleteDisabled, m_deleteImmediately, m_loggingDisabled, m_autoAppendPlaceholder, m_viewDeletedShow;
 
         public ToolStripButton toolButtonAdd;
         public ToolStripButton toolButtonCopy;
@@ -217,6 +217,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             m_deleteImmediately = deleteImmediately;
             m_loggingDisabled = loggingDisabled;
             m_autoAppendPlaceholder = autoAppendPlaceholder;
+            m_viewDeletedShow = viewDeletedShow;
             toolButtonDelete.Enabled = !deleteDisabled;
         }
 
@@ -250,7 +251,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             m_loading = true;
             try
             {
-                m_view = t == null ? null : new DataView(t) { RowFilter = filter ?? "", Sort = sort ?? "" };
+                m_view = t == null ? null : new DataView(t) { RowFilter = Shown(t, filter), Sort = sort ?? "" };
                 m_grid.DataSource = m_view;
             }
             finally { m_loading = false; }
@@ -277,10 +278,17 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
                     conditions.Add(Condition(childKeys[i].Trim(), parent[pk]));
                 }
             m_loading = true;
-            try { m_view.RowFilter = string.Join(" AND ", conditions); }
+            try { m_view.RowFilter = Shown(m_view.Table, string.Join(" AND ", conditions)); }
             finally { m_loading = false; }
             IsDisabled = parentKeys.Length > 0 && (parents == null || parents.All(p => p == null));
             ShowCurrent();
+        }
+
+        // rows marked deleted (VX_DELETED) stay out of the grid unless the settings show them
+        private string Shown(DataTable t, string filter)
+        {
+            if (m_viewDeletedShow || !t.Columns.Contains("VX_DELETED")) return filter ?? "";
+            return "[VX_DELETED] IS NULL" + (string.IsNullOrEmpty(filter) ? "" : " AND " + filter);
         }
 
         private static string Condition(string column, object value)
@@ -569,7 +577,9 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
             object key = row.Table.Columns.Count > 0 ? row[0] : null;
             var h = OnDelete;
             if (h != null) h(this, m_table, "DELETED", null, null, m_table, key, 1);
-            row.Delete();
+            // a row with a deletion stamp is marked (and stamped changed), so the save deletes its stored record
+            if (!row.Table.Columns.Contains("VX_DELETED")) row.Delete();
+            else { row["VX_DELETED"] = DateTime.Now; if (row.Table.Columns.Contains("VX_CHANGENAME")) row["VX_CHANGENAME"] = row["VX_DELETED"]; }
             Log("DELETE", m_table);
             ShowCurrent();
         }
