@@ -68,6 +68,13 @@ namespace Tests.CatalogEditor
             return texts;
         }
 
+        // chooses the open dialog's entry that fits (set of Click)
+        static Action<Form> Choose(Func<TORLATIX.WinCan.Data.EF.CATDIR, bool> fits) => f =>
+        {
+            var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
+            for (int i = 0; list != null && i < list.Items.Count && !fits(((CatalogEditorOpen)f).CatalogDirectory); i++) list.SelectedIndex = i;
+        };
+
         static ObservationCatalogEditor Editor(NewCatalogEditor form) => Modal.Field<ObservationCatalogEditor>(form, "catalogEditor");
         static DataTable Catalogs(NewCatalogEditor form) => Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog").Table;
 
@@ -98,8 +105,10 @@ namespace Tests.CatalogEditor
                 Click(form, "buttonOpenCatalog_Click", DialogResult.Cancel);
                 Assert.False(Editor(form).CatalogLoaded);
 
-                Click(form, "buttonOpenCatalog_Click");
+                // the first of the catalogs that share the shipped database: it alone is loaded, with its codes
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
                 Assert.True(Editor(form).CatalogLoaded);
+                Assert.Equal("EN13508-2", Catalogs(form).Rows.Cast<DataRow>().Single()["CDIR_Key"]);
                 int codes = Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count;
                 Assert.True(codes > 0);
                 Assert.Equal(codes.ToString(), Modal.Field<TextBox>(Editor(form), "textNoOfBaseCodes").Text);
@@ -169,7 +178,7 @@ namespace Tests.CatalogEditor
                 foreach (var v in new[] { (1, "ZZ-New"), (6, "A new catalog"), (7, "CH"), (12, "en"), (16, "Catalog.sdf") }) cols[v.Item1].Input.Value = v.Item2;
                 Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", set: f => { if (f is CatalogEditorExport x) x.ExportCatalogInfo = target; }).Last());
                 Click(form, "buttonCloseCatalog_Click");
-                Click(form, "buttonOpenCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_PK == key));
                 DataRow row = Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key));
                 Assert.Equal("A new catalog", row["CDIR_Description"]);
                 Assert.Equal(dir.CDIR_Database, sys.FindCatalogDirByPK(key).Data.CDIR_Database);

@@ -222,7 +222,8 @@ namespace TORLATIX.WinCan.Standards
             return true;
         }
 
-        /// <summary>Reads every table of the catalog database into the set; false without a database.</summary>
+        /// <summary>Reads the catalog of the given key (all without one) from the catalog database into the set, with the rows of the other tables
+        /// that hang on it or on its codes; false without a database.</summary>
         public bool LoadFromDatabase(string catalogKey)
         {
             DbConnection con = CatalogDatabase?.Connector?.Connection;
@@ -246,8 +247,27 @@ namespace TORLATIX.WinCan.Standards
             {
                 if (!wasOpen) con.Close();
             }
+            // the chosen catalog only (by its directory key), and the rows that hang on it or on its codes
+            if (!string.IsNullOrEmpty(catalogKey) && Tables.Contains("CATALOG"))
+            {
+                DataTable catalogs = Tables["CATALOG"];
+                foreach (DataRow r in catalogs.Rows.Cast<DataRow>().Where(r => !new[] { "CDIR_Key", "CTL_Key" }.Any(c => catalogs.Columns.Contains(c) && string.Equals(r[c] as string, catalogKey, StringComparison.OrdinalIgnoreCase))).ToList())
+                    catalogs.Rows.Remove(r);
+                KeepRows(catalogs, "CTL_PK", "_Catalog_REF", "_Catalog_FK");
+                if (Tables.Contains("BASECODE")) KeepRows(Tables["BASECODE"], "BC_PK", "_BaseCode_REF");
+            }
             if (DisableEmptyRows) RemoveEmptyRows();
             return true;
+        }
+
+        // drops the rows whose reference (a column ending in one of the suffixes) names no row of the parent table
+        private void KeepRows(DataTable parent, string key, params string[] suffixes)
+        {
+            if (!parent.Columns.Contains(key)) return;
+            var keys = new HashSet<string>(parent.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[key])), StringComparer.OrdinalIgnoreCase);
+            foreach (DataTable t in Tables)
+                foreach (DataColumn c in t.Columns.Cast<DataColumn>().Where(c => suffixes.Any(x => c.ColumnName.EndsWith(x, StringComparison.OrdinalIgnoreCase))).ToList())
+                    foreach (DataRow r in t.Rows.Cast<DataRow>().Where(r => !r.IsNull(c) && !keys.Contains(Convert.ToString(r[c]))).ToList()) t.Rows.Remove(r);
         }
 
         private void RemoveEmptyRows()
