@@ -68,6 +68,13 @@ namespace Tests.CatalogEditor
             return texts;
         }
 
+        // chooses the open dialog's entry that fits (set of Click)
+        static Action<Form> Choose(Func<TORLATIX.WinCan.Data.EF.CATDIR, bool> fits) => f =>
+        {
+            var list = f is CatalogEditorOpen ? (ListBox)typeof(CatalogEditorListDialog).GetField("m_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f) : null;
+            for (int i = 0; list != null && i < list.Items.Count && !fits(((CatalogEditorOpen)f).CatalogDirectory); i++) list.SelectedIndex = i;
+        };
+
         static ObservationCatalogEditor Editor(NewCatalogEditor form) => Modal.Field<ObservationCatalogEditor>(form, "catalogEditor");
         static DataTable Catalogs(NewCatalogEditor form) => Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog").Table;
 
@@ -98,8 +105,10 @@ namespace Tests.CatalogEditor
                 Click(form, "buttonOpenCatalog_Click", DialogResult.Cancel);
                 Assert.False(Editor(form).CatalogLoaded);
 
-                Click(form, "buttonOpenCatalog_Click");
+                // the first of the catalogs that share the shipped database: it alone is loaded, with its codes
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
                 Assert.True(Editor(form).CatalogLoaded);
+                Assert.Equal("EN13508-2", Catalogs(form).Rows.Cast<DataRow>().Single()["CDIR_Key"]);
                 int codes = Editor(form).CatalogBase.Tables["BaseCode"].Rows.Count;
                 Assert.True(codes > 0);
                 Assert.Equal(codes.ToString(), Modal.Field<TextBox>(Editor(form), "textNoOfBaseCodes").Text);
@@ -141,6 +150,16 @@ namespace Tests.CatalogEditor
                     Assert.Equal(text, Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key))["CDIR_Description"]);
                     Click(form, "buttonCloseCatalog_Click");
                 }
+                // a catalog deleted in the grid: the save marks its stored record deleted (the mark taken back for the other tests)
+                Click(form, "buttonOpenCatalog_Click");
+                var catalogs = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                Guid gone = (Guid)catalogs.CurrentRow["CDIR_PK"];
+                catalogs.toolButtonDelete.PerformClick();
+                Click(form, "menuItemFileSave_Click", DialogResult.No);
+                Click(form, "buttonCloseCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click");
+                Assert.False(Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(gone)).IsNull("CTL_Deleted"));
+                Editor(form).CatalogBase.CatalogDatabase.Connector.ExecuteCommand("UPDATE [CATALOG] SET [CTL_Deleted] = NULL", out Exception ex);
             }
         }
 
@@ -159,7 +178,7 @@ namespace Tests.CatalogEditor
                 foreach (var v in new[] { (1, "ZZ-New"), (6, "A new catalog"), (7, "CH"), (12, "en"), (16, "Catalog.sdf") }) cols[v.Item1].Input.Value = v.Item2;
                 Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", set: f => { if (f is CatalogEditorExport x) x.ExportCatalogInfo = target; }).Last());
                 Click(form, "buttonCloseCatalog_Click");
-                Click(form, "buttonOpenCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_PK == key));
                 DataRow row = Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(key));
                 Assert.Equal("A new catalog", row["CDIR_Description"]);
                 Assert.Equal(dir.CDIR_Database, sys.FindCatalogDirByPK(key).Data.CDIR_Database);
@@ -255,7 +274,9 @@ namespace Tests.CatalogEditor
                 Assert.Equal(3, grid.Table.Rows.Count);
                 Assert.Equal(grid.Table.Rows[0]["CDIR_Key"], grid.Table.Rows[2]["CDIR_Key"]);
                 grid.toolButtonDelete.PerformClick();
-                Assert.Equal(2, grid.Table.Rows.Cast<DataRow>().Count(r => r.RowState != DataRowState.Deleted));
+                // the deleted row is marked, and the grid no longer shows it
+                Assert.Single(grid.Table.Rows.Cast<DataRow>(), r => !r.IsNull("VX_DELETED"));
+                Assert.Equal(2, ((DataView)typeof(BaseCatalogEditor).GetField("m_view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid)).Count);
             }
         }
 
