@@ -159,6 +159,8 @@ namespace Tests.CatalogEditor
                 Click(form, "buttonCloseCatalog_Click");
                 Click(form, "buttonOpenCatalog_Click");
                 Assert.False(Catalogs(form).Rows.Cast<DataRow>().Single(r => r["CDIR_PK"].Equals(gone)).IsNull("CTL_Deleted"));
+                // and the reopened grid no longer shows it
+                Assert.Null(Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog").CurrentRow);
                 Editor(form).CatalogBase.CatalogDatabase.Connector.ExecuteCommand("UPDATE [CATALOG] SET [CTL_Deleted] = NULL", out Exception ex);
             }
         }

@@ -241,6 +241,12 @@ namespace TORLATIX.WinCan.Standards
                         cmd.CommandText = "SELECT * FROM [" + table.Replace("]", "]]") + "]";
                         using (DbDataReader reader = cmd.ExecuteReader()) t.Load(reader);
                     }
+                    // the stored record's deletion mark and change stamp (<PFX>_Deleted, <PFX>_ChangeName), read as the save reads them back
+                    foreach (string vx in new[] { "DELETED", "CHANGENAME" })
+                    {
+                        DataColumn from = t.Columns.Cast<DataColumn>().FirstOrDefault(c => c.ColumnName.EndsWith("_" + vx, StringComparison.OrdinalIgnoreCase) && !c.ColumnName.StartsWith("V_") && !c.ColumnName.StartsWith("VX_"));
+                        if (from != null && t.Columns.Contains("VX_" + vx)) foreach (DataRow r in t.Rows) r["VX_" + vx] = r[from] is bool b ? (b ? (object)DateTime.Now : DBNull.Value) : r[from];
+                    }
                 }
             }
             finally
