@@ -1,5 +1,6 @@
 // Stands in for the link to the OSD (video text overlay) and camera-control device: a stand-in device that is
-// always there once started; it keeps the values, masks and texts it is sent and hands the values back.
+// always there once started, with every feature the program asks it for; it keeps the values, masks and texts it is
+// sent, and what its overlay objects are sent, and hands the values back.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -48,6 +49,7 @@ namespace TORLATIX.WinCanCOMM_V4
 
         private readonly Dictionary<int, double> m_values = new Dictionary<int, double>();
         private readonly Dictionary<int, string> m_texts = new Dictionary<int, string>();
+        private readonly Dictionary<int, object[]> m_objects = new Dictionary<int, object[]>();
 
         public bool EnableAllDevices { get; set; }
         public clsVCR vcr { get; set; }
@@ -98,7 +100,6 @@ namespace TORLATIX.WinCanCOMM_V4
                     MouseObject = (OSDObjects)p1;
                     SomethingHappened?.Invoke(EventTypes.SetOSDMouseObject, p1);
                     break;
-                case Functions.VKSASquishMeasurementPossible: return ReturnCodes.NotSupported;
             }
             if (data != null) m_texts[((int)function << 16) | p1] = data.ToString();
             return ReturnCodes.Ok;
@@ -106,11 +107,13 @@ namespace TORLATIX.WinCanCOMM_V4
 
         public ReturnCodes GraObjExecuteFunction(Functions function, OSDObjects mouseObject, object p1, object p2)
         {
-            return IsInitialized ? ReturnCodes.Ok : ReturnCodes.NotInitialized;
+            if (!IsInitialized) return ReturnCodes.NotInitialized;
+            m_objects[((int)function << 16) | (int)mouseObject] = new[] { p1, p2 };
+            return ReturnCodes.Ok;
         }
 
-        /// <summary>0 when the device can't do the feature (the stand-in has no squish measurement).</summary>
-        public int QueryFeature(Functions function, int parameter) => 0;
+        /// <summary>Not 0 when the device can do the feature: the connected stand-in can do each one asked.</summary>
+        public int QueryFeature(Functions function, int parameter) => IsInitialized ? 1 : 0;
 
         /// <summary>Asks for the distance to set on the device's counter.</summary>
         public void SetDistanceDlg(IWin32Window owner, Values value)
@@ -134,6 +137,19 @@ namespace TORLATIX.WinCanCOMM_V4
         public void DeviceSelectionDlg(IWin32Window owner) { Info(owner, "OSD device selection"); }
         public void DeviceConfigDlg(IWin32Window owner) { Info(owner, "OSD device configuration"); }
         public void DeviceConfigDlgEx(IWin32Window owner) { Info(owner, "OSD device options"); }
-        public void ObjectsControlPanelDlg(IWin32Window owner) { Info(owner, "OSD objects"); }
+
+        /// <summary>The objects panel: the overlay object picked becomes the mouse object, as OSDMouseObject makes it.</summary>
+        public void ObjectsControlPanelDlg(IWin32Window owner)
+        {
+            using (var f = new Form { Text = "OSD objects", FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, ClientSize = new System.Drawing.Size(220, 200), MinimizeBox = false, MaximizeBox = false })
+            {
+                var list = new ListBox { Left = 10, Top = 10, Width = 200, Height = 145 };
+                foreach (OSDObjects o in Enum.GetValues(typeof(OSDObjects))) list.Items.Add(o);
+                list.SelectedItem = MouseObject;
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Left = 130, Top = 165 };
+                f.Controls.Add(list); f.Controls.Add(ok); f.AcceptButton = ok;
+                if (f.ShowDialog(owner) == DialogResult.OK) ExecuteFunction(Functions.OSDMouseObject, (int)list.SelectedItem);
+            }
+        }
     }
 }
