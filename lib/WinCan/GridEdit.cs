@@ -34,6 +34,7 @@ namespace TORLATIX.WinCan
         private List<USRCOL> m_columns = new List<USRCOL>();
         private object m_record;
         private bool m_isNew;
+        private bool m_edited;
 
         public event EditRecordEventHandler BeforeSave;
         public event EditRecordEventHandler AfterSave;
@@ -46,6 +47,7 @@ namespace TORLATIX.WinCan
             m_grid.KeyDown += (s, e) => OnKeyDown(e);
             m_grid.MouseDown += (s, e) => OnMouseDown(e);
             m_grid.InitializeLayout += (s, e) => ApplyView();
+            m_grid.AfterCellUpdate += (s, e) => m_edited = true;
             Controls.Add(m_grid);
         }
 
@@ -148,18 +150,19 @@ namespace TORLATIX.WinCan
 
         private void TakeOriginal()
         {
+            m_edited = false;
             m_original.Clear();
             foreach (var p in Properties()) m_original[p.Name] = p.GetValue(m_record, null);
         }
 
-        /// <summary>True when a value of the record differs from the one it was shown with, or the record is new and not yet stored.</summary>
+        /// <summary>True when a value edited in the grid differs from the one the record was shown with, or the record is new and not yet stored; values the program sets on the record meanwhile are no edit.</summary>
         public bool DataModified
         {
             get
             {
                 if (m_record == null) return false;
                 m_grid.UpdateData();
-                return (m_isNew && (m_record as System.Data.Objects.DataClasses.EntityObject)?.EntityState != System.Data.EntityState.Unchanged) || Properties().Any(p => { object o; return m_original.TryGetValue(p.Name, out o) && !Equals(o, p.GetValue(m_record, null)); });
+                return (m_isNew && (m_record as System.Data.Objects.DataClasses.EntityObject)?.EntityState != System.Data.EntityState.Unchanged) || m_edited && Properties().Any(p => { object o; return m_original.TryGetValue(p.Name, out o) && !Equals(o, p.GetValue(m_record, null)); });
             }
         }
 
