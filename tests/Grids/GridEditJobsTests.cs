@@ -72,8 +72,8 @@ namespace Tests.Grids
         }
 
         // E6 + G6: laterals are made for observations of a code with a lateral type flag only (the shipped connection
-        // code, entered in the observation dialog); the delete-context item, tagged with the lateral reference column by
-        // a right click, unlinks it again.
+        // code, entered in the observation dialog); a right click on an observation's lateral cell offers the delete-context
+        // item, which unlinks it once answered Yes.
         [Fact]
         public void AutoLateralsFollowTheTypeFlagsAndCanBeUnlinked()
         {
@@ -83,8 +83,10 @@ namespace Tests.Grids
                 SectionForm form = (SectionForm)obs.ParentForm;
                 ObservationDialogTests.InDialog("3.0", d => ObservationDialogTests.SaveCode(d, "BCA"));
                 obs.ExecuteNew();
-                SECOBS connection = s.Project.UserDatabase.Entity.SECOBS.ToList().Single();
-                SECINSP ins = connection.SECINSP;
+                ObservationDialogTests.InDialog("6.0", d => ObservationDialogTests.SaveCode(d, "BCA"));
+                obs.ExecuteNew();
+                SECOBS[] connections = s.Project.UserDatabase.Entity.SECOBS.ToList().ToArray();
+                SECINSP ins = connections[0].SECINSP;
                 SECTION main = ins.SECTION;
                 s.Project.StartAddingNewMainObject();
                 SECOBS crack = (SECOBS)s.Project.NewObject(typeof(SECOBS), ins, false);
@@ -92,16 +94,33 @@ namespace Tests.Grids
                 s.Project.EndAddingNewMainObject_Save();
                 form.AutoLaterals(ins, false, true);
                 Assert.Null(crack.OBS_LateralSection_REF);
-                SECTION lateral = s.Project.UserDatabase.Entity.SECTION.ToList().Single(x => x.OBJ_PK == connection.OBS_LateralSection_REF);
-                Assert.True(lateral.V_OBJ_IsLateral);
-                Assert.Equal(main.OBJ_PK, lateral.OBJ_Section_REF);
+                SECTION[] laterals = connections.Select(c => s.Project.UserDatabase.Entity.SECTION.ToList().Single(x => x.OBJ_PK == c.OBS_LateralSection_REF)).ToArray();
+                Assert.All(laterals, l => Assert.True(l.V_OBJ_IsLateral && l.OBJ_Section_REF == main.OBJ_PK));
 
-                obs.SetCurrentRecord(connection.OBS_PK);
-                ProjectSession.Field<ToolStripItem>(obs, "contextMenuList_DeleteContext").Tag = "OBS_LateralSection_REF";
-                ProjectSession.AnswerNextMessageBox(DialogResult.Yes);
-                Invoke(obs, "contextMenuList_DeleteContext_Click", obs, EventArgs.Empty);
-                Assert.Null(connection.OBS_LateralSection_REF);
-                Assert.Null(lateral.OBJ_Section_REF);
+                ProjectSession.Grid(form, "GridInspections").SetCurrentRecord(ins.INS_PK);
+                ProjectSession.Pump();
+                DataGridView view = obs.GridList.Controls.OfType<DataGridView>().Single();
+                ToolStripItem item = ProjectSession.Field<ToolStripItem>(obs, "contextMenuList_DeleteContext");
+                // The user scrolls to the observation's lateral cell and right-clicks it.
+                Func<SECOBS, bool> rightClick = o =>
+                {
+                    DataGridViewCell cell = view.Rows.Cast<DataGridViewRow>().Single(r => ReferenceEquals(r.DataBoundItem, o)).Cells["OBS_LateralSection_REF"];
+                    view.CurrentCell = cell;
+                    System.Drawing.Rectangle at = view.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+                    Invoke(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X + 3, at.Y + 3, 0));
+                    ProjectSession.Field<ContextMenuStrip>(obs, "contextMenuList").Close();
+                    return item.Available;
+                };
+                Assert.False(rightClick(crack));
+                foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes, DialogResult.Yes })
+                {
+                    SECOBS connection = connections.First(c => c.OBS_LateralSection_REF != null);
+                    Assert.True(rightClick(connection));
+                    ProjectSession.AnswerNextMessageBox(answer);
+                    item.PerformClick();
+                    Assert.Equal(answer == DialogResult.No, connection.OBS_LateralSection_REF != null);
+                }
+                Assert.All(laterals, l => Assert.Null(l.OBJ_Section_REF));
             }
         }
 
@@ -137,8 +156,8 @@ namespace Tests.Grids
             }
         }
 
-        // G8: a file dropped on the photo cell of an observation row is stored as that observation's photo; one dropped
-        // on another cell is ignored (GridContainer.12.cs).
+        // G8: a file dropped on the photo cell of an observation row, scrolled into view, is stored as that observation's
+        // photo; one dropped on another cell is ignored (GridContainer.12.cs).
         [Fact]
         public void FileDroppedOnPhotoCellIsStoredWithItsObservation()
         {
@@ -166,6 +185,8 @@ namespace Tests.Grids
                     System.Drawing.Point at = view.PointToScreen(new System.Drawing.Point(cell.X + 2, cell.Y + 2));
                     Invoke(list, "Grid_DragDrop", list.UltraGrid, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
                 };
+                // The grid was scrolled to its last column; the user scrolls to the cell (makes it current) to drop on it.
+                view.CurrentCell = view.Rows[0].Cells[view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last().Index];
                 drop(obs[0], "FILE_PHOTO", System.IO.Path.Combine(s.Folder, "a.jpg"));
                 drop(obs[1], "FILE_PHOTO", System.IO.Path.Combine(s.Folder, "b.jpg"));
                 drop(obs[1], "OBS_Distance", System.IO.Path.Combine(s.Folder, "c.jpg"));
