@@ -155,6 +155,7 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (var own in m_View.Columns.Cast<DataGridViewColumn>().Where(c => c.Tag is UltraGridColumn).ToList()) m_View.Columns.Remove(own);
             if (m_DataSource == null) { m_View.Columns.Clear(); return; }
             m_View.AutoGenerateColumns = true;
+            if (BindingContext?[m_DataSource, m_DataMember] is CurrencyManager cm) { cm.ListChanged -= OnListChanging; cm.ListChanged += OnListChanging; }
             // Mono's DataGridView clears its DataMember when the source is set, so the member comes after it.
             m_View.DataSource = m_DataSource;
             m_View.DataMember = m_DataMember;
@@ -163,6 +164,13 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         private void OnSchemaChanged(object sender, CollectionChangeEventArgs e) { if (e.Action == CollectionChangeAction.Add) Rebind(); }
+
+        // Mono's DataGridView, editing a cell of a row its list drops, stores that cell's value into the row that takes its place (or
+        // fails to find the row when the list is emptied): the edit ends unstored before the grid follows the change
+        private void OnListChanging(object sender, ListChangedEventArgs e)
+        {
+            if ((e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset) && m_View.IsCurrentCellInEditMode) m_View.CancelEdit();
+        }
 
         internal DataView BoundView
         {
@@ -221,7 +229,8 @@ namespace Infragistics.Win.UltraWinGrid
                 ApplyLayout();
                 foreach (var c in band.Columns) c.Push();
                 band.ApplySort();
-                band.ApplyFilter();
+                // the band's own filters where it has any; else the bound view keeps its own
+                if (band.ColumnFilters.All.Any(f => f.FilterConditions.Count > 0)) band.ApplyFilter();
             }
             OrderColumns(band);
             if (InitializeRow != null) foreach (var r in Rows.ToList()) InitializeRow(this, new InitializeRowEventArgs(r, !first));
