@@ -118,15 +118,24 @@ namespace Tests.CatalogEditor
         [Fact]
         public void DeleteLogAndTrashAskFirstAndClearTheOpenedCatalogsLines()
         {
+            System.IO.Directory.CreateDirectory(SettingsSession.Folder);
             using (var form = Open())
             {
+                // an Excel export and a save each write a log line, which the log grid lists
                 Click(form, "buttonOpenCatalog_Click");
+                Click(form, "buttonExcelExport_Click", file: System.IO.Path.Combine(SettingsSession.Folder, "log.xls"));
+                Click(form, "menuItemFileSave_Click", DialogResult.No);
+                var grid = Modal.Field<TORLATIX.WinCan.UI.AdvancedUltraGrid>(Editor(form), "ultraGridLog");
+                Assert.Equal(2, grid.Rows.Count);
                 Assert.Single(Click(form, "menuItemEditDeleteLog_Click", DialogResult.No));
+                Assert.Equal(2, grid.Rows.Count);
                 var log = Click(form, "menuItemEditDeleteLog_Click", DialogResult.Yes);
                 var trash = Click(form, "menuItemEditDeleteTrash_Click", DialogResult.Yes);
                 Assert.Equal(new[] { "All log lines will be deleted.", "Die Loglinien wurden gelöscht." }, log);
                 Assert.Equal(new[] { "All trash lines will be deleted.", "Die Papierkorblinien wurden gelöscht." }, trash);
-                Assert.Empty(Editor(form).CatalogBase.Tables["CatalogLog"].Rows);
+                // the lines are marked pending and no longer listed
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.All(Editor(form).CatalogBase.Tables["CatalogLog"].Rows.Cast<DataRow>(), r => Assert.False(r.IsNull("BASE_DATA_PENDING")));
             }
         }
 

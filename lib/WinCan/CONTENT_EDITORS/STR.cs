@@ -40,18 +40,20 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         public const string col_TAB_CATALOG_VERSION_VC20_FK = "CATALOG_VERSION_VC20_FK";
         public const string col_TAB_COLUMN_LISTCLASS_FK = "COLUMN_LISTCLASS_FK";
         public const string col_TAB_LISTCLASS_KEY = "LISTCLASS_KEY";
+        // The log is the table the log grid lists, delete log marks and the Excel import reads (CatalogLog): its line key, time and
+        // workstation go by the names those read (the grid sorts by Created and filters by Station).
         public const string col_TAB_LOG_BITMASK_INT4 = "LOG_BITMASK_INT4";
         public const string col_TAB_LOG_CATALOG_FK = "LOG_CATALOG_FK";
-        public const string col_TAB_LOG_DATETIME_TIM8 = "LOG_DATETIME_TIM8";
+        public const string col_TAB_LOG_DATETIME_TIM8 = "Created";
         public const string col_TAB_LOG_KEY_VC30 = "LOG_KEY_VC30";
         public const string col_TAB_LOG_MEMO_VC50 = "LOG_MEMO_VC50";
         public const string col_TAB_LOG_SORTINDEX_INT4 = "LOG_SORTINDEX_INT4";
         public const string col_TAB_LOG_STATUS_VC3 = "LOG_STATUS_VC3";
         public const string col_TAB_LOG_TIMESTAMP_NLO = "LOG_TIMESTAMP_NLO";
         public const string col_TAB_LOG_TYPE_VC12 = "LOG_TYPE_VC12";
-        public const string col_TAB_LOG_UID = "LOG_UID";
+        public const string col_TAB_LOG_UID = Database.CatalogDatabase.COLUMN_NAME_CAT_LOG_GUID_REF;
         public const string col_TAB_LOG_USER_VC30 = "LOG_USER_VC30";
-        public const string col_TAB_LOG_WORKSTATION_VC30 = "LOG_WORKSTATION_VC30";
+        public const string col_TAB_LOG_WORKSTATION_VC30 = nameof(CatalogTable.Station);
         public const string col_TAB_LOG_XML_FK = "LOG_XML_FK";
         public const string col_TAB_OBSPARAM_APPENDIXFORMULA_NAME = "OBSPARAM_APPENDIXFORMULA_NAME";
         public const string col_TAB_OBSPARAM_APPENDIXRATING_NAME = "OBSPARAM_APPENDIXRATING_NAME";
@@ -64,7 +66,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
         public const string tab_TAB_CODETYPE = "TAB_CODETYPE";
         public const string tab_TAB_DATAINDEX = "TAB_DATAINDEX";
         public const string tab_TAB_LISTCLASS = "TAB_LISTCLASS";
-        public const string tab_TAB_LOG = "TAB_LOG";
+        public const string tab_TAB_LOG = Database.StandardDatabase.NetProfile.CatalogLogger.TABLENAME;
         public const string tab_TAB_OBSPARAM = "TAB_OBSPARAM";
         public const string tab_TAB_PARAMETER = "TAB_PARAMETER";
         public const string tab_TAB_PARAMTYPE = "TAB_PARAMTYPE";

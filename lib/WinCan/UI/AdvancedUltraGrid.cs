@@ -87,8 +87,12 @@ namespace TORLATIX.WinCan.UI
             {
                 var view = (DataView)source;
                 try { view.Sort = ValidSort(m_sort, view.Table) ?? ""; } catch (Exception) { }
-                try { view.RowFilter = m_filter ?? ""; } catch (Exception) { }
                 m_binding.DataSource = view;
+                // the filter after the binding (Mono's BindingSource empties it); base-data rows marked pending are no longer listed (delete log
+                // marks the lines the grid lists until it lists none)
+                string listed = view.Table != null && view.Table.Columns.Contains(BaseData.COLUMN_NAME_BASE_DATA_PENDING) ? "[" + BaseData.COLUMN_NAME_BASE_DATA_PENDING + "] IS NULL" : null;
+                try { view.RowFilter = listed == null ? m_filter ?? "" : string.IsNullOrEmpty(m_filter) ? listed : "(" + m_filter + ") AND " + listed; }
+                catch (Exception) { if (listed != null) view.RowFilter = listed; }
             }
             else if (source is IEnumerable && !(source is string))
                 m_binding.DataSource = SortList(((IEnumerable)source).Cast<object>().ToList());
