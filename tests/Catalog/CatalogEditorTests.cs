@@ -292,6 +292,31 @@ namespace Tests.CatalogEditor
         }
 
         [Fact]
+        public void RowsCopiedAndAddedInTheCatalogGridAreSavedAsCatalogsOfTheirOwn()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
+                var grid = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                Guid source = (Guid)grid.CurrentRow["CDIR_PK"];
+                grid.toolButtonCopy.PerformClick();
+                grid.toolButtonAdd.PerformClick();
+                // the added row gets the directory's key typed in (CATDIR.F: 1), so that opening the directory loads it with the copy
+                Modal.Field<System.Collections.Generic.List<CatalogColumn>>(Editor(form), "m_catalogCols")[1].Input.Value = "EN13508-2";
+                var keys = grid.Table.Rows.Cast<DataRow>().Select(r => r["CDIR_PK"]).ToArray();
+                Assert.Equal(3, keys.OfType<Guid>().Distinct().Count());
+                Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", DialogResult.No).Last());
+                Click(form, "buttonCloseCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
+                Assert.Equal(keys.OrderBy(k => k), Catalogs(form).Rows.Cast<DataRow>().Select(r => r["CDIR_PK"]).OrderBy(k => k));
+                // the other tests open the shipped catalog alone
+                var db = Editor(form).CatalogBase.CatalogDatabase;
+                foreach (Guid key in keys.Cast<Guid>().Where(k => k != source)) db.Delete(db.FindCatalogByPK(key), 1);
+                db.Commit();
+            }
+        }
+
+        [Fact]
         public void DeleteCatalogMarksTheChosenDirectoryDeletedAndCancelKeepsIt()
         {
             var sys = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase;
