@@ -118,15 +118,24 @@ namespace Tests.CatalogEditor
         [Fact]
         public void DeleteLogAndTrashAskFirstAndClearTheOpenedCatalogsLines()
         {
+            System.IO.Directory.CreateDirectory(SettingsSession.Folder);
             using (var form = Open())
             {
+                // an Excel export and a save each write a log line, which the log grid lists
                 Click(form, "buttonOpenCatalog_Click");
+                Click(form, "buttonExcelExport_Click", file: System.IO.Path.Combine(SettingsSession.Folder, "log.xls"));
+                Click(form, "menuItemFileSave_Click", DialogResult.No);
+                var grid = Modal.Field<TORLATIX.WinCan.UI.AdvancedUltraGrid>(Editor(form), "ultraGridLog");
+                Assert.Equal(2, grid.Rows.Count);
                 Assert.Single(Click(form, "menuItemEditDeleteLog_Click", DialogResult.No));
+                Assert.Equal(2, grid.Rows.Count);
                 var log = Click(form, "menuItemEditDeleteLog_Click", DialogResult.Yes);
                 var trash = Click(form, "menuItemEditDeleteTrash_Click", DialogResult.Yes);
                 Assert.Equal(new[] { "All log lines will be deleted.", "Die Loglinien wurden gelöscht." }, log);
                 Assert.Equal(new[] { "All trash lines will be deleted.", "Die Papierkorblinien wurden gelöscht." }, trash);
-                Assert.Empty(Editor(form).CatalogBase.Tables["CatalogLog"].Rows);
+                // the lines are marked pending and no longer listed
+                Assert.Equal(0, grid.Rows.Count);
+                Assert.All(Editor(form).CatalogBase.Tables["CatalogLog"].Rows.Cast<DataRow>(), r => Assert.False(r.IsNull("BASE_DATA_PENDING")));
             }
         }
 
@@ -279,6 +288,31 @@ namespace Tests.CatalogEditor
                 // the deleted row is marked, and the grid no longer shows it
                 Assert.Single(grid.Table.Rows.Cast<DataRow>(), r => !r.IsNull("VX_DELETED"));
                 Assert.Equal(2, ((DataView)typeof(BaseCatalogEditor).GetField("m_view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid)).Count);
+            }
+        }
+
+        [Fact]
+        public void RowsCopiedAndAddedInTheCatalogGridAreSavedAsCatalogsOfTheirOwn()
+        {
+            using (var form = Open())
+            {
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
+                var grid = Modal.Field<BaseCatalogEditor>(Editor(form), "editorCatalog");
+                Guid source = (Guid)grid.CurrentRow["CDIR_PK"];
+                grid.toolButtonCopy.PerformClick();
+                grid.toolButtonAdd.PerformClick();
+                // the added row gets the directory's key typed in (CATDIR.F: 1), so that opening the directory loads it with the copy
+                Modal.Field<System.Collections.Generic.List<CatalogColumn>>(Editor(form), "m_catalogCols")[1].Input.Value = "EN13508-2";
+                var keys = grid.Table.Rows.Cast<DataRow>().Select(r => r["CDIR_PK"]).ToArray();
+                Assert.Equal(3, keys.OfType<Guid>().Distinct().Count());
+                Assert.Equal("Katalog wurde erfolgreich gespeichert.", Click(form, "menuItemFileSave_Click", DialogResult.No).Last());
+                Click(form, "buttonCloseCatalog_Click");
+                Click(form, "buttonOpenCatalog_Click", set: Choose(d => d.CDIR_Key == "EN13508-2"));
+                Assert.Equal(keys.OrderBy(k => k), Catalogs(form).Rows.Cast<DataRow>().Select(r => r["CDIR_PK"]).OrderBy(k => k));
+                // the other tests open the shipped catalog alone
+                var db = Editor(form).CatalogBase.CatalogDatabase;
+                foreach (Guid key in keys.Cast<Guid>().Where(k => k != source)) db.Delete(db.FindCatalogByPK(key), 1);
+                db.Commit();
             }
         }
 
