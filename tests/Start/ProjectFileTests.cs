@@ -16,7 +16,7 @@ namespace Tests.Start
     /// <summary>The login wizard as the user meets it again (P5), on a main window no one is logged in to yet.</summary>
     public class LoginWizardTests
     {
-        private static T Ctl<T>(Control parent, string name) where T : Control
+        internal static T Ctl<T>(Control parent, string name) where T : Control
         {
             foreach (Control c in parent.Controls)
             {

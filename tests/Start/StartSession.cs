@@ -107,6 +107,15 @@ namespace Tests.Start
             return pk;
         }
 
+        /// <summary>A new open project with two sections made as the sections editor makes them (WCProject.NewObject).</summary>
+        public static TORLATIX.WinCan.Data.EF.SECTION[] NewProjectWithSections(MainForm main, string name)
+        {
+            NewOpenProject(main, name);
+            var sections = new[] { 1, 2 }.Select(i => (TORLATIX.WinCan.Data.EF.SECTION)WCProject.CurrentProject.NewObject(typeof(TORLATIX.WinCan.Data.EF.SECTION), null)).ToArray();
+            WCProject.CurrentProject.UserDatabase.Commit();
+            return sections;
+        }
+
         /// <summary>An editor opened by its document tab (RunFunction_SectionEditor, ...), once it has loaded its data.</summary>
         public static T Editor<T>(Action open, Func<WCProject, object> form) where T : FormBase
         {

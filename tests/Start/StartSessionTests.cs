@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
 using TORLATIX.App.WinCan.VX;
 using TORLATIX.Data;
 using TORLATIX.WinCan;
@@ -58,6 +60,62 @@ namespace Tests.Start
             Assert.Contains(form, main.MdiChildren);
             Assert.Equal(WCProject.CurrentProject.ThisProject.PRJ_DefTemplate_REF, form.CurrentTemplate.TPL_PK);
             StartSession.AssertNoDatabaseError();
+        }
+
+        // P19 + P12: a project whose sections were made in it opens again (OPEN_PROJECT), is refreshed, and
+        // CALL_SELECT_OBJECT selects each of its sections in its sections editor.
+        [Fact]
+        public void ProjectWithSectionsOpensAgainAndSelectsThem()
+        {
+            MainForm main = StartSession.LoggedIn();
+            var sections = StartSession.NewProjectWithSections(main, "Reopen one");
+            Guid pk = WCProject.CurrentProject.ThisProject.PRJ_PK;
+            WCProject.CurrentProject.Close();
+            StartSession.NewProjectWithSections(main, "Reopen two");
+            TORLATIX.Core.Messaging.SpreadMessage(null, TORLATIX.Core.Messages.OPEN_PROJECT, pk);
+            Assert.Equal(pk, WCProject.CurrentProject.ThisProject.PRJ_PK);
+            // the refresh waits for the sections editor to have loaded
+            StartSession.Editor<SectionForm>(main.RunFunction_SectionEditor, p => p.SectionForm);
+            WCProject before = WCProject.CurrentProject;
+            Tests.Dialogs.Modal.Field<UltraToolbarsManager>(main, "tlbrManager").Tools["ProjectRefresh"].PerformClick();
+            Assert.NotSame(before, WCProject.CurrentProject);
+            Assert.Equal(pk, WCProject.CurrentProject.ThisProject.PRJ_PK);
+            SectionForm form = StartSession.Editor<SectionForm>(main.RunFunction_SectionEditor, p => p.SectionForm);
+            foreach (var section in sections)
+            {
+                TORLATIX.Core.Messaging.SpreadMessage(null, TORLATIX.Core.Messages.CALL_SELECT_OBJECT, section.OBJ_PK.ToString());
+                Assert.Equal(section.OBJ_PK, ((TORLATIX.WinCan.Data.EF.SECTION)form.CurrentMainObject).OBJ_PK);
+            }
+            StartSession.AssertNoDatabaseError();
+        }
+
+        // P7: with "open the last project" on, the login at the start (MainForm_Shown) reopens the project open
+        // before, which has sections.
+        [Fact]
+        public void LastProjectReopensAfterLogin()
+        {
+            MainForm main = StartSession.LoggedIn();
+            StartSession.NewProjectWithSections(main, "Last one");
+            Guid last = WCProject.CurrentProject.ThisProject.PRJ_PK;
+            string connection = WinCan.SaveLoginConnectionInfo(WApp.Environment.SystemDatabase.Connector.InformationEx, null, true);
+            UISettings.Current.GeneralSettings_OpenLastProject = true;
+            Tests.Dialogs.Modal.Call(main, "Logout");
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && (x is WizardDialog || x.GetType().Name == "MessageBoxForm"));
+                if (!(f is WizardDialog)) { f?.Close(); return; }   // the start's OS notice (CheckOSVersion)
+                timer.Stop();
+                ComboBox connections = LoginWizardTests.Ctl<ComboBox>(f, "xcboLOGIN_LOGIN_Connection");
+                connections.SelectedItem = connections.Items.Cast<object>().First(i => i is KeyValuePair<string, object> && ((KeyValuePair<string, object>)i).Key == connection);
+                LoginWizardTests.Ctl<TextBox>(f, "txtLOGIN_LOGIN_Username").Text = "admin";
+                LoginWizardTests.Ctl<TextBox>(f, "txtLOGIN_LOGIN_Password").Text = "admin";
+                LoginWizardTests.Ctl<Button>(f, "btnFinish").PerformClick();
+            };
+            timer.Start();
+            try { Tests.Dialogs.Modal.Call(main, "MainForm_Shown", main, EventArgs.Empty); }
+            finally { UISettings.Current.GeneralSettings_OpenLastProject = false; timer.Dispose(); }
+            Assert.Equal(last, WCProject.CurrentProject.ThisProject.PRJ_PK);
         }
 
         // P6: a new connection in the login wizard (Super.NewDBConnection) to a file that is not there makes a new

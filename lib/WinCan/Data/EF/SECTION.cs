@@ -104,6 +104,24 @@ namespace TORLATIX.WinCan.Data.EF
         private decimal? _Distance;
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
         public decimal? Distance { get { return _Distance; } set { SetValue(ref _Distance, value, "Distance"); } }
+        private Guid? _SEC_REF_SSIM;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_SSIM { get { return _SEC_REF_SSIM; } set { SetValue(ref _SEC_REF_SSIM, value, "SEC_REF_SSIM"); } }
+        private Guid? _SEC_REF_TNSA;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_TNSA { get { return _SEC_REF_TNSA; } set { SetValue(ref _SEC_REF_TNSA, value, "SEC_REF_TNSA"); } }
+        private Guid? _SEC_REF_NSCA;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_NSCA { get { return _SEC_REF_NSCA; } set { SetValue(ref _SEC_REF_NSCA, value, "SEC_REF_NSCA"); } }
+        private Guid? _SEC_REF_NTNC;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_NTNC { get { return _SEC_REF_NTNC; } set { SetValue(ref _SEC_REF_NTNC, value, "SEC_REF_NTNC"); } }
+        private Guid? _SEC_REF_LSCA;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_LSCA { get { return _SEC_REF_LSCA; } set { SetValue(ref _SEC_REF_LSCA, value, "SEC_REF_LSCA"); } }
+        private Guid? _SEC_REF_LTLA;
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true), DataMember]
+        public Guid? SEC_REF_LTLA { get { return _SEC_REF_LTLA; } set { SetValue(ref _SEC_REF_LTLA, value, "SEC_REF_LTLA"); } }
 
         [EdmRelationshipNavigationProperty("WCModel", "FK_SECTION_PROJECT", "PROJECT")]
         public global::TORLATIX.WinCan.Data.EF.PROJECT PROJECT

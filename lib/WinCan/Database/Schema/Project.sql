@@ -47,7 +47,13 @@ CREATE TABLE [SECTION] (
   [OBJ_PipeLength] numeric(18,4),
   [OBJ_GroundWater] nvarchar(4000) COLLATE NOCASE,
   [OBJ_Drainage] nvarchar(4000) COLLATE NOCASE,
-  [Distance] numeric(18,4)
+  [Distance] numeric(18,4),
+  [SEC_REF_SSIM] uniqueidentifier COLLATE NOCASE,
+  [SEC_REF_TNSA] uniqueidentifier COLLATE NOCASE,
+  [SEC_REF_NSCA] uniqueidentifier COLLATE NOCASE,
+  [SEC_REF_NTNC] uniqueidentifier COLLATE NOCASE,
+  [SEC_REF_LSCA] uniqueidentifier COLLATE NOCASE,
+  [SEC_REF_LTLA] uniqueidentifier COLLATE NOCASE
 );
 CREATE TABLE [NODE] (
   [OBJ_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
@@ -611,13 +617,6 @@ CREATE TABLE [SEXT] (
   [SEXT_Value] nvarchar(4000) COLLATE NOCASE NOT NULL,
   PRIMARY KEY ([ERR_Code], [SEXT_Value])
 );
--- Catalog and template a section was recorded with, for itself, its nodes and its laterals (opening a project prepares their report templates).
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_SSIM] uniqueidentifier COLLATE NOCASE;
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_TNSA] uniqueidentifier COLLATE NOCASE;
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NSCA] uniqueidentifier COLLATE NOCASE;
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_NTNC] uniqueidentifier COLLATE NOCASE;
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LSCA] uniqueidentifier COLLATE NOCASE;
-ALTER TABLE [SECTION] ADD COLUMN [SEC_REF_LTLA] uniqueidentifier COLLATE NOCASE;
 -- Video folders and the videos shown in them (the map reads which folder holds an inspection's video).
 CREATE TABLE [VIDEOFOLDER] (
   [VFO_PK] uniqueidentifier COLLATE NOCASE NOT NULL PRIMARY KEY,
