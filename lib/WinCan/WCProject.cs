@@ -121,10 +121,11 @@ namespace TORLATIX.WinCan
             MapInteractionObject = null;
             m_current.Clear();
             m_currentLateral.Clear();
-            Guid id = Id;
+            // found by reference, so that a project whose database is gone (moved) closes too
+            Guid id = s_projects.FirstOrDefault(p => ReferenceEquals(p.Value, this)).Key;
             UserDatabase?.Dispose();
             UserDatabase = null;
-            if (id != Guid.Empty && s_projects.TryGetValue(id, out WCProject open) && ReferenceEquals(open, this)) s_projects.Remove(id);
+            if (id != Guid.Empty) s_projects.Remove(id);
             if (ReferenceEquals(CurrentProject, this)) CurrentProject = null;
         }
 

@@ -61,14 +61,15 @@ namespace Tests.Start
     /// <summary>Projects opened from their files: the "OpenProject" file dialog (P9) and a Project.wcf handed to the program (P3).</summary>
     public class ProjectFileTests
     {
-        // P9: a project database file (.sdf, as the program writes it) picked in the dialog of the "OpenProject" tool is opened.
+        // P9: a project database file (.sdf, as the program writes it) of a project with sections, still open in the
+        // session, picked in the dialog of the "OpenProject" tool, is opened (from the DATA folder it is moved to).
         [Fact]
         public void ProjectDatabaseFilePickedInTheDialogIsOpened()
         {
             MainForm main = StartSession.LoggedIn();
-            Guid first = StartSession.NewOpenProject(main, "File one");
+            StartSession.NewProjectWithSections(main, "File one");
+            Guid first = WCProject.CurrentProject.ThisProject.PRJ_PK;
             string file = Directory.GetFiles(WCProject.CurrentProject.ThisProject.PRJ_Path, "*.sdf").Single();
-            WCProject.CurrentProject.Close();
             StartSession.NewOpenProject(main, "File two");
             // Mono's file dialog, answered with the file typed into its name box
             var timer = new Timer { Interval = 100 };

@@ -198,6 +198,11 @@ namespace TORLATIX.WinCan.Database
                 pk = p == null ? Guid.NewGuid() : p.Data.PRJ_PK;
                 key = p == null ? info.DatabaseName : p.Data.PRJ_Key;
             }
+            // A project still open on the database it had before (its files were moved) is closed, so that it is
+            // opened again on the connection registered here.
+            WCProject open = WCProject.GetProject(pk);
+            ConnectionInfo was = open?.UserDatabase?.Connector.Information;
+            if (was != null && !string.Equals(FilePath(was), FilePath(info), StringComparison.OrdinalIgnoreCase)) open.Close();
             PROJDIR dir = Entity.PROJDIR.FirstOrDefault(d => d.PDIR_PK == pk);
             if (dir == null)
             {
@@ -236,6 +241,8 @@ namespace TORLATIX.WinCan.Database
             dir.MDIR_Encrypted = info.Encrypted;
             SetState("RegisterMetaDb", null, 1);
         }
+
+        private static string FilePath(ConnectionInfo info) => System.IO.Path.GetFullPath(System.IO.Path.Combine(info.ServerOrPath ?? "", info.DatabaseName ?? ""));
 
         private static void SetConnection(ConnectionInfo info, params Action<string>[] setters)
         {
