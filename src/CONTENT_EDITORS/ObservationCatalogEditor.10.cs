@@ -106,10 +106,10 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                                             case "PARTIAL":
                                             case "TOTAL":
                                             case "LKOTOT":
-                                            case "LKNLeft":
-                                            case "LKNRight":
-                                            case "LKOLeft":
-                                            case "LKORight":
+                                            case "LKNLEFT":
+                                            case "LKNRIGHT":
+                                            case "LKOLEFT":
+                                            case "LKORIGHT":
                                             case "CLASSBONUS":
                                                 // Decrypting requires the stored text form of the
                                                 // value.
@@ -310,8 +310,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                                             case "UINT16": value = value.ToLong(0); break;
                                             case "INT32": value = value.ToDecimal(4, 0); break;
                                             case "DOUBLE": value = value.ToDouble(4, 0); break;
-                                            case "SINGLE": value = value.ToBool(); break;
-                                            case "DECIMAL": value = value.ToBool(); break;
+                                            case "SINGLE": value = (Single)value.ToDouble(4, 0); break;
+                                            case "DECIMAL": value = value.ToDecimal(4, 0); break;
                                             case "DATETIME": value = value.ToDateTime(); break;
                                             case "GUID": value = value.ToGuid(); break;
                                         }

@@ -420,6 +420,7 @@ namespace Tests.CatalogEditor
                 grid.CurrentRow = grid.Table.Rows[0];
                 grid.toolButtonCopy.PerformClick();
                 object key = grid.Table.Rows[0]["CDIR_Key"];
+                Editor(form).CatalogBase.Tables["BaseCode"].Rows[0]["BCO_Index"] = 2.5m;
                 DataTable catalogs = Editor(form).CatalogBase.Tables["Catalog"];
                 Click(form, "buttonExcelExport_Click", file: file);
                 Click(form, "buttonCloseCatalog_Click");
@@ -429,6 +430,8 @@ namespace Tests.CatalogEditor
                 Assert.True(Editor(form).CatalogLoaded);
                 Assert.Equal(new[] { key, key }, catalogs.Rows.Cast<DataRow>().Select(r => r["CDIR_Key"]));
                 Assert.Equal(catalogs.Rows[0]["CDIR_PK"], Editor(form).CatalogBase.Tables["BaseCode"].Rows.Cast<DataRow>().Single()["CDIR_PK"]);
+                // a decimal cell keeps its number
+                Assert.Equal(2.5m, Editor(form).CatalogBase.Tables["BaseCode"].Rows[0]["BCO_Index"]);
 
                 // a file that is no workbook: each table reports its error, and the import its failure
                 Assert.Equal("StrImportCatalogFailed", Click(form, "buttonExcelImport_Click", file: text).Last());
