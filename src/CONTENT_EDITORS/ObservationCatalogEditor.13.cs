@@ -70,7 +70,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                 {
                     // Only iTypeKZ = 0 rows are copied. The same filter is used when parameters
                     // are added, while the duplicate check looks at iTypeKZ = 1.
-                    DataRow[] paramRows = ((DataSet)CatalogBase).Tables["tlkp_Catalog_Parameter"].Select("iID_BaseCode_FK = " + oldBaseCode["iID_BaseCode_PK"] + " and iTypeKZ = 0");
+                    DataRow[] paramRows = ((DataSet)CatalogBase).Tables["tlkp_Catalog_Parameter"].Select("iID_BaseCode_FK = '" + oldBaseCode["iID_BaseCode_PK"] + "' and iTypeKZ = 0");
                     if (paramRows != null && paramRows.Length > 0)
                     {
                         foreach (DataRow paramRow in paramRows)
@@ -106,10 +106,10 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 		        ShowProgress("Copy BaseCode parameters.", 0);
 		        try
 		        {
-		            // The key is pasted into the filter text without quotes. Only rows with
+		            // The key is pasted into the filter text in quotes. Only rows with
 		            // iTypeKZ = 0 are copied, so rows of other types stay with the source
 		            // extension.
-		            DataRow[] paramRows = ((DataSet)CatalogBase).Tables["tlkp_Catalog_Parameter"].Select("iID_Char_Ext_2_FK = " + oldExtension["iID_Char_Ext_2_PK"] + " and iTypeKZ = 0");
+		            DataRow[] paramRows = ((DataSet)CatalogBase).Tables["tlkp_Catalog_Parameter"].Select("iID_Char_Ext_2_FK = '" + oldExtension["iID_Char_Ext_2_PK"] + "' and iTypeKZ = 0");
 		            if (paramRows != null && paramRows.Length > 0)
 		            {
 		                foreach (DataRow paramRow in paramRows)
