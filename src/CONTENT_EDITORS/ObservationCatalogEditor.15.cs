@@ -157,7 +157,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                                     // The filter selects catalog rows whose prefix_UUID column
                                     // equals the trash row's OID_TRES. For prefix "OH" the column
                                     // is OH_UUID.
-                                    filter = ":p0." + prefix + "_UUID = '" + new System.Guid(String.Concat(o_tres_uuid)) + "'";
+                                    filter = prefix + "_UUID = '" + new System.Guid(String.Concat(o_tres_uuid)) + "'";
                                     // Nothing is restored when the directory names a table that is
                                     // not loaded into CatalogBase.
                                     if (CatalogBase.Tables.Contains(TABLEDIR.TDIR_Key))
