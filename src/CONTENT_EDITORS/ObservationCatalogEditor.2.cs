@@ -350,7 +350,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                 // CatalogID column name, then "=7".
                 filter = filter + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.CatalogID.ToString()) + "=" + m_currentCatalog[CatalogTable.ID.ToString()] + "";
             }
-            if (!m_viewLogShowAll && !String.IsNullOrEmpty(this.WorkstationName)) filter = filter + " AND " + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.Station.ToString()) + "=" + this.WorkstationName + "";
+            if (!m_viewLogShowAll && !String.IsNullOrEmpty(this.WorkstationName)) filter = filter + (filter.Length > 0 ? " AND " : "") + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.Station.ToString()) + "='" + this.WorkstationName.Replace("'", "''") + "'";
             // The data source is set before Filter and Sort so that both apply to the table now
             // bound.
             ultraGridLog.DataSource = CatalogBase.Tables[CatalogTable.CatalogLog.ToString()];
@@ -363,7 +363,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
             {
                 filter = filter + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.CatalogID.ToString()) + "=" + m_currentCatalog[CatalogTable.ID.ToString()] + "";
             }
-            if (!m_viewTrashShowAll && !String.IsNullOrEmpty(this.WorkstationName)) filter = filter + " AND " + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.Station.ToString()) + "=" + this.WorkstationName + "";
+            if (!m_viewTrashShowAll && !String.IsNullOrEmpty(this.WorkstationName)) filter = filter + (filter.Length > 0 ? " AND " : "") + TORLATIX.Core.Core.CoreLib.QFilter(CatalogTable.Station.ToString()) + "='" + this.WorkstationName.Replace("'", "''") + "'";
             ultraGridTrash.DataSource = CatalogBase.Tables[CatalogTable.CatalogTrash.ToString()];
             ultraGridTrash.Filter = filter;
             ultraGridTrash.Sort = "Created DESC";
