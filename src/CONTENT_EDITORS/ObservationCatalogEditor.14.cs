@@ -256,7 +256,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                 RemoveScoreClass(false);
                 if (RemoveScoreClassMenuItem != null)
                     RemoveScoreClassMenuItem.Checked = false;
-                editorRating.Requery(new[] {m_currentCatalog, row});
+                editorRating.Requery(new[] {row, m_currentCatalog});
             }
         }
 

@@ -130,8 +130,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                         #endregion //Base Code
 
                         #region Char Extension 1
-                        // Extensions 1 and 2 both bind to SCMCH_EXTENSION. Only editor 1 has the
-                        // row filter EXTENSION_NO=1 passed to Bind.
+                        // Extensions 1 and 2 both bind to SCMCH_EXTENSION. Each editor has its
+                        // own EXTENSION_NO row filter passed to Bind.
                         if (CatalogBase.Tables.Contains("SCMCH_EXTENSION"))
                         {
                             if (!editorObsExt1.IsInitialized && m_currentCatalog != null)
@@ -174,7 +174,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                                 editorObsExt2.CreateControls(m_charExt2Cols);
                                 editorObsExt2.ParentKeyName = "CODE_UID";
                                 editorObsExt2.ChildKeyName = "CODE_UID";
-                                editorObsExt2.Bind(CatalogBase, "SCMCH_EXTENSION", null, "A32");
+                                editorObsExt2.Bind(CatalogBase, "SCMCH_EXTENSION", "EXTENSION_NO=2", "A32");
 
 
                                 editorObsExt2.IsInitialized = true;
@@ -323,9 +323,9 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                                 m_ratingCols[13].Input.SetInputRows(5);
                             }
 
-                            // Note the argument order: catalog first, then the current score
-                            // class, unlike the other Requery calls.
-                            editorRating.Requery(m_currentCatalog, m_currentScoreClass);
+                            // The current score class comes first, then the catalog, the same as
+                            // the other Requery calls.
+                            editorRating.Requery(m_currentScoreClass, m_currentCatalog);
 
                             if (editorRating.IsInitialized)
                             {
