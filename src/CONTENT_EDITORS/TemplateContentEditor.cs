@@ -1053,6 +1053,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
     {
       Point p = columnGridEditor.Grid.PointToClient(new Point(e.X, e.Y));
       DataGridView.HitTestInfo hit = columnGridEditor.Grid.HitTest(p.X, p.Y);
+      if (hit.RowIndex < 0) return;
       if (e.Data.GetDataPresent(typeof(USRCOL)))
         MoveColumn<USRCOL>(e.Data.GetData(typeof(USRCOL)), hit.RowIndex, typeof(UserColumn));
       else if (e.Data.GetDataPresent(typeof(SYSCOL)))
@@ -1216,8 +1217,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
               ShowColumnEditor(columnEditorProject, m_userDatabase);
             splitColumn.Panel2Collapsed = false;
             TemplateContentEditor_Resize(this, null);
-            columnGridEditor.ControlsSpecial1 = TORLATIX.Core.Translation.Txt("TemplateContentEditor", "866DB8CE", "&Remove");
-            columnGridEditor.ControlsSpecial2 = TORLATIX.Core.Translation.Txt("TemplateContentEditor", "C4333CB2", "Create &derivative");
+            columnGridEditor.ControlsSpecial1 = TORLATIX.Core.Translation.Txt("TemplateContentEditor", "C4333CB2", "Create &derivative");
+            columnGridEditor.ControlsSpecial2 = TORLATIX.Core.Translation.Txt("TemplateContentEditor", "866DB8CE", "&Remove");
             m_onLoad = true;
             // Moving the splitter one pixel away and back forces the newly shown project panel to
             // lay out again. m_onLoad is set so that SetGeometry does not save this temporary

@@ -78,6 +78,10 @@ namespace Tests.Settings
                 rows.Position = 1;
                 Call(grid, "Move", 2);
                 Assert.Equal(new[] { "", "OBJ_Length", "OBJ_Key", "OBS_Distance", "FILE_PHOTO" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
+                // a row dropped on the header, where no row is, stays where it was
+                System.Drawing.Point header = grid.Grid.PointToScreen(new System.Drawing.Point(5, 5));
+                Call(editor, "columnGridEditor_DragDrop", grid, new DragEventArgs(new DataObject(rows[2]), 0, header.X, header.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(new[] { "", "OBJ_Length", "OBJ_Key", "OBS_Distance", "FILE_PHOTO" }, rows.Cast<SYSCOL>().Select(c => c.COL_Bound_Column ?? ""));
                 // the Project tab: the Length column becomes a derivative of the project, kept by Save
                 Field<TabControl>(editor, "tabColumns").SelectedIndex = 1;
                 Pump();
