@@ -416,7 +416,7 @@ namespace TORLATIX.App.WinCan.VX
                           byte[] newMD5 = browserItems[0].ItemGuid.Value.ToByteArray();
 
                           sqlCommandText =
-                            @"UPDATE " + schemaType.ToString() + @"." + tableName + @" SET [VERSION]='" + dr["Version"].ToString().Replace("'", "''") + @"', [TIMESTAMP]=" + TORLATIX.Core.Core.CoreLib.ToSqlDate(dr["Timestamp"], (int) databaseType) + @",[MD5]=0x" + BitConverter.ToString(newMD5).Replace("-", "") + @"'";
+                            @"UPDATE " + schemaType.ToString() + @"." + tableName + @" SET [VERSION]='" + dr["Version"].ToString().Replace("'", "''") + @"', [TIMESTAMP]=" + TORLATIX.Core.Core.CoreLib.ToSqlDate(dr["Timestamp"], (int) databaseType) + @",[MD5]=0x" + BitConverter.ToString(newMD5).Replace("-", "");
                         }
                         else
                         {
