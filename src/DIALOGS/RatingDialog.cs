@@ -521,6 +521,8 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 				return;
 			}
 
+			if (m_currentJob == null) return;
+
 			// init
 			base.SetAllButtonEnable();
 			// Panels are locked before scoring starts so the user cannot go back while the job is

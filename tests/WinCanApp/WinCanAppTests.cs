@@ -101,5 +101,27 @@ namespace Tests.WinCanApp
             Assert.Equal(4m, sys.Grade);
             Assert.Equal(10m, sys.Score);
         }
+
+        // the scoring wizard on a project without a job: Next on the summary leaves it open instead of failing
+        [Fact]
+        public void ScoringWizardWithoutAJobKeepsTheSummaryOpen()
+        {
+            Tests.Dialogs.MainFormJobsTests.NewMainForm();
+            using (var session = new Tests.Grids.ProjectSession())
+            {
+                var udb = session.Project.UserDatabase;
+                foreach (var job in udb.Entity.JOB.ToList()) udb.Entity.DeleteObject(job);
+                udb.Commit();
+                Exception error = null;
+                Tests.Dialogs.Modal.When<TORLATIX.App.WinCan.VX.DIALOGS.RatingDialog>(d =>
+                {
+                    var next = Tests.Dialogs.Modal.Field<Button>(d, "btnNext");
+                    try { for (int i = 0; i < 3; i++) next.PerformClick(); } catch (Exception ex) { error = ex; }
+                    d.Close();
+                });
+                new TORLATIX.App.WinCan.VX.DIALOGS.RatingDialog().ShowDialog();
+                Assert.Null(error);
+            }
+        }
     }
 }
