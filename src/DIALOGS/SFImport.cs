@@ -56,6 +56,7 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 
         
         private bool stop = false;
+        private int failedSections = 0;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ProgressBar importProgressBar;
@@ -360,7 +361,10 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 
                 SetStatus("");
                 conn.Close();
-                MessageBox.Show("Importprocess is complete!", "SFImport", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (failedSections > 0)
+                    MessageBox.Show("Importprocess is complete, but " + failedSections + " section(s) could not be imported.", "SFImport", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                else
+                    MessageBox.Show("Importprocess is complete!", "SFImport", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
         }
@@ -392,7 +396,8 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
                 job.Data.JOB_IsDefault = true;
                 // Parsing goes through ToString, so it depends on the current culture's date
                 // format.
-                job.Data.JOB_Date = Convert.ToDateTime(row["Inspectionda"].ToString());
+                if (row["Inspectionda"] != System.DBNull.Value && row["Inspectionda"].ToString() != "")
+                    job.Data.JOB_Date = Convert.ToDateTime(row["Inspectionda"].ToString());
                 /****** METRIC IMPORT ******/
                 if (chkMetric.Checked)
                 {
@@ -591,6 +596,7 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
             SetStatus("Importing sections");
 
             ResetProgressBar(dtObsCode.Rows.Count);
+            failedSections = 0;
             List<string> addedJobs = new List<string>();
             foreach (DataRow row in dtObsCode.Rows)
             {
@@ -872,7 +878,7 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
                 }
                 catch (Exception)
                 {
-
+                    failedSections++;
                 }
 
                 UpdateProgressBar();
