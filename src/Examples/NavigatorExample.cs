@@ -56,11 +56,11 @@ namespace TORLATIX.App.WinCan.VX.Examples
 
             var def = new DataConnector(new DataConnector(DatabaseType.SqlServerCe4, @"Demo\WinCan.sdf", "Demo", "<user>", "<password>", true, false, null), "Demo", true);
 
-            // A failed connection only shows a message; execution continues and the later calls
-            // run on an unconnected database.
+            // A failed connection shows a message and the dialog is not opened.
             if (def.TryConnect(true, 5, true) != CheckStateType.ServerFound)
             {
                 MessageBox.Show("Keine Verbindung zur Datenbank möglich.\r\nIst der Datenbankserver verfügbar?");
+                return DialogResult.Cancel;
             }
 
             var reg = new DataConnector(new DataConnector(DatabaseType.SqlServerCe4, @"Demo\WinCan.sdf", "Org1", "<user>", "<password>", true, false, null), "Org1", true);
@@ -68,6 +68,7 @@ namespace TORLATIX.App.WinCan.VX.Examples
             if (reg.TryConnect(true, 5, true) != CheckStateType.ServerFound)
             {
                 MessageBox.Show("Keine Verbindung zur Datenbank möglich.\r\nIst der Datenbankserver verfügbar?");
+                return DialogResult.Cancel;
             }
 
             // The user database is built on the "Org1" connection while the system database uses
