@@ -70,17 +70,23 @@ namespace TORLATIX.App.WinCan.VX.Examples
 
                 // Empty filter and order strings are passed; index 1 needs at least two sections.
                 var sections = m_udb.SECTIONS("","");
-                var sec = m_udb.Cast(sections[1]);
+                if (sections.Length > 1)
+                {
+                    var sec = m_udb.Cast(sections[1]);
 
-                var sinspections = sec.SECINSPS(null, null);
-                // Loads the same inspections as SECINSPS on the section, but through a field
-                // filter keyed by the section's primary key.
-                var sinspections2 = m_udb.SECINSPS("OBJ_SECTION_ID:" + sec.PrimaryKey, "");
-                // Index 5 requires at least six inspections on that section.
-                var sinsp = m_udb.Cast(sinspections[5]);
+                    var sinspections = sec.SECINSPS(null, null);
+                    // Loads the same inspections as SECINSPS on the section, but through a field
+                    // filter keyed by the section's primary key.
+                    var sinspections2 = m_udb.SECINSPS("OBJ_SECTION_ID:" + sec.PrimaryKey, "");
+                    // Index 5 requires at least six inspections on that section.
+                    if (sinspections.Length > 5)
+                    {
+                        var sinsp = m_udb.Cast(sinspections[5]);
 
 
-                var sinobs = sinsp.SECOBS(null, null);
+                        var sinobs = sinsp.SECOBS(null, null);
+                    }
+                }
 
                 dataGridView1.DataSource = sections;
             }
