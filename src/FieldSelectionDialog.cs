@@ -239,7 +239,12 @@ namespace TORLATIX.App.WinCan.VX
 
         protected override void bottomPanel_ButtonOK_Click(object sender, EventArgs e)
         {
-            // Throws if no row in the main grid is active.
+            // Nothing to return while no row in the main grid is active; the dialog stays open.
+            if (this.grdMain.ActiveRow == null)
+            {
+                return;
+            }
+
             m_SelectedField = this.grdMain.ActiveRow.Cells["VX_Column"].Text;
 
             if (this.grdRef.Enabled && this.grdRef.ActiveRow != null)
