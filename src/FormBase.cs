@@ -390,7 +390,7 @@ namespace TORLATIX.App.WinCan.VX
 									m_CurrentCatalog = CatalogHelper.LoadedCatalogs[catalogPk];
 							}
 						}
-						else
+						else if (CurrentInspection.GetType() == typeof(NODINSP))
 						{
 							if (((NODINSP)CurrentInspection).INS_Catalog_REF.HasValue)
 							{
@@ -1006,9 +1006,11 @@ namespace TORLATIX.App.WinCan.VX
 					// The handler is detached after ShowDialog returns so that the disposed dialog
 					// holds no reference to this form.
 					observationEntryDialog.NewObservation += ObservationDialog_EditObservation;
+					observationEntryDialog.DialogClosed += ObservationDialog_DialogClosed;
 					observationEntryDialog.EditObservation(CurrentObservation);
 					observationEntryDialog.ShowDialog(this);
 					observationEntryDialog.NewObservation -= ObservationDialog_EditObservation;
+					observationEntryDialog.DialogClosed -= ObservationDialog_DialogClosed;
 				}
 				else
 				{
@@ -1542,7 +1544,8 @@ namespace TORLATIX.App.WinCan.VX
 		private void ObservationDialog_DialogClosed(object sender, EventArgs e)
 		{
 			//register dialog
-			this.m_OSDPanel.GetDBData += new ctlOSDPanel.GetDBDataEvent(OSD_GetDBData);
+			if (this.m_OSDPanel != null)
+				this.m_OSDPanel.GetDBData += new ctlOSDPanel.GetDBDataEvent(OSD_GetDBData);
 			// Releases the ScanEx lock taken when an observation is edited.
 			ScanExInteraction.Unlock();
 		}
