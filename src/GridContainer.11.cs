@@ -93,8 +93,12 @@ namespace TORLATIX.App.WinCan.VX
 
                     // Validation uses the inspection currently selected in the section inspection
                     // grid, with its catalog and template.
-                    DataValidation dataValidation = DataValidation.GetValidation(this.m_WCProject, ((SECINSP)sectioninspectionGridContainer.CurrentObject).INS_Catalog_REF.Value, ((SECINSP)sectioninspectionGridContainer.CurrentObject).INS_Template_REF.Value);
-                    SetCurrentDataValidationResult(dataValidation.ValidateInspection((SECINSP)sectioninspectionGridContainer.CurrentObject));
+                    SECINSP currentInspection = sectioninspectionGridContainer != null ? (SECINSP)sectioninspectionGridContainer.CurrentObject : null;
+                    if(currentInspection != null)
+                    {
+                        DataValidation dataValidation = DataValidation.GetValidation(this.m_WCProject, currentInspection.INS_Catalog_REF.Value, currentInspection.INS_Template_REF.Value);
+                        SetCurrentDataValidationResult(dataValidation.ValidateInspection(currentInspection));
+                    }
                     Messaging.SpreadMessage(this, Messages.MoveObs, this.m_WCProject.UserDatabase.Cast(record));
                     var list2 = this.m_WCProject.UserDatabase.Entity.SECOBS.Where(item1 => item1.OBS_Inspection_FK.Equals(((SECOBS)record).OBS_Inspection_FK) && (item1.OBS_Deleted == null)).OrderBy(item1 => item1.OBS_SortOrder).ToList();
                     // Rebind the grid in the new sort order so the rows match the renumbered
