@@ -250,7 +250,7 @@ namespace TORLATIX.App.WinCan.VX
                             // File.Copy without overwrite throws if that target already exists.
                             string destinationAlphaFile = destination.Directory + "\\" + destination.Name.Replace(destination.Extension, ".avi");
                             string sourceAlphaFile = source.Directory + "\\" + source.Name.Replace(source.Extension, ".avi");
-                            if (System.IO.File.Exists(sourceAlphaFile)) System.IO.File.Copy(sourceAlphaFile, destinationAlphaFile);
+                            if (!destination.Extension.Equals(".avi") && System.IO.File.Exists(sourceAlphaFile)) System.IO.File.Copy(sourceAlphaFile, destinationAlphaFile);
                         }
 
                         mediaFile = destinationFile;
@@ -324,6 +324,7 @@ namespace TORLATIX.App.WinCan.VX
             if (m_Template == null) return;
             // if success set current progview/template to custom, else set default
             m_ProgViewEdit = m_ProgViewEditDefault;
+            m_ProgViewEditPk = m_ProgViewEditPkDefault;
             // Finds edit views whose name starts with the edit view name for this object type.
             // Quotes are doubled so that a quote in the name cannot end the filter literal. The
             // first match wins.
@@ -338,6 +339,7 @@ namespace TORLATIX.App.WinCan.VX
             if (m_WCProject.GetTemplate(m_Template.TPL_PK, m_ProgViewEditPk, false, "") == null || m_WCProject.GetTemplate(m_Template.TPL_PK, m_ProgViewEditPk, false, "").Length == 0)
             {
                 m_ProgViewEdit = m_ProgViewEditDefault;
+                m_ProgViewEditPk = m_ProgViewEditPkDefault;
             }
         }
 
@@ -377,14 +379,14 @@ namespace TORLATIX.App.WinCan.VX
                     {
                         // The first line that contains the photo or film path decides the disk;
                         // "00" means no line matched.
-                        if (line.IndexOf(subFolder + @"\Fotos\" + mediaFileName) >= 0)
+                        if (line.IndexOf(@"Fotos\" + folderType + @"\" + mediaFileName) >= 0)
                         {
                             int endindex = line.IndexOf("<");
                             diskNumber = line.Substring(0, endindex);
                             break;
                         }
 
-                        if (line.IndexOf(subFolder + @"\Film\" + mediaFileName) >= 0)
+                        if (line.IndexOf(@"Film\" + folderType + @"\" + mediaFileName) >= 0)
                         {
                             int endindex = line.IndexOf("<");
                             diskNumber = line.Substring(0, endindex);
