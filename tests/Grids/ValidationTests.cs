@@ -1,9 +1,11 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using TORLATIX.App.WinCan.VX;
 using TORLATIX.WinCan.Data.EF;
 using Xunit;
+using SC = TORLATIX.WinCan.SEWERDAMAGECLASSES.DB;
 
 namespace Tests.Grids
 {
@@ -36,6 +38,18 @@ namespace Tests.Grids
                     .Invoke(list, new object[] { list, new DataGridViewCellEventArgs(0, 0) });
                 Assert.Same(noLength, s.Project.GetCurrentObject(typeof(SECTION), false));
             }
+        }
+
+        // A manhole part without a cover insert and with no damage flag set passes the SHA check.
+        [Fact]
+        public void ShaPartWithoutCoverInsertAndNoFlagIsValid()
+        {
+            typeof(GridContainer).GetField("XXXHasCoverInsert", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            var e = new TORLATIX.WinCan.GridEdit.EditRecordEventArgs();
+            foreach (var f in new[] { SC.DEL, SC.NAM, SC.PLUSQ, SC.JRILF, SC.REMARK, SC.VALVE })
+                e.AllColumns.Add(new TORLATIX.WinCan.GridColumn(f.Name, false, null, false) { Database = { Field = f } });
+            using (GridContainer grid = new GridContainer())
+                Assert.True((bool)typeof(GridContainer).GetMethod("Validate_NODPART_SHA_MACP6_LEVEL1", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e, true }));
         }
     }
 }
