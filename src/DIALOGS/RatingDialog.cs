@@ -605,6 +605,8 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 			{
 				components.Dispose();
 			}
+			// a scoring run that failed leaves its logger open
+			if (disposing) this.CloseLogger();
 			base.Dispose(disposing);
 		}
 

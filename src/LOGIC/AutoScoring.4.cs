@@ -459,6 +459,8 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
             }
             catch (Exception)
             {
+                EndProgress();
+                throw;
             }
         }
     }
