@@ -15,8 +15,8 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void WriteNodeData()
 		{
-			// Any exception ends the whole run silently; EndProgress is skipped and later objects
-			// are not processed.
+			// Any exception ends the whole run; progress is ended, the exception is passed to the
+			// caller and later objects are not processed.
 			try
 			{
 				if (m_evaluator != null && m_evaluator.Objects != null)
@@ -430,6 +430,8 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
 			}
 			catch (Exception)
 			{
+				EndProgress();
+				throw;
 			}
 		}
 
