@@ -16,7 +16,7 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
             USRCOL[] columns = null;
             if (TORLATIX.WinCan.WCProject.CurrentProject != null && TORLATIX.WinCan.WCProject.CurrentProject.CurrentTemplateSection != null)
             {
-                columns = TORLATIX.WinCan.WCProject.CurrentProject.GetTemplate(VXFilter.Instance.CurrentTemplate, null, false, "");
+                columns = TORLATIX.WinCan.WCProject.CurrentProject.GetTemplate(template, null, false, "");
             }
             else
             {
