@@ -186,9 +186,8 @@ namespace TORLATIX.App.WinCan.VX
                         }
                         else
                         {
-                            // Aborts only when the observation is unflagged and also has no clip.
-                            // An observation flagged as laser scan passes with a null clip.
-                            if (blnLSObs == false && GetClip(record) == null)
+                            // Aborts whenever the observation has no clip, flagged or not.
+                            if (GetClip(record) == null)
                             {
                                 MessageBox.Show(lblSTRING_Dont_start_the_LS_interface, TORLATIX.WinCan.Common.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -216,10 +215,12 @@ namespace TORLATIX.App.WinCan.VX
                         // scan. The grid cache is reset so the new state shows without reopening.
                         if (blnLSObs == false)
                         {
-                            // The directory is the path cut at its first dot plus a backslash. For
-                            // example, "D:\Video\clip01.mpg" gives "D:\Video\clip01\". A dot
-                            // earlier in a folder name would cut there.
-                            string strDirectory = strLS.Substring(0, strLS.IndexOf(".")) + "\\";
+                            // The directory is the path with the file name cut at its first dot plus
+                            // a backslash. For example, "D:\Video\clip01.mpg" gives
+                            // "D:\Video\clip01\".
+                            string strLSFile = Path.GetFileName(strLS);
+                            int iDot = strLSFile.IndexOf(".");
+                            string strDirectory = Path.Combine(Path.GetDirectoryName(strLS), iDot >= 0 ? strLSFile.Substring(0, iDot) : strLSFile) + "\\";
                             WCProject.CurrentProject.SaveNewLaserScan(record, strDirectory);
 
                             FormBase.ActiveForm.GetObservationGridContainer().ResetCachedValues();
@@ -258,7 +259,7 @@ namespace TORLATIX.App.WinCan.VX
                             // Laser output goes to a fixed subfolder of the project path.
                             current.Set("CURRENT", "VIDEO_OUTPUT_DIRECTORY", WCProject.CurrentProject.ProjectPath + @"\ISY Vision\Laser Data");
 
-                            current.Set("DATACOLLECTION", "CAM_HEIGHT", Convert.ToInt32(strHRef));
+                            current.Set("DATACOLLECTION", "CAM_HEIGHT", Convert.ToInt32(double.Parse(strHRef.Replace(" ", ""))));
 
                             // Clears the angle and depth of profiles P1 to P12 so the new scan
                             // does not reuse profiles from an earlier one.
