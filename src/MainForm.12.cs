@@ -111,13 +111,13 @@ namespace TORLATIX.App.WinCan.VX
                 }
                 else
                 {
-                    command.CommandText = "SELECT PDF.PDFK_KEY, PDF.PDF_Type_Sub, PDF.PDF_version, PDF.PDF_revision, PDF.PDFK_PK FROM PDF";
+                    command.CommandText = "SELECT PDF.PDF_PK, PDF.PDFK_KEY, PDF.PDF_Type_Sub, PDF.PDF_version, PDF.PDF_revision, PDF.PDFK_PK FROM PDF";
                 }
             }
             else
             {
                 command.CommandType = CommandType.Text;
-                command.CommandText = "SELECT PDF.PDFK_KEY, PDF.PDF_Type_Sub, PDF.PDF_version, PDF.PDF_revision, PDF.PDFK_PK FROM PDF";
+                command.CommandText = "SELECT PDF.PDF_PK, PDF.PDFK_KEY, PDF.PDF_Type_Sub, PDF.PDF_version, PDF.PDF_revision, PDF.PDFK_PK FROM PDF";
                 command.CommandText += " WHERE PDF.PDFK_Key IS NULL OR PDF.PDFK_PK IN (" + userPDFList + ")";
                 command.Prepare();
             }
