@@ -175,10 +175,10 @@ namespace TORLATIX.App.WinCan.VX
                 var value = Convert.ToString(mainObject.GetType().GetProperty("Distance").GetValue(mainObject, null));
 
                 // Image folders are named "Bilder_" plus an optional cleaned distance and "_",
-                // then the inspection key, e.g. "Bilder_12.5_<key>"; the search pattern puts the
-                // key right after "Bilder_", so it matches only folders created without a distance
-                // prefix.
-                if (dir.GetDirectories("Bilder_"+ key.ToString() +"*").Length > 0)
+                // then the inspection key, e.g. "Bilder_12.5_<key>"; the search pattern allows any
+                // text between "Bilder_" and the key, so folders with or without a distance prefix
+                // are matched.
+                if (dir.GetDirectories("Bilder_*"+ key.ToString()).Length > 0)
                 {
                     ScanExInteraction.StartInterface();
 					return;
@@ -486,12 +486,15 @@ namespace TORLATIX.App.WinCan.VX
 
                 case WinCanUnfolding.enmUnfolding.UnfoldingTANSO:
 
-                    // TANSO runs only from the section form; for other forms this returns after
-                    // COMM and video were already shut down, and they are not restarted here.
+                    // TANSO runs only from the section form; for other forms video and COMM are
+                    // restored before returning.
                     if ((object)Super.TheMainForm.ActiveMdiChild != (object)WCProject.CurrentProject.SectionForm)
                     {
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.Form, msgLocalBank, "msgUnfoldingNoModulesAvailLogging", "msgUnfoldingRunOnlySEC");
                         ProgressNotification.ProgressSimple(this, 0, Translation.Msg(msgLocalBank, "msgUnfoldingRunOnlySEC", "msgUnfoldingRunOnlySEC%%Information"));
+                        if ((formerState & TORLATIX.Tech.Multimedia.enmGrabberStates.IsActive) == TORLATIX.Tech.Multimedia.enmGrabberStates.IsActive)
+                            Super.MainVideoContainer.ShowLiveVideo();
+                        Super.WinCanCOMM.Init();
                         return;
                     }
                     executingModule = Modules.ModUnfoldingTANSO;
@@ -506,9 +509,9 @@ namespace TORLATIX.App.WinCan.VX
                     return;
             }
 
-            // Unfolding, COMM reinit and video restart happen only with a free-mode key and a
-            // granted module login; in any other case the method ends with COMM and video still
-            // shut down.
+            // Unfolding runs only with a free-mode key and a granted module login; a failed
+            // login restores video and COMM, while a non-free key or denied module check ends
+            // the method with COMM and video still shut down.
             if (Environment.CurrentKey.KeyMode == LicMode.Free)
             {
                 if (Environment.CurrentKey.CheckModule(executingModule).Value == LicResult.AccessGranted)
@@ -522,6 +525,9 @@ namespace TORLATIX.App.WinCan.VX
                         ProgressNotification.ProgressSimple(this, 0,
                             Translation.Msg(msgLocalBank, "msgUnfoldingNotPossible",
                                 "msgUnfoldingNotPossible%%Information"));
+                        if ((formerState & TORLATIX.Tech.Multimedia.enmGrabberStates.IsActive) == TORLATIX.Tech.Multimedia.enmGrabberStates.IsActive)
+                            Super.MainVideoContainer.ShowLiveVideo();
+                        Super.WinCanCOMM.Init();
                         return;
                     }
                     var TheUnfoldingProject = new WinCanUnfolding(Environment.UserDatabase, WCProject.CurrentProject, Super.OSDDistanceUnitIsMeter);
