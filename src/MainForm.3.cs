@@ -22,7 +22,7 @@ namespace TORLATIX.App.WinCan.VX {
    {
       void ProceedUpdates_Templates(string fileWcsys) 
       {
-         // Keys are schema rows of the system database, values their table names; only tables
+         // Keys are column schema rows of the system database, values their table names; only tables
          // listed in tables are kept.
          Dictionary<DataRow, string> tablesWithBinary = new Dictionary<DataRow, string>();
          // Order in which each project table is backed up and emptied.
@@ -67,7 +67,17 @@ namespace TORLATIX.App.WinCan.VX {
                string tbname = (string)dr["TABLE_NAME"];
                if (tables.Contains(tbname)) 
                {
-                  tablesWithBinary.Add(dr, tbname);
+                  using (var cmSchema = sqlconn.CreateCommand())
+                  {
+                     cmSchema.CommandText = "SELECT * FROM " + tbname;
+                     using (var rdSchema = cmSchema.ExecuteReader(CommandBehavior.SchemaOnly))
+                     {
+                        foreach (DataRow col in rdSchema.GetSchemaTable().Rows)
+                        {
+                           tablesWithBinary.Add(col, tbname);
+                        }
+                     }
+                  }
                }
             }
          }

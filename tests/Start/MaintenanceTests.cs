@@ -39,10 +39,13 @@ namespace Tests.Start
         public void TemplatesUpdateAppliedAtStart()
         {
             MainForm main = StartSession.LoggedIn();
-            WinCan.SaveLoginConnectionInfo(StartSession.NewSystemDatabase(), null, false);
+            ConnectionInfo target = StartSession.NewSystemDatabase(), update;
+            WinCan.SaveLoginConnectionInfo(target, null, false);
             string folder = "T" + Guid.NewGuid().ToString("N"), dir = Path.Combine(WApp.Environment.UpdatePath, folder);
             string file = Path.Combine(WApp.Environment.UpdatePath, "update.wcf");
-            SystemDatabase.Create(0, new ConnectionInfo(DatabaseType.SQLCE) { ServerOrPath = dir, DatabaseName = "Templates.Update.wcf" }, null);
+            SystemDatabase.Create(0, update = new ConnectionInfo(DatabaseType.SQLCE) { ServerOrPath = dir, DatabaseName = "Templates.Update.wcf" }, null);
+            // a global table row of the update, which the applied update copies into the connection
+            using (var c = new DataConnector(update)) c.ExecuteCommand("INSERT INTO [assets] ([ID], [Name]) VALUES ('" + Guid.NewGuid() + "', 'A1')", out Exception ex);
             try
             {
                 foreach (bool hasNew in new[] { false, true })
@@ -54,6 +57,7 @@ namespace Tests.Start
                     Assert.Equal(hasNew, text.Contains("is_installed=\"True\""));
                     Assert.Equal(hasNew, Directory.Exists(Path.Combine(dir, "GlobalTables")) && Directory.GetFiles(Path.Combine(dir, "GlobalTables"), "*.wcgt").Length > 0);
                     Assert.Contains("<HasNew>False", text);
+                    using (var c = new DataConnector(target)) Assert.Equal(hasNew ? 1 : 0, c.ExecuteCommand("UPDATE [assets] SET [Name] = [Name] WHERE [Name] = 'A1'", out Exception ex));
                 }
             }
             finally { File.Delete(file); }
