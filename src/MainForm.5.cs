@@ -27,7 +27,8 @@ namespace TORLATIX.App.WinCan.VX {
 			if(connWCMETA.Connection.State != System.Data.ConnectionState.Open) { connWCMETA.Connection.Open(); }
 			var cmd = connWCMETA.Connection.CreateCommand();
 			cmd.CommandText = "SELECT MAX(DATEUPDATE) AS METALASTUPDATE FROM SCHEMAINFO";
-			var metaScriptDBVersion = (DateTime)cmd.ExecuteScalar();
+			var metaScriptDBValue = cmd.ExecuteScalar();
+			var metaScriptDBVersion = (metaScriptDBValue == null || metaScriptDBValue == DBNull.Value) ? DateTime.MinValue : (DateTime)metaScriptDBValue;
 			cmd.Dispose(); cmd = null;
 			var metaScriptDBVersionText = metaScriptDBVersion.ToShortDateString();
 			// The schema's LastUpdate text is compared with the database date in the current
