@@ -97,6 +97,8 @@ namespace TORLATIX.App.WinCan.VX
             // Tool: Properties
             button = CreateMenuButton(tlbrManager, RIBBONMAINMENUSETTINGS, Translation.Txt("TORLATIX.App.WinCan.VX.MainForm", "RibbonMainMenuProgramSettings", "Pr&operties"));
             button.Tag = "Manage_Data";
+            tlbrManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools.AddTool(button.Key);
+            tlbrManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools[button.Key].InstanceProps.PreferredSizeOnRibbon = RibbonToolSize.Large;
 
             // The info control is created only once and reused; calling this method again keeps
             // the existing instance instead of replacing it.
