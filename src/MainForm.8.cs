@@ -320,9 +320,9 @@ namespace TORLATIX.App.WinCan.VX
         {
             if (WCProject.CurrentProject != null)
             {
-                // Reading .Value on the nullable template reference throws
-                // InvalidOperationException when the open project has no default template.
-                return WCProject.CurrentProject.ThisProject.PRJ_DefTemplate_REF.Value;
+                // The nullable template reference yields Guid.Empty when the open project has no
+                // default template.
+                return WCProject.CurrentProject.ThisProject.PRJ_DefTemplate_REF.GetValueOrDefault();
             }
             else
             {
