@@ -283,7 +283,7 @@ namespace TORLATIX.App.WinCan.VX
                 {
                     // here we wait for NamedPipeServer to allow the other process to terminate
                     // successfully. after that we should bring us to the foreground
-                    this.BringToFront();
+                    this.BeginInvoke(new MethodInvoker(this.BringToFront));
                 });
             }
         }
