@@ -221,9 +221,9 @@ namespace TORLATIX.App.WinCan.VX
         this.m_GridNODINSP.SetDataSource(this.m_EditNODINSP);
         this.m_GridNODINSP.GridEdit.PerformAction(UltraGridAction.EnterEditMode);
 
-        // The timer is replaced on every Template_Select, and the earlier one is not stopped here.
-        // If two messages arrive within 100 ms, the first timer stays running with its Tick
-        // handler attached, and only the newest timer's Tag is read.
+        // The timer is replaced on every Template_Select, and the earlier one is stopped and
+        // disposed first, so only the newest timer's Tag is read.
+        this.TimerMessageXXXXX_Stop_Dispose();
         m_TimerMessageXXXXX = new System.Windows.Forms.Timer();
         m_TimerMessageXXXXX.Tag = (Guid)args[0];
         m_TimerMessageXXXXX.Interval = 100;
