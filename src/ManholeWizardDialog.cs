@@ -360,7 +360,7 @@ namespace TORLATIX.App.WinCan.VX
                     }
                     if (!ret)
                     {
-                        MessageBox.Show("ManholeWizardDialog.messageInvalidData01", TORLATIX.WinCan.Common.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(Translation.Txt("TORLATIX.App.WinCan.VX.ManholeWizardDialog", "ManholeWizardDialog.messageInvalidData01", "ManholeWizardDialog.messageInvalidData01", new object[0]), TORLATIX.WinCan.Common.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     return ret;
                 }
@@ -543,6 +543,8 @@ namespace TORLATIX.App.WinCan.VX
                 for (int i = 0; i < dataReocrds.Length; i++)
                 {
                     NODPART nodPart = (NODPART)dataReocrds[i];
+                    // Part tabs are keyed by NOP_Type, so a part without a type gets no tab.
+                    if (nodPart.NOP_Type == null) continue;
                     string partKey = nodPart.NOP_Type;
                     string partName;
                     // TryGetValue leaves partName null when the type is not in AllManholeParts, so

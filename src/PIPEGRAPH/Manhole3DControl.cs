@@ -225,6 +225,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 					foreach (var part in m_parts)
 					{
 						var p = ((NODPART)part);
+						if (p.NOP_Type == null) continue;
 						double size1 = !p.NOP_Size1.HasValue ? -999 : (double)p.NOP_Size1.Value;
 						// -999 marks a missing size; the exit value is used when Size1 is missing,
 						// and DepthTo when Height is missing.

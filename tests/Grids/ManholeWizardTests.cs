@@ -41,6 +41,19 @@ namespace Tests.Grids
                 NODE node = s.Project.UserDatabase.Entity.NODE.ToList().Single(n => n.OBJ_Key == "MW-1");
                 Assert.Equal(2, s.Project.UserDatabase.Entity.NODENTRY.Count(e => e.NOE_Node_FK == node.OBJ_PK));
                 Assert.Equal(1, s.Project.UserDatabase.Entity.NODPART.Count(p => p.NOP_Node_FK == node.OBJ_PK));
+                // Reopened for the existing manhole, a stored part without a type still lets the dialog open.
+                s.Project.UserDatabase.Entity.NODPART.ToList().Single(p => p.NOP_Node_FK == node.OBJ_PK).NOP_Type = null;
+                s.Project.UserDatabase.Commit();
+                grid.SetCurrentRecord(node.OBJ_PK);
+                bool shown = false;
+                ProjectSession.OnNextDialog<WizardEntryDialog>(d => d.BeginInvoke((Action)(() =>
+                {
+                    ProjectSession.Field<RadioButton>(d, "buttonExisting").Checked = true;
+                    ProjectSession.Field<Button>(d, "buttonOK").PerformClick();
+                })));
+                ProjectSession.OnNextDialog<ManholeWizardDialog>(d => d.BeginInvoke((Action)(() => { shown = true; d.Close(); })));
+                grid.ExecuteWizard();
+                Assert.True(shown);
             }
         }
     }
