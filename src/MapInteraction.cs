@@ -171,6 +171,8 @@ namespace TORLATIX.App.WinCan.VX
                                 }
                             }
                             str1 += "</Observation>";
+                            str1 += "</MapData>";
+                            str1 += "</UpdateDataSet>";
                             // The second argument is passed as true by every sender in this class.
                             Super.SendMessageToMap(str1, true);
                             break;
@@ -189,6 +191,7 @@ namespace TORLATIX.App.WinCan.VX
                             // Only the section key is sent for a new section. The map is expected
                             // to fetch or rebuild the rest itself.
                             str = str + "<SectionPK>" + ((TORLATIX.WinCan.Data.EF.SECTION)args[0]).OBJ_PK.ToString() + "</SectionPK>";
+                            str += "</Inspection>";
                             str += "</MapData>";
                             str += "</UpdateDataSet>";
 
@@ -202,6 +205,7 @@ namespace TORLATIX.App.WinCan.VX
                             // For a new observation only its own key is sent, without section or
                             // inspection keys.
                             str2 = str2 + "<ObservationPK>" + ((TORLATIX.WinCan.Data.EF.SECOBS)args[0]).OBS_PK.ToString() + "</ObservationPK>";
+                            str2 += "</Observation>";
                             str2 += "</MapData>";
                             str2 += "</UpdateDataSet>";
 
@@ -243,6 +247,8 @@ namespace TORLATIX.App.WinCan.VX
                                 }
                             }
                             str1 += "</Observation>";
+                            str1 += "</MapData>";
+                            str1 += "</UpdateDataSet>";
 
                             Super.SendMessageToMap(str1, true);
                             break;
@@ -532,9 +538,8 @@ namespace TORLATIX.App.WinCan.VX
             Dictionary<string, string> dicTemp6 = new Dictionary<string, string>();
             foreach (KeyValuePair<string, string> etl in Super.WorkAroundMiraculIXNameMapping)
             {
-                // INFOSEC and INFOOBS targets are checked against SECTION and LS. Because the
-                // branches are if and else-if, an INFOOBS name never reaches the SECOBS branch
-                // further down.
+                // INFOSEC and INFOOBS targets are checked against SECTION and LS. INFOOBS names
+                // are also checked against SECOBS and LSOBS by the separate branch further down.
                 if (etl.Value.ToUpper().StartsWith("INFOSEC") || etl.Value.ToUpper().StartsWith("INFOOBS"))
                 {
                     if (SystemCache.All[m_WCProject.SystemDatabase].FieldExists("SECTION", etl.Value))
@@ -571,7 +576,7 @@ namespace TORLATIX.App.WinCan.VX
                         }
                     }
                 }
-                else if (etl.Value.ToUpper().StartsWith("INFOOBS") || etl.Value.ToUpper().StartsWith("DISCOBS"))
+                if (etl.Value.ToUpper().StartsWith("INFOOBS") || etl.Value.ToUpper().StartsWith("DISCOBS"))
                 {
                     if (SystemCache.All[m_WCProject.SystemDatabase].FieldExists("SECOBS", etl.Value))
                     {
@@ -1875,12 +1880,12 @@ namespace TORLATIX.App.WinCan.VX
                 if (value == null)
                 {
                     // FNODELINK and TNODELINK keep an entry even when the value is null. That
-                    // placeholder has null Value, CodeText and Label.
+                    // placeholder has a null Value and empty CodeText and Label.
                     if (key.ToUpper().Equals("FNODELINK") || key.ToUpper().Equals("TNODELINK"))
                     {
                         if (!m_Properties.ContainsKey(key))
                         {
-                            m_Properties.Add(key, new MapDSInfoObject());
+                            m_Properties.Add(key, new MapDSInfoObject() { Key = key, CodeText = string.Empty, Label = string.Empty });
                         }
                     }
                     return;
@@ -1921,10 +1926,9 @@ namespace TORLATIX.App.WinCan.VX
                 }
                 else if (type.Equals(typeof(double)) || type.Equals(typeof(Single)) || type.Equals(typeof(float)))
                 {
-                    // Floating-point values use the current culture here. In a German locale, for
-                    // example, 1.5 is written as 1,5. Decimals and the remaining types use en-GB
+                    // Floating-point values, decimals and the remaining types use en-GB
                     // formatting, so 1.5 is written as 1.5.
-                    val = value.ToString();
+                    val = string.Format(System.Globalization.CultureInfo.GetCultureInfo("en-GB"), "{0}", value);
                 }
                 else if (type.Equals(typeof(decimal)))
                 {
@@ -2515,7 +2519,7 @@ namespace TORLATIX.App.WinCan.VX
                 int posLeftStart = wktstring.IndexOf("(") + 1;
                 int posParaStop = wktstring.IndexOf(")");
 
-                upper = upper.Substring(posLeftStart, posParaStop - posLeftStart);
+                upper = upper.Substring(posLeftStart, posParaStop - posLeftStart).Split(',')[0].Trim();
 
 
                 string[] pos = upper.Split(' ');
