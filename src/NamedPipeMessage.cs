@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
+using System.Globalization;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
@@ -764,19 +765,19 @@ namespace TORLATIX.App.WinCan.VX
                                                     n_key[counter] = eleMessage4.InnerText;
                                                     break;
                                                 case "XCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_XCOORD[counter] = out_ch;
                                                     }
                                                     break;
                                                 case "YCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_YCOORD[counter] = out_ch;
                                                     }
                                                     break;
                                                 case "LEVELCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_LEVELCOORD[counter] = out_ch;
                                                     }
@@ -790,7 +791,7 @@ namespace TORLATIX.App.WinCan.VX
                             {
                                 if (!eleMessage2.InnerText.Trim().Equals(""))
                                 {
-                                    key = eleMessage2.LocalName.ToUpper();
+                                    key = eleMessage2.LocalName.ToUpper().Substring("POINTDATA1_".Length);
                                     color = eleMessage2.InnerText;
                                     switch (key)
                                     {
@@ -1208,19 +1209,19 @@ namespace TORLATIX.App.WinCan.VX
                                                     n_key[counter] = eleMessage4.InnerText;
                                                     break;
                                                 case "XCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_XCOORD[counter] = out_ch;
                                                     }
                                                     break;
                                                 case "YCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_YCOORD[counter] = out_ch;
                                                     }
                                                     break;
                                                 case "LEVELCOORD":
-                                                    if (decimal.TryParse(eleMessage4.InnerText, out out_ch))
+                                                    if (decimal.TryParse(eleMessage4.InnerText, NumberStyles.Number, Super.USCulture, out out_ch))
                                                     {
                                                         n_LEVELCOORD[counter] = out_ch;
                                                     }

@@ -188,6 +188,24 @@ namespace Tests.Dialogs
             }
         }
 
+        // A section line the map sends back (2302) ties the section to the manholes it names at its two ends.
+        [Fact]
+        public void MapLineLinksTheSectionToItsManholes()
+        {
+            using (var session = new Tests.Grids.ProjectSession())
+            {
+                var ctx = session.Project.UserDatabase.Entity;
+                var sec = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = session.Project.Id, OBJ_Key = "S-9" };
+                ctx.SECTION.AddObject(sec);
+                ctx.SaveChanges();
+                var doc = new System.Xml.XmlDocument();
+                doc.LoadXml("<message><id>2302</id><Id>S-9</Id><lineArr><line><POINTDATA1_NODE_IN>MH-A</POINTDATA1_NODE_IN><POINTDATA1_NODE_OUT>MH-B</POINTDATA1_NODE_OUT></line></lineArr></message>");
+                NamedPipeMessage.WinCanMapVX.ProceedMessage(2302, doc.DocumentElement);
+                Assert.Equal("MH-A", ctx.NODE.Single(n => n.OBJ_PK == sec.OBJ_FromNode_REF).OBJ_Key);
+                Assert.Equal("MH-B", ctx.NODE.Single(n => n.OBJ_PK == sec.OBJ_ToNode_REF).OBJ_Key);
+            }
+        }
+
         // M4: "ScanEx" on an observation with a scan, its inspection's pictures in the project's ScanEx folder, starts
         // the scan viewer, which reports its start on the program's scan pipe.
         [Fact]
