@@ -287,7 +287,7 @@ namespace TORLATIX.App.WinCan.VX
                   MessageBox.Show("Datenbank\r\n'" + connector.ToString() + "'\r\nist nicht verfügbar!", "NewCatalogEditor", MessageBoxButtons.OK, MessageBoxIcon.Information);
               }
               else
-                MessageBox.Show("Datenbank\r\n'" + dlg.ExportCatalogInfo.ToString() + "'\r\nist nicht verfügbar!", "NewCatalogEditor", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Datenbank\r\n'" + Convert.ToString(dlg.ExportCatalogInfo) + "'\r\nist nicht verfügbar!", "NewCatalogEditor", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
             else
