@@ -89,7 +89,7 @@ namespace TORLATIX.App.WinCan.VX
         void lstNotifications_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Also fires when ShowList binds and selects, so the label shows that entry in full.
-            lblItem.Text = lstNotifications.SelectedItem.ToString();
+            lblItem.Text = lstNotifications.SelectedItem == null ? string.Empty : lstNotifications.SelectedItem.ToString();
         }
 
         private void NotificationList_KeyDown(object sender, KeyEventArgs e)
@@ -146,6 +146,10 @@ namespace TORLATIX.App.WinCan.VX
         {
             // Entries are joined with no trailing line break, e.g. "a" and "b" give "a\r\nb".
             string text = string.Join(Environment.NewLine, m_List.ToArray());
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
             Clipboard.SetText(text, TextDataFormat.UnicodeText);
             m_ToolTip.Show(TORLATIX.Core.Translation.Tip("TORLATIX.App.WinCan.VX.NotificationList", "ClipDone",
                 "The notifications list was successfully copied to the clipboard.", null), this, 5000);

@@ -30,5 +30,20 @@ namespace Tests.App
             Key(dlg, Keys.Escape);
             Assert.True(dlg.IsDisposed);
         }
+
+        // An empty history shows no entry, and Ctrl+C on it copies nothing instead of throwing.
+        [Fact]
+        public void EmptyListShowsNothingAndCopiesNothing()
+        {
+            Clipboard.SetText("kept");
+            using (var dlg = new NotificationList())
+            {
+                dlg.Show();
+                dlg.ShowList(new string[0]);
+                Assert.Equal("", Field<Label>(dlg, "lblItem").Text);
+                Key(dlg, Keys.Control | Keys.C);
+                Assert.Equal("kept", Clipboard.GetText());
+            }
+        }
     }
 }
