@@ -179,7 +179,7 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
             {
                 paramEH.RemoveEventHandlers();
             }
-            foreach (var paramControl in panelParameter.Controls)
+            foreach (var paramControl in panelParameter.Controls.Cast<Control>().ToList())
             {
                 (paramControl as Control).Dispose();
             }
@@ -975,10 +975,13 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                 if (string.IsNullOrWhiteSpace(codeParam.Placeholder))
                     continue;
                 var controlColumnId = storedField.CatalogColumnID;
-                // Image combos contribute the value left over from the previous field, since
-                // chkParam is not reset here.
+                // Image combos contribute the value of the selected image item.
                 if (control is ImageComboBox)
                 {
+                    var imageCbo = (ImageComboBox)control;
+                    chkParam = (imageCbo.SelectedItem != null)
+                        ? Convert.ToString(((ImageSelectionListItem)imageCbo.SelectedItem).Value)
+                        : string.Empty;
                 }
                 else if (control is ComboBox)
                     chkParam = ComboBoxParamText(control as ComboBox);
@@ -1125,11 +1128,11 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                     return;
                 m_Distance = osdDistance.Value;
             }
-            // The OSD pass stores the time counter with a "#MPG:" prefix; stripping 7 characters
-            // removes that 5-character prefix plus two more, so a stored "#MPG:00:01:23" yields
-            // "01:23". Without the prefix the counter is read fresh at save time.
+            // The OSD pass stores the time counter with a "#MPG:" prefix; stripping 5 characters
+            // removes that prefix, so a stored "#MPG:00:01:23" yields
+            // "00:01:23". Without the prefix the counter is read fresh at save time.
             if ((m_MPEGPosition != null) && (m_MPEGPosition.StartsWith("#MPG:")))
-                m_MPEGPosition = m_MPEGPosition.Substring(7);
+                m_MPEGPosition = m_MPEGPosition.Substring(5);
             else
                 m_MPEGPosition = Super.MainVideoContainer.GetCurrentTimeCounter();
 
