@@ -85,9 +85,8 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
         {
             get
             {
-                // A check box yields the int 1 or 0, so this unboxing cast throws with a check box
-                // attached.
-                return (bool)GetValue();
+                // A check box yields the int 1 or 0, which is converted to a bool.
+                return Convert.ToBoolean(GetValue());
             }
         }
         public virtual Int32? GetValueInt
