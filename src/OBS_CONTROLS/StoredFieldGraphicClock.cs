@@ -66,9 +66,9 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                 value = (Int32)valObject;
             }
 
-            // The hose column writes Clock1 and every other column writes Clock2. This matches the
-            // read side only for hose and tube. Null writes -1, which reads back as no value.
-            if (DatabaseColumnID == "INCLINATION_HOSE_GRAD")
+            // The tube column writes Clock2 and every other column writes Clock1. This matches the
+            // read side. Null writes -1, which reads back as no value.
+            if (DatabaseColumnID != "INCLINATION_TUBE_GRAD")
             {
                 m_clockControl.Clock1 = value;
             }
