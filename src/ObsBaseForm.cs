@@ -114,6 +114,7 @@ namespace TORLATIX.App.WinCan.VX
         public ObsBaseForm()
         {
             this.components = null;
+            this.InitializeComponent();
         }
     }
 }
