@@ -1216,6 +1216,11 @@ namespace TORLATIX.App.WinCan.VX
                 // Daten endgültig in die Datenbank schreiben
                 if (!Save_Commit(udb))
                 {
+                    if (m_EditObservation == null)
+                    {
+                        udb.Entity.Detach(newObservation.Data);
+                    }
+                    newObservation = null;
                 }
             }
             return newObservation;
@@ -1467,6 +1472,11 @@ namespace TORLATIX.App.WinCan.VX
                 // Daten endgültig in die Datenbank schreiben
                 if (!Save_Commit(udb))
                 {
+                    if (m_EditObservation == null)
+                    {
+                        udb.Entity.Detach(newObservation.Data);
+                    }
+                    newObservation = null;
                 }
             }
             return newObservation;

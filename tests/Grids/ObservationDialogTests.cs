@@ -79,6 +79,30 @@ namespace Tests.Grids
             }
         }
 
+        // A save whose commit fails keeps the dialog open with the entry; OK again saves it once.
+        [Fact]
+        public void FailedCommitKeepsTheDialogOpenAndSavesOnRetry()
+        {
+            using (ProjectSession s = new ProjectSession())
+            {
+                GridContainer grid = Observations(s);
+                bool openAfterFailure = false;
+                EventHandler fail = (o, e) => { throw new IOException("disk full"); };
+                InDialog("2.5", d =>
+                {
+                    s.Project.UserDatabase.Entity.SavingChanges += fail;
+                    SaveCode(d, "BAC", "30", "roots");
+                    s.Project.UserDatabase.Entity.SavingChanges -= fail;
+                    openAfterFailure = d.Visible;
+                    AnswerDistance("2.5");
+                    if (openAfterFailure) Call(d, "buttonOK1_Click", d, EventArgs.Empty);
+                });
+                grid.ExecuteNew();
+                Assert.True(openAfterFailure);
+                Assert.Equal("roots", s.Project.UserDatabase.Entity.SECOBS.ToList().Single().OBS_U1_Value);
+            }
+        }
+
         [Fact]
         public void EditedObservationKeepsItsCodeAndTakesNewValues()
         {
