@@ -514,7 +514,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 
 			// The section key is read from Entry, so a connection that has a Section but no Entry
 			// cannot be mapped.
-			if (connection.Section != null)
+			if (connection.Section != null && connection.Entry != null)
 				nodeInOutLetSections.Add(sectionInner, (Guid)connection.Entry.NOE_Section_REF);
 			if (connection.Entry != null)
 				nodeInOutLets.Add(sectionInner, (Guid)connection.Entry.NOE_PK);
