@@ -689,10 +689,9 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 					x += m_DrawSize.Width / 2;
 					break;
 				case DrawSettings.Align.Right:
-					// This formula is half the width minus padding and half a manhole, measured
-					// from the left padding. It does not line up with the right edge of the
-					// drawing area.
-					x += (m_DrawSize.Width / 2 - Settings.PaddingRight - Settings.ManholeSize / 2);
+					// The full drawing width minus half a manhole, measured from the left padding,
+					// lines up with the right edge of the drawing area.
+					x += (m_DrawSize.Width - Settings.ManholeSize / 2);
 					break;
 			}
 			m_CenterX = (int)x;
