@@ -44,9 +44,12 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH {
         }
 
         public void RadiusMesh(string radiusScan_filename) {
-            // Clears the previous meshes, so one instance can be reused; it also resets both Use
-            // flags to false.
+            // Clears the previous meshes, so one instance can be reused; both Use flags keep the
+            // values set by the caller.
+            bool useStartDepth = m_UseStartDepth, useInclination = m_UseInclination;
             Init();
+            m_UseStartDepth = useStartDepth;
+            m_UseInclination = useInclination;
             
             IniReader iniReader = new IniReader(radiusScan_filename);
             ColorMaps colorvalues = new ColorMaps();
@@ -93,9 +96,9 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH {
 
             // Define coordinate transformation for display on screen
             double rotAngleGrad = iniReader.GetDouble(iniLabel, SCANSET_ROTATION_ANGLE_GRAD, 0.0);
-            // These two values are scaled by 0.001 and become the ends of the colour range.
-            var minDistCm = iniReader.GetDouble(iniLabel, SCANSET_MIN_DIST_CM, 1.0) * 0.001f; // [m]
-            var maxDistCm = iniReader.GetDouble(iniLabel, SCANSET_MAX_DIST_CM, 1.0) * 0.001f; // [m]
+            // These two values are scaled by 0.01 and become the ends of the colour range.
+            var minDistCm = iniReader.GetDouble(iniLabel, SCANSET_MIN_DIST_CM, 1.0) * 0.01f; // [m]
+            var maxDistCm = iniReader.GetDouble(iniLabel, SCANSET_MAX_DIST_CM, 1.0) * 0.01f; // [m]
             var startDepthCm = iniReader.GetDouble(iniLabel, SCANSET_START_DEPTH_CM, 2.0); // [m]
             var depthInclCm = iniReader.GetDouble(iniLabel, SCANSET_DEPTH_INCL_CM, 0.0) * 0.01f; // [m]
             
