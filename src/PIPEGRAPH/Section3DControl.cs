@@ -45,13 +45,12 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 
         public void SetViewportLayout(devDept.Eyeshot.ViewportLayout viewportLayout) {
             base.m_viewport = viewportLayout;
-            // Layers and geometry are built here only if a section is already shown; otherwise
-            // ShowSection builds them once the viewport exists.
+            // Layers are built here always; geometry only if a section is already shown, otherwise
+            // ShowSection builds it once the viewport exists.
+            viewportLayout.Layers.Add(Meta.WCSECTION      , System.Drawing.Color.Tomato);
+            viewportLayout.Layers.Add(Meta.WCSECOBSERVATION   , System.Drawing.Color.LimeGreen);
+            viewportLayout.Layers.Add(Meta.WCSECMEASUREMENT   , System.Drawing.Color.BlueViolet);
             if (m_section != null) {
-                viewportLayout.Layers.Add(Meta.WCSECTION      , System.Drawing.Color.Tomato);
-                viewportLayout.Layers.Add(Meta.WCSECOBSERVATION   , System.Drawing.Color.LimeGreen);
-                viewportLayout.Layers.Add(Meta.WCSECMEASUREMENT   , System.Drawing.Color.BlueViolet);
-
                 ConstructSectionGeometry();
             }
         }
@@ -102,8 +101,10 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
                 var img = ommFiles.FirstOrDefault();
                 if (img == null) continue;
                 // The settings file is named after the first image, up to its last underscore,
-                // e.g. "X_01.jpg" gives "X.ini"; a name without '_' makes Substring throw.
-                var iniFileName = img.OMM_FileName.Substring(0, img.OMM_FileName.LastIndexOf("_")) + ".ini";
+                // e.g. "X_01.jpg" gives "X.ini"; a name without '_' has no settings file and is skipped.
+                int underscorePos = img.OMM_FileName.LastIndexOf("_");
+                if (underscorePos < 0) continue;
+                var iniFileName = img.OMM_FileName.Substring(0, underscorePos) + ".ini";
                 m_laserScanFile = System.IO.Path.Combine(m_WCProject.Directory.VideoSecPath, iniFileName);
 
                 bool fileExist = System.IO.File.Exists(m_laserScanFile);
