@@ -268,10 +268,15 @@ namespace TORLATIX.App.WinCan.VX
 
                         // The bar is not hidden at the end. After 500 ms the tick drops it back to
                         // Minimum and removes the tooltip, so the final value stays visible
-                        // briefly. A second End before the tick replaces the field, and the
-                        // earlier timer then ticks against the newer one.
+                        // briefly. A second End before the tick stops the earlier timer and
+                        // starts the delay again.
                         if (e.End)
                         {
+                            if (this.m_TimerEndProgress != null)
+                            {
+                                this.m_TimerEndProgress.Stop();
+                                this.m_TimerEndProgress.Dispose();
+                            }
                             this.m_TimerEndProgress = new System.Windows.Forms.Timer();
                             this.m_TimerEndProgress.Interval = 500;
                             this.m_TimerEndProgress.Tick += new System.EventHandler(this.TimerEndProgress_Tick);
@@ -345,6 +350,11 @@ namespace TORLATIX.App.WinCan.VX
 
                     if (e.End)
                     {
+                        if (this.m_TimerEndProgress != null)
+                        {
+                            this.m_TimerEndProgress.Stop();
+                            this.m_TimerEndProgress.Dispose();
+                        }
                         this.m_TimerEndProgress = new System.Windows.Forms.Timer();
                         this.m_TimerEndProgress.Interval = 500;
                         this.m_TimerEndProgress.Tick += new System.EventHandler(this.TimerEndProgress_Tick);
@@ -405,6 +415,11 @@ namespace TORLATIX.App.WinCan.VX
 
                     if (e.End)
                     {
+                        if (this.m_TimerEndProgress != null)
+                        {
+                            this.m_TimerEndProgress.Stop();
+                            this.m_TimerEndProgress.Dispose();
+                        }
                         this.m_TimerEndProgress = new System.Windows.Forms.Timer();
                         this.m_TimerEndProgress.Interval = 500;
                         this.m_TimerEndProgress.Tick += new System.EventHandler(this.TimerEndProgress_Tick);
