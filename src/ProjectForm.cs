@@ -278,6 +278,11 @@ namespace TORLATIX.App.WinCan.VX
             this.AssignControlToFontTopic(this.GridTECHASST.GridEdit, FormBase.FontTopic.GridEdit);
         }
 
+        private void DisposeTabPageControls(int index)
+        {
+            foreach (System.Windows.Forms.Control c in this.tabAnalyst.Tabs[index].TabPage.Controls.Cast<System.Windows.Forms.Control>().ToArray()) c.Dispose();
+        }
+
         private void RefreshTabAnalyst()
         {
             // texts
@@ -328,6 +333,7 @@ namespace TORLATIX.App.WinCan.VX
                 int i = 0;
                 // Each refresh clears the tab page and builds a new ZedGraphControl, so charts
                 // from earlier refreshes are not kept.
+                this.DisposeTabPageControls(0);
                 this.tabAnalyst.Tabs[0].TabPage.Controls.Clear();
                 ZedGraphControl zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[0].TabPage.Controls.Add(zg);
@@ -377,6 +383,7 @@ namespace TORLATIX.App.WinCan.VX
                 // Manholes
                 //############################################################################
                 i = 0;
+                this.DisposeTabPageControls(1);
                 this.tabAnalyst.Tabs[1].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[1].TabPage.Controls.Add(zg);
@@ -420,6 +427,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(2);
                 this.tabAnalyst.Tabs[2].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[2].TabPage.Controls.Add(zg);
@@ -465,6 +473,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(3);
                 this.tabAnalyst.Tabs[3].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[3].TabPage.Controls.Add(zg);
@@ -506,6 +515,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(4);
                 this.tabAnalyst.Tabs[4].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[4].TabPage.Controls.Add(zg);
@@ -547,6 +557,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(5);
                 this.tabAnalyst.Tabs[5].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[5].TabPage.Controls.Add(zg);
@@ -588,6 +599,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(6);
                 this.tabAnalyst.Tabs[6].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[6].TabPage.Controls.Add(zg);
@@ -629,6 +641,7 @@ namespace TORLATIX.App.WinCan.VX
                     this.tabAnalyst.Tabs.Add();
                 }
                 i = 0;
+                this.DisposeTabPageControls(7);
                 this.tabAnalyst.Tabs[7].TabPage.Controls.Clear();
                 zg = new ZedGraphControl();
                 this.tabAnalyst.Tabs[7].TabPage.Controls.Add(zg);
