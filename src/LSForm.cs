@@ -459,7 +459,7 @@ namespace TORLATIX.App.WinCan.VX
             SECOBS obs = (SECOBS)CurrentObservation;
 
             // Assumes the current inspection has a template reference; the cast fails on null.
-            USRCOL[] col = m_WCProject.GetTemplate((Guid)insp.INS_Template_REF, null,false,"");
+            USRCOL[] col = (insp != null) ? m_WCProject.GetTemplate((Guid)insp.INS_Template_REF, null,false,"") : null;
 
             string sql = "";
 

@@ -229,7 +229,7 @@ namespace TORLATIX.App.WinCan.VX
 
             // Column definitions come from the template referenced by the current inspection.
             // Every display value below is resolved against them.
-            TORLATIX.WinCan.Data.EF.USRCOL[] cols = WCProject.GetTemplate(currentInspection.INS_Template_REF.Value, null, false, "");
+            TORLATIX.WinCan.Data.EF.USRCOL[] cols = (currentInspection != null) ? WCProject.GetTemplate(currentInspection.INS_Template_REF.Value, null, false, "") : null;
 
             result = "";
 

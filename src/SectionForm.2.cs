@@ -141,7 +141,7 @@ namespace TORLATIX.App.WinCan.VX
             // INS_Template_REF. This happens even for mask types that add no text.
             TORLATIX.WinCan.Data.EF.SECINSP insp = (SECINSP)CurrentInspection;
             TORLATIX.WinCan.Data.EF.SECOBS obs = (SECOBS)CurrentObservation;
-            USRCOL[] colsMask = m_WCProject.GetTemplate(insp.INS_Template_REF.Value);
+            USRCOL[] colsMask = (insp != null) ? m_WCProject.GetTemplate(insp.INS_Template_REF.Value) : null;
             string result = "";
 
             // GeneralData, Agreement and any mask type not listed give an empty string. The
