@@ -279,7 +279,7 @@ namespace TORLATIX.App.WinCan.VX
                             Super.MainVideoContainer.CurrentMode != VideoContainer.ContainerMode.LiveVideo)
                             Super.MainVideoContainer.Reset();
                     }
-                    if (UISettings.Current.LiveVideo_Autostart)
+                    if (UISettings.Current.LiveVideo_Autostart && Super.MainVideoContainer != null)
                     {
                         Super.MainVideoContainer.ShowLiveVideo();
                     }
