@@ -1529,7 +1529,7 @@ namespace TORLATIX.App.WinCan.VX
 
             while (bis > DateTime.Now)
             {
-                if (grid.CurrentObject.Equals(obj))
+                if (grid.CurrentObject != null && grid.CurrentObject.Equals(obj))
                 {
                     ret = true;
                     break;

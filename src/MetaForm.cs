@@ -630,7 +630,7 @@ namespace TORLATIX.App.WinCan.VX
             System.DateTime now = System.DateTime.Now.AddSeconds(seconds);
             while (now > System.DateTime.Now)
             {
-                if (grid.CurrentObject.Equals(obj))
+                if (grid.CurrentObject != null && grid.CurrentObject.Equals(obj))
                 {
                     result = true;
                     break;

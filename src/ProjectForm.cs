@@ -1222,9 +1222,8 @@ namespace TORLATIX.App.WinCan.VX
             // true before the deadline.
             while (end > DateTime.Now)
             {
-                // Equals is called on grid.CurrentObject, so a grid with no current object at all
-                // would throw here rather than keep waiting.
-                if (grid.CurrentObject.Equals(obj))
+                // Keeps waiting while the grid has no current object yet.
+                if (grid.CurrentObject != null && grid.CurrentObject.Equals(obj))
                 {
                     ret = true;
                     break;

@@ -227,8 +227,8 @@ namespace TORLATIX.App.WinCan.VX
             var timeout = DateTime.Now.AddSeconds(seconds);
             while (timeout > DateTime.Now)
             {
-                // Throws if the grid has no current object yet, because Equals is called on null.
-                if (grid.CurrentObject.Equals(obj))
+                // Keeps waiting while the grid has no current object yet.
+                if (grid.CurrentObject != null && grid.CurrentObject.Equals(obj))
                 {
                     activationOccured = true;
                     break;
