@@ -313,7 +313,7 @@ namespace TORLATIX.App.WinCan.VX
             this.cmdGroup9.PressedAppearance = appearance95;
             this.cmdGroup9.Size = new System.Drawing.Size(205, 23);
             this.cmdGroup9.TabIndex = 14;
-            this.cmdGroup9.Text = "Datenbankverbindung (CityWorks)";
+            this.cmdGroup9.Text = "OSD-Overlay";
             // 
             // cmdGroup8
             // 
@@ -332,7 +332,7 @@ namespace TORLATIX.App.WinCan.VX
             this.cmdGroup8.PressedAppearance = appearance98;
             this.cmdGroup8.Size = new System.Drawing.Size(205, 23);
             this.cmdGroup8.TabIndex = 13;
-            this.cmdGroup8.Text = "OSD-Overlay";
+            this.cmdGroup8.Text = "Datenbankverbindung (CityWorks)";
             // 
             // cmdGroup7
             // 
