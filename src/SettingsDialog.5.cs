@@ -190,9 +190,10 @@ namespace TORLATIX.App.WinCan.VX
 
         ShowOSDOverlaySettingFiles();
         
-        // Selecting the new path runs SelectedIndexChanged. The file is loaded there because the
-        // path differs from the current config's path.
+        // Selecting the new path runs SelectedIndexChanged. The current config may already point
+        // to the new path, so the grid is filled here as well.
         lstOSDOverlaySettingFiles.SelectedValue = Path.Combine(overlayPath, newSettingsFile);
+        FillUp_OSDOverlaySettings();
       }
       frm.Close();
       frm.Dispose();
