@@ -76,9 +76,9 @@ namespace TORLATIX.App.WinCan.VX
       if (dt != null)
       {
         int index = 1;
-        foreach (DataRow row in dt.Rows)
+        foreach (UltraGridRow row in grid.Rows)
         {
-          row["Number"] = index;
+          ((DataRowView)row.ListObject).Row["Number"] = index;
           index++;
         }
         // AcceptChanges marks the renumbered rows unchanged, so the Number edits are not reported
@@ -233,9 +233,9 @@ namespace TORLATIX.App.WinCan.VX
             // Selection is restored by name, which is the item Value, because rebinding the data
             // source resets the selection.
             comboNCConfig.SelectedValue = name;
+            m_onFill = false;
             comboNCConfig_SelectedIndexChanged(comboNCConfig, new EventArgs());
             comboNCClass_SelectedIndexChanged(comboNCClass, new EventArgs());
-            m_onFill = false;
           }
         }
       }
@@ -252,8 +252,8 @@ namespace TORLATIX.App.WinCan.VX
             m_onFill = true;
             this.LoadNCClass();
             comboNCClass.SelectedValue = name;
-            comboNCClass_SelectedIndexChanged(comboNCClass, new EventArgs());
             m_onFill = false;
+            comboNCClass_SelectedIndexChanged(comboNCClass, new EventArgs());
           }
         }
       }
@@ -290,9 +290,9 @@ namespace TORLATIX.App.WinCan.VX
             }
             m_onFill = true;
             LoadNCConfiguration();
+            m_onFill = false;
             comboNCConfig_SelectedIndexChanged(comboNCConfig, new EventArgs());
             comboNCClass_SelectedIndexChanged(comboNCClass, new EventArgs());
-            m_onFill = false;
           }
           else MessageBox.Show(StringTable.Get(97240), base.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
