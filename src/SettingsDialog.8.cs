@@ -296,8 +296,8 @@ namespace TORLATIX.App.WinCan.VX
 
     /// <summary>
     /// Removes every key belonging to the selected rule of the current tab, then reloads the lists.
-    /// The rules flag string for that type is not rewritten here, so the flags after the removed
-    /// position shift onto different items.
+    /// The rules flag string for that type drops the removed position, so the flags after it stay
+    /// with their items.
     /// </summary>
     private void buttonNCObjectDelete_Click(object sender, EventArgs e)
     {
@@ -315,30 +315,35 @@ namespace TORLATIX.App.WinCan.VX
               // Consts.NC_FORMAT_LOCK is appended in place of Consts.NC_KEY, and DeleteAllKeys is
               // given that as the key mask.
               keyMask = comboNCClass.SelectedValue + Consts.NC_TYPE_PROJECT + listNCProject.SelectedValue + Consts.NC_FORMAT_LOCK;
+              RemoveRuleFlag(section, "" + comboNCClass.SelectedValue + Consts.NC_RULES_PROJECT, listNCProject.SelectedIndex);
             }
             break;
           case 1:
             if (listNCSection.SelectedValue != null)
             {
               keyMask = comboNCClass.SelectedValue + Consts.NC_TYPE_SECTION + listNCSection.SelectedValue + Consts.NC_FORMAT_LOCK;
+              RemoveRuleFlag(section, "" + comboNCClass.SelectedValue + Consts.NC_RULES_SECTION, listNCSection.SelectedIndex);
             }
             break;
           case 2:
             if (listNCLateral.SelectedValue != null)
             {
               keyMask = comboNCClass.SelectedValue + Consts.NC_TYPE_LATERAL + listNCLateral.SelectedValue + Consts.NC_FORMAT_LOCK;
+              RemoveRuleFlag(section, "" + comboNCClass.SelectedValue + Consts.NC_RULES_LATERAL, listNCLateral.SelectedIndex);
             }
             break;
           case 3:
             if (listNCNode.SelectedValue != null)
             {
               keyMask = comboNCClass.SelectedValue + Consts.NC_TYPE_NODE + listNCNode.SelectedValue + Consts.NC_FORMAT_LOCK;
+              RemoveRuleFlag(section, "" + comboNCClass.SelectedValue + Consts.NC_RULES_NODE, listNCNode.SelectedIndex);
             }
             break;
           case 4:
             if (listNCMeta.SelectedValue != null)
             {
               keyMask = comboNCClass.SelectedValue + Consts.NC_TYPE_META + listNCMeta.SelectedValue + Consts.NC_FORMAT_LOCK;
+              RemoveRuleFlag(section, "" + comboNCClass.SelectedValue + Consts.NC_RULES_META, listNCMeta.SelectedIndex);
             }
             break;
         }
@@ -348,6 +353,17 @@ namespace TORLATIX.App.WinCan.VX
           Application.Configuration.DeleteAllKeys(section, keyMask);
           comboNCClass_SelectedIndexChanged(comboNCClass, new EventArgs());
         }
+      }
+    }
+
+    private void RemoveRuleFlag(string section, string rulesKey, int position)
+    {
+      string rules = BaseConfig.Scalar<string>(Application.Configuration.Get(section, rulesKey, Consts.ZERO, false, false, false), 0);
+
+      if (rules != null && position >= 0 && position < rules.Length)
+      {
+        string remaining = rules.Remove(position, 1);
+        Application.Configuration.Set(section, rulesKey, ConfigControl.DontForceSave, remaining.Length > 0 ? remaining : Consts.ZERO);
       }
     }
 
