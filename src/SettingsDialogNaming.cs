@@ -387,7 +387,8 @@ namespace TORLATIX.App.WinCan.VX
         {
             // This stores the edited compositions. Cancel stores nothing, although m_naming has
             // already been changed in memory.
-            m_convention.SetNaming(m_naming);
+            if (m_convention != null && m_naming != null)
+                m_convention.SetNaming(m_naming);
 
             this.DialogResult = DialogResult.OK;
         }
