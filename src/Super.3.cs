@@ -170,8 +170,8 @@ namespace TORLATIX.App.WinCan.VX
                                                                 // reach "section" starts, so the previous reach's
                                                                 // key parts and results are complete by then. The
                                                                 // last reach in the file is never followed by
-                                                                // another reach section, so it never gets a mapping
-                                                                // here.
+                                                                // another reach section, so its mapping is written
+                                                                // after all loops end.
                                                                 if (reachName != null)
                                                                 {
                                                                     string resultText = null;
@@ -251,6 +251,27 @@ namespace TORLATIX.App.WinCan.VX
                                     }
                                 }
                             }
+                        }
+                    }
+                    if (reachName != null)
+                    {
+                        string resultText = null;
+                        if (silumResult != null && silumResult.Contains("MAPPING_MARKER"))
+                        {
+                            resultText = silumResult;
+                        }
+                        else if (subResult != null && subResult.Contains("MAPPING_MARKER"))
+                        {
+                            resultText = subResult;
+                        }
+                        if (resultText != null)
+                        {
+                            string nameTail = resultText.Substring(resultText.IndexOf("MAPPING_NAME_START") + 14);
+                            string mappingValue = nameTail.Substring(0, nameTail.IndexOf("MAPPING_NAME_END"));
+                            string mappingKey = string.Format("{0}{1}{2}{3}{4}{5}{6}", sectionNumber, sectionInspectionRef, constructionPointNo, sectionRef, reachName, reachInspectionRef, reachNr)
+                                .Replace("MAPPING_REPLACE_FROM", "MAPPING_REPLACE_TO")
+                                .Replace("MAPPING_REPLACE_FROM", "MAPPING_REPLACE_TO");
+                            WorkAroundAddMiraculIXMapping(mappingKey, mappingValue);
                         }
                     }
                 }
