@@ -254,7 +254,7 @@ public static partial class Super
     public static bool StartWinCanCOMM(clsVCR vcr , bool forceRestart = false)
     {
         bool blnRet = false;
-        if (WinCanCOMMInstance != null && !forceRestart)
+        if (WinCanCOMMInstance != null && forceRestart)
         {
             StopWinCanCOMM();
         }
