@@ -553,6 +553,10 @@ namespace TORLATIX.App.WinCan.VX
         {
             PropertyDescriptor descriptor = TypeDescriptor.GetProperties(theObject.GetType())[property];
             ReadOnlyAttribute an = (ReadOnlyAttribute)descriptor.Attributes[typeof(ReadOnlyAttribute)];
+            if (an == null || ReferenceEquals(an, ReadOnlyAttribute.Default) || ReferenceEquals(an, ReadOnlyAttribute.No) || ReferenceEquals(an, ReadOnlyAttribute.Yes))
+            {
+                return;
+            }
             FieldInfo fi = an.GetType().GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
             fi.SetValue(an, readOnly);
         }
