@@ -55,9 +55,10 @@ namespace TORLATIX.App.WinCan.VX
         /// <param name="priorState">Prior State</param>
         private void AnalyzeError(Object sender, string fromMethod, ObjectState currentState, ObjectState priorState)
         {
-            // The message is built from the sender, method, exceptions and state dump, but it is
-            // not shown or logged here.
+            // The message is built from the sender, method, exceptions and state dump, and it is
+            // shown to the user here.
             string message = sender.ToString() + EP._cAx7OH32MR4EBqX2f0 + fromMethod + EP._cSgOPLXXhq + currentState.Exception + EP._cIdcNcdnyGE + currentState.InnerException + EP._cWmlVB1pMZA + currentState.Dump(EP._cWmlVB1pMZA);
+            MessageBox.Show(this, message);
         }
 
         #endregion private methods
