@@ -107,6 +107,7 @@ namespace TORLATIX.App.WinCan.VX
             m_WizardDialog.Prepare();
             UpdateWizardState();
 
+            m_LastExecuteResult = VXWizardPanels.WizardExecuteResult.Failed;
             m_WizardDialog.Run(this);
             // Only Success and SuccessAndExit count as true. Failed, or a dialog closed without
             // Execute, gives false.
