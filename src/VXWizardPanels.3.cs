@@ -201,6 +201,7 @@ namespace TORLATIX.App.WinCan.VX
         private void xcmdLOGIN_LOGIN_EditConnection_Click(object sender, EventArgs e)
         {
             // The cast needs a selected item, because a KeyValuePair cannot be unboxed from null.
+            if (xcboLOGIN_LOGIN_Connection.SelectedItem == null) { return; }
             KeyValuePair<String, Object> l_selKVP = (KeyValuePair<String, Object>)xcboLOGIN_LOGIN_Connection.SelectedItem;
             if (l_selKVP.Value.ToString() == "@@NEW@@") { return; }
 
@@ -209,6 +210,7 @@ namespace TORLATIX.App.WinCan.VX
 
         private void xcmdLOGIN_LOGIN_DeleteConnection_Click(object sender, EventArgs e)
         {
+            if (xcboLOGIN_LOGIN_Connection.SelectedItem == null) { return; }
             KeyValuePair<String, Object> l_selKVP = (KeyValuePair<String, Object>)xcboLOGIN_LOGIN_Connection.SelectedItem;
             if (l_selKVP.Value.ToString() == "@@NEW@@") { return; }
             TORLATIX.WinCan.Common.Application.Configuration.DeleteAllKeys(Configuration.Keys.CONNECTIONS_Group, l_selKVP.Key);
