@@ -146,9 +146,9 @@ namespace TORLATIX.App.WinCan.VX
                 }
             }
 
-            if(defLang != string.Empty && defLang.Substring(defLang.Length - 4).Equals("(),"))
+            if(defLang != string.Empty && defLang.Substring(defLang.Length - 1).Equals(","))
             {
-                defLang = defLang.Substring(0, defLang.Length - 4);
+                defLang = defLang.Substring(0, defLang.Length - 1);
                 var types = Application.Environment.SystemDatabase.TYPES(defLang, "LANGUAGE", 0, 0);
 
                 cboPROJECTNEW_STANDARD_Language.ValueMember = "TYP_Code";
