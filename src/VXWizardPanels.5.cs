@@ -188,7 +188,7 @@ namespace TORLATIX.App.WinCan.VX
         {
             if (m_ManholePresets == null || m_ManholePresets.Count < 1) return;
             LOGIC.ManholePreset currentPreset = (LOGIC.ManholePreset)boxPresets.SelectedItem;
-            if (currentPreset.Name.Equals(Translation.Txt("TORLATIX.App.WinCan.VX.VXWizardPanels", "wizard.preset.virtual", "is being used as a definition from the currently selected element.")))
+            if (currentPreset == null || currentPreset.Name.Equals(Translation.Txt("TORLATIX.App.WinCan.VX.VXWizardPanels", "wizard.preset.virtual", "is being used as a definition from the currently selected element.")))
             {
                 btnDeletePreset.Enabled = false;
                 return;
