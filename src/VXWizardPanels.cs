@@ -394,8 +394,8 @@ namespace TORLATIX.App.WinCan.VX
             else
             {
                 // Set before the Setting is written so that clearing AutoLogin below does not
-                // re-enter this handler; the AutoLogin setting is therefore not updated by that
-                // change.
+                // re-enter this handler; the AutoLogin setting is therefore written directly by
+                // that change.
                 m_IgnoreValueChanges = true;
 
                 CheckBox check = (CheckBox)sender;
@@ -411,6 +411,8 @@ namespace TORLATIX.App.WinCan.VX
                             if (!chkLOGIN_LOGIN_SavePassword.Checked)
                             {
                                 chkLOGIN_LOGIN_AutoLogin.Checked = false;
+                                if (chkLOGIN_LOGIN_AutoLogin.Tag != null && chkLOGIN_LOGIN_AutoLogin.Tag.GetType().Equals(typeof(Setting)))
+                                    ((Setting)chkLOGIN_LOGIN_AutoLogin.Tag).Value = false;
                                 chkLOGIN_LOGIN_AutoLogin.Enabled = false;
                             }
                             else
