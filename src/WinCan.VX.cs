@@ -326,9 +326,9 @@ namespace TORLATIX.App.WinCan.VX
             }
 
             // createNewMeta is true only for the overloads without a meta GUID. Callers that pass
-            // a GUID reuse that meta database, or get a new one if the GUID is unknown to the
-            // system database.
-            if (createNewMeta)
+            // Guid.Empty get a new meta database; callers that pass another GUID reuse that meta
+            // database, or get a new one if the GUID is unknown to the system database.
+            if (createNewMeta || useMeta == Guid.Empty)
             {
                 connInfoMetaTemp = new ConnectionInfo(connInfo);
                 connInfoMetaTemp.DatabaseName = connInfoMetaTemp.DatabaseName + "Meta";
@@ -336,8 +336,7 @@ namespace TORLATIX.App.WinCan.VX
             }
             else 
             {
-                // When createNewMeta is false and the GUID is Guid.Empty, metaTemp stays null.
-                // SetProject then dereferences metaTemp.OriginGUID().
+                // Guid.Empty is handled by the branch above, so a GUID is always given here.
                 if (useMeta != Guid.Empty)
                 {
                     TORLATIX.WinCan.Business.MetaDir dir = TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.FindMetaDirByPK(useMeta);
@@ -388,7 +387,7 @@ namespace TORLATIX.App.WinCan.VX
             TORLATIX.WinCan.Common.Application.Environment.SystemDatabase.RegisterUserDb(connInfo, "User project");
             // A reused meta database is already registered, so only a newly created one is
             // registered here.
-            if (createNewMeta)
+            if (createNewMeta || useMeta == Guid.Empty)
             {
                 // This also covers the fallback path taken when the GUID is not found: that meta
                 // database is created but not registered here.
