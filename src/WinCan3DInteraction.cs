@@ -175,6 +175,8 @@ namespace TORLATIX.App.WinCan.VX
                         float secPos = float.Parse(parameters[1]) / 1000;
                         SECINSP currentInsp = (SECINSP)TORLATIX.WinCan.WCProject.CurrentProject.GetCurrentObject(typeof(SECINSP), false);
                         SECOBS currentObs = (SECOBS)TORLATIX.WinCan.WCProject.CurrentProject.GetCurrentObject(typeof(SECOBS), false);
+                        if (currentInsp == null || currentObs == null)
+                            break;
                         // The viewer's first parameter is replaced with the current observation
                         // key before the distance is echoed back to the viewer.
                         parameters[0] = currentObs.OBS_PK.ToString();
@@ -347,9 +349,9 @@ namespace TORLATIX.App.WinCan.VX
                 SECTION sectionID = (SECTION) TORLATIX.WinCan.WCProject.CurrentProject.GetCurrentObject(typeof (SECTION), false);
                 SECINSP sInsp = (SECINSP)TORLATIX.WinCan.WCProject.CurrentProject.GetCurrentObject(typeof(SECINSP), false);
                 SECINSP mainInsp = GetMainInspection(sectionID);
-                // If the selected inspection is the main one, or the viewer already shows the same
-                // map file, only the position is sent and no file is rebuilt.
-                if (sInsp == mainInsp)
+                // If the selected inspection is the main one of the section already loaded, or the
+                // viewer already shows the same map file, only the position is sent and no file is rebuilt.
+                if (sInsp == mainInsp && mainInsp.INS_PK.ToString() == m_sCurrentMainSIID)
                 {
                     SetCurrentPosition(sInsp);
                     return;
@@ -709,9 +711,9 @@ namespace TORLATIX.App.WinCan.VX
             }
 
             SECTION mainSection = sInspID.SECTION;
-            // The loop writes section header data once per inspection of the section, not only for
-            // sInspID, while min and max distances always come from sInspID.
-            foreach (SECINSP oInsp in mainSection.SECINSP)
+            // The loop writes section header data once, for sInspID only, and min and max
+            // distances also come from sInspID.
+            foreach (SECINSP oInsp in new[] { sInspID })
             {
                 parentPipeName = oInsp.INS_Key;
                 // Size1 wins over Size2, and Size2 is used only when Size1 is missing or zero.
@@ -727,9 +729,9 @@ namespace TORLATIX.App.WinCan.VX
                     pipeDiaM = (double)oInsp.SECTION.OBJ_Size2.Value;
                 }
                 // Einheit in metrisch umwandeln:
-                if (m_MeasureUnit != "ft")
+                if (m_MeasureUnit == "ft")
                 {
-                    // Unless the unit is "ft", the size is multiplied by 25.4, which treats it as
+                    // When the unit is "ft", the size is multiplied by 25.4, which treats it as
                     // inches converted to millimetres. The division by 1000 then gives metres, so
                     // 8 becomes 0.203.
                     pipeDiaM = pipeDiaM * 25.4d;
@@ -826,18 +828,17 @@ namespace TORLATIX.App.WinCan.VX
                 {
                     // With flow direction 1 the upstream node is written as the entering manhole
                     // and the downstream node as the leaving one. Each call is guarded by a null
-                    // check on the other node, so a null node can still be passed and WriteMHInfo
-                    // skips it.
+                    // check on the node it writes.
                     if (mainSection.OBJ_FlowDir != null && mainSection.OBJ_FlowDir == 1)
                     {
                         // Knoten die in der Flie歜ichtung einlaufen
-                        if (downstreamMH != null)
+                        if (upstreamMH != null)
                         {
                             WriteMHInfo(upstreamMH, false, null);
                         }
 
                         // Knoten die in der Flie歜ichtung auslaufen
-                        if (upstreamMH != null)
+                        if (downstreamMH != null)
                         {
                             WriteMHInfo(downstreamMH, true, oInsp.SECTION);
                         }
@@ -934,7 +935,7 @@ namespace TORLATIX.App.WinCan.VX
                             WriteTagStartEnd("Dist", DecStr(Convert.ToDouble(oObs.OBS_Distance) - minPipeDist));
                             WriteTagStartEnd("DistKM", DecStr(Convert.ToDouble(oObs.OBS_Distance)));
                             WriteTagStartEnd("Code", oObs.OBS_OpCode.ToString());
-                            WriteTagStartEnd("Text", oObs.OBS_Observation.ToString());
+                            WriteTagStartEnd("Text", oObs.OBS_Observation);
                             WriteTagStartEnd("Memo", oObs.OBS_Memo);
                         }
                         else
@@ -1070,8 +1071,7 @@ namespace TORLATIX.App.WinCan.VX
                                 if (SatExists(oObs.OBS_LateralSection_REF.Value))
                                 {
                                     // The child inspection is matched by the parent's INS_Key,
-                                    // which is the key of the last inspection in the section loop
-                                    // above, not necessarily the key of sInspID.
+                                    // which is the key of sInspID.
                                     SECINSP sCxInsp = GetInspByName(oObs.OBS_LateralSection_REF.Value, parentPipeName);
                                     if (sCxInsp != null)
                                     {
@@ -1523,13 +1523,11 @@ namespace TORLATIX.App.WinCan.VX
             string DecStr = string.Empty;
             try
             {
-                string LocalSep = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+                string LocalSep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 // A value below one has no integer digit at all, so 0.5 is written as ".500", and
                 // zero is written as ".000".
                 DecStr = dec.ToString("####.000");
-                // The separator is taken from CurrentUICulture, but ToString uses CurrentCulture.
-                // When the two cultures differ, the replace may not find the separator that was
-                // actually written.
+                // The separator is taken from CurrentCulture, the same culture ToString uses.
                 DecStr = DecStr.Replace(LocalSep, DecSep);
             }
             catch (Exception ex)
