@@ -459,7 +459,7 @@ namespace TORLATIX.App.WinCan.VX
             SECOBS obs = (SECOBS)CurrentObservation;
 
             // Assumes the current inspection has a template reference; the cast fails on null.
-            USRCOL[] col = m_WCProject.GetTemplate((Guid)insp.INS_Template_REF, null,false,"");
+            USRCOL[] col = (insp != null) ? m_WCProject.GetTemplate((Guid)insp.INS_Template_REF, null,false,"") : null;
 
             string sql = "";
 
@@ -907,7 +907,7 @@ namespace TORLATIX.App.WinCan.VX
                     {
                         Super.MainVideoContainer.Reset();
                     }
-                    if (UISettings.Current.LiveVideo_Autostart)
+                    if (UISettings.Current.LiveVideo_Autostart && Super.MainVideoContainer != null)
                     {
                         Super.MainVideoContainer.ShowLiveVideo();
                     }
@@ -1529,7 +1529,7 @@ namespace TORLATIX.App.WinCan.VX
 
             while (bis > DateTime.Now)
             {
-                if (grid.CurrentObject.Equals(obj))
+                if (grid.CurrentObject != null && grid.CurrentObject.Equals(obj))
                 {
                     ret = true;
                     break;

@@ -521,6 +521,8 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 				return;
 			}
 
+			if (m_currentJob == null) return;
+
 			// init
 			base.SetAllButtonEnable();
 			// Panels are locked before scoring starts so the user cannot go back while the job is
@@ -603,6 +605,8 @@ namespace TORLATIX.App.WinCan.VX.DIALOGS
 			{
 				components.Dispose();
 			}
+			// a scoring run that failed leaves its logger open
+			if (disposing) this.CloseLogger();
 			base.Dispose(disposing);
 		}
 
