@@ -60,7 +60,7 @@ namespace TORLATIX.App.WinCan.VX
             }
         }
 
-        // The anonymous type ToProjectDirectoryInfo (MainForm.16.cs) builds: key columns of a PROJDIR.
+        // The anonymous type ToProjectDirectoryInfo (MainForm.Helpers.cs) builds: key columns of a PROJDIR.
         private sealed class ek<TPK, TGuidRef, TKey>
         {
             public ek(TPK pdirPK, TGuidRef pdirGuidRef, TKey pdirKey)

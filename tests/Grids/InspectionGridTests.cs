@@ -35,7 +35,7 @@ namespace Tests.Grids
             }
         }
 
-        // I10 from just behind its licence (MainForm.10.cs "Inclination"): the analysis is handed the current
+        // I10 from just behind its licence (MainForm.ToolClick.cs "Inclination"): the analysis is handed the current
         // inspection of the project, the one picked in the inspection grid; with none picked it is not opened.
         [Fact]
         public void InspectionPickedInTheGridIsTheCurrentOne()

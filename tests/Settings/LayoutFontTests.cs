@@ -7,7 +7,7 @@ using static Tests.Settings.SettingsSession;
 
 namespace Tests.Settings
 {
-    /// <summary>The font name and size combos of the main window's ribbon (MainForm.9.cs tlbrManager_ToolValueChanged).</summary>
+    /// <summary>The font name and size combos of the main window's ribbon (MainForm.Filter.cs tlbrManager_ToolValueChanged).</summary>
     public class LayoutFontTests
     {
         [Fact]

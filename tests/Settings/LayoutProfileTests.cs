@@ -8,7 +8,7 @@ using static Tests.Settings.SettingsSession;
 
 namespace Tests.Settings
 {
-    /// <summary>Layout profiles of the ribbon (MainForm.10.cs CreateProfile/DeleteProfile, the profile combo).</summary>
+    /// <summary>Layout profiles of the ribbon (MainForm.ToolClick.cs CreateProfile/DeleteProfile, the profile combo).</summary>
     public class LayoutProfileTests
     {
         // Z1: a new profile joins the list; deleting it answered No keeps it, answered Yes takes it out of the list.

@@ -31,7 +31,7 @@ namespace Tests.Settings
             for (int i = 0; i < 20; i++) Application.DoEvents();
         }
 
-        /// <summary>The settings dialog as the "SettingsDialog" ribbon tool opens it (MainForm.10.cs), shown and filled.</summary>
+        /// <summary>The settings dialog as the "SettingsDialog" ribbon tool opens it (MainForm.ToolClick.cs), shown and filled.</summary>
         public static SettingsDialog ShowSettings()
         {
             Open();

@@ -43,7 +43,7 @@ namespace Tests.Settings
         {
             MainForm main = Open();
             SystemDatabase sys = WApp.Environment.SystemDatabase;
-            // a project open, as MainForm.4.cs leaves it: the editor then gets its Project tab
+            // a project open, as MainForm.OpenProject.cs leaves it: the editor then gets its Project tab
             string folder = Path.Combine(Folder, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             ConnectionInfo info = new ConnectionInfo(DatabaseType.SQLCE) { DatabaseName = "P1" };
