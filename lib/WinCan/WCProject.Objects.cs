@@ -112,7 +112,7 @@ namespace TORLATIX.WinCan
             if (record is SECTION section)
             {
                 section.V_OBJ_IsLateral = lateral;
-                // The plain type name marks a section (LSForm.cs:1388); the node guard of GridContainer.8.cs:31 compares it.
+                // The plain type name marks a section (LSForm.cs:1388); the node guard of GridContainer.ExecuteDeleteSave.cs:31 compares it.
                 section.OBJ_Type = type.FullName;
                 if (lateral && parentRecord is SECTION main) section.OBJ_Section_REF = main.OBJ_PK;
                 if (ThisProject != null) section.OBJ_Project_FK = ThisProject.PRJ_PK;

@@ -49,7 +49,7 @@ namespace Tests.Grids
             }
         }
 
-        // E4: a manhole that a section starts at is not deleted (GridContainer.8.cs guard).
+        // E4: a manhole that a section starts at is not deleted (GridContainer.ExecuteDeleteSave.cs guard).
         [Fact]
         public void ManholeInUseIsKept()
         {
@@ -157,7 +157,7 @@ namespace Tests.Grids
         }
 
         // G8: a file dropped on the photo cell of an observation row, scrolled into view, is stored as that observation's
-        // photo; one dropped on another cell is ignored (GridContainer.12.cs).
+        // photo; one dropped on another cell is ignored (GridContainer.Photos.cs).
         [Fact]
         public void FileDroppedOnPhotoCellIsStoredWithItsObservation()
         {

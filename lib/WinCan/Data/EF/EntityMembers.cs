@@ -87,7 +87,7 @@ namespace TORLATIX.WinCan.Data.EF
 
     public partial class SECOBS
     {
-        /// <summary>The observation's photo (file name of its last stored one): the grid column a file is dropped on (GridContainer.12.cs).</summary>
+        /// <summary>The observation's photo (file name of its last stored one): the grid column a file is dropped on (GridContainer.Photos.cs).</summary>
         public string FILE_PHOTO { get { return SECOBSMM.Where(m => m.OMM_Deleted == null && m.OMM_Type == "FOTO").Select(m => m.OMM_FileName).LastOrDefault(); } }
     }
 
