@@ -2,7 +2,7 @@ using System.Reflection;
 
 namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 {
-    // The names of the old catalog format that the consistency check (ObservationCatalogEditor.5.cs) reads:
+    // The names of the old catalog format that the consistency check (ObservationCatalogEditor.CheckParameters.cs) reads:
     // tables, columns, filters and sort orders take the name after their prefix; the lng* texts are text keys
     // and hand back their own name.
     public partial class ObservationCatalogEditor
