@@ -6,7 +6,7 @@ using TORLATIX.WinCan.Standards;
 
 namespace TORLATIX.App.WinCan.VX.LOGIC
 {
-    // The data preparation Evaluate (AutoScoring.3.cs) calls: every inspection of the job goes to
+    // The data preparation Evaluate (AutoScoring.Evaluate.cs) calls: every inspection of the job goes to
     // the evaluator as one object with its observations as defects, in sort order. The results
     // are written back by WriteSectionData / WriteNodeData, keyed by the inspection and
     // observation keys pushed here.
