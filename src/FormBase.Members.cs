@@ -14,7 +14,7 @@ namespace TORLATIX.App.WinCan.VX
     public static class GlobalConstants
     {
         // PRJ_Country of projects whose video is not moved to the selected section observation's
-        // time; SectionForm.3.cs skips the same step for this country (bug 43280).
+        // time; SectionForm.RecordChange.cs skips the same step for this country (bug 43280).
         public const string COUNTRYNAMEEX_NORTAVEL = TORLATIX.WinCan.Data.EF.PROJECT.PROJECT_Country_Dict.PHILIPPINES;
     }
 }

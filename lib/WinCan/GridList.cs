@@ -119,7 +119,7 @@ namespace TORLATIX.WinCan
         private void Messaging_NewMessage(object sender, TORLATIX.Core.Messages message, params object[] args)
         {
             if (IsDisposed) { TORLATIX.Core.Messaging.NewMessage -= Messaging_NewMessage; return; }
-            // The forms announce a pasted record with these (SectionForm.4.cs PasteSection, LSForm.cs PasteSection).
+            // The forms announce a pasted record with these (SectionForm.GridEvents.cs PasteSection, LSForm.cs PasteSection).
             if ((message == TORLATIX.Core.Messages.OBJECTS_UPDATE || message == TORLATIX.Core.Messages.MSG_DB_ObjectPasted) && args != null && args.Length > 0 && args[0] is EntityObject pasted
                 && sender != null && ReferenceEquals(sender, FindForm()) && m_dataType != null && m_dataType.IsInstanceOfType(pasted) && !m_records.Contains(pasted))
             {

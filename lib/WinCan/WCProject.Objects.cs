@@ -131,7 +131,7 @@ namespace TORLATIX.WinCan
             if (parentRecord != null && !(record is SECTION))
             {
                 LinkToParent(record, parentRecord);
-                // The object the record belongs to (the inspection grids list by it, SectionForm.2.cs QueryDataForGrid).
+                // The object the record belongs to (the inspection grids list by it, SectionForm.Messaging.cs QueryDataForGrid).
                 PropertyInfo owner = record.GetType().GetProperty("V_OBJ_WAKey1");
                 PropertyInfo ownerPk = parentRecord.GetType().GetProperty("OBJ_PK");
                 if (owner != null && ownerPk != null) owner.SetValue(record, (Guid?)(Guid)ownerPk.GetValue(parentRecord, null), null);
@@ -220,7 +220,7 @@ namespace TORLATIX.WinCan
                 }
             }
             if (commit) UserDatabase.Commit();
-            // The sections editor updates its grids on this one (SectionForm.2.cs:294), before the lists drop
+            // The sections editor updates its grids on this one (SectionForm.Messaging.cs:294), before the lists drop
             // the record and select the next one.
             if (record is SECTION || record is SECINSP || record is SECOBS || record is SECOBSMM)
                 TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.SECTION_DeleteSingleFinished, record);

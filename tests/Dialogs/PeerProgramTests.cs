@@ -164,7 +164,7 @@ namespace Tests.Dialogs
             obs.OBS_Distance = 5m;
             obs.SECOBSMM.Add(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Type = type, OMM_FilePath = "Scan", OMM_FileName = file });
             p.EndAddingNewMainObject_Save();
-            // picked as the editor's grids pick them (SectionForm.3.cs Grid_AfterRecordChange), whose listing is the grids' part
+            // picked as the editor's grids pick them (SectionForm.RecordChange.cs Grid_AfterRecordChange), whose listing is the grids' part
             foreach (var record in new System.Data.Objects.DataClasses.EntityObject[] { s1, ins, obs }) p.SetCurrentObject(record, false);
             FormBase.ActiveForm.CurrentMainObject = s1;
             FormBase.ActiveForm.CurrentInspection = ins;

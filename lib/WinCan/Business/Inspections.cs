@@ -26,7 +26,7 @@ namespace TORLATIX.WinCan.Business
         /// <summary>A new observation of this inspection, after the last one; added to the database (saved by Commit).</summary>
         public SecObservation NewObservation()
         {
-            // V_OBJ_WAKey1: the inspection the observation grid lists it under (SectionForm.2.cs QueryDataForGrid).
+            // V_OBJ_WAKey1: the inspection the observation grid lists it under (SectionForm.Messaging.cs QueryDataForGrid).
             SECOBS obs = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = Data.INS_PK, V_OBJ_WAKey1 = Data.INS_PK };
             obs.OBS_SortOrder = (Data.SECOBS.Max(o => o.OBS_SortOrder) ?? 0) + 1;
             Database.InsertRecord(obs);
