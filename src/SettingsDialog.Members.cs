@@ -6,7 +6,7 @@ using TORLATIX.WinCan.Data.EF;
 
 namespace TORLATIX.App.WinCan.VX
 {
-    // Members SettingsDialog.4.cs uses but no first-commit file declares (compiler-made names).
+    // Members SettingsDialog.Presets.cs uses but no first-commit file declares (compiler-made names).
     public partial class SettingsDialog
     {
         private static Func<TYPE, dz<string, string>> kt;
@@ -20,7 +20,7 @@ namespace TORLATIX.App.WinCan.VX
     }
 
     /// A list entry of a combo box: the text shown and the value it stands for.
-    // The combos bind it by the member names SettingsDialog.4.cs hands them (EncryptedStrings.Get(50840) and
+    // The combos bind it by the member names SettingsDialog.Presets.cs hands them (EncryptedStrings.Get(50840) and
     // (50894)), so it shows its two members under those names too.
     [TypeDescriptionProvider(typeof(dzDescriptionProvider))]
     internal sealed class dz<TDisplay, TValue>
