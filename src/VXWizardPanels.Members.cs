@@ -4,7 +4,7 @@ using TORLATIX.WinCan.Data.EF;
 
 namespace TORLATIX.App.WinCan.VX
 {
-    // Backing fields of the properties in VXWizardPanels.5.cs (compiler-made names).
+    // Backing fields of the properties in VXWizardPanels.Presets.cs (compiler-made names).
     public partial class VXWizardPanels
     {
         private LOGIC.ManholePreset bks;
