@@ -57,7 +57,7 @@ namespace TORLATIX.App.WinCan.VX
 
     bool IsDisposed_ManholeEntryDialog;
 
-    System.Windows.Forms.Timer m_TimerMessageXXXXX;
+    System.Windows.Forms.Timer m_TimerTemplateSelect;
 
     #endregion
 
@@ -92,7 +92,7 @@ namespace TORLATIX.App.WinCan.VX
       m_NODPART_TAP = null;
       m_NODPART_TOP = null;
 
-      m_TimerMessageXXXXX = null;
+      m_TimerTemplateSelect = null;
 
       components = null;
 
@@ -168,7 +168,7 @@ namespace TORLATIX.App.WinCan.VX
 
           // This stops a pending template-reload timer, so its Tick cannot reach disposed grids
           // after closing.
-          this.TimerMessageXXXXX_Stop_Dispose();
+          this.TimerTemplateSelect_Stop_Dispose();
 
           if (components != null)
           {
@@ -223,27 +223,27 @@ namespace TORLATIX.App.WinCan.VX
 
         // The timer is replaced on every Template_Select, and the earlier one is stopped and
         // disposed first, so only the newest timer's Tag is read.
-        this.TimerMessageXXXXX_Stop_Dispose();
-        m_TimerMessageXXXXX = new System.Windows.Forms.Timer();
-        m_TimerMessageXXXXX.Tag = (Guid)args[0];
-        m_TimerMessageXXXXX.Interval = 100;
-        m_TimerMessageXXXXX.Tick += new EventHandler(m_Timer_Tick);
-        m_TimerMessageXXXXX.Enabled = true;
-        m_TimerMessageXXXXX.Start();  
+        this.TimerTemplateSelect_Stop_Dispose();
+        m_TimerTemplateSelect = new System.Windows.Forms.Timer();
+        m_TimerTemplateSelect.Tag = (Guid)args[0];
+        m_TimerTemplateSelect.Interval = 100;
+        m_TimerTemplateSelect.Tick += new EventHandler(m_TimerTemplateSelect_Tick);
+        m_TimerTemplateSelect.Enabled = true;
+        m_TimerTemplateSelect.Start();  
       }
     }
 
     //----------------------------------------------------------------------------------------------
 
-    void m_Timer_Tick(object sender, EventArgs e)
+    void m_TimerTemplateSelect_Tick(object sender, EventArgs e)
     {
       // The Guid is read from the timer's Tag before the timer is disposed, because disposing sets
       // the field to null.
-      Guid tplPk = (Guid)m_TimerMessageXXXXX.Tag;
+      Guid tplPk = (Guid)m_TimerTemplateSelect.Tag;
 
       // Stopping first makes this a one-shot 100 ms delay, so the reload below does not repeat
       // every tick.
-      this.TimerMessageXXXXX_Stop_Dispose();
+      this.TimerTemplateSelect_Stop_Dispose();
 
       // FirstOrDefault gives null when the key has no row. That null is passed to every
       // ChangeTemplate call.
@@ -270,15 +270,15 @@ namespace TORLATIX.App.WinCan.VX
     /// This is safe to call when no timer exists. It unhooks Tick before disposing so a disposed
     /// timer cannot call back into the dialog.
     /// </summary>
-    private void TimerMessageXXXXX_Stop_Dispose()
+    private void TimerTemplateSelect_Stop_Dispose()
     {
-      if (m_TimerMessageXXXXX != null)
+      if (m_TimerTemplateSelect != null)
       {
-        m_TimerMessageXXXXX.Stop();
-        m_TimerMessageXXXXX.Enabled = false;
-        m_TimerMessageXXXXX.Tick -= new EventHandler(m_Timer_Tick);
-        m_TimerMessageXXXXX.Dispose();
-        m_TimerMessageXXXXX = null;
+        m_TimerTemplateSelect.Stop();
+        m_TimerTemplateSelect.Enabled = false;
+        m_TimerTemplateSelect.Tick -= new EventHandler(m_TimerTemplateSelect_Tick);
+        m_TimerTemplateSelect.Dispose();
+        m_TimerTemplateSelect = null;
       }
     }
 
