@@ -176,8 +176,8 @@ namespace TORLATIX.App.WinCan.VX
             IfSelected = value_IDf != null && Convert.ToString(value_IDf) == "?";
             // Set to true first, then cleared when the field is null, blank after trimming, or the
             // literal "$$". Its value is never read within this method.
-            XXXHasCoverInsert = true;
-            if (value_1DaDc == null || Convert.ToString(value_1DaDc).Trim() == "" || Convert.ToString(value_1DaDc).Trim() == "$$") { XXXHasCoverInsert = false; }
+            m_HasCoverInsert = true;
+            if (value_1DaDc == null || Convert.ToString(value_1DaDc).Trim() == "" || Convert.ToString(value_1DaDc).Trim() == "$$") { m_HasCoverInsert = false; }
             R5Checked = (bool)value_5DR;
             NG1Checked = (bool)value_1DnG;
             UR4Checked = (bool)value_4DUr;

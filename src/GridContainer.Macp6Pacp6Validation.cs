@@ -54,7 +54,7 @@ namespace TORLATIX.App.WinCan.VX
             vc5t_VALVE = (bool)vc5to_VALVE;                                                       //B1KQ_VALVE
 
             // With a cover insert at least one flag must be set; a record with every flag false fails.
-            if (XXXHasCoverInsert && ((bool)vc5to_DEL == false) && ((bool)vc5to_NAM == false) && ((bool)vc5to_PLUSQ == false) && ((bool)vc5to_JRILF == false) && ((bool)vc5to_REMARK == false) && ((bool)vc5to_VALVE == false))
+            if (m_HasCoverInsert && ((bool)vc5to_DEL == false) && ((bool)vc5to_NAM == false) && ((bool)vc5to_PLUSQ == false) && ((bool)vc5to_JRILF == false) && ((bool)vc5to_REMARK == false) && ((bool)vc5to_VALVE == false))
             {   //Kein Schaden vorhanden, keine weiteren Details hinterlegt
                 vc5t_Error = vc5t_Error + TORLATIX.WinCan.Languages.Get(206910) + System.Environment.NewLine;
                 AddBlinkingHeader(B1KQ_DEL);
@@ -77,7 +77,7 @@ namespace TORLATIX.App.WinCan.VX
             }
             // Without a cover insert no flag may be set at all, VALVE included. With no flag set,
             // neither this rule nor the first rule fails.
-            if (!XXXHasCoverInsert && (((bool)vc5to_DEL == true) || ((bool)vc5to_NAM == true) || ((bool)vc5to_PLUSQ == true) || ((bool)vc5to_JRILF == true) || ((bool)vc5to_REMARK == true) || ((bool)vc5to_VALVE == true)))
+            if (!m_HasCoverInsert && (((bool)vc5to_DEL == true) || ((bool)vc5to_NAM == true) || ((bool)vc5to_PLUSQ == true) || ((bool)vc5to_JRILF == true) || ((bool)vc5to_REMARK == true) || ((bool)vc5to_VALVE == true)))
             {   //Keine Einlage, aber Details hinterlegt
                 vc5t_Error = vc5t_Error + TORLATIX.WinCan.Languages.Get(207126) + System.Environment.NewLine;
                 AddBlinkingHeader(B1KQ_DEL);

@@ -129,7 +129,7 @@ namespace TORLATIX.App.WinCan.VX
         /// <summary>
         /// Static, so this value is shared across all instances.
         /// </summary>
-        private static bool XXXHasCoverInsert;
+        private static bool m_HasCoverInsert;
         private TORLATIX.Core.ProgressNotification m_Progress;
         private TORLATIX.WinCan.DataValidation.Result m_LastValidationResult;
         private System.Windows.Forms.Timer m_TimerBlinkHeaders;

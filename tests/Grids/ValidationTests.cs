@@ -44,7 +44,7 @@ namespace Tests.Grids
         [Fact]
         public void ShaPartWithoutCoverInsertAndNoFlagIsValid()
         {
-            typeof(GridContainer).GetField("XXXHasCoverInsert", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            typeof(GridContainer).GetField("m_HasCoverInsert", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             var e = new TORLATIX.WinCan.GridEdit.EditRecordEventArgs();
             foreach (var f in new[] { SC.DEL, SC.NAM, SC.PLUSQ, SC.JRILF, SC.REMARK, SC.VALVE })
                 e.AllColumns.Add(new TORLATIX.WinCan.GridColumn(f.Name, false, null, false) { Database = { Field = f } });
