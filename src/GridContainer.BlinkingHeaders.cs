@@ -57,9 +57,9 @@ namespace TORLATIX.App.WinCan.VX
         {
             get
             {
-                return bax;
+                return m_BlinkingHeadersEnabled;
             }
-            set { bax = value; }
+            set { m_BlinkingHeadersEnabled = value; }
         }
         private void TimerBlinkHeaders_Create_Set()
         {

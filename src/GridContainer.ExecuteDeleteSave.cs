@@ -186,7 +186,7 @@ namespace TORLATIX.App.WinCan.VX
             // committed.
             m_WCProject.EndAddingNewMainObject_Save();
 
-            if (bav != null)
+            if (OnFunctionCall != null)
             {
                 // For a new record, the listener gets that new object rather than the edit grid's
                 // current record.
@@ -196,7 +196,7 @@ namespace TORLATIX.App.WinCan.VX
                                     Function = m_FunctionSave,
                                     ShouldUpdate = shouldUpdate
                 };
-                bav(this, fcArgs);
+                OnFunctionCall(this, fcArgs);
             }
             
             // Cleared after the event so that handlers can still tell the record was new.
@@ -237,13 +237,13 @@ namespace TORLATIX.App.WinCan.VX
                 // On cancel, IsNewRecord is always false, even when a new record is being dropped.
                 Functions.FunctionCallEventArgs fcArgs = null;
 
-                if (bav != null)
+                if (OnFunctionCall != null)
                 {
                     fcArgs = new Functions.FunctionCallEventArgs()
                                         { IsNewRecord = false,
                                         Record = grdEdit.CurrentRecord,
                                         Function = m_FunctionCancel };
-                    bav(this, fcArgs);
+                    OnFunctionCall(this, fcArgs);
                 }
                 
                 m_TheNewRecord = null;

@@ -93,10 +93,10 @@ namespace TORLATIX.App.WinCan.VX
 
                 grdList.CurrentObject = newRecord;
 
-                // baq is notified before the wizard so listeners see the record while it is still
+                // OnNewRecord is notified before the wizard so listeners see the record while it is still
                 // being filled.
-                if (baq != null)
-                    baq(newRecord, out bPropagate);
+                if (OnNewRecord != null)
+                    OnNewRecord(newRecord, out bPropagate);
 
                 // Kept while the wizard runs so the cancel handler can find the new record;
                 // cleared again only on the success path.
@@ -263,7 +263,7 @@ namespace TORLATIX.App.WinCan.VX
                     objNodinsp = objNode.NODINSP.FirstOrDefault();
 
                     // For these standards the new node is edited in the entry dialog and the
-                    // method returns early, so the grid current object, baq and m_TheNewRecord are
+                    // method returns early, so the grid current object, OnNewRecord and m_TheNewRecord are
                     // never set on this path.
                     ManholeEntryDialog manholeObjekt = new ManholeEntryDialog();
                     manholeObjekt.StartPosition = FormStartPosition.CenterParent;
@@ -288,7 +288,7 @@ namespace TORLATIX.App.WinCan.VX
                     }
                 }
 
-                // Default keys are applied after the record is created but before the grid and baq
+                // Default keys are applied after the record is created but before the grid and OnNewRecord
                 // see it, so both observe the defaulted key.
                 if(m_DataType == typeof(NODENTRY) &&
                     (WCProject.CurrentProject.CurrentTemplateNode.TPL_Key.Contains("EN124") ||
@@ -324,8 +324,8 @@ namespace TORLATIX.App.WinCan.VX
 
                 grdList.CurrentObject = newRecord;
 
-                if (baq != null)
-                    baq(newRecord, out bPropagate);
+                if (OnNewRecord != null)
+                    OnNewRecord(newRecord, out bPropagate);
 
                 m_TheNewRecord = newRecord;
 
@@ -416,12 +416,12 @@ namespace TORLATIX.App.WinCan.VX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ExecutePaste()
         {
-            // Nothing is pasted when the clipboard is empty; without a bav handler the first entry
+            // Nothing is pasted when the clipboard is empty; without a FunctionCall handler the first entry
             // stays on the clipboard and only the function state is refreshed.
             if (ClipboardLikeObject.Objects.Count < 1)
                 return;
 
-            if (bav != null)
+            if (OnFunctionCall != null)
             {
                 Functions.FunctionCallEventArgs fcea = new Functions.FunctionCallEventArgs();
                 fcea.IsNewRecord = false;
@@ -432,7 +432,7 @@ namespace TORLATIX.App.WinCan.VX
                 // consumes one entry even if the handler fails or throws.
                 ClipboardLikeObject.Objects.Remove(ClipboardLikeObject.Objects[0]);
 
-                bav(this, fcea);
+                OnFunctionCall(this, fcea);
             }
 
             UpdateFunctionState();

@@ -82,8 +82,8 @@ namespace TORLATIX.App.WinCan.VX
             // applikationsseitigen Event "RecordChanging" einfach weiterleiten
             // dieser Mechanismus soll eigentlich nur andeuten wie man es machen könnte
             // ist aber kein zwingender Bestandteil der geforderten Leistung
-            if (this.bar != null)
-                this.bar(record, out cancelBeforeRecordChange);
+            if (this.OnBeforeRecordChange != null)
+                this.OnBeforeRecordChange(record, out cancelBeforeRecordChange);
         }
 
         private void GridList_AfterRecordChange(object record, out bool cancelRecordChange)
@@ -116,8 +116,8 @@ namespace TORLATIX.App.WinCan.VX
 			// applikationsseitigen Event "RecordChanged" einfach weiterleiten
 			// dieser Mechanismus soll eigentlich nur andeuten wie man es machen könnte
 			// ist aber kein zwingender Bestandteil der geforderten Leistung
-			if (this.bas != null)
-				this.bas(record, out cancelRecordChange);
+			if (this.OnAfterRecordChange != null)
+				this.OnAfterRecordChange(record, out cancelRecordChange);
 
             this.UpdateFunctionState();
         }

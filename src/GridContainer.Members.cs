@@ -23,15 +23,15 @@ namespace TORLATIX.App.WinCan.VX
         public Type TagRecordType { get { return m_DataType; } }
 
         // Names the event raisers in the other parts use for the events declared in GridContainer.cs.
-        private RecordChangeHandler baq { get { return NewRecord; } }
-        private RecordChangeHandler bar { get { return BeforeRecordChange; } }
-        private RecordChangeHandler bas { get { return AfterRecordChange; } }
+        private RecordChangeHandler OnNewRecord { get { return NewRecord; } }
+        private RecordChangeHandler OnBeforeRecordChange { get { return BeforeRecordChange; } }
+        private RecordChangeHandler OnAfterRecordChange { get { return AfterRecordChange; } }
         private RecordChangeHandler BeforeShowEdit { get { return SwitchToEdit; } }
         private RecordChangeHandler BeforeShowList { get { return SwitchToList; } }
-        private FunctionCallHandler bav { get { return FunctionCall; } }
+        private FunctionCallHandler OnFunctionCall { get { return FunctionCall; } }
         private DoubleClickCellEventHandler ListDoubleClickCell { get { return DoubleClickCell; } }
         private RequestRefreshDataHandler BeforeRefreshData { get { return RequestRefreshData; } }
-        private bool bax;
+        private bool m_BlinkingHeadersEnabled;
 
         static GridContainer()
         {
