@@ -15,7 +15,7 @@ namespace TORLATIX.App.WinCan.VX
 
         public delegate void FunctionCallHandler(object sender, Functions.FunctionCallEventArgs e);
 
-        /// Passed to RefreshXXXList: only clears the group query of the list.
+        /// Passed to RefreshNODList or RefreshLSList: only clears the group query of the list.
         public const string NOQUERY = "___RESET___";
 
         public WCProject WCProject { get { return m_WCProject; } }
