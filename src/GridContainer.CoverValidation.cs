@@ -76,116 +76,116 @@ namespace TORLATIX.App.WinCan.VX
             var UR7 = e.AllColumns.Where(delegate(TORLATIX.WinCan.GridColumn i) { return i.Name == "7.Ur"; }).FirstOrDefault();
             // Each value is the pending edit if the cell was changed, otherwise the stored value,
             // so rules judge the record as it would be saved.
-            var value_fDi = Fi.ValueChanged ? Fi.ValueNew : Fi.ValueOriginal;
+            var value_Fi = Fi.ValueChanged ? Fi.ValueNew : Fi.ValueOriginal;
             var value_F = F.ValueChanged ? F.ValueNew : F.ValueOriginal;
-            var value_nDt = T.ValueChanged ? T.ValueNew : T.ValueOriginal;
+            var value_T = T.ValueChanged ? T.ValueNew : T.ValueOriginal;
             var value_C = C.ValueChanged ? C.ValueNew : C.ValueOriginal;
-            var value_zDu = Zu.ValueChanged ? Zu.ValueNew : Zu.ValueOriginal;
-            var value_IDf = If.ValueChanged ? If.ValueNew : If.ValueOriginal;
-            var value_fDa = Fa.ValueChanged ? Fa.ValueNew : Fa.ValueOriginal;
-            var value_aDw = Aw.ValueChanged ? Aw.ValueNew : Aw.ValueOriginal;
+            var value_Zu = Zu.ValueChanged ? Zu.ValueNew : Zu.ValueOriginal;
+            var value_If = If.ValueChanged ? If.ValueNew : If.ValueOriginal;
+            var value_Fa = Fa.ValueChanged ? Fa.ValueNew : Fa.ValueOriginal;
+            var value_Aw = Aw.ValueChanged ? Aw.ValueNew : Aw.ValueOriginal;
             var value_S = S.ValueChanged ? S.ValueNew : S.ValueOriginal;
-            var value_wDl = Wl.ValueChanged ? Wl.ValueNew : Wl.ValueOriginal;
-            var value_fDk = Fk.ValueChanged ? Fk.ValueNew : Fk.ValueOriginal;
-            var value_wDk = Wk.ValueChanged ? Wk.ValueNew : Wk.ValueOriginal;
-            var value_mDm = M.ValueChanged ? M.ValueNew : M.ValueOriginal;
-            var value_2DU = U2.ValueChanged ? U2.ValueNew : U2.ValueOriginal;
-            var value_ZD = ZP.ValueChanged ? ZP.ValueNew : ZP.ValueOriginal;
-            var value_1DaDc = AC1.ValueChanged ? AC1.ValueNew : AC1.ValueOriginal;
-            var value_2DD = D2.ValueChanged ? D2.ValueNew : D2.ValueOriginal;
-            var value_3DD = D3.ValueChanged ? D3.ValueNew : D3.ValueOriginal;
-            var value_1DQ = Q1.ValueChanged ? Q1.ValueNew : Q1.ValueOriginal;
-            var value_2DQ = Q2.ValueChanged ? Q2.ValueNew : Q2.ValueOriginal;
-            var value_3DQ = Q3.ValueChanged ? Q3.ValueNew : Q3.ValueOriginal;
-            var value_4DQ = Q4.ValueChanged ? Q4.ValueNew : Q4.ValueOriginal;
-            var value_1DV = V11.ValueChanged ? V11.ValueNew : V11.ValueOriginal;
-            var value_2DV = V12.ValueChanged ? V12.ValueNew : V12.ValueOriginal;
-            var value_3DV = V13.ValueChanged ? V13.ValueNew : V13.ValueOriginal;
-            var value_1DI = I1.ValueChanged ? I1.ValueNew : I1.ValueOriginal;
-            var value_3DI = I3.ValueChanged ? I3.ValueNew : I3.ValueOriginal;
-            var value_2DaDc = AC2.ValueChanged ? AC2.ValueNew : AC2.ValueOriginal;
-            var value_3DaDc = AC3.ValueChanged ? AC3.ValueNew : AC3.ValueOriginal;
-            var value_nDl = L.ValueChanged ? L.ValueNew : L.ValueOriginal;
-            var value_4DaDc = AC4.ValueChanged ? AC4.ValueNew : AC4.ValueOriginal;
-            var value_5DaDc = AC5.ValueChanged ? AC5.ValueNew : AC5.ValueOriginal;
-            var value_1DD = D1.ValueChanged ? D1.ValueNew : D1.ValueOriginal;
-            var value_1DR = R1.ValueChanged ? R1.ValueNew : R1.ValueOriginal;
-            var value_2DR = R2.ValueChanged ? R2.ValueNew : R2.ValueOriginal;
-            var value_3DR = R3.ValueChanged ? R3.ValueNew : R3.ValueOriginal;
-            var value_4DR = R4.ValueChanged ? R4.ValueNew : R4.ValueOriginal;
-            var value_5DR = R5.ValueChanged ? R5.ValueNew : R5.ValueOriginal;
-            var value_1DnG = NG1.ValueChanged ? NG1.ValueNew : NG1.ValueOriginal;
-            var value_1DUr = UR1.ValueChanged ? UR1.ValueNew : UR1.ValueOriginal;
-            var value_2DUr = UR2.ValueChanged ? UR2.ValueNew : UR2.ValueOriginal;
-            var value_3DUr = UR3.ValueChanged ? UR3.ValueNew : UR3.ValueOriginal;
-            var value_4DUr = UR4.ValueChanged ? UR4.ValueNew : UR4.ValueOriginal;
-            var value_7DUr = UR7.ValueChanged ? UR7.ValueNew : UR7.ValueOriginal;
+            var value_Wl = Wl.ValueChanged ? Wl.ValueNew : Wl.ValueOriginal;
+            var value_Fk = Fk.ValueChanged ? Fk.ValueNew : Fk.ValueOriginal;
+            var value_Wk = Wk.ValueChanged ? Wk.ValueNew : Wk.ValueOriginal;
+            var value_M = M.ValueChanged ? M.ValueNew : M.ValueOriginal;
+            var value_U2 = U2.ValueChanged ? U2.ValueNew : U2.ValueOriginal;
+            var value_ZP = ZP.ValueChanged ? ZP.ValueNew : ZP.ValueOriginal;
+            var value_AC1 = AC1.ValueChanged ? AC1.ValueNew : AC1.ValueOriginal;
+            var value_D2 = D2.ValueChanged ? D2.ValueNew : D2.ValueOriginal;
+            var value_D3 = D3.ValueChanged ? D3.ValueNew : D3.ValueOriginal;
+            var value_Q1 = Q1.ValueChanged ? Q1.ValueNew : Q1.ValueOriginal;
+            var value_Q2 = Q2.ValueChanged ? Q2.ValueNew : Q2.ValueOriginal;
+            var value_Q3 = Q3.ValueChanged ? Q3.ValueNew : Q3.ValueOriginal;
+            var value_Q4 = Q4.ValueChanged ? Q4.ValueNew : Q4.ValueOriginal;
+            var value_V11 = V11.ValueChanged ? V11.ValueNew : V11.ValueOriginal;
+            var value_V12 = V12.ValueChanged ? V12.ValueNew : V12.ValueOriginal;
+            var value_V13 = V13.ValueChanged ? V13.ValueNew : V13.ValueOriginal;
+            var value_I1 = I1.ValueChanged ? I1.ValueNew : I1.ValueOriginal;
+            var value_I3 = I3.ValueChanged ? I3.ValueNew : I3.ValueOriginal;
+            var value_AC2 = AC2.ValueChanged ? AC2.ValueNew : AC2.ValueOriginal;
+            var value_AC3 = AC3.ValueChanged ? AC3.ValueNew : AC3.ValueOriginal;
+            var value_L = L.ValueChanged ? L.ValueNew : L.ValueOriginal;
+            var value_AC4 = AC4.ValueChanged ? AC4.ValueNew : AC4.ValueOriginal;
+            var value_AC5 = AC5.ValueChanged ? AC5.ValueNew : AC5.ValueOriginal;
+            var value_D1 = D1.ValueChanged ? D1.ValueNew : D1.ValueOriginal;
+            var value_R1 = R1.ValueChanged ? R1.ValueNew : R1.ValueOriginal;
+            var value_R2 = R2.ValueChanged ? R2.ValueNew : R2.ValueOriginal;
+            var value_R3 = R3.ValueChanged ? R3.ValueNew : R3.ValueOriginal;
+            var value_R4 = R4.ValueChanged ? R4.ValueNew : R4.ValueOriginal;
+            var value_R5 = R5.ValueChanged ? R5.ValueNew : R5.ValueOriginal;
+            var value_NG1 = NG1.ValueChanged ? NG1.ValueNew : NG1.ValueOriginal;
+            var value_UR1 = UR1.ValueChanged ? UR1.ValueNew : UR1.ValueOriginal;
+            var value_UR2 = UR2.ValueChanged ? UR2.ValueNew : UR2.ValueOriginal;
+            var value_UR3 = UR3.ValueChanged ? UR3.ValueNew : UR3.ValueOriginal;
+            var value_UR4 = UR4.ValueChanged ? UR4.ValueNew : UR4.ValueOriginal;
+            var value_UR7 = UR7.ValueChanged ? UR7.ValueNew : UR7.ValueOriginal;
             // DBNull from the data source becomes null for text and numeric fields, so the null
             // checks below treat an unset database value the same as an empty cell.
-            if (value_fDi == DBNull.Value) { value_fDi = null; }
+            if (value_Fi == DBNull.Value) { value_Fi = null; }
             if (value_F == DBNull.Value) { value_F = null; }
-            if (value_nDt == DBNull.Value) { value_nDt = null; }
+            if (value_T == DBNull.Value) { value_T = null; }
             if (value_C == DBNull.Value) { value_C = null; }
-            if (value_zDu == DBNull.Value) { value_zDu = null; }
-            if (value_IDf == DBNull.Value) { value_IDf = null; }
-            if (value_fDa == DBNull.Value) { value_fDa = null; }
-            if (value_aDw == DBNull.Value) { value_aDw = null; }
+            if (value_Zu == DBNull.Value) { value_Zu = null; }
+            if (value_If == DBNull.Value) { value_If = null; }
+            if (value_Fa == DBNull.Value) { value_Fa = null; }
+            if (value_Aw == DBNull.Value) { value_Aw = null; }
             if (value_S == DBNull.Value) { value_S = null; }
-            if (value_wDl == DBNull.Value) { value_wDl = null; }
-            if (value_fDk == DBNull.Value) { value_fDk = null; }
-            if (value_wDk == DBNull.Value) { value_wDk = null; }
-            if (value_mDm == DBNull.Value) { value_mDm = null; }
-            if (value_2DU == DBNull.Value) { value_2DU = null; }
-            if (value_ZD == DBNull.Value) { value_ZD = null; }
-            if (value_1DaDc == DBNull.Value) { value_1DaDc = null; }
+            if (value_Wl == DBNull.Value) { value_Wl = null; }
+            if (value_Fk == DBNull.Value) { value_Fk = null; }
+            if (value_Wk == DBNull.Value) { value_Wk = null; }
+            if (value_M == DBNull.Value) { value_M = null; }
+            if (value_U2 == DBNull.Value) { value_U2 = null; }
+            if (value_ZP == DBNull.Value) { value_ZP = null; }
+            if (value_AC1 == DBNull.Value) { value_AC1 = null; }
             // Option fields treat DBNull as unchecked (false), which lets the later (bool) casts
             // succeed. Any other non-bool value would still make those casts throw.
-            if (value_2DD == DBNull.Value) { value_2DD = false; }
-            if (value_3DD == DBNull.Value) { value_3DD = false; }
-            if (value_1DQ == DBNull.Value) { value_1DQ = false; }
-            if (value_2DQ == DBNull.Value) { value_2DQ = false; }
-            if (value_3DQ == DBNull.Value) { value_3DQ = false; }
-            if (value_4DQ == DBNull.Value) { value_4DQ = false; }
-            if (value_1DV == DBNull.Value) { value_1DV = false; }
-            if (value_2DV == DBNull.Value) { value_2DV = false; }
-            if (value_3DV == DBNull.Value) { value_3DV = false; }
-            if (value_1DI == DBNull.Value) { value_1DI = false; }
-            if (value_3DI == DBNull.Value) { value_3DI = false; }
-            if (value_2DaDc == DBNull.Value) { value_2DaDc = false; }
-            if (value_3DaDc == DBNull.Value) { value_3DaDc = false; }
-            if (value_nDl == DBNull.Value) { value_nDl = false; }
-            if (value_4DaDc == DBNull.Value) { value_4DaDc = false; }
-            if (value_5DaDc == DBNull.Value) { value_5DaDc = false; }
-            if (value_1DD == DBNull.Value) { value_1DD = false; }
-            if (value_1DR == DBNull.Value) { value_1DR = false; }
-            if (value_2DR == DBNull.Value) { value_2DR = false; }
-            if (value_3DR == DBNull.Value) { value_3DR = false; }
-            if (value_4DR == DBNull.Value) { value_4DR = false; }
-            if (value_5DR == DBNull.Value) { value_5DR = false; }
-            if (value_1DnG == DBNull.Value) { value_1DnG = false; }
-            if (value_1DUr == DBNull.Value) { value_1DUr = false; }
-            if (value_2DUr == DBNull.Value) { value_2DUr = false; }
-            if (value_3DUr == DBNull.Value) { value_3DUr = false; }
-            if (value_4DUr == DBNull.Value) { value_4DUr = false; }
-            if (value_7DUr == DBNull.Value) { value_7DUr = false; }
-            NoMaintenance = (bool)value_nDl;
-            D1Checked = (bool)value_1DD;
-            V12Checked = (bool)value_2DV;
+            if (value_D2 == DBNull.Value) { value_D2 = false; }
+            if (value_D3 == DBNull.Value) { value_D3 = false; }
+            if (value_Q1 == DBNull.Value) { value_Q1 = false; }
+            if (value_Q2 == DBNull.Value) { value_Q2 = false; }
+            if (value_Q3 == DBNull.Value) { value_Q3 = false; }
+            if (value_Q4 == DBNull.Value) { value_Q4 = false; }
+            if (value_V11 == DBNull.Value) { value_V11 = false; }
+            if (value_V12 == DBNull.Value) { value_V12 = false; }
+            if (value_V13 == DBNull.Value) { value_V13 = false; }
+            if (value_I1 == DBNull.Value) { value_I1 = false; }
+            if (value_I3 == DBNull.Value) { value_I3 = false; }
+            if (value_AC2 == DBNull.Value) { value_AC2 = false; }
+            if (value_AC3 == DBNull.Value) { value_AC3 = false; }
+            if (value_L == DBNull.Value) { value_L = false; }
+            if (value_AC4 == DBNull.Value) { value_AC4 = false; }
+            if (value_AC5 == DBNull.Value) { value_AC5 = false; }
+            if (value_D1 == DBNull.Value) { value_D1 = false; }
+            if (value_R1 == DBNull.Value) { value_R1 = false; }
+            if (value_R2 == DBNull.Value) { value_R2 = false; }
+            if (value_R3 == DBNull.Value) { value_R3 = false; }
+            if (value_R4 == DBNull.Value) { value_R4 = false; }
+            if (value_R5 == DBNull.Value) { value_R5 = false; }
+            if (value_NG1 == DBNull.Value) { value_NG1 = false; }
+            if (value_UR1 == DBNull.Value) { value_UR1 = false; }
+            if (value_UR2 == DBNull.Value) { value_UR2 = false; }
+            if (value_UR3 == DBNull.Value) { value_UR3 = false; }
+            if (value_UR4 == DBNull.Value) { value_UR4 = false; }
+            if (value_UR7 == DBNull.Value) { value_UR7 = false; }
+            NoMaintenance = (bool)value_L;
+            D1Checked = (bool)value_D1;
+            V12Checked = (bool)value_V12;
             // Only the exact string "?" counts as selected. Null or any other text leaves
             // IfSelected false.
-            IfSelected = value_IDf != null && Convert.ToString(value_IDf) == "?";
+            IfSelected = value_If != null && Convert.ToString(value_If) == "?";
             // Set to true first, then cleared when the field is null, blank after trimming, or the
             // literal "$$". Its value is never read within this method.
             m_HasCoverInsert = true;
-            if (value_1DaDc == null || Convert.ToString(value_1DaDc).Trim() == "" || Convert.ToString(value_1DaDc).Trim() == "$$") { m_HasCoverInsert = false; }
-            R5Checked = (bool)value_5DR;
-            NG1Checked = (bool)value_1DnG;
-            UR4Checked = (bool)value_4DUr;
-            UR7Checked = (bool)value_7DUr;
+            if (value_AC1 == null || Convert.ToString(value_AC1).Trim() == "" || Convert.ToString(value_AC1).Trim() == "$$") { m_HasCoverInsert = false; }
+            R5Checked = (bool)value_R5;
+            NG1Checked = (bool)value_NG1;
+            UR4Checked = (bool)value_UR4;
+            UR7Checked = (bool)value_UR7;
 
             // At least one of these eight options must be checked. When none is, the record is
             // flagged and all eight headers flash.
-            if (!(bool)value_1DI && !(bool)value_3DI && !(bool)value_2DaDc && !(bool)value_3DaDc && !(bool)value_nDl && !(bool)value_4DaDc && !(bool)value_5DaDc && !(bool)value_1DD)
+            if (!(bool)value_I1 && !(bool)value_I3 && !(bool)value_AC2 && !(bool)value_AC3 && !(bool)value_L && !(bool)value_AC4 && !(bool)value_AC5 && !(bool)value_D1)
             {
                 messageText = messageText + "$$ODIN.8B4$$" + System.Environment.NewLine;
                 AddBlinkingHeader(I1);
@@ -203,8 +203,8 @@ namespace TORLATIX.App.WinCan.VX
 
             // When D1 is checked it must be the only option in the group. Any other checked option
             // raises this rule.
-            if (D1Checked && ((bool)value_1DI || (bool)value_3DI || (bool)value_2DaDc ||
-                (bool)value_3DaDc || (bool)value_nDl || (bool)value_4DaDc || (bool)value_5DaDc))
+            if (D1Checked && ((bool)value_I1 || (bool)value_I3 || (bool)value_AC2 ||
+                (bool)value_AC3 || (bool)value_L || (bool)value_AC4 || (bool)value_AC5))
             {
                 messageText = messageText + "$$ODIN.8B6$$" + System.Environment.NewLine;
                 AddBlinkingHeader(I1);
@@ -220,8 +220,8 @@ namespace TORLATIX.App.WinCan.VX
 
             // When no-maintenance is checked it excludes the rest of the group, including D1. If
             // D1 and no-maintenance are both checked, this rule and the D1 rule above both fire.
-            if (NoMaintenance && ((bool)value_1DI || (bool)value_3DI || (bool)value_2DaDc
-                || (bool)value_3DaDc || (bool)value_4DaDc || (bool)value_5DaDc || (bool)value_1DD))
+            if (NoMaintenance && ((bool)value_I1 || (bool)value_I3 || (bool)value_AC2
+                || (bool)value_AC3 || (bool)value_AC4 || (bool)value_AC5 || (bool)value_D1))
             {
                 messageText = messageText + "$$ODIN.8B7$$" + System.Environment.NewLine;
                 AddBlinkingHeader(I1);
@@ -244,13 +244,13 @@ namespace TORLATIX.App.WinCan.VX
                 // still throw here. Zero counts as missing, for example f.a. = 0 fails just like
                 // an empty cell. a.w. and f.k. flash but are not tested in this rule.
                 if (!NoMaintenance && (
-                    value_IDf == null
-                    || value_fDa == null || value_S == null
-                    || !V12Checked && value_2DU == null
-                    || (value_wDk == null || Convert.ToString(value_IDf) == "" ||
-                    Convert.ToSingle(value_fDa) == 0 || Convert.ToString(value_S) == "")
-                    || !V12Checked && Convert.ToInt32(value_2DU) == 0
-                    || Convert.ToString(value_wDk) == ""
+                    value_If == null
+                    || value_Fa == null || value_S == null
+                    || !V12Checked && value_U2 == null
+                    || (value_Wk == null || Convert.ToString(value_If) == "" ||
+                    Convert.ToSingle(value_Fa) == 0 || Convert.ToString(value_S) == "")
+                    || !V12Checked && Convert.ToInt32(value_U2) == 0
+                    || Convert.ToString(value_Wk) == ""
                 ))
                 {
                     messageText = messageText + "$$ODIN.8B8$$" + System.Environment.NewLine;
@@ -268,15 +268,15 @@ namespace TORLATIX.App.WinCan.VX
                 // Detailed level adds Z* and w.l. to the required set, with w.l. = 0 treated as
                 // missing. f.k. flashes here too but is not tested.
                 if (!NoMaintenance && (
-                    value_IDf == null
-                    || value_fDa == null || value_S == null || value_ZD == null
-                    || !V12Checked && value_2DU == null
-                    || (value_wDl == null || value_wDk == null || Convert.ToString(value_IDf) == "" ||
-                    Convert.ToSingle(value_fDa) == 0 || Convert.ToString(value_S) == "" ||
-                    Convert.ToString(value_ZD) == "")
-                    || !V12Checked && Convert.ToInt32(value_2DU) == 0
-                    || Convert.ToSingle(value_wDl) == 0
-                    || Convert.ToString(value_wDk) == ""
+                    value_If == null
+                    || value_Fa == null || value_S == null || value_ZP == null
+                    || !V12Checked && value_U2 == null
+                    || (value_Wl == null || value_Wk == null || Convert.ToString(value_If) == "" ||
+                    Convert.ToSingle(value_Fa) == 0 || Convert.ToString(value_S) == "" ||
+                    Convert.ToString(value_ZP) == "")
+                    || !V12Checked && Convert.ToInt32(value_U2) == 0
+                    || Convert.ToSingle(value_Wl) == 0
+                    || Convert.ToString(value_Wk) == ""
                 ))
                 {
                     messageText = messageText + "$$ODIN.8B8a$$" + System.Environment.NewLine;
@@ -296,7 +296,7 @@ namespace TORLATIX.App.WinCan.VX
 
             // When I.f. is "?", a.w. and f.k. must both stay empty. When I.f. holds any other
             // value, a.w. must be filled. When I.f. is null, neither rule applies.
-            if (value_IDf != null && IfSelected && (value_aDw != null || value_fDk != null))
+            if (value_If != null && IfSelected && (value_Aw != null || value_Fk != null))
             {
                 messageText = messageText + "$$ODIN.8B91$$" + System.Environment.NewLine;
                 AddBlinkingHeader(If);
@@ -304,7 +304,7 @@ namespace TORLATIX.App.WinCan.VX
                 AddBlinkingHeader(Fk);
                 TimerBlinkHeaders_Create_Set();
             }
-            else if (value_IDf != null && !IfSelected && value_aDw == null) {
+            else if (value_If != null && !IfSelected && value_Aw == null) {
                 messageText = messageText + "$$ODIN.8B9$$" + System.Environment.NewLine;
                 AddBlinkingHeader(If);
                 AddBlinkingHeader(Aw);
@@ -317,8 +317,8 @@ namespace TORLATIX.App.WinCan.VX
             if (!isLevel2)
             {
                 if (!R5Checked && (
-                    value_fDi == null || value_F == null ||
-                    Convert.ToSingle(value_fDi) == 0 || Convert.ToString(value_F) == ""
+                    value_Fi == null || value_F == null ||
+                    Convert.ToSingle(value_Fi) == 0 || Convert.ToString(value_F) == ""
                 ))
                 {
                     messageText = messageText + "$$ODIN.8B10$$" + System.Environment.NewLine;
@@ -333,8 +333,8 @@ namespace TORLATIX.App.WinCan.VX
                 // tests come first, so a null field stops the check before any Convert.ToSingle
                 // runs.
                 if (!R5Checked && (
-                    (value_fDi == null || value_F == null || value_C == null || value_nDt == null || value_zDu == null) ||
-                    (Convert.ToSingle(value_fDi) == 0 || Convert.ToString(value_F) == "" || Convert.ToSingle(value_C) == 0 || Convert.ToSingle(value_nDt) == 0 || Convert.ToSingle(value_zDu) == 0)
+                    (value_Fi == null || value_F == null || value_C == null || value_T == null || value_Zu == null) ||
+                    (Convert.ToSingle(value_Fi) == 0 || Convert.ToString(value_F) == "" || Convert.ToSingle(value_C) == 0 || Convert.ToSingle(value_T) == 0 || Convert.ToSingle(value_Zu) == 0)
                 ))
                 {
                     messageText = messageText + "$$ODIN.8B11$$" + System.Environment.NewLine;
@@ -349,7 +349,7 @@ namespace TORLATIX.App.WinCan.VX
 
 
             // At least one option in the R / 1.nG group must be checked.
-            if (!(bool)value_1DR && !(bool)value_2DR && !(bool)value_3DR && !(bool)value_4DR && !(bool)value_5DR && !(bool)value_1DnG)
+            if (!(bool)value_R1 && !(bool)value_R2 && !(bool)value_R3 && !(bool)value_R4 && !(bool)value_R5 && !(bool)value_NG1)
             {
                 messageText = messageText + "$$ODIN.8B4.1$$" + System.Environment.NewLine;
                 AddBlinkingHeader(R1);
@@ -361,7 +361,7 @@ namespace TORLATIX.App.WinCan.VX
                 TimerBlinkHeaders_Create_Set();
             }
             // 1.nG excludes every R option.
-            if (NG1Checked && ((bool)value_1DR || (bool)value_2DR || (bool)value_3DR || (bool)value_4DR || (bool)value_5DR))
+            if (NG1Checked && ((bool)value_R1 || (bool)value_R2 || (bool)value_R3 || (bool)value_R4 || (bool)value_R5))
             {
                 messageText = messageText + "$$ODIN.8B5.1$$" + System.Environment.NewLine;
                 AddBlinkingHeader(NG1);
@@ -375,7 +375,7 @@ namespace TORLATIX.App.WinCan.VX
 
             // 5.R excludes the other R options and 1.nG. If 5.R and 1.nG are both checked, this
             // rule and the 1.nG rule above both fire.
-            if (R5Checked && ((bool)value_1DR || (bool)value_2DR || (bool)value_3DR || (bool)value_4DR || (bool)value_1DnG))
+            if (R5Checked && ((bool)value_R1 || (bool)value_R2 || (bool)value_R3 || (bool)value_R4 || (bool)value_NG1))
             {
                 messageText = messageText + "$$ODIN.8B5.2$$" + System.Environment.NewLine;
                 AddBlinkingHeader(R5);
@@ -390,7 +390,7 @@ namespace TORLATIX.App.WinCan.VX
 
             // At least one option in the Ur group must be checked. 5.Ur and 6.Ur are not part of
             // this rule.
-            if (!(bool)value_1DUr && !(bool)value_2DUr && !(bool)value_3DUr && !(bool)value_4DUr && !(bool)value_7DUr)
+            if (!(bool)value_UR1 && !(bool)value_UR2 && !(bool)value_UR3 && !(bool)value_UR4 && !(bool)value_UR7)
             {
                 messageText = messageText + "$$ODIN.8B4.4$$" + System.Environment.NewLine;
                 AddBlinkingHeader(UR1);
@@ -401,7 +401,7 @@ namespace TORLATIX.App.WinCan.VX
                 TimerBlinkHeaders_Create_Set();
             }
             // 7.Ur excludes the other Ur options.
-            if (UR7Checked && ((bool)value_1DUr || (bool)value_2DUr || (bool)value_3DUr || (bool)value_4DUr))
+            if (UR7Checked && ((bool)value_UR1 || (bool)value_UR2 || (bool)value_UR3 || (bool)value_UR4))
             {
                 messageText = messageText + "$$ODIN.8B5.5$$" + System.Environment.NewLine;
                 AddBlinkingHeader(UR7);
@@ -413,7 +413,7 @@ namespace TORLATIX.App.WinCan.VX
             }
             // 4.Ur excludes the other Ur options, including 7.Ur. If 4.Ur and 7.Ur are both
             // checked, this rule and the 7.Ur rule above both fire.
-            if (UR4Checked && ((bool)value_1DUr || (bool)value_2DUr || (bool)value_3DUr || (bool)value_7DUr))
+            if (UR4Checked && ((bool)value_UR1 || (bool)value_UR2 || (bool)value_UR3 || (bool)value_UR7))
             {
                 messageText = messageText + "$$ODIN.8B5.6$$" + System.Environment.NewLine;
                 AddBlinkingHeader(UR4);
@@ -427,7 +427,7 @@ namespace TORLATIX.App.WinCan.VX
             // m.m. is required unless 4.Ur or 5.R is checked. The comparison with "" is a
             // reference comparison between objects, so a stored empty string that is not the same
             // instance as the literal does not count as empty here.
-            if (!UR4Checked && !R5Checked && (value_mDm == null || value_mDm == (object)""))
+            if (!UR4Checked && !R5Checked && (value_M == null || value_M == (object)""))
             {
                 messageText = messageText + "$$ODIN.8B4.15$$" + System.Environment.NewLine;
                 AddBlinkingHeader(M);
@@ -436,7 +436,7 @@ namespace TORLATIX.App.WinCan.VX
 
 
             // Unless no-maintenance is checked, at least one of the D/Q/V options must be checked.
-            if (!NoMaintenance && !(bool)value_2DD && !(bool)value_3DD && !(bool)value_1DQ && !(bool)value_2DQ && !(bool)value_3DQ && !(bool)value_4DQ && !(bool)value_1DV && !(bool)value_2DV && !(bool)value_3DV)
+            if (!NoMaintenance && !(bool)value_D2 && !(bool)value_D3 && !(bool)value_Q1 && !(bool)value_Q2 && !(bool)value_Q3 && !(bool)value_Q4 && !(bool)value_V11 && !(bool)value_V12 && !(bool)value_V13)
             {
                 messageText = messageText + "$$ODIN.8B4.34$$" + System.Environment.NewLine;
                 AddBlinkingHeader(D2);
@@ -455,7 +455,7 @@ namespace TORLATIX.App.WinCan.VX
             // level also needs Z*.
             if (!isLevel2)
             {
-                if (!V12Checked && !NoMaintenance && (value_2DU == null || Convert.ToInt32(value_2DU) == 0))
+                if (!V12Checked && !NoMaintenance && (value_U2 == null || Convert.ToInt32(value_U2) == 0))
                 {
                     messageText = messageText + "$$ODIN.8B4.35$$" + System.Environment.NewLine;
                     AddBlinkingHeader(U2);
@@ -464,7 +464,7 @@ namespace TORLATIX.App.WinCan.VX
             }
             else
             {
-                if (!V12Checked && !NoMaintenance && (value_2DU == null || Convert.ToInt32(value_2DU) == 0 || value_ZD == null || Convert.ToString(value_ZD) == ""))
+                if (!V12Checked && !NoMaintenance && (value_U2 == null || Convert.ToInt32(value_U2) == 0 || value_ZP == null || Convert.ToString(value_ZP) == ""))
                 {
                     messageText = messageText + "$$ODIN.8B4.36$$" + System.Environment.NewLine;
                     AddBlinkingHeader(U2);
