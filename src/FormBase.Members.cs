@@ -10,11 +10,4 @@ namespace TORLATIX.App.WinCan.VX
     {
         public static readonly List<string> All = new List<string>();
     }
-
-    public static class GlobalConstants
-    {
-        // PRJ_Country of projects whose video is not moved to the selected section observation's
-        // time; SectionForm.RecordChange.cs skips the same step for this country (bug 43280).
-        public const string COUNTRYNAMEEX_NORTAVEL = TORLATIX.WinCan.Data.EF.PROJECT.PROJECT_Country_Dict.PHILIPPINES;
-    }
 }

@@ -1474,7 +1474,7 @@ namespace TORLATIX.App.WinCan.VX
 
 				// Projects of this country do not seek the video to the observation time. All
 				// other steps still run.
-				if (m_WCProject.ThisProject.PRJ_Country != GlobalConstants.COUNTRYNAMEEX_NORTAVEL)
+				if (m_WCProject.ThisProject.PRJ_Country != PROJECT.PROJECT_Country_Dict.PHILIPPINES)
 				{
 					Super.MainVideoContainer.SetPlaybackTimePosition(observation.OBS_TimeCtr);
 				}
