@@ -187,10 +187,6 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
             set { m_onLogging = value; }
         }
 
-        // The names the constructor (AutoScoring.Matrices.cs) clears the two handlers by.
-        private AutoScoring_OnProgress li { get { return m_onProgress; } set { m_onProgress = value; } }
-        private AutoScoring_OnLogging lj { get { return m_onLogging; } set { m_onLogging = value; } }
-
         #endregion
 
         #region Private Event Handling

@@ -476,8 +476,8 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
             // The count starts at zero, so any loop or limit bound to it does nothing until a real
             // value is set.
             m_maxCount = 0;
-            li = null;
-            lj = null;
+            m_onProgress = null;
+            m_onLogging = null;
         }
     }
 }
