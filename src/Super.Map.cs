@@ -139,9 +139,9 @@ namespace TORLATIX.App.WinCan.VX
         public static Guid SuppressMapObjectSelectMessage
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return aow; }
+            get { return m_SuppressMapObjectSelectMessage; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { aow = value; }
+            set { m_SuppressMapObjectSelectMessage = value; }
         }
 
 
@@ -679,9 +679,9 @@ namespace TORLATIX.App.WinCan.VX
         public static bool IsStartingWinCanMap
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return aox; }
+            get { return m_IsStartingWinCanMap; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { aox = value; }
+            set { m_IsStartingWinCanMap = value; }
         }
     }
 }

@@ -44,8 +44,8 @@ namespace TORLATIX.App.WinCan.VX
         private static Dictionary<string, Catalog> m_LoadedCatalogs = new Dictionary<string, Catalog>();
         private static string m_Profile = "";
         private static Dictionary<string, PropertyInfo> m_Properties = new Dictionary<string, PropertyInfo>();
-        private static Guid aow;
-        private static bool aox;
+        private static Guid m_SuppressMapObjectSelectMessage;
+        private static bool m_IsStartingWinCanMap;
         private static ProjectCreationEnum m_projectCreationResult = ProjectCreationEnum.NotSet;
         private static string m_projectNameInput = "";
         private static string m_projectNameCreated = "";
