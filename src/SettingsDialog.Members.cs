@@ -9,31 +9,31 @@ namespace TORLATIX.App.WinCan.VX
     // Members SettingsDialog.Presets.cs uses but no first-commit file declares (compiler-made names).
     public partial class SettingsDialog
     {
-        private static Func<TYPE, dz<string, string>> kt;
-        private static Func<TYPE, dz<string, string>> ku;
+        private static Func<TYPE, ComboItem<string, string>> kt;
+        private static Func<TYPE, ComboItem<string, string>> ku;
 
         // A country shows its text and stands for its code.
-        private static dz<string, string> kx(TYPE country) { return new dz<string, string>(country.TYP_Text, country.TYP_Code); }
+        private static ComboItem<string, string> ToCountryItem(TYPE country) { return new ComboItem<string, string>(country.TYP_Text, country.TYP_Code); }
 
         // A language shows its description and stands for its code.
-        private static dz<string, string> ky(TYPE language) { return new dz<string, string>(language.TYP_Description, language.TYP_Code); }
+        private static ComboItem<string, string> ToLanguageItem(TYPE language) { return new ComboItem<string, string>(language.TYP_Description, language.TYP_Code); }
     }
 
     /// A list entry of a combo box: the text shown and the value it stands for.
     // The combos bind it by the member names SettingsDialog.Presets.cs hands them (EncryptedStrings.Get(50840) and
     // (50894)), so it shows its two members under those names too.
-    [TypeDescriptionProvider(typeof(dzDescriptionProvider))]
-    internal sealed class dz<TDisplay, TValue>
+    [TypeDescriptionProvider(typeof(ComboItemDescriptionProvider))]
+    internal sealed class ComboItem<TDisplay, TValue>
     {
-        public dz(TDisplay display, TValue value) { Display = display; Value = value; }
+        public ComboItem(TDisplay display, TValue value) { Display = display; Value = value; }
         public TDisplay Display { get; private set; }
         public TValue Value { get; private set; }
         public override string ToString() { return Display == null ? "" : Display.ToString(); }
     }
 
-    internal sealed class dzDescriptionProvider : TypeDescriptionProvider
+    internal sealed class ComboItemDescriptionProvider : TypeDescriptionProvider
     {
-        public dzDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(object))) { }
+        public ComboItemDescriptionProvider() : base(TypeDescriptor.GetProvider(typeof(object))) { }
 
         public override ICustomTypeDescriptor GetTypeDescriptor(Type objectType, object instance)
         {

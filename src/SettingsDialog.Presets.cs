@@ -15,7 +15,7 @@ namespace TORLATIX.App.WinCan.VX
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void FillUp_Presets()
 		{
-			dz<string, string>[] firstItem;
+			ComboItem<string, string>[] firstItem;
 
 			string selectText = Translation.Alt("TORLATIX.App.WinCan.VX.SettingsDialog", EncryptedStrings.Get(93228), EncryptedStrings.Get(93308));
 			string currentDatabase = string.Format(EncryptedStrings.Get(93360), SystemConnector.InformationEx.DatabaseType, SystemConnector.InformationEx.ServerOrPath);
@@ -26,9 +26,9 @@ namespace TORLATIX.App.WinCan.VX
 
 			// A new array is built for each list. ToList copies it into a fresh list, so later
 			// Adds on one list never reach the others.
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(selectText, string.Empty)
+				new ComboItem<string, string>(selectText, string.Empty)
 			};
 
 			var countryItems = firstItem.ToList();
@@ -36,12 +36,12 @@ namespace TORLATIX.App.WinCan.VX
 			// The converter delegate is created only when the field is null and is reused on every
 			// later call.
 			if (kt == null)
-				kt = new Func<TORLATIX.WinCan.Data.EF.TYPE, dz<string, string>>(kx);
+				kt = new Func<TORLATIX.WinCan.Data.EF.TYPE, ComboItem<string, string>>(ToCountryItem);
 			var countries = countryTypes.Select(kt);
 
 			foreach (var country in countries)
 			{
-				countryItems.Add(new dz<string, string>(country.Display, country.Value));
+				countryItems.Add(new ComboItem<string, string>(country.Display, country.Value));
 			}
 
 			// DataSource is cleared first because Items cannot be modified while a data source is
@@ -55,20 +55,20 @@ namespace TORLATIX.App.WinCan.VX
 			this.setPresets_Country.DisplayMember = EncryptedStrings.Get(50840);
 			this.setPresets_Country.ValueMember = EncryptedStrings.Get(50894);
 
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(selectText, string.Empty)
+				new ComboItem<string, string>(selectText, string.Empty)
 			};
 
 			var languageItems = firstItem.ToList();
 			var languageTypes = SystemDatabase.TYPES(EncryptedStrings.Get(93818), EncryptedStrings.Get(93778), 0, 0);
 			if (ku == null)
-				ku = new Func<TORLATIX.WinCan.Data.EF.TYPE, dz<string, string>>(ky);
+				ku = new Func<TORLATIX.WinCan.Data.EF.TYPE, ComboItem<string, string>>(ToLanguageItem);
 			var languages = languageTypes.Select(ku);
 
 			foreach (var language in languages)
 			{
-				languageItems.Add(new dz<string, string>(language.Display, language.Value));
+				languageItems.Add(new ComboItem<string, string>(language.Display, language.Value));
 			}
 
 			this.setPresets_Language.DataSource = null;
@@ -78,9 +78,9 @@ namespace TORLATIX.App.WinCan.VX
 			this.setPresets_Language.ValueMember = EncryptedStrings.Get(50894);
 
 			// Standards and templates start with a blank entry instead of the select prompt.
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(string.Empty, string.Empty)
+				new ComboItem<string, string>(string.Empty, string.Empty)
 			};
 
 			var standardItems = firstItem.ToList();
@@ -102,7 +102,7 @@ namespace TORLATIX.App.WinCan.VX
 				// marks "nothing selected" and cannot match any key.
 				value = standard.CDIR_PK.ToString();
 
-				standardItems.Add(new dz<string, string>(display, value));
+				standardItems.Add(new ComboItem<string, string>(display, value));
 			}
 
 			this.setPresets_Standard.DataSource = null;
@@ -111,9 +111,9 @@ namespace TORLATIX.App.WinCan.VX
 			this.setPresets_Standard.DisplayMember = EncryptedStrings.Get(50840);
 			this.setPresets_Standard.ValueMember = EncryptedStrings.Get(50894);
 
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(string.Empty, string.Empty)
+				new ComboItem<string, string>(string.Empty, string.Empty)
 			};
 
 			var templateItems = firstItem.ToList();
@@ -121,11 +121,11 @@ namespace TORLATIX.App.WinCan.VX
 			// them.
 			var templates = from p in SystemDatabase.Entity.SYSTPL.AsEnumerable()
 				where (p.TPL_Deleted == null)
-				select new dz<string, System.Guid>(p.TPL_Description, p.TPL_PK);
+				select new ComboItem<string, System.Guid>(p.TPL_Description, p.TPL_PK);
 
-			foreach (dz<string, System.Guid> template in templates)
+			foreach (ComboItem<string, System.Guid> template in templates)
 			{
-				templateItems.Add(new dz<string, string>(template.Display, template.Value.ToString()));
+				templateItems.Add(new ComboItem<string, string>(template.Display, template.Value.ToString()));
 			}
 
 			this.setPresets_Template.DataSource = null;
@@ -134,18 +134,18 @@ namespace TORLATIX.App.WinCan.VX
 			this.setPresets_Template.DisplayMember = EncryptedStrings.Get(50840);
 			this.setPresets_Template.ValueMember = EncryptedStrings.Get(50894);
 
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(databaseText, string.Empty)
+				new ComboItem<string, string>(databaseText, string.Empty)
 			};
 
 			var databaseItems = firstItem.ToList();
 
 			// Each value is the DatabaseType enum converted to a string. Code that reads the
 			// selection must parse it back from that text.
-			databaseItems.Add(new dz<string, string>(EncryptedStrings.Get(93908), Convert.ToString(DatabaseType.SQLServerCE4)));
-			databaseItems.Add(new dz<string, string>(EncryptedStrings.Get(93934), Convert.ToString(DatabaseType.SQLServer)));
-			databaseItems.Add(new dz<string, string>(EncryptedStrings.Get(93964), Convert.ToString(DatabaseType.SQLite)));
+			databaseItems.Add(new ComboItem<string, string>(EncryptedStrings.Get(93908), Convert.ToString(DatabaseType.SQLServerCE4)));
+			databaseItems.Add(new ComboItem<string, string>(EncryptedStrings.Get(93934), Convert.ToString(DatabaseType.SQLServer)));
+			databaseItems.Add(new ComboItem<string, string>(EncryptedStrings.Get(93964), Convert.ToString(DatabaseType.SQLite)));
 
 			this.setPresets_Database.DataSource = null;
 			this.setPresets_Database.Items.Clear();
@@ -153,9 +153,9 @@ namespace TORLATIX.App.WinCan.VX
 			this.setPresets_Database.DisplayMember = EncryptedStrings.Get(50840);
 			this.setPresets_Database.ValueMember = EncryptedStrings.Get(50894);
 
-			firstItem = new dz<string, string>[]
+			firstItem = new ComboItem<string, string>[]
 			{
-				new dz<string, string>(metaDatabaseText, string.Empty)
+				new ComboItem<string, string>(metaDatabaseText, string.Empty)
 			};
 
 			var metaDatabaseItems = firstItem.ToList();
@@ -163,11 +163,11 @@ namespace TORLATIX.App.WinCan.VX
 			// The key is shown and the primary key is stored as the value.
 			var metaDatabases = from p in SystemDatabase.Entity.METADIR.AsEnumerable()
 						where (p.MDIR_Deleted == null)
-						select new dz<string, System.Guid>(p.MDIR_Key, p.MDIR_PK);
+						select new ComboItem<string, System.Guid>(p.MDIR_Key, p.MDIR_PK);
 
-			foreach (dz<string, System.Guid> metaDatabase in metaDatabases)
+			foreach (ComboItem<string, System.Guid> metaDatabase in metaDatabases)
 			{
-				metaDatabaseItems.Add(new dz<string, string>(metaDatabase.Display, metaDatabase.Value.ToString()));
+				metaDatabaseItems.Add(new ComboItem<string, string>(metaDatabase.Display, metaDatabase.Value.ToString()));
 			}
 
 			this.setPresets_MetaDatabase.DataSource = null;
