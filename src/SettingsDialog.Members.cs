@@ -6,12 +6,9 @@ using TORLATIX.WinCan.Data.EF;
 
 namespace TORLATIX.App.WinCan.VX
 {
-    // Members SettingsDialog.Presets.cs uses but no first-commit file declares (compiler-made names).
+    // Members SettingsDialog.Presets.cs uses but no first-commit file declares.
     public partial class SettingsDialog
     {
-        private static Func<TYPE, ComboItem<string, string>> kt;
-        private static Func<TYPE, ComboItem<string, string>> ku;
-
         // A country shows its text and stands for its code.
         private static ComboItem<string, string> ToCountryItem(TYPE country) { return new ComboItem<string, string>(country.TYP_Text, country.TYP_Code); }
 

@@ -33,11 +33,7 @@ namespace TORLATIX.App.WinCan.VX
 
 			var countryItems = firstItem.ToList();
 			var countryTypes = SystemDatabase.TYPES(EncryptedStrings.Get(93726), EncryptedStrings.Get(93778), 0, 0);
-			// The converter delegate is created only when the field is null and is reused on every
-			// later call.
-			if (kt == null)
-				kt = new Func<TORLATIX.WinCan.Data.EF.TYPE, ComboItem<string, string>>(ToCountryItem);
-			var countries = countryTypes.Select(kt);
+			var countries = countryTypes.Select(ToCountryItem);
 
 			foreach (var country in countries)
 			{
@@ -62,9 +58,7 @@ namespace TORLATIX.App.WinCan.VX
 
 			var languageItems = firstItem.ToList();
 			var languageTypes = SystemDatabase.TYPES(EncryptedStrings.Get(93818), EncryptedStrings.Get(93778), 0, 0);
-			if (ku == null)
-				ku = new Func<TORLATIX.WinCan.Data.EF.TYPE, ComboItem<string, string>>(ToLanguageItem);
-			var languages = languageTypes.Select(ku);
+			var languages = languageTypes.Select(ToLanguageItem);
 
 			foreach (var language in languages)
 			{
