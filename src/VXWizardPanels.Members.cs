@@ -4,13 +4,13 @@ using TORLATIX.WinCan.Data.EF;
 
 namespace TORLATIX.App.WinCan.VX
 {
-    // Backing fields of the properties in VXWizardPanels.Presets.cs (compiler-made names).
+    // Backing fields of the properties in VXWizardPanels.Presets.cs.
     public partial class VXWizardPanels
     {
-        private LOGIC.ManholePreset bks;
-        private List<string> bkt;
-        private WCProject bku;
-        private SYSTPL bkv;
-        private object bkw;
+        private LOGIC.ManholePreset m_CurrentPreset;
+        private List<string> m_RequiredParts;
+        private WCProject m_WCProject;
+        private SYSTPL m_Template;
+        private object m_CurrentObject;
     }
 }

@@ -211,32 +211,32 @@ namespace TORLATIX.App.WinCan.VX
 
         public LOGIC.ManholePreset CurrentPreset
         {
-            get { return bks; }
-            set { bks = value; }
+            get { return m_CurrentPreset; }
+            set { m_CurrentPreset = value; }
         }
 
         public List<string> RequiredParts
         {
-            get { return bkt; }
-            set { bkt = value; }
+            get { return m_RequiredParts; }
+            set { m_RequiredParts = value; }
         }
 
         public WCProject WCProject
         {
-            get { return bku; }
-            set { bku = value; }
+            get { return m_WCProject; }
+            set { m_WCProject = value; }
         }
 
         public SYSTPL Template
         {
-            get { return bkv; }
-            set { bkv = value; }
+            get { return m_Template; }
+            set { m_Template = value; }
         }
 
         public object CurrentObject
         {
-            get { return bkw; }
-            set { bkw = value; }
+            get { return m_CurrentObject; }
+            set { m_CurrentObject = value; }
         }
 
         /// <summary>
