@@ -132,7 +132,7 @@ namespace TORLATIX.App.WinCan.VX
         private static bool IsProjectDirectoryUnflagged(PROJDIR item) => (item.PDIR_Status & 0x00010000) == 0;
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static ek<Guid, Guid?, string> ToProjectDirectoryInfo(PROJDIR item) => new ek<Guid, Guid?, string>(item.PDIR_PK, item.PDIR_GUID_REF, item.PDIR_Key);
+        private static ProjectDirectoryInfo<Guid, Guid?, string> ToProjectDirectoryInfo(PROJDIR item) => new ProjectDirectoryInfo<Guid, Guid?, string>(item.PDIR_PK, item.PDIR_GUID_REF, item.PDIR_Key);
         
         /// <summary>
         /// Holds the message text captured for a single forwarding call to

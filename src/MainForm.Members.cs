@@ -61,9 +61,9 @@ namespace TORLATIX.App.WinCan.VX
         }
 
         // The anonymous type ToProjectDirectoryInfo (MainForm.Helpers.cs) builds: key columns of a PROJDIR.
-        private sealed class ek<TPK, TGuidRef, TKey>
+        private sealed class ProjectDirectoryInfo<TPK, TGuidRef, TKey>
         {
-            public ek(TPK pdirPK, TGuidRef pdirGuidRef, TKey pdirKey)
+            public ProjectDirectoryInfo(TPK pdirPK, TGuidRef pdirGuidRef, TKey pdirKey)
             {
                 PDIR_PK = pdirPK;
                 PDIR_GUID_REF = pdirGuidRef;
