@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.App
 {
-    // Job E7: the joint counter steps J5 -> J5/6 -> J6 up and back down, and OK hands the label back.
+    // The joint counter steps J5 -> J5/6 -> J6 up and back down, and OK hands the label back.
     public class JointCounterDialogTests
     {
         static T Field<T>(object o, string name) =>

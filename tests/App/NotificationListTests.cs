@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.App
 {
-    // Job Z8: the notification history shows the last message, Ctrl+C copies them all, any other key closes it.
+    // The notification history shows the last message, Ctrl+C copies them all, any other key closes it.
     public class NotificationListTests
     {
         static T Field<T>(object o, string name) =>

@@ -10,7 +10,7 @@ namespace Tests.Dialogs
 {
     public class CallBackDispatcherTests
     {
-        // M9: a BUILD_VERSION_DATABASE request creates the project database and its V9 folders, with no error text.
+        // A BUILD_VERSION_DATABASE request creates the project database and its V9 folders, with no error text.
         [Fact]
         public void BuildVersionDatabaseCreatesProjectDatabase()
         {
@@ -26,7 +26,7 @@ namespace Tests.Dialogs
             finally { try { Directory.Delete(folder, true); } catch (Exception) { } }
         }
 
-        // M9: creating a system and a project database raises Database.OnDispatcher, and CallBackDispatcher (as
+        // Creating a system and a project database raises Database.OnDispatcher, and CallBackDispatcher (as
         // Program.Init subscribes it) builds each to the master: the project gets its V9 folders.
         [Fact]
         public void CreatingDatabasesReachesTheDispatcher()

@@ -18,8 +18,8 @@ namespace Tests.Dialogs
         // The one main window of the test run (its MQ sockets and pipe are per process).
         internal static MainForm NewMainForm() => Tests.Grids.ProjectSession.Main;
 
-        // Z4: the shipped predefined filters are offered; choosing one lists the materials of the open project's
-        // sections, "Filter" refuses it without a value and applies it with one; CLEAR_FILTER (M8) unchecks it.
+        // The shipped predefined filters are offered; choosing one lists the materials of the open project's
+        // sections, "Filter" refuses it without a value and applies it with one; CLEAR_FILTER unchecks it.
         [Fact]
         public void PredefinedFilterOnAndCleared()
         {
@@ -48,7 +48,7 @@ namespace Tests.Dialogs
             }
         }
     
-        // Z5: edit the user filter in VXFilterDialog (prefilled with the last user query), then "ApplyFilter" applies it.
+        // Edit the user filter in VXFilterDialog (prefilled with the last user query), then "ApplyFilter" applies it.
         [Fact]
         public void EditUserFilterThenApply()
         {
@@ -74,7 +74,7 @@ namespace Tests.Dialogs
                 }
         }
     
-        // R5: a predefined query file (function ProjectREHAB: sections with a shape) narrows the section list.
+        // A predefined query file (function ProjectREHAB: sections with a shape) narrows the section list.
         [Fact]
         public void PredefinedQueryNarrowsSectionList()
         {
@@ -99,7 +99,7 @@ namespace Tests.Dialogs
             }
         }
     
-        // Z7: the Tools tab filter combo lists the shipped query shown there (ShowInQAT) and applies it when picked; the
+        // The Tools tab filter combo lists the shipped query shown there (ShowInQAT) and applies it when picked; the
         // prompt option beside it is set.
         [Fact]
         public void ToolsTabComboAppliesQueryByName()
@@ -120,7 +120,7 @@ namespace Tests.Dialogs
             Assert.True(VXFilter.Instance.MamComboPromptVisible);
         }
     
-        // R1 (from behind the ModScoring licence check): the scoring wizard steps job -> options -> summary,
+        // From behind the ModScoring licence check: the scoring wizard steps job -> options -> summary,
         // and Next on the summary runs the scoring and writes the protocol of the chosen job.
         [Fact]
         public void ScoringWizardRunsAndWritesProtocol()
@@ -146,7 +146,7 @@ namespace Tests.Dialogs
             }
         }
     
-        // M2: messages written into the main window's pipe are queued and handled when the program is idle (two of
+        // Messages written into the main window's pipe are queued and handled when the program is idle (two of
         // them under a progress box); 2801 writes the map's report TXT.
         [Fact]
         public void PipeMessage2801WritesReportWhenIdle()
@@ -165,7 +165,7 @@ namespace Tests.Dialogs
             System.IO.File.Delete(file);
         }
     
-        // M3: the viewer asks the MQ server for the current project; the main window's MQ timer answers with its key.
+        // The viewer asks the MQ server for the current project; the main window's MQ timer answers with its key.
         [Fact]
         public void MQServerAnswersCurrentProject()
         {
@@ -193,7 +193,7 @@ namespace Tests.Dialogs
             }
         }
     
-        // M8: DISABLE_END_APPLICATION on the message bus disables the ribbon but End, Options and Help; ENABLE_ turns it back on.
+        // DISABLE_END_APPLICATION on the message bus disables the ribbon but End, Options and Help; ENABLE_ turns it back on.
         [Fact]
         public void MessageBusDisablesAndEnablesRibbon()
         {
@@ -206,7 +206,7 @@ namespace Tests.Dialogs
             Assert.True(manager.Tools["OpenProject"].SharedProps.Enabled);
         }
     
-        // Z6: with a project open, "CreateUserFilterPeak" opens the user filter dialog on the peak topic.
+        // With a project open, "CreateUserFilterPeak" opens the user filter dialog on the peak topic.
         [Fact]
         public void CreatePeakUserFilterOpensDialog()
         {
@@ -220,7 +220,7 @@ namespace Tests.Dialogs
             }
         }
     
-        // Z1: "restore hidden windows" lists the editor's hidden dock panes; the ticked one is shown again on OK.
+        // "restore hidden windows" lists the editor's hidden dock panes; the ticked one is shown again on OK.
         [Fact]
         public void HiddenWindowIsShownAgain()
         {
@@ -250,7 +250,7 @@ namespace Tests.Dialogs
             Assert.True(TORLATIX.WinCan.Common.Application.Login(sys.FindUserByKey("admin"), "admin"));
         }
 
-        // Z10: an administrator's "UserManager" opens the user administration.
+        // An administrator's "UserManager" opens the user administration.
         [Fact]
         public void AdminOpensUserManager()
         {
@@ -266,7 +266,7 @@ namespace Tests.Dialogs
             }
         }
 
-        // Z11: an administrator's "DirectoryManager" opens the project directory administration.
+        // An administrator's "DirectoryManager" opens the project directory administration.
         [Fact]
         public void AdminOpensDirectoryManager()
         {

@@ -65,8 +65,8 @@ namespace Tests.Dialogs
             return sections;
         }
 
-        // D6: "WinCanMap" starts the map, finds its pipe (Super.GetWinCanMapPipes) and sends it the project network (1301).
-        // D9: a section picked in the editor's grid is selected on the map.
+        // "WinCanMap" starts the map, finds its pipe (Super.GetWinCanMapPipes) and sends it the project network (1301).
+        // A section picked in the editor's grid is selected on the map.
         [Fact]
         public void MapStartsGetsTheNetworkAndFollowsThePickedSection()
         {
@@ -83,7 +83,7 @@ namespace Tests.Dialogs
                 Assert.Contains("TEXT=Section=S-2", MapReport(t => t.Contains("TEXT=Section=S-2")));
             }
         }
-        // D7: "ShowSelection" with the section editor active sends the map every section the editor's grid lists.
+        // "ShowSelection" with the section editor active sends the map every section the editor's grid lists.
         [Fact]
         public void MapShowsTheSectionsTheEditorLists()
         {
@@ -98,7 +98,7 @@ namespace Tests.Dialogs
                     Assert.Contains("GUID=" + s.OBJ_PK, report);
             }
         }
-        // D8: a query file naming a theme file starts the map if needed and sends it the file's themes.
+        // A query file naming a theme file starts the map if needed and sends it the file's themes.
         [Fact]
         public void ThemedMapGetsTheThemes()
         {
@@ -115,7 +115,7 @@ namespace Tests.Dialogs
             }
         }
 
-        // D5: "WinCan3D" with the section editor active starts the 3D view, which links to the program's pipe.
+        // "WinCan3D" with the section editor active starts the 3D view, which links to the program's pipe.
         [Fact]
         public void Win3DStartsAndLinksToThePipe()
         {
@@ -139,7 +139,7 @@ namespace Tests.Dialogs
             return false;
         }
 
-        // P17: the viewer item of the explorer group starts the viewer program.
+        // The viewer item of the explorer group starts the viewer program.
         [Fact]
         public void ExplorerItemStartsTheViewer()
         {
@@ -173,7 +173,7 @@ namespace Tests.Dialogs
             return obs;
         }
 
-        // M5: "LaserScan" on a laser-scanned observation with a video picture starts the laser scan program.
+        // "LaserScan" on a laser-scanned observation with a video picture starts the laser scan program.
         [Fact]
         public void LaserScanStartsForAScannedObservation()
         {
@@ -206,7 +206,7 @@ namespace Tests.Dialogs
             }
         }
 
-        // M4: "ScanEx" on an observation with a scan, its inspection's pictures in the project's ScanEx folder, starts
+        // "ScanEx" on an observation with a scan, its inspection's pictures in the project's ScanEx folder, starts
         // the scan viewer, which reports its start on the program's scan pipe.
         [Fact]
         public void ScanViewerStartsAndReportsOnThePipe()
@@ -228,7 +228,7 @@ namespace Tests.Dialogs
                 Assert.True(((TORLATIX.AsyncPipes.NamedPipeStreamServer)field("m_pipe")).IsConnected);
             }
         }
-        // V5 (the program's side): a photo sent to the photo assistant starts it when it doesn't answer yet.
+        // The program's side: a photo sent to the photo assistant starts it when it doesn't answer yet.
         [Fact]
         public void PhotoAssistantStartsForAPhoto()
         {

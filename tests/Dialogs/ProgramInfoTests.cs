@@ -7,7 +7,7 @@ namespace Tests.Dialogs
 {
     public class ProgramInfoTests
     {
-        // Z9: the program information popup shows its title with the program name; its licence button
+        // The program information popup shows its title with the program name; its licence button
         // opens the licence menu, in which removing the licence is never offered.
         [Fact]
         public void LicenceMenuOffersNoRemoval()
@@ -25,7 +25,7 @@ namespace Tests.Dialogs
             form.Dispose();
         }
 
-        // Z9: the program information popup opened from the application menu (MainForm popup_AfterToolDropdown) fills
+        // The program information popup opened from the application menu (MainForm popup_AfterToolDropdown) fills
         // its licence section from the key the stand-in refuses, reading the shipped product and feature list.
         [Fact]
         public void InformationPopupOpensWithoutALicence()

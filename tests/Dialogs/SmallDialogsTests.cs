@@ -24,7 +24,7 @@ namespace Tests.Dialogs
             Assert.Equal((2.5m).ToString("0.00"), shown);
         }
 
-        // G10 TimeDialog.GetTime: OK gives HH:mm:ss of the editor, Clear gives "".
+        // TimeDialog.GetTime: OK gives HH:mm:ss of the editor, Clear gives "".
         [Fact]
         public void GetTimeOkAndClear()
         {

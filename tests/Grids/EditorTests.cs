@@ -6,10 +6,10 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Editor jobs E2 and E8 on the sections editor of an open project.</summary>
+    /// <summary>The editors of an open project.</summary>
     public class EditorTests
     {
-        // E2 + I2: the sections editor opens by its tab as an MDI child of the main window, its observation grid hosted in
+        // The sections editor opens by its tab as an MDI child of the main window, its observation grid hosted in
         // it (the observation dialog needs that parent form); it lists the project's sections, and selecting one fills the inspection grid.
         [Fact]
         public void SectionsEditorListsSectionsAndTheirInspections()
@@ -30,7 +30,7 @@ namespace Tests.Grids
             }
         }
 
-        // E1: the project editor saves an edited project and a new job; its grids look up their edit views by name and
+        // The project editor saves an edited project and a new job; its grids look up their edit views by name and
         // object type (PROGVIEW NAME, OBJTYPE) without a database error.
         [Fact]
         public void ProjectEditorSavesProjectAndNewJob()
@@ -51,7 +51,7 @@ namespace Tests.Grids
             }
         }
 
-        // E8: refreshing the list re-reads the project, so a section stored meanwhile appears.
+        // Refreshing the list re-reads the project, so a section stored meanwhile appears.
         [Fact]
         public void RefreshShowsSectionsStoredMeanwhile()
         {
@@ -68,7 +68,7 @@ namespace Tests.Grids
             }
         }
     
-        // E3: laterals made one after the other in the laterals editor, on the main section the user gives, are stored
+        // Laterals made one after the other in the laterals editor, on the main section the user gives, are stored
         // and listed there; the stored lateral's inspection asks nothing when the next one is made.
         [Fact]
         public void LateralsEditorStoresAndListsLaterals()

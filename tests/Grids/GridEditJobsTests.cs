@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Grid jobs G4-G6, G8, G9 and editor jobs E4, E6: paste and delete, laterals, distance, manhole guard.</summary>
+    /// <summary>Edits in the grids and editors: paste and delete, laterals, distance, manhole guard.</summary>
     public class GridEditJobsTests
     {
         private static SECTION NewSection(ProjectSession s, GridContainer grid, string key)
@@ -25,7 +25,7 @@ namespace Tests.Grids
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
-        // G5 + G4: the pasted section is stored and listed, so it can be selected and deleted.
+        // The pasted section is stored and listed, so it can be selected and deleted.
         [Fact]
         public void PastedSectionIsListedAndDeletable()
         {
@@ -49,7 +49,7 @@ namespace Tests.Grids
             }
         }
 
-        // E4: a manhole that a section starts at is not deleted (GridContainer.ExecuteDeleteSave.cs guard).
+        // A manhole that a section starts at is not deleted (GridContainer.ExecuteDeleteSave.cs guard).
         [Fact]
         public void ManholeInUseIsKept()
         {
@@ -71,7 +71,7 @@ namespace Tests.Grids
             }
         }
 
-        // E6 + G6: laterals are made for observations of a code with a lateral type flag only (the shipped connection
+        // Laterals are made for observations of a code with a lateral type flag only (the shipped connection
         // code, entered in the observation dialog); a right click on an observation's lateral cell offers the delete-context
         // item, which unlinks it once answered Yes.
         [Fact]
@@ -124,7 +124,7 @@ namespace Tests.Grids
             }
         }
 
-        // G9: a distance typed for an observation is stored and the observations are renumbered by distance.
+        // A distance typed for an observation is stored and the observations are renumbered by distance.
         [Fact]
         public void TypedDistanceRenumbersTheObservations()
         {
@@ -156,7 +156,7 @@ namespace Tests.Grids
             }
         }
 
-        // G8: a file dropped on the photo cell of an observation row, scrolled into view, is stored as that observation's
+        // A file dropped on the photo cell of an observation row, scrolled into view, is stored as that observation's
         // photo; one dropped on another cell is ignored (GridContainer.Photos.cs).
         [Fact]
         public void FileDroppedOnPhotoCellIsStoredWithItsObservation()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Inspection jobs I1, I8 and I10 on the sections editor.</summary>
+    /// <summary>Inspections on the sections editor.</summary>
     public class InspectionGridTests
     {
         [Fact]
@@ -35,7 +35,7 @@ namespace Tests.Grids
             }
         }
 
-        // I10 from just behind its licence (MainForm.ToolClick.cs "Inclination"): the analysis is handed the current
+        // From just behind the inclination analysis's licence (MainForm.ToolClick.cs "Inclination"): the analysis is handed the current
         // inspection of the project, the one picked in the inspection grid; with none picked it is not opened.
         [Fact]
         public void InspectionPickedInTheGridIsTheCurrentOne()
@@ -70,7 +70,7 @@ namespace Tests.Grids
             }
         }
 
-        // I8: saving an inspection validates it against its catalog and template; the observation grid shows the result.
+        // Saving an inspection validates it against its catalog and template; the observation grid shows the result.
         [Fact]
         public void SavedInspectionIsValidated()
         {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Grids
 {
     /// <summary>
-    /// Job E7: sections of the shipped Turkish catalog are picked in the sections grid after an observation was entered
+    /// Sections of the shipped Turkish catalog are picked in the sections grid after an observation was entered
     /// on another section (its inspection then started by the program, not by an edit); a double click on an observation's
     /// AZKI cell steps the joint counter.
     /// </summary>

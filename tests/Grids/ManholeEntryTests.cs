@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Job I13: with the shipped EN 124 manhole template, a new manhole is entered in the manhole entry dialog and saved with its inspection.</summary>
+    /// <summary>With the shipped EN 124 manhole template, a new manhole is entered in the manhole entry dialog and saved with its inspection.</summary>
     public class ManholeEntryTests
     {
         [Fact]

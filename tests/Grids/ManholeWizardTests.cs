@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Job I11: the manholes grid's wizard, "new" → preset and parts wizard → parts dialog, stores the manhole with its parts and in-/outlets.</summary>
+    /// <summary>The manholes grid's wizard, "new" → preset and parts wizard → parts dialog, stores the manhole with its parts and in-/outlets.</summary>
     public class ManholeWizardTests
     {
         [Fact]

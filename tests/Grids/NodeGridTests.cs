@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Editor job E4: the manholes editor creates and saves a manhole through its grid.</summary>
+    /// <summary>The manholes editor creates and saves a manhole through its grid.</summary>
     public class NodeGridTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.Grids
 {
     /// <summary>
-    /// Jobs I2-I4, I6 and Z3: the observation dialog, opened from the sections editor's observation grid on the shipped
+    /// The observation dialog, opened from the sections editor's observation grid on the shipped
     /// catalog (its codes BAC and BDC have parameters), with the distance asked by the distance dialog.
     /// </summary>
     public class ObservationDialogTests
@@ -202,7 +202,7 @@ namespace Tests.Grids
         }
     }
 
-    /// <summary>Job I4, in a process of its own: the started OSD device stays, and with it OK first writes the text to the OSD.</summary>
+    /// <summary>In a process of its own: the started OSD device stays, and with it OK first writes the text to the OSD.</summary>
     public class ObservationOsdTests
     {
         [Fact]

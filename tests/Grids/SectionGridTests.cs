@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Grids
 {
-    /// <summary>Grid jobs G1-G5 on the sections editor (SectionForm) of an open project.</summary>
+    /// <summary>The section grid of the sections editor (SectionForm) of an open project.</summary>
     public class SectionGridTests
     {
         private static SECTION NewSection(ProjectSession s, GridContainer grid, string key)
@@ -19,7 +19,7 @@ namespace Tests.Grids
             return sec;
         }
 
-        // G2 + G3: New creates a section (with its first inspection) in the edit grid; Save commits it and the list shows it.
+        // New creates a section (with its first inspection) in the edit grid; Save commits it and the list shows it.
         [Fact]
         public void NewSectionIsSavedAndListed()
         {
@@ -33,7 +33,7 @@ namespace Tests.Grids
             }
         }
 
-        // G3: Cancel of a new section drops it from the database.
+        // Cancel of a new section drops it from the database.
         [Fact]
         public void CancelledNewSectionIsDropped()
         {
@@ -48,7 +48,7 @@ namespace Tests.Grids
             }
         }
 
-        // G1: Edit switches to the edit grid; a changed key is saved.
+        // Edit switches to the edit grid; a changed key is saved.
         [Fact]
         public void EditedSectionKeyIsSaved()
         {
@@ -64,7 +64,7 @@ namespace Tests.Grids
             }
         }
 
-        // G4: Delete (answered Yes) marks the section deleted and takes it off the list.
+        // Delete (answered Yes) marks the section deleted and takes it off the list.
         [Fact]
         public void DeletedSectionIsMarkedAndUnlisted()
         {
@@ -79,7 +79,7 @@ namespace Tests.Grids
             }
         }
 
-        // G5: Copy and paste a section makes a second section with the copied values.
+        // Copy and paste a section makes a second section with the copied values.
         [Fact]
         public void CopiedSectionIsPasted()
         {

@@ -11,7 +11,7 @@ namespace Tests.Media
 {
     public class GraphTests
     {
-        // D1: after S-2 then S-1 are picked, the 2D graph's Back button brings the grid and the graph back to S-2.
+        // After S-2 then S-1 are picked, the 2D graph's Back button brings the grid and the graph back to S-2.
         [Fact]
         public void BackButtonSelectsThePreviousSectionInGridAndGraph()
         {
@@ -34,7 +34,7 @@ namespace Tests.Media
             }
         }
 
-        // D4: manholes picked in the manholes editor (the second one without an inspection) are drawn in its 2D manhole control.
+        // Manholes picked in the manholes editor (the second one without an inspection) are drawn in its 2D manhole control.
         [Fact]
         public void PickedManholeIsDrawnIn2D()
         {

@@ -12,7 +12,7 @@ namespace Tests.Media
 {
     public class InclinationTests
     {
-        // I9: with the OSD device started (its counter set) and an inspection picked, the OSD panel's forward inclination button
+        // With the OSD device started (its counter set) and an inspection picked, the OSD panel's forward inclination button
         // measures until Stop and stores an inclinometer measurement with its point for the inspection.
         [Fact]
         public void OsdInclinationStoresAMeasurement()

@@ -11,7 +11,7 @@ namespace Tests.Settings
     /// <summary>Layout profiles of the ribbon (MainForm.ToolClick.cs CreateProfile/DeleteProfile, the profile combo).</summary>
     public class LayoutProfileTests
     {
-        // Z1: a new profile joins the list; deleting it answered No keeps it, answered Yes takes it out of the list.
+        // A new profile joins the list; deleting it answered No keeps it, answered Yes takes it out of the list.
         [Fact]
         public void CreatedProfileIsDeletedOnlyOnYes()
         {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Src
 {
-    // The images and texts src/ reads from its own resources (issue 11): a form whose .resources is
+    // The images and texts src/ reads from its own resources: a form whose .resources is
     // missing, or lacks a name it reads, throws or shows nothing as it opens.
     public class ResourceTests
     {

@@ -12,7 +12,7 @@ namespace Tests.Start
     /// <summary>What the program does at start besides the login: maintenance switches and pending updates.</summary>
     public class MaintenanceTests
     {
-        // P2: the /MaintScripts start switch (Shared.Maintenance, run by Program.Main after the command line) has
+        // The /MaintScripts start switch (Shared.Maintenance, run by Program.Main after the command line) has
         // CallBackDispatcher write the master's schemas and the system database's script; a misspelt switch does nothing.
         [Fact]
         public void MaintScriptsWritesSchemasAndScripts()
@@ -32,7 +32,7 @@ namespace Tests.Start
             finally { TORLATIX.Core.Core.CommandLine.Process(new string[0]); }
         }
 
-        // P4: a templates update (a system database the program made) in a folder that update.wcf lists is applied at
+        // A templates update (a system database the program made) in a folder that update.wcf lists is applied at
         // start only while HasNew is set: each configured connection's global tables are backed up beside it and
         // refilled from it, the folder is marked installed and HasNew cleared.
         [Fact]

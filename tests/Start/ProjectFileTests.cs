@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests.Start
 {
-    /// <summary>The login wizard as the user meets it again (P5), on a main window no one is logged in to yet.</summary>
+    /// <summary>The login wizard as the user meets it again, on a main window no one is logged in to yet.</summary>
     public class LoginWizardTests
     {
         internal static T Ctl<T>(Control parent, string name) where T : Control
@@ -27,7 +27,7 @@ namespace Tests.Start
             return null;
         }
 
-        // P5: the wizard finished with "save password" and "auto login" ticked shows both ticks the next time.
+        // The wizard finished with "save password" and "auto login" ticked shows both ticks the next time.
         [Fact]
         public void LoginWizardShowsItsTicksAgain()
         {
@@ -58,10 +58,10 @@ namespace Tests.Start
         }
     }
 
-    /// <summary>Projects opened from their files: the "OpenProject" file dialog (P9) and a Project.wcf handed to the program (P3).</summary>
+    /// <summary>Projects opened from their files: the "OpenProject" file dialog and a Project.wcf handed to the program.</summary>
     public class ProjectFileTests
     {
-        // P9: a project database file (.sdf, as the program writes it) of a project with sections, still open in the
+        // A project database file (.sdf, as the program writes it) of a project with sections, still open in the
         // session, picked in the dialog of the "OpenProject" tool, is opened (from the DATA folder it is moved to).
         [Fact]
         public void ProjectDatabaseFilePickedInTheDialogIsOpened()
@@ -88,7 +88,7 @@ namespace Tests.Start
             Assert.Equal(first, WCProject.CurrentProject.ThisProject.PRJ_PK);
         }
 
-        // P3: the Project.wcf that opening a project writes, given on the command line, opens that project at the start.
+        // The Project.wcf that opening a project writes, given on the command line, opens that project at the start.
         [Fact]
         public void ProjectFileGivenAtTheStartOpensItsProject()
         {

@@ -15,7 +15,7 @@ namespace Tests.Start
 {
     public class StartSessionTests
     {
-        // P5: the shipped admin logs in on a new system database; a wrong password is refused.
+        // The shipped admin logs in on a new system database; a wrong password is refused.
         [Fact]
         public void LoginWithShippedAdmin()
         {
@@ -26,7 +26,7 @@ namespace Tests.Start
             Assert.Equal("admin", WApp.CurrentUser.Data.USER_Key);
         }
 
-        // P8 + P11: a new project is created, registered in the system database and opened as the current project.
+        // A new project is created, registered in the system database and opened as the current project.
         [Fact]
         public void CreateAndOpenNewProject()
         {
@@ -37,7 +37,7 @@ namespace Tests.Start
             Assert.Equal(pk, WCProject.CurrentProject.ThisProject.PRJ_PK);
         }
 
-        // P13: the Sections tab of an open project makes the SectionForm (MDI child of the main window) with its section grid, empty in a new project.
+        // The Sections tab of an open project makes the SectionForm (MDI child of the main window) with its section grid, empty in a new project.
         [Fact]
         public void SectionsEditorOfNewProject()
         {
@@ -50,7 +50,7 @@ namespace Tests.Start
             Assert.Contains(form, main.MdiChildren);
             Assert.Equal(0, Tests.Grids.ProjectSession.Grid(form, "GridSections").GridList.Rows.Count);
         }
-        // P14: the meta editor clears the document tabs (no tab change is reported for that) and opens on the project's template.
+        // The meta editor clears the document tabs (no tab change is reported for that) and opens on the project's template.
         [Fact]
         public void MetaEditorOpensOnProjectTemplate()
         {
@@ -62,7 +62,7 @@ namespace Tests.Start
             StartSession.AssertNoDatabaseError();
         }
 
-        // P19 + P12: a project whose sections were made in it opens again (OPEN_PROJECT), is refreshed, and
+        // A project whose sections were made in it opens again (OPEN_PROJECT), is refreshed, and
         // CALL_SELECT_OBJECT selects each of its sections in its sections editor.
         [Fact]
         public void ProjectWithSectionsOpensAgainAndSelectsThem()
@@ -89,7 +89,7 @@ namespace Tests.Start
             StartSession.AssertNoDatabaseError();
         }
 
-        // P7: with "open the last project" on, the login at the start (MainForm_Shown) reopens the project open
+        // With "open the last project" on, the login at the start (MainForm_Shown) reopens the project open
         // before, which has sections.
         [Fact]
         public void LastProjectReopensAfterLogin()
@@ -118,7 +118,7 @@ namespace Tests.Start
             Assert.Equal(last, WCProject.CurrentProject.ThisProject.PRJ_PK);
         }
 
-        // P6: a new connection in the login wizard (Super.NewDBConnection) to a file that is not there makes a new
+        // A new connection in the login wizard (Super.NewDBConnection) to a file that is not there makes a new
         // system database there, stores the connection, and the shipped admin logs in on it.
         [Fact]
         public void NewConnectionMakesSystemDatabase()
