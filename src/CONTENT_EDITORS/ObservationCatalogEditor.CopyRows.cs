@@ -151,7 +151,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new profile row and copy/set all contents
-                    DataRow profile = ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG_PROFILES"].NewRow();
+                    DataRow profile = this.CatalogBase.Tables["CODE_CATALOG_PROFILES"].NewRow();
                     // Cloning the ItemArray takes every column value of the source profile, so any
                     // column added to the table later is duplicated too. Only the fields set below
                     // differ from the original.
@@ -169,7 +169,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new catalog row and copy/set all contents
-                    DataRow catalog = ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG"].NewRow();
+                    DataRow catalog = this.CatalogBase.Tables["CODE_CATALOG"].NewRow();
                     // The catalog row carries the same new GUID as the profile. Children are later
                     // given catalog["PROFILE_GUID"] as their owner, so this value must equal
                     // profile["PROFILE_GUID"].
@@ -184,10 +184,10 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     catalog["WIN_VERSION"] = this.editorProfile.SysData();
                     catalog["USER_NAME"] = System.DBNull.Value;
                     catalog["SAVE_TIME"] = this.editorProfile.TimeStamp();
-                    ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG"].Rows.Add(catalog);
-                    ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG"].AcceptChanges();
-                    ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG_PROFILES"].Rows.Add(profile);
-                    ((CatalogBase)this.CatalogBase).Tables["CODE_CATALOG_PROFILES"].AcceptChanges();
+                    this.CatalogBase.Tables["CODE_CATALOG"].Rows.Add(catalog);
+                    this.CatalogBase.Tables["CODE_CATALOG"].AcceptChanges();
+                    this.CatalogBase.Tables["CODE_CATALOG_PROFILES"].Rows.Add(profile);
+                    this.CatalogBase.Tables["CODE_CATALOG_PROFILES"].AcceptChanges();
 
                     // Called after both rows are added and accepted, so that the refresh sees the
                     // new profile.
@@ -196,7 +196,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // for all list classes of profile
-                    DataRow[] listClasses = ((CatalogBase)this.CatalogBase).Tables["CODE_LIST_CLASS"].Select("PROFILE_GUID_REF = '" + oldProfileGuid + "'");
+                    DataRow[] listClasses = this.CatalogBase.Tables["CODE_LIST_CLASS"].Select("PROFILE_GUID_REF = '" + oldProfileGuid + "'");
                     foreach (DataRow listClass in listClasses)
                     {
                         // The catalog row is passed as the parent. It holds the same PROFILE_GUID
@@ -207,7 +207,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // for all columns of profile
-                    DataRow[] columns = ((CatalogBase)this.CatalogBase).Tables["CODE_COLUMN"].Select("PROFILE_GUID_REF = '" + oldProfileGuid + "'");
+                    DataRow[] columns = this.CatalogBase.Tables["CODE_COLUMN"].Select("PROFILE_GUID_REF = '" + oldProfileGuid + "'");
                     foreach (DataRow column in columns)
                     {
                         CopyColumn(column, catalog);
@@ -244,19 +244,19 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new list class row and copy/set all contents
-                    DataRow newListClass = ((CatalogBase)CatalogBase).Tables["CODE_LIST_CLASS"].NewRow();
+                    DataRow newListClass = CatalogBase.Tables["CODE_LIST_CLASS"].NewRow();
                     // The source row's values are cloned first. The key, owner reference and
                     // timestamp are then replaced, so the copy never shares a key with the source.
                     newListClass.ItemArray = (object[])listClass.ItemArray.Clone();
                     newListClass["LIST_CLASS_ID"] = newListClassGuid;
                     newListClass["PROFILE_GUID_REF"] = profile["PROFILE_GUID"];
                     newListClass["TIMESTAMP_LIST_CLASS"] = this.editorListClass.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_LIST_CLASS"].Rows.Add(newListClass);
-                    ((CatalogBase)CatalogBase).Tables["CODE_LIST_CLASS"].AcceptChanges();
+                    CatalogBase.Tables["CODE_LIST_CLASS"].Rows.Add(newListClass);
+                    CatalogBase.Tables["CODE_LIST_CLASS"].AcceptChanges();
 
 
                     // for all list items of list class
-                    DataRow[] listItems = ((CatalogBase)CatalogBase).Tables["CODE_LIST_ITEM"].Select("LIST_CLASS_REF = '" + oldListClassGuid + "'");
+                    DataRow[] listItems = CatalogBase.Tables["CODE_LIST_ITEM"].Select("LIST_CLASS_REF = '" + oldListClassGuid + "'");
                     foreach (DataRow listItem in listItems)
                     {
                         CopyListItem(listItem, newListClass);
@@ -288,15 +288,15 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new list item row and copy/set all contents
-                    DataRow newListItem = ((CatalogBase)CatalogBase).Tables["CODE_LIST_ITEM"].NewRow();
+                    DataRow newListItem = CatalogBase.Tables["CODE_LIST_ITEM"].NewRow();
                     newListItem.ItemArray = (object[])listItem.ItemArray.Clone();
                     newListItem["LIST_ITEM_ID"] = newListItemGuid;
                     // The new item takes its owner from the new list class row, so the copy and
                     // the source list keep separate items.
                     newListItem["LIST_CLASS_REF"] = listClass["LIST_CLASS_ID"];
                     newListItem["TIMESTAMP_LIST_ITEM"] = this.editorListItem.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_LIST_ITEM"].Rows.Add(newListItem);
-                    ((CatalogBase)CatalogBase).Tables["CODE_LIST_ITEM"].AcceptChanges();
+                    CatalogBase.Tables["CODE_LIST_ITEM"].Rows.Add(newListItem);
+                    CatalogBase.Tables["CODE_LIST_ITEM"].AcceptChanges();
                 }
                 catch (System.Exception)
                 {
@@ -324,15 +324,15 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new column row and copy/set all contents
-                    DataRow newColumn = ((CatalogBase)CatalogBase).Tables["CODE_COLUMN"].NewRow();
+                    DataRow newColumn = CatalogBase.Tables["CODE_COLUMN"].NewRow();
                     newColumn.ItemArray = (object[])column.ItemArray.Clone();
                     newColumn["COLUMN_ID"] = newColumnGuid;
                     // Columns hang directly off the profile, not off a list class, so only the
                     // profile reference is rewritten.
                     newColumn["PROFILE_GUID_REF"] = profile["PROFILE_GUID"];
                     newColumn["TIMESTAMP_COLUMN"] = this.editorColumn.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_COLUMN"].Rows.Add(newColumn);
-                    ((CatalogBase)CatalogBase).Tables["CODE_COLUMN"].AcceptChanges();
+                    CatalogBase.Tables["CODE_COLUMN"].Rows.Add(newColumn);
+                    CatalogBase.Tables["CODE_COLUMN"].AcceptChanges();
                 }
                 catch (System.Exception)
                 {
@@ -362,19 +362,19 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new code class row and copy/set all contents
-                    DataRow newCodeClass = ((CatalogBase)CatalogBase).Tables["CODE_CLASS"].NewRow();
+                    DataRow newCodeClass = CatalogBase.Tables["CODE_CLASS"].NewRow();
                     newCodeClass.ItemArray = (object[])codeClass.ItemArray.Clone();
                     newCodeClass["CODE_CLASS_ID"] = newCodeClassGuid;
                     // The owner is read from the catalog row's PROFILE_GUID, so the catalog passed
                     // in must be the new profile's catalog row.
                     newCodeClass["PROFILE_GUID_REF"] = catalog["PROFILE_GUID"];
                     newCodeClass["TIMESTAMP_CODE_CLASS"] = this.editorObsClass.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_CLASS"].Rows.Add(newCodeClass);
-                    ((CatalogBase)CatalogBase).Tables["CODE_CLASS"].AcceptChanges();
+                    CatalogBase.Tables["CODE_CLASS"].Rows.Add(newCodeClass);
+                    CatalogBase.Tables["CODE_CLASS"].AcceptChanges();
 
                     
                     // for all base codes of code class
-                    DataRow[] baseCodes = ((CatalogBase)CatalogBase).Tables["CODE_BASE"].Select("CODE_CLASS_REF = '" + oldCodeClassGuid + "'");
+                    DataRow[] baseCodes = CatalogBase.Tables["CODE_BASE"].Select("CODE_CLASS_REF = '" + oldCodeClassGuid + "'");
                     foreach (DataRow baseCode in baseCodes)
                     {
                         CopyBaseCode(baseCode, newCodeClass, catalog);
@@ -406,7 +406,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new base code row and copy/set all contents
-                    DataRow newBaseCodeRow = ((CatalogBase)CatalogBase).Tables["CODE_BASE"].NewRow();
+                    DataRow newBaseCodeRow = CatalogBase.Tables["CODE_BASE"].NewRow();
                     newBaseCodeRow.ItemArray = (object[])baseCode.ItemArray.Clone();
                     newBaseCodeRow["CODE_BASE_ID"] = newBaseCode;
                     newBaseCodeRow["CODE_CLASS_REF"] = codeClass["CODE_CLASS_ID"];
@@ -415,8 +415,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     // source profile.
                     newBaseCodeRow["PROFILE_GUID_REF"] = catalog["PROFILE_GUID"];
                     newBaseCodeRow["TIMESTAMP_CODE_BASE"] = this.editorObsBC.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_BASE"].Rows.Add(newBaseCodeRow);
-                    ((CatalogBase)CatalogBase).Tables["CODE_BASE"].AcceptChanges();
+                    CatalogBase.Tables["CODE_BASE"].Rows.Add(newBaseCodeRow);
+                    CatalogBase.Tables["CODE_BASE"].AcceptChanges();
 
 
                     // copy parameters of base code
@@ -424,7 +424,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // for all extensions 1 of base code
-                    DataRow[] extension1s = ((CatalogBase)CatalogBase).Tables["CODE_EXT1"].Select("CODE_BASE_REF = '" + oldBaseCode + "'");
+                    DataRow[] extension1s = CatalogBase.Tables["CODE_EXT1"].Select("CODE_BASE_REF = '" + oldBaseCode + "'");
                     foreach (DataRow extension1 in extension1s)
                     {
                         CopyExtension1(extension1, newBaseCodeRow, catalog);
@@ -457,7 +457,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // create new extension 1 row and copy/set all contents
-                    DataRow newExt1 = ((CatalogBase)CatalogBase).Tables["CODE_EXT1"].NewRow();
+                    DataRow newExt1 = CatalogBase.Tables["CODE_EXT1"].NewRow();
                     newExt1.ItemArray = (object[])extension1.ItemArray.Clone();
                     newExt1["CODE_EXT1_ID"] = newExtension;
                     // The new row is linked to the new base code row's id. Nested extensions
@@ -465,8 +465,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     newExt1["CODE_BASE_REF"] = baseCode["CODE_BASE_ID"];
                     newExt1["PROFILE_GUID_REF"] = catalog["PROFILE_GUID"];
                     newExt1["TIMESTAMP_CODE_EXT1"] = this.editorObsExt1.TimeStamp();
-                    ((CatalogBase)CatalogBase).Tables["CODE_EXT1"].Rows.Add(newExt1);
-                    ((CatalogBase)CatalogBase).Tables["CODE_EXT1"].AcceptChanges();
+                    CatalogBase.Tables["CODE_EXT1"].Rows.Add(newExt1);
+                    CatalogBase.Tables["CODE_EXT1"].AcceptChanges();
 
 
                     // copy parameters of extension 1
@@ -474,7 +474,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
 
                     // for all extensions 2 of extension 1
-                    DataRow[] extension2s = ((CatalogBase)this.CatalogBase).Tables["CODE_EXT1"].Select("CODE_PARENT_EXT_REF = '" + oldExtension + "'");
+                    DataRow[] extension2s = this.CatalogBase.Tables["CODE_EXT1"].Select("CODE_PARENT_EXT_REF = '" + oldExtension + "'");
                     foreach (DataRow extension2 in extension2s)
                     {
                         // Both the new first-level extension and the base code are passed on, so
