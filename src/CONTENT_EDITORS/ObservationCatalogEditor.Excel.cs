@@ -448,21 +448,21 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
             }
             else if (m_editorObsSize == 2)
             {
-                editorObsBC.Width = (int)(width * 2);
+                editorObsBC.Width = width * 2;
                 editorObsExt1.Width = (width / 2);
                 editorObsExt2.Width = (width / 2);
             }
             else if (m_editorObsSize == 3)
             {
                 editorObsBC.Width = (width / 2);
-                editorObsExt1.Width = (int)(width * 2);
+                editorObsExt1.Width = width * 2;
                 editorObsExt2.Width = (width / 2);
             }
             else if (m_editorObsSize == 4)
             {
                 editorObsBC.Width = (width / 2);
                 editorObsExt1.Width = (width / 2);
-                editorObsExt2.Width = (int)(width * 2);
+                editorObsExt2.Width = width * 2;
             }
             else
             {
@@ -501,21 +501,21 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
             }
             else if (m_editorRatSize == 2)
             {
-                editorRatObj.Width = (int)(width * 2);
+                editorRatObj.Width = width * 2;
                 editorRatOvr.Width = (width / 2);
                 editorRatParam.Width = (width / 2);
             }
             else if (m_editorRatSize == 3)
             {
                 editorRatObj.Width = (width / 2);
-                editorRatOvr.Width = (int)(width * 2);
+                editorRatOvr.Width = width * 2;
                 editorRatParam.Width = (width / 2);
             }
             else if (m_editorRatSize == 4)
             {
                 editorRatObj.Width = (width / 2);
                 editorRatOvr.Width = (width / 2);
-                editorRatParam.Width = (int)(width * 2);
+                editorRatParam.Width = width * 2;
             }
             else
             {
@@ -545,7 +545,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
             if (m_editorProfileSize == 1)
             {
                 splitProfileColumn.SplitterDistance = (int)(width * 2.5);
-                editorDAT.Width = (int)(width * 2);
+                editorDAT.Width = width * 2;
             }
             else if (m_editorProfileSize == 2)
             {
