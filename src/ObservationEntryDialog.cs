@@ -1528,7 +1528,7 @@ namespace TORLATIX.App.WinCan.VX
                 obs.Data.SECINSPReference.Load();
             }
 
-            var sec = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.Cast(((SecObservation)obs).Data.SECINSP.SECTION);
+            var sec = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.Cast(obs.Data.SECINSP.SECTION);
             if (sec.Data.OBJ_FromNode_REF != null)
             {
                 name += sec.GetFromNode().Data.OBJ_Key + "-";
@@ -1543,12 +1543,12 @@ namespace TORLATIX.App.WinCan.VX
             name = name.Replace("--", "-");
             name = name.TrimStart('-');
             name = name.TrimEnd('-');
-            name = name + String.Format(Super.USCulture, " ({0})", ((SecObservation)obs).Data.OBS_Distance);
+            name = name + String.Format(Super.USCulture, " ({0})", obs.Data.OBS_Distance);
             newName = name;
 
-            if (((SecObservation)obs).Data.OBS_LateralSection_REF != null)
+            if (obs.Data.OBS_LateralSection_REF != null)
             {
-                var entity = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.Entity.SECTION.Find(item => item.OBJ_PK == ((SecObservation)obs).Data.OBS_LateralSection_REF.Value);
+                var entity = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.Entity.SECTION.Find(item => item.OBJ_PK == obs.Data.OBS_LateralSection_REF.Value);
                 if( entity != null )
                 {
                     lateralSection = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.Cast(entity);
@@ -1563,9 +1563,9 @@ namespace TORLATIX.App.WinCan.VX
             }
             // The reference is set only when it was empty; an existing reference that points to a
             // missing section is left as it is.
-            if (((SecObservation)obs).Data.OBS_LateralSection_REF == null)
+            if (obs.Data.OBS_LateralSection_REF == null)
             {
-                ((SecObservation)obs).Data.OBS_LateralSection_REF = lateralSection.Data.OBJ_PK;
+                obs.Data.OBS_LateralSection_REF = lateralSection.Data.OBJ_PK;
             }
 
             if (lateralSection.Data.OBJ_FromNode_REF != null)
@@ -1607,11 +1607,11 @@ namespace TORLATIX.App.WinCan.VX
 
 
 
-            if (((SecObservation)obs).Data.OBS_Q1_Value != null && ((SecObservation)obs).Data.OBS_Q1_Value != "")
+            if (obs.Data.OBS_Q1_Value != null && obs.Data.OBS_Q1_Value != "")
             {
                 // Q1 is parsed with the current culture; text that is not numeric makes
                 // Convert.ToDecimal throw.
-                nodPart.Data.NOP_Size1 = Convert.ToDecimal(((SecObservation)obs).Data.OBS_Q1_Value);
+                nodPart.Data.NOP_Size1 = Convert.ToDecimal(obs.Data.OBS_Q1_Value);
             }
         }
 		#endregion
