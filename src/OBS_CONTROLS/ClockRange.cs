@@ -377,8 +377,8 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
             }
             else
             {
-                double startValue = (double)Clock1;
-                double endValue = (double)Clock2;
+                double startValue = Clock1;
+                double endValue = Clock2;
 
                 if(Clock1 == 12 && Clock2 == 12)
                 {
@@ -390,8 +390,8 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                 {
                     // A single hour spans half an hour each side; e.g. 3 gives 2.5 to 3.5, and 12
                     // gives 11.5 to 0.5.
-                    startValue = ((double)Clock1) - .5;
-                    endValue = ((double)Clock1) + .5;
+                    startValue = Clock1 - .5;
+                    endValue = Clock1 + .5;
 
                     if(Clock1 == 12)
                     {

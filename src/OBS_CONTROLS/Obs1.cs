@@ -181,7 +181,7 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
             }
             foreach (var paramControl in panelParameter.Controls.Cast<Control>().ToList())
             {
-                (paramControl as Control).Dispose();
+                paramControl.Dispose();
             }
             panelParameter.Controls.Clear();
 
