@@ -531,9 +531,9 @@ namespace TORLATIX.App.WinCan.VX
                     // 230.
                     int newR = (this.m_Animation1ColorFrom.R - this.m_Animation1ColorTo.R), newG = (this.m_Animation1ColorFrom.G - this.m_Animation1ColorTo.G), newB = (this.m_Animation1ColorFrom.B - this.m_Animation1ColorTo.B);
 
-                    newR = (this.m_Animation1ColorFrom.R - (int)((float)newR * this.m_Animation1Percent));
-                    newG = (this.m_Animation1ColorFrom.G - (int)((float)newG * this.m_Animation1Percent));
-                    newB = (this.m_Animation1ColorFrom.B - (int)((float)newB * this.m_Animation1Percent));
+                    newR = (this.m_Animation1ColorFrom.R - (int)(newR * this.m_Animation1Percent));
+                    newG = (this.m_Animation1ColorFrom.G - (int)(newG * this.m_Animation1Percent));
+                    newB = (this.m_Animation1ColorFrom.B - (int)(newB * this.m_Animation1Percent));
                     // Float steps can carry percent a little past 1.0, which pushes the channel
                     // beyond the target. Clamping keeps Color.FromArgb from throwing on values
                     // outside 0 to 255.
@@ -552,9 +552,9 @@ namespace TORLATIX.App.WinCan.VX
                     newG = (this.m_Animation1ColorFrom2.G - this.m_Animation1ColorTo.G);
                     newB = (this.m_Animation1ColorFrom2.B - this.m_Animation1ColorTo.B);
 
-                    newR = (this.m_Animation1ColorFrom2.R - (int)((float)newR * this.m_Animation1Percent));
-                    newG = (this.m_Animation1ColorFrom2.G - (int)((float)newG * this.m_Animation1Percent));
-                    newB = (this.m_Animation1ColorFrom2.B - (int)((float)newB * this.m_Animation1Percent));
+                    newR = (this.m_Animation1ColorFrom2.R - (int)(newR * this.m_Animation1Percent));
+                    newG = (this.m_Animation1ColorFrom2.G - (int)(newG * this.m_Animation1Percent));
+                    newB = (this.m_Animation1ColorFrom2.B - (int)(newB * this.m_Animation1Percent));
                     if (newR < 0) newR = 0;
                     if (newR > 255) newR = 255;
                     if (newG < 0) newG = 0;
