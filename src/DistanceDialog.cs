@@ -28,7 +28,7 @@ namespace TORLATIX.App.WinCan.VX {
     private TORLATIX.WinCan.WinFormsControls.TextBoxValidateNumeric txtDistance;
 
     public DistanceDialog() {
-      m_Distance = (decimal)0;
+      m_Distance = 0;
       Initialize();
 
       txtDistance.Text = ((decimal)0).ToString("0.00");

@@ -128,7 +128,7 @@ namespace TORLATIX.App.WinCan.VX
         {
             // Activation makes this window the application-wide current document. With several
             // documents open, the last activated one wins.
-            TORLATIX.WinCan.Common.Application.CurrentDocument = (IDocument)this;
+            TORLATIX.WinCan.Common.Application.CurrentDocument = this;
         }
 
         private void Document_ResizeEnd(object sender, EventArgs e)

@@ -888,7 +888,7 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH
 				triangleList.Add(new IndexTriangle(targetNodeIndex+4, targetNodeIndex, targetNodeIndex+2));
 			}
 
-            targetNodeIndex = (int)stepsForTurns * 4;
+            targetNodeIndex = stepsForTurns * 4;
 			// create the cap on open end, also two triangles
 			triangleList.Add(new IndexTriangle(targetNodeIndex, targetNodeIndex+2, targetNodeIndex+1));
 			triangleList.Add(new IndexTriangle(targetNodeIndex + 2, targetNodeIndex +3, targetNodeIndex+1));
