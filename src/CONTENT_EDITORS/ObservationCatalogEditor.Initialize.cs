@@ -331,7 +331,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
             SetTitleAndStyle();
             this.LoadedCatalogInfo = null;
             // This signals the "Empty" shortcut action to a subscriber, if there is one.
-            if (ez != null) ez(this, TORLATIX.Core.UI.SHORTCUTKEYS.ShortcutKeys.ApAction.Empty);
+            if (OnDirty != null) OnDirty(this, TORLATIX.Core.UI.SHORTCUTKEYS.ShortcutKeys.ApAction.Empty);
             CatalogLoaded = false;
         }
 

@@ -112,7 +112,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
                 // Raises the change notification with code 2 after a save, even when some tables
                 // failed.
-                if (ez != null) ez.Invoke(this, 2);
+                if (OnDirty != null) OnDirty.Invoke(this, 2);
             }
 
             // True only when every table before CATLOG saved; the CATLOG save result is not

@@ -85,8 +85,6 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
         /// Raised as BaseCatalogEditor_OnDirty when edits leave the catalog unsaved.
         /// </summary>
         public event BaseCatalogEditor_OnDirty OnDirty;
-        // The name the other parts raise OnDirty by.
-        private BaseCatalogEditor_OnDirty ez { get { return OnDirty; } }
 
         /// <summary>
         /// Delete options. m_deleteDisabled, m_deleteNewItems, m_deleteAllItems and
