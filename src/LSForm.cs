@@ -1250,9 +1250,9 @@ namespace TORLATIX.App.WinCan.VX
 
         public void RefreshLSList(string specQuery = "")
         {
-            // "___RESET___" is a sentinel. It only clears the group query on the sections grid and
+            // GridContainer.NOQUERY ("___RESET___") is a sentinel. It only clears the group query on the sections grid and
             // does not reload or reset the other grids.
-            if (specQuery.Equals("___RESET___"))
+            if (specQuery.Equals(GridContainer.NOQUERY))
             {
                 this.GridSections.ResetGroupQuery();
             }
