@@ -110,12 +110,12 @@ namespace TORLATIX.App.WinCan.VX.LOGIC
         {
             if (@operator.ToLower() == "like")
             {
-                value = string.Format("'%{0}%'", value == null ? null : value.Replace("'", "''"));
+                value = string.Format("%{0}%", value);
             }
 
-            string sqlCommand = string.Format("SELECT {0} FROM {1} WHERE {2} {3} {4}", primaryKey, tableName, columnName, @operator, value);
+            string sqlCommand = string.Format("SELECT {0} FROM {1} WHERE {2} {3} @p0", primaryKey, tableName, columnName, @operator);
 
-            var dataResult = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.ExecuteStoreQuery<Guid>(sqlCommand);
+            var dataResult = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.ExecuteStoreQuery<Guid>(sqlCommand, value);
 
             return dataResult.Select(x => x.ToString())
                                 .ToList();

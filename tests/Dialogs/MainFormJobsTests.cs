@@ -71,6 +71,17 @@ namespace Tests.Dialogs
                 Assert.True(VXFilter.Instance.IsFilerActive);
                 Assert.Equal("(it.SEC_Street LIKE '%Main%')", VXFilter.Instance.SectionConditions);
                 VXFilter.Instance.ClearFilter();
+
+                // a condition on the meta database finds its keys there, a name with an apostrophe included
+                var meta = session.Project.UserDatabase.MetaDatabase.Entity;
+                Guid oneil = Guid.NewGuid(), smith = Guid.NewGuid();
+                meta.OPERATOR.AddObject(new TORLATIX.WinCan.Data.EF.OPERATOR { OP_PK = oneil, OP_Name = "O'Neil" });
+                meta.OPERATOR.AddObject(new TORLATIX.WinCan.Data.EF.OPERATOR { OP_PK = smith, OP_Name = "Smith" });
+                meta.SaveChanges();
+                VXFilter.Instance.CurrentQuery.Conditions[0] = new VXFilterCondition { Target = VXFilterTarget.Section, MetaTable = "OPERATOR", MetaPrimaryKey = "OP_PK", MetaReference = "OBJ_PK", Column = "OP_Name", Operator = "NOT LIKE", Value = "O'Neil" };
+                Modal.Call(form, "ApplyUserFilter");
+                Assert.Equal("(it.OBJ_PK IN {GUID '" + smith + "'})", VXFilter.Instance.SectionConditions);
+                VXFilter.Instance.ClearFilter();
                 }
         }
     

@@ -315,7 +315,7 @@ namespace TORLATIX.Core.VX.LOGIC.VXFilter
                 if (c.IsMeta)
                 {
                     List<string> keys = m_provider == null ? new List<string>()
-                        : m_provider.GetPKFromMeta(c.MetaTable, c.Column, c.MetaPrimaryKey, op == "LIKE" || op == "NOT LIKE" ? c.Value : Literal(c.Value), op);
+                        : m_provider.GetPKFromMeta(c.MetaTable, c.Column, c.MetaPrimaryKey, c.Value, op);
                     string reference = string.IsNullOrEmpty(c.MetaReference) ? primaryKey : c.MetaReference;
                     parts.Add(keys.Count == 0 ? "1 = 0" : "it." + reference + " IN {" + string.Join(", ", keys.Select(k => "GUID '" + k.Replace("'", "''") + "'")) + "}");
                     continue;
