@@ -169,10 +169,12 @@ namespace TORLATIX.App.WinCan.VX.OBS_CONTROLS
                     return "INCLINATION_UNIT_HOSE";
 
                 case "CITY":
-                // Both CITY and STREET write to the same database column.
-                case "STREET":
                     Type = FieldType.t_string;
                     return "ADDRESS_CITY";
+
+                case "STREET":
+                    Type = FieldType.t_string;
+                    return "ADDRESS_STREET";
 
                 case "TEMP_OPERATOR_NAME":
                     Type = FieldType.t_string;
