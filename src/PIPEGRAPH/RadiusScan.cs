@@ -122,8 +122,9 @@ namespace TORLATIX.App.WinCan.VX.PIPEGRAPH {
                 var depth = -startDepthCm + depthInclCm * (actualDepth - m_minDistM);
 
                 for (int j = 0; j < mpoints.Length; j++) {
-                    // Radius values are in millimetres and become metres.
-                    var dist = Double.Parse(mpoints[j]) * 0.001f;
+                    // Radius values are in millimetres and become metres. A point may carry a
+                    // second number after a space; the radius is its first.
+                    var dist = Double.Parse(mpoints[j].Split(' ')[0]) * 0.001f;
 
                     var alpha = rotAngleGrad + StepAngleSectionGrad * j;
                     var x =  dist * Math.Cos(devDept.Geometry.Constants.DegToRad * alpha);

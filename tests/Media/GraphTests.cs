@@ -34,6 +34,20 @@ namespace Tests.Media
             }
         }
 
+        // A radius-scan file (two stacks of four points, each point written as two numbers) becomes a mesh.
+        [Fact]
+        public void RadiusScanStacksBecomeAMesh()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "[Setting]\nUsePointValues=1\n[RadiusScan]\n"
+                + "0=\"Radius:191 150;Dist:605;MPoints:150 72700,160 72750,170 72800,180 72850;MExt:72700,72700;Flags:0,0\"\n"
+                + "1=\"Radius:191 150;Dist:705;MPoints:150 72700,160 72750,170 72800,180 72850;MExt:72700,72700;Flags:0,0\"\n");
+            var scan = new RadiusScan();
+            scan.RadiusMesh(file);
+            Assert.NotEmpty(scan.m_esEntities);
+            Assert.Equal(0.705, scan.m_maxDistM, 3);
+        }
+
         // Manholes picked in the manholes editor (the second one without an inspection) are drawn in its 2D manhole control.
         [Fact]
         public void PickedManholeIsDrawnIn2D()
