@@ -483,7 +483,7 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                 }
                 else if (m_currentBaseCode != null)
                 {
-                    input = m_charExt2Cols[(int) eChar2Col.TAB_CHAREXT2_TEXT_0_VC50]
+                    input = m_baseCodeCols[(int) eBaseCodeCol.TAB_BASECODE_TEXT_1_VC50]
                         .Input;
                 }
 

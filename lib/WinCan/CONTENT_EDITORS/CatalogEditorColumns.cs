@@ -16,6 +16,7 @@ namespace TORLATIX.WinCan.CONTENT_EDITORS
 
     public enum eBaseCodeCol
     {
+        TAB_BASECODE_TEXT_1_VC50 = 6,
         TAB_BASECODE_TYPEMASK_INT = 9,
     }
 
