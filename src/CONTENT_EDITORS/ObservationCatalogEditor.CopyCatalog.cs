@@ -19,7 +19,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
 
         /// <summary>
         /// Both copy methods return true only when every attempted table copied without error. A
-        /// load failure or a missing CatalogBase skips all copying and leaves the result at zero.
+        /// load failure skips all copying and sets 0x02, so it returns false; a missing
+        /// CatalogBase skips all copying and leaves the result at zero.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool CopyCatalog(CATDIR catalogDirectory, bool clone = true)
@@ -173,6 +174,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     // has run, even if some tables reported errors.
                     CatalogLoaded = true;
                 }
+                else
+                    runtimeErrors |= 0x02;
             }
 
             return (runtimeErrors == 0x00);
@@ -249,6 +252,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                             editor_CreateLog(this, "Kataloguntersuchung " + CatalogName + " wurde importiert.", "TORLATIX.WinCan.CATALOG", "AQ_UR_Import", "Fault");
                     }
                 }
+                else
+                    runtimeErrors |= 0x02;
             }
 
             return (runtimeErrors == 0x00);
