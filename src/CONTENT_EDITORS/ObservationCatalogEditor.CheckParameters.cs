@@ -417,9 +417,8 @@ namespace TORLATIX.App.WinCan.VX.CONTENT_EDITORS
                     WriteProtocoll(sListCode);
                     WriteProtocoll("");
 
-                    // The entry filter is nFILTER_ENTRIES for every list and takes no value from
-                    // listRow. Each list pass therefore selects the same entry rows.
-                    DataRow[] entryRows = ((DataSet)CatalogBase).Tables[nAMEEntries].Select(nFILTER_ENTRIES, nPOSITION);
+                    // Each list pass selects only the entries of this list, by its KEYDATA.
+                    DataRow[] entryRows = ((DataSet)CatalogBase).Tables[nAMEEntries].Select(nFILTER_ENTRIES + lngSeperator + listRow[nKEYDATA] + ")", nPOSITION);
                     foreach (DataRow entryRow in entryRows)
                     {
                         sEntryCode = nAMEEntries + lngSeperator + entryRow[nPOSITION];
