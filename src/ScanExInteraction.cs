@@ -816,14 +816,14 @@ namespace TORLATIX.App.WinCan.VX
                 }
                 else
                 {
-                    // m_isLoading is set before the locked check, so while a graphic is locked it
-                    // stays true until LOAD_SUCCES or CLOSE arrives.
-                    m_isLoading = true;
                     if (m_currentGraphic.IsLocked)
                     {
                         //no need to load main object
                         return;
                     }
+                    // Set past the locked check, as a locked graphic sends no load; a sent load keeps
+                    // it true until LOAD_SUCCES or CLOSE arrives.
+                    m_isLoading = true;
                     m_currentMainObjectName = fileName;
                     string xmlPath = string.Empty;
                     string mainObjectPath = WCProject.CurrentProject.ProjectPath + "/";

@@ -226,6 +226,21 @@ namespace Tests.Dialogs
                 for (int i = 0; i < 200 && (bool)field("m_isScanExLoading"); i++) System.Threading.Thread.Sleep(100);
                 Assert.False((bool)field("m_isScanExLoading"));
                 Assert.True(((TORLATIX.AsyncPipes.NamedPipeStreamServer)field("m_pipe")).IsConnected);
+
+                // a scan asked for while a graphic is locked in the running viewer sends no load, and leaves none
+                // pending (the viewer is found running by its process name, which Mono doesn't give the stand-in:
+                // a program of that name stands in for it meanwhile)
+                string viewer = Path.Combine(session.Folder, "ScanEx");
+                File.Copy("/bin/sleep", viewer);
+                using (var seen = System.Diagnostics.Process.Start(viewer, "30"))
+                {
+                    Assert.True(Runs(viewer));
+                    ScanExInteraction.Lock(obs.OBS_PK);
+                    ScanExInteraction.LoadScan(obs);
+                    ScanExInteraction.Unlock();
+                    seen.Kill();
+                }
+                Assert.False((bool)field("m_isLoading"));
             }
         }
         // The program's side: a photo sent to the photo assistant starts it when it doesn't answer yet.
