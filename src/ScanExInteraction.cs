@@ -661,6 +661,7 @@ namespace TORLATIX.App.WinCan.VX
             StopScanEx();
             //Unlisten
             WCMediator.GetInstance().DistanceChanged -= DistanceChanged;
+            m_isStarted = false;
         }
 
         private static void StopScanEx()

@@ -241,6 +241,14 @@ namespace Tests.Dialogs
                     seen.Kill();
                 }
                 Assert.False((bool)field("m_isLoading"));
+
+                // stopped and started again, the interface listens to the distance again (once)
+                obs.V_OBS_Scan = false;
+                var listens = (Func<int>)(() => ((Delegate)typeof(TORLATIX.App.WinCan.VX.PIPEGRAPH.WCMediator).GetField("DistanceChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .GetValue(TORLATIX.App.WinCan.VX.PIPEGRAPH.WCMediator.GetInstance()))?.GetInvocationList().Count(d => d.Method.DeclaringType == typeof(ScanExInteraction)) ?? 0);
+                ScanExInteraction.StopInterface();
+                ScanExInteraction.StartInterface();
+                Assert.Equal(1, listens());
             }
         }
         // The program's side: a photo sent to the photo assistant starts it when it doesn't answer yet.
