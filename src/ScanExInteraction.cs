@@ -647,13 +647,14 @@ namespace TORLATIX.App.WinCan.VX
         }
 
         /// <summary>
-        /// Dispose is not called here, and StartInterface does not recreate the pipe while
-        /// m_isStarted stays true.
+        /// Frees the pipe and stops listening, so StartInterface creates the pipe and subscribes again.
         /// </summary>
         public static void Close()
         {
-            m_pipe.Disconnect();
+            m_pipe.Dispose();
             m_pipe = null;
+            WCMediator.GetInstance().DistanceChanged -= DistanceChanged;
+            m_isStarted = false;
         }
 
         public static void StopInterface()

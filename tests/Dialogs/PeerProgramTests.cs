@@ -249,6 +249,11 @@ namespace Tests.Dialogs
                 ScanExInteraction.StopInterface();
                 ScanExInteraction.StartInterface();
                 Assert.Equal(1, listens());
+                // closed and started again, it has a pipe again
+                ScanExInteraction.Close();
+                ScanExInteraction.StartInterface();
+                Assert.NotNull(field("m_pipe"));
+                Assert.Equal(1, listens());
             }
         }
         // The program's side: a photo sent to the photo assistant starts it when it doesn't answer yet.
