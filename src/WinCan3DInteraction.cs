@@ -1662,10 +1662,8 @@ namespace TORLATIX.App.WinCan.VX
                 Value = Value.Replace("<", "&lt;");
 
                 Value = Value.Replace(">", "&gt;");
-                // With isNull set, the output is "<Tag />value</Tag>", where the self-closing
-                // start is followed by a separate end tag. The viewer reads this form as null
-                // rather than empty.
-                string szText = "<" + TagName + tagSetNothing + ">" + Value + "</" + TagName + ">" + Environment.NewLine;
+                // With isNull set, the output is the self-closing "<Tag />" alone.
+                string szText = "<" + TagName + tagSetNothing + ">" + (isNull ? string.Empty : Value + "</" + TagName + ">") + Environment.NewLine;
                 m_oStream.Write(Encoding.UTF8.GetBytes(szText), 0, Encoding.UTF8.GetByteCount(szText));
             }
             catch (Exception ex)

@@ -122,12 +122,19 @@ namespace Tests.Dialogs
             var form = Main();
             using (var session = new Tests.Grids.ProjectSession())
             {
-                Sections(form, session);
+                var sections = Sections(form, session);
                 Click(form, "WinCan3D");
                 var pipe = (TORLATIX.AsyncPipes.NamedPipeStreamServer)typeof(WinCan3DInteraction)
                     .GetField("m_pipe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
                 for (int i = 0; i < 50 && !pipe.IsConnected; i++) System.Threading.Thread.Sleep(100);
                 Assert.True(pipe.IsConnected);
+
+                // a section (without a declination) passed on to a linked 3D view is exported as well-formed XML
+                var ins = PickObservation(sections, session, "SCAN", "s1.scan").SECINSP;
+                var link = typeof(WinCan3DInteraction).GetField("m_cWinCan3D", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+                link.SetValue(null, new object());
+                try { WinCan3DInteraction.ChangeObject(ins.SECTION); } finally { link.SetValue(null, null); }
+                System.Xml.Linq.XDocument.Load(Path.Combine(session.Project.ProjectPath, "3DView", "{" + ins.INS_PK.ToString().ToUpper() + "}.xml"));
             }
         }
         /// <summary>Whether a program of this machine runs from the file (the stand-ins end with the test run).</summary>
