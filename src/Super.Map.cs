@@ -227,9 +227,9 @@ namespace TORLATIX.App.WinCan.VX
             // Every entry must be a NODE, or the foreach cast throws InvalidCastException.
             foreach (TORLATIX.WinCan.Data.EF.NODE item in nodes)
             {
-                // Node keys are compared against Section.OBJ_Key in the same way as in the section
-                // overload.
-                nodes_sql += @" OR Section.OBJ_Key = '" + QuoteSqlValue(item.OBJ_Key) + @"' ";
+                // Node keys are compared against Node.OBJ_Key in the same way as section keys in
+                // the section overload.
+                nodes_sql += @" OR Node.OBJ_Key = '" + QuoteSqlValue(item.OBJ_Key) + @"' ";
             }
             l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_SYS_DELIMITER;
             l_Message += TORLATIX.WinCanCOMM_V3.Delimiters.API_DELIMITER;

@@ -81,6 +81,10 @@ namespace Tests.Dialogs
                 var s2 = session.Project.UserDatabase.Entity.SECTION.First(s => s.OBJ_Key == "S-2");
                 Tests.Grids.ProjectSession.Grid(sections, "GridSections").SetCurrentRecord(s2.OBJ_PK);
                 Assert.Contains("TEXT=Section=S-2", MapReport(t => t.Contains("TEXT=Section=S-2")));
+
+                // nodes to show on the map are named by the node key
+                Super.SendMessageToMap_SelectNode(session.Project.UserDatabase.Entity.NODE.Where(n => n.OBJ_Key == "MH-1").ToList<System.Data.Objects.DataClasses.EntityObject>());
+                Assert.Contains("Node.OBJ_Key = 'MH-1'", MapReport(t => t.Contains("'MH-1'")));
             }
         }
         // "ShowSelection" with the section editor active sends the map every section the editor's grid lists.
