@@ -1246,7 +1246,7 @@ namespace TORLATIX.App.WinCan.VX
             {
                 String secguid = "";
                 String shaftguid = "";
-                Section shaft = null;
+                TORLATIX.WinCan.Business.Node shaft = null;
 
                 if (eleMessage.GetElementsByTagName("ReferenceID").Count > 0)
                 {
@@ -1260,10 +1260,10 @@ namespace TORLATIX.App.WinCan.VX
                 else if (eleMessage.GetElementsByTagName("ShaftID").Count > 0)
                 {
                     shaftguid = eleMessage.GetElementsByTagName("ShaftID")[0].InnerText.Trim();
-                    shaft = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.FindSectionByKey(shaftguid);
+                    shaft = TORLATIX.WinCan.WCProject.CurrentProject.UserDatabase.FindNodeByKey(shaftguid);
                     if (shaft != null)
                     {
-                        secguid = shaft.NameGuid.ToString();
+                        secguid = shaft.Data.OBJ_PK.ToString();
                     }
                     if (secguid != "")
                     {

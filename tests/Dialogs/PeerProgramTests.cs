@@ -216,6 +216,21 @@ namespace Tests.Dialogs
                 Assert.Equal("MH-B", ctx.NODE.Single(n => n.OBJ_PK == sec.OBJ_ToNode_REF).OBJ_Key);
             }
         }
+        // A shaft the map selects by its shaft ID (2401) becomes the project's current manhole.
+        [Fact]
+        public void MapSelectsTheShaftItNames()
+        {
+            using (var session = new Tests.Grids.ProjectSession())
+            {
+                var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = session.Project.Id, OBJ_Key = "MH-1" };
+                session.Project.UserDatabase.Entity.NODE.AddObject(node);
+                session.Project.UserDatabase.Entity.SaveChanges();
+                var doc = new System.Xml.XmlDocument();
+                doc.LoadXml("<message><id>2401</id><ShaftID>MH-1</ShaftID></message>");
+                NamedPipeMessage.WinCanMapVX.ProceedMessage(2401, doc.DocumentElement);
+                Assert.Same(node, session.Project.GetCurrentObject(typeof(NODE)));
+            }
+        }
 
         // "ScanEx" on an observation with a scan, its inspection's pictures in the project's ScanEx folder, starts
         // the scan viewer, which reports its start on the program's scan pipe.
